@@ -1,0 +1,81 @@
+using com.think.data.prefab;
+using com.think.messages;
+using System.Collections.Generic;
+using Think;
+using UnityEngine;
+
+/// <summary>
+/// Trophy history laid out in groups of three rows per activity block.
+/// </summary>
+public class BattleCrossFightLogViewScript : SceneViewer
+{
+    public GameObject[] tabelNode;
+    public UILabel[] lableNoCup;
+    public GameObject[] items;
+
+    BattleCrossFightLogListScript battleCrossFightLogList;
+    List<NewCrossServerKingsTrophyResponse> trophyList;
+    public List<NewCrossServerKingsTrophyResponse> TrophyList
+    {
+        set
+        {
+            trophyList = value;
+            Init();
+        }
+    }
+
+    void Init()
+    {
+        int number = 0;
+        // An empty list throws here, before the null check below.
+        string title = trophyList[0].Activity_num;
+        // The group count is ceil(count / 3), up to 3; more than 9 entries gives 0 groups and
+        // shows nothing.
+        if (trophyList.Count <= 3)
+        {
+            number = 1;
+        }
+        else if (trophyList.Count <= 6)
+        {
+            number = 2;
+        }
+        else if (trophyList.Count <= 9)
+        {
+            number = 3;
+        }
+        for (int j = 0; j < number; j++)
+        {
+            if (trophyList != null)
+            {
+                items[j].SetActive(true);
+                for (int i = 0; i < trophyList.Count; i++)
+                {
+                    // Only entries whose activity matches the first entry are placed. title never
+                    // changes, so every group repeats the same activity.
+                    if (title != trophyList[i].Activity_num)
+                        continue;
+                    title = trophyList[i].Activity_num;
+                    items[j].transform.GetChild(0).GetComponent<UILabel>().text = trophyList[i].Activity_num;
+
+                    // The slot index j * 3 + i assumes i is below 3; a later index goes past that
+                    // group's slots.
+                    battleCrossFightLogList = Utils.getInst(tabelNode[j * 3 + i].gameObject,
+                        PrefabComponentManager.instance.GetPrefabComponent(72053)).GetComponent<BattleCrossFightLogListScript>();
+
+                    battleCrossFightLogList.Response = trophyList[i];
+                }
+                lableNoCup[j].gameObject.SetActive(false);
+            }
+        }
+    }
+
+    void OnBack()
+    {
+        base.OnBack();
+    }
+
+    void OnWarList()
+    {
+        OnBack();
+    }
+}

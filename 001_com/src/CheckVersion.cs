@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour that attaches no logic.
+/// </summary>
+public class CheckVersion : MonoBehaviour {
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+/// <summary>
+/// Empty component: Start and Update do nothing.
+/// </summary>
+public class MapMiniPathTest : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	    
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    
+	}
+}
