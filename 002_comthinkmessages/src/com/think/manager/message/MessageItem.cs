@@ -1,4 +1,3 @@
-using com.think.proto;
 using Thrift.Protocol;
 using Thrift;
 using Thrift.Collections;

@@ -1,0 +1,115 @@
+namespace com.think.messages
+{
+  [System.SerializableAttribute]
+  public class ArmyAdviserRequest : Thrift.Protocol.TBase
+  {
+    private byte _type;
+    private int _army_adviser_id;
+
+    public byte Type
+    {
+      get
+      {
+        return _type;
+      }
+      set
+      {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public int Army_adviser_id
+    {
+      get
+      {
+        return _army_adviser_id;
+      }
+      set
+      {
+        __isset.army_adviser_id = true;
+        this._army_adviser_id = value;
+      }
+    }
+
+
+    public Isset __isset;
+    [System.SerializableAttribute]
+    public struct Isset {
+      public bool type;
+      public bool army_adviser_id;
+    }
+
+    public ArmyAdviserRequest() {
+    }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Army_adviser_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ArmyAdviserRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.army_adviser_id) {
+        field.Name = "army_adviser_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Army_adviser_id);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      System.Text.StringBuilder __sb = new System.Text.StringBuilder("ArmyAdviserRequest(");
+      __sb.Append("Type: ");
+      __sb.Append(Type);
+      __sb.Append(",Army_adviser_id: ");
+      __sb.Append(Army_adviser_id);
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+}

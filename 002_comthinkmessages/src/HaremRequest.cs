@@ -1,0 +1,115 @@
+namespace com.think.messages
+{
+  [System.SerializableAttribute]
+  public class HaremRequest : Thrift.Protocol.TBase
+  {
+    private int _haremId;
+    private byte _type;
+
+    public int HaremId
+    {
+      get
+      {
+        return _haremId;
+      }
+      set
+      {
+        __isset.haremId = true;
+        this._haremId = value;
+      }
+    }
+
+    public byte Type
+    {
+      get
+      {
+        return _type;
+      }
+      set
+      {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+
+    public Isset __isset;
+    [System.SerializableAttribute]
+    public struct Isset {
+      public bool haremId;
+      public bool type;
+    }
+
+    public HaremRequest() {
+    }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              HaremId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("HaremRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.haremId) {
+        field.Name = "haremId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(HaremId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      System.Text.StringBuilder __sb = new System.Text.StringBuilder("HaremRequest(");
+      __sb.Append("HaremId: ");
+      __sb.Append(HaremId);
+      __sb.Append(",Type: ");
+      __sb.Append(Type);
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+}

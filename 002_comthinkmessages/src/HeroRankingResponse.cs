@@ -1,0 +1,101 @@
+namespace com.think.messages
+{
+  [System.SerializableAttribute]
+  public class HeroRankingResponse : Thrift.Protocol.TBase
+  {
+    private System.Collections.Generic.List<PlayerInfoResponse> _playerList;
+
+    public System.Collections.Generic.List<PlayerInfoResponse> PlayerList
+    {
+      get
+      {
+        return _playerList;
+      }
+      set
+      {
+        __isset.playerList = true;
+        this._playerList = value;
+      }
+    }
+
+
+    public Isset __isset;
+    [System.SerializableAttribute]
+    public struct Isset {
+      public bool playerList;
+    }
+
+    public HeroRankingResponse() {
+    }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              {
+                PlayerList = new System.Collections.Generic.List<PlayerInfoResponse>();
+                Thrift.Protocol.TList _list1 = iprot.ReadListBegin();
+                for( int _i2 = 0; _i2 < _list1.Count; ++_i2)
+                {
+                  PlayerInfoResponse _elem3;
+                  _elem3 = new PlayerInfoResponse();
+                  _elem3.Read(iprot);
+                  PlayerList.Add(_elem3);
+                }
+                iprot.ReadListEnd();
+              }
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("HeroRankingResponse");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (PlayerList != null && __isset.playerList) {
+        field.Name = "playerList";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, PlayerList.Count));
+          foreach (PlayerInfoResponse _iter4 in PlayerList)
+          {
+            _iter4.Write(oprot);
+          }
+          oprot.WriteListEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      System.Text.StringBuilder __sb = new System.Text.StringBuilder("HeroRankingResponse(");
+      __sb.Append("PlayerList: ");
+      __sb.Append(PlayerList);
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+}
