@@ -51,15 +51,6 @@ public enum LegionPlayerAction{
 }
 
 /// <summary>
-/// Byte-backed with implicit values 0 to 3; reordering changes stored values.
-/// </summary>
-public enum LockState : byte{
-	UnLock,
-	Current,
-	Lock,
-	Wait
-}  
-/// <summary>
 /// Passes the chosen quantity to a shop purchase callback.
 /// </summary>
 public delegate void ShopNumBuyDelegate<T>(T num);

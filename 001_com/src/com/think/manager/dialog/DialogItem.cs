@@ -4,15 +4,6 @@ using Thrift.Protocol;
 
 namespace com.think.manager.dialog
 {
-	public enum DialogType{
-		Dialog,  
-        Message,
-        Notice,
-        Trumpet,
-        TrumpetCountry,
-        PlayerLevelUp,
-        SSS
-	};
 	
 	public class DialogItem {
 	    public DialogItem(){}
