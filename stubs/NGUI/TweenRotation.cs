@@ -1,0 +1,13 @@
+// Stand-in for NGUI's TweenRotation: tweens the local rotation, given as Euler angles.
+using UnityEngine;
+
+public class TweenRotation : UITweener
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		transform.localEulerAngles = from * (1f - factor) + to * factor;
+	}
+}

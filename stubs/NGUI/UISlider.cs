@@ -1,0 +1,23 @@
+// Stand-in for NGUI's UISlider: holds a value between 0 and 1; a change sends
+// functionName(value) to eventReceiver.
+using UnityEngine;
+
+public class UISlider : MonoBehaviour
+{
+	public GameObject eventReceiver;
+	public string functionName = "OnSliderChange";
+
+	float mValue = 1f;
+
+	public float sliderValue
+	{
+		get { return mValue; }
+		set
+		{
+			value = Mathf.Clamp01(value);
+			if (value == mValue) return;
+			mValue = value;
+			NGUITools.Send(eventReceiver, functionName, mValue);
+		}
+	}
+}

@@ -1,0 +1,240 @@
+// Stand-in for the Unity engine's Resources, TextAsset and AssetBundle. Resources.RootFolder plays
+// Unity's Resources folder (default: 001_com/Resources, looked for from the working directory up).
+// A "<path>.prefab" file (first line: the script's class name; then "field count" lines for array
+// fields) loads as a template GameObject (not live, see GameObject.IsTemplate) carrying that script,
+// its empty serialized GameObject/Component fields filled with child objects. Other files load as
+// TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static string root;
+        static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        static readonly string[] imageExt = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+        static readonly string[] soundExt = { ".mp3", ".ogg", ".wav" };
+
+        // Host-facing: the folder that plays Unity's Resources folder.
+        public static string RootFolder
+        {
+            get
+            {
+                if (root != null) return root;
+                for (DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
+                {
+                    string p = Path.Combine(d.FullName, "001_com", "Resources");
+                    if (Directory.Exists(p)) return root = p;
+                }
+                return Path.Combine(Directory.GetCurrentDirectory(), "001_com", "Resources");
+            }
+            set { root = value; cache.Clear(); }
+        }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            Object found;
+            if (cache.TryGetValue(path, out found) && !found.destroyed && systemTypeInstance.IsInstanceOfType(found)) return found;
+            found = LoadFile(path, systemTypeInstance);
+            if (found != null) cache[path] = found;
+            return found;
+        }
+
+        // The file for a resource path (any extension, a .prefab first), matching names without
+        // regard to case when there is no exact match.
+        static string FindFile(string path)
+        {
+            string dir = RootFolder;
+            string[] parts = path.Replace('\\', '/').Trim('/').Split('/');
+            for (int i = 0; i < parts.Length - 1; i++)
+            {
+                if (!Directory.Exists(dir)) return null;
+                string next = Path.Combine(dir, parts[i]);
+                if (!Directory.Exists(next))
+                    foreach (string d in Directory.GetDirectories(dir))
+                        if (string.Equals(Path.GetFileName(d), parts[i], StringComparison.OrdinalIgnoreCase)) { next = d; break; }
+                dir = next;
+            }
+            if (!Directory.Exists(dir)) return null;
+            string stem = parts[parts.Length - 1], hit = null;
+            int best = -1;
+            foreach (string f in Directory.GetFiles(dir))
+            {
+                string n = Path.GetFileNameWithoutExtension(f);
+                if (!string.Equals(n, stem, StringComparison.OrdinalIgnoreCase)) continue;
+                int score = (n == stem ? 2 : 0) + (f.EndsWith(".prefab") ? 1 : 0);
+                if (score > best) { best = score; hit = f; }
+            }
+            return hit;
+        }
+
+        static Object LoadFile(string path, Type type)
+        {
+            string hit = FindFile(path);
+            string ext = hit == null ? "" : Path.GetExtension(hit).ToLowerInvariant();
+            string name = Path.GetFileName(path);
+            Object o;
+            if (ext == ".prefab") o = BuildPrefab(name, File.ReadAllText(hit));
+            else if (Array.IndexOf(imageExt, ext) >= 0) o = new Texture2D(1, 1);
+            else if (Array.IndexOf(soundExt, ext) >= 0) o = new AudioClip();
+            else if (hit != null) o = new TextAsset(File.ReadAllBytes(hit));
+            else
+            {
+                // Missing art: a blank object of the asked type (a texture when no type is asked).
+                o = Placeholder(type == typeof(Object) ? typeof(Texture2D) : type);
+                Debug.LogWarning("Resources.Load: no file for " + path + (o == null ? "" : ", a blank " + o.GetType().Name));
+                if (o == null) return null;
+            }
+            if (!type.IsInstanceOfType(o)) return null;
+            o.name = name;
+            return o;
+        }
+
+        // A blank stand-in for an art asset of that type (null for objects, components and text).
+        static Object Placeholder(Type type)
+        {
+            if (type == typeof(Texture)) type = typeof(Texture2D);
+            if (typeof(GameObject).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset)
+                || type == typeof(Object) || type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+                return null;
+            return (Object)Activator.CreateInstance(type, true);
+        }
+
+        // Host-facing: builds a template GameObject from the text of a prefab file (the host builds
+        // scenes this way, then Instantiates them).
+        public static GameObject BuildPrefab(string name, string prefabText)
+        {
+            string[] lines = prefabText.Replace("\r", "").Split('\n');
+            Type script = TypeFinder.ByName(lines[0].Trim(), typeof(Component));
+            Dictionary<string, int> counts = new Dictionary<string, int>();
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] p = lines[i].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (p.Length == 2) counts[p[0]] = int.Parse(p[1]);
+            }
+            GameObject go = new GameObject(name, true);
+            if (script == null) Debug.LogError("prefab " + name + ": no script class " + lines[0].Trim());
+            else FillFields(go.AddComponent(script), counts);
+            return go;
+        }
+
+        // Gives the script's serialized fields what a saved prefab has: a child object for each empty
+        // GameObject/Component field (count of them for arrays), blank art, empty strings, arrays and lists.
+        static void FillFields(Component script, Dictionary<string, int> counts)
+        {
+            List<Type> chain = new List<Type>();
+            for (Type t = script.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType) chain.Insert(0, t);
+            foreach (Type t in chain)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!Engine.IsSerialized(f) || f.GetValue(script) != null) continue;
+                    Type ft = f.FieldType;
+                    int n;
+                    counts.TryGetValue(f.Name, out n);
+                    if (ft == typeof(string)) f.SetValue(script, "");
+                    else if (ft.IsArray)
+                    {
+                        Type et = ft.GetElementType();
+                        if (!Fillable(et)) n = 0;
+                        Array a = Array.CreateInstance(et, n);
+                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et), i);
+                        f.SetValue(script, a);
+                    }
+                    else if (ft.IsGenericType)
+                    {
+                        IList l = (IList)Activator.CreateInstance(ft);
+                        Type et = ft.GetGenericArguments()[0];
+                        if (Fillable(et)) for (int i = 0; i < n; i++) l.Add(Fill(script.gameObject, f.Name + i, et));
+                        f.SetValue(script, l);
+                    }
+                    else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft));
+                    else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
+                }
+        }
+
+        static bool Fillable(Type t)
+        {
+            return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) || Placeholder(t) != null;
+        }
+
+        // A child object carrying the type, or a blank art asset.
+        static object Fill(GameObject parent, string name, Type type)
+        {
+            Object art = Placeholder(type);
+            if (art != null) { art.name = name; return art; }
+            GameObject g = new GameObject(name, true);
+            g.isTemplate = false;
+            g.transform.parentT = parent.transform;
+            parent.transform.children.Add(g.transform);
+            if (type == typeof(GameObject)) return g;
+            return type == typeof(Transform) ? g.transform : g.AddComponent(type);
+        }
+    }
+
+    // Finds a class by full name, or by its name in any namespace, across the loaded assemblies (and
+    // the assemblies beside the program, loaded on a miss).
+    internal static class TypeFinder
+    {
+        static readonly Dictionary<string, Type> found = new Dictionary<string, Type>();
+        static bool loadedAll;
+
+        internal static Type ByName(string name, Type baseType)
+        {
+            Type t;
+            string key = baseType.Name + ":" + name;
+            if (found.TryGetValue(key, out t)) return t;
+            t = Search(name, baseType);
+            if (t == null && !loadedAll)
+            {
+                loadedAll = true;
+                foreach (string dll in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+                    try { Assembly.Load(AssemblyName.GetAssemblyName(dll)); } catch (Exception) { }
+                t = Search(name, baseType);
+            }
+            if (t != null) found[key] = t;
+            return t;
+        }
+
+        static Type Search(string name, Type baseType)
+        {
+            Type byShortName = null;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                string an = a.GetName().Name;
+                if (an.StartsWith("System") || an.StartsWith("Microsoft") || an == "mscorlib" || an == "netstandard") continue;
+                Type t = a.GetType(name);
+                if (t != null && baseType.IsAssignableFrom(t)) return t;
+                if (byShortName != null || name.IndexOf('.') >= 0) continue;
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type c in types)
+                    if (c != null && c.Name == name && !c.IsNested && baseType.IsAssignableFrom(c)) { byShortName = c; break; }
+            }
+            return byShortName;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset() { data = new byte[0]; }
+        internal TextAsset(byte[] data) { this.data = data; }
+
+        public byte[] bytes { get { return data; } }
+        public string text { get { return WWW.Decode(data); } }
+    }
+
+    // A downloaded bundle: its main asset is a blank texture (bundles hold art only here).
+    public class AssetBundle : Object
+    {
+        public Object mainAsset = new Texture2D(1, 1);
+        public void Unload(bool unloadAllLoadedObjects) { }
+    }
+}
