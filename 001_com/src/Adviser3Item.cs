@@ -1,8 +1,6 @@
 using UnityEngine;
 using com.think.messages;
 using com.think.data.cache.player;
-using com.think.Request.Defines;
-using com.think.network.events;
 using System;
 
 /// <summary>

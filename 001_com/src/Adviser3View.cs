@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.think.messages;
 using com.think.data.cache.player;
-using com.think.network.events;
-using com.think.Request.Defines;
 
 /// <summary>
 /// Adviser screen with a main list and a check-in panel that slides in and out, holding at most

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using LitJson;
 using com.think.data.cache.player;
 using com.think.messages;
-using com.think.manager.resource;
-using com.think.manager.file;
-using com.think.data.cache.announce;
 using com.think.data;
 using com.think.manager.solider;
 

@@ -1,8 +1,5 @@
 using UnityEngine;
 using com.think.messages;
-using com.think.manager.resource;
-using com.think.manager.file;
-using com.think.data.cache.announce;
 using com.think.data.cache.player;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using com.think.messages;
-using com.think.manager.resource;
 using com.think.data;
 
 /// <summary>

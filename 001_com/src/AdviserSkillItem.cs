@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using com.think.messages;
-using com.think.manager.resource;
-using com.think.manager.file;
 
 /// <summary>
 /// Skill slot; labels are optional, and assignment enables the icon, labels and collider so the

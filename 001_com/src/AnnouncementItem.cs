@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.data.cache.announce;
 
 /// <summary>
 /// Expandable announcement row; the parent table is laid out again after each expand or collapse.

@@ -1,10 +1,8 @@
 using System;
-using Think.Module;
 using UnityEngine;
 using com.think.messages;
 using com.think.data;
 using System.Text;
-using com.think.data.language;
 using com.think.data.prefab;
 using com.think.data.cache.player;
 using com.think.data.switchScene;

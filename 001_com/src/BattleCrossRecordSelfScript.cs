@@ -3,7 +3,6 @@ using UnityEngine;
 using com.think.messages;
 using System.Collections.Generic;
 using com.think.data.prefab;
-using com.think.data.language;
 using com.think.data.cache.player;
 using com.think.data.switchScene;
 

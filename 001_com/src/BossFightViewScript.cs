@@ -1,13 +1,9 @@
 using com.think.messages;
 using System;
-using com.think.config.table;
 using com.think.data.cache.player;
-using com.think.data.start;
 using System.Collections.Generic;
 using com.think.data.cache.lockscene;
-using com.think.data.cache.preference;
 using com.think.data.prefab;
-using com.think.define;
 using com.think.manager.dialog;
 using System.Linq;
 using System.Text;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.think;
-using com.think.gui;
 using LitJson;
 using UnityEngine;
 

@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using Think;
 using com.think;
 using com.think.messages;
-using com.think.data.cache.util;
 using com.think.data.prefab;
 using com.think.game.map;
 using com.think.manager.guide;
-using com.think.data.cache.ds;
 using com.think.data.cache.general;
 
 /// <summary>

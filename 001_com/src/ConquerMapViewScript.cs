@@ -5,12 +5,7 @@ using Think;
 using com.think.messages;
 using com.think.data.prefab;
 using com.think.data.cache;
-using com.think.data.cache.ds;
 using com.think.data.cache.player;
-using com.think.data.cache.version;
-using com.think.net.util;
-using com.think.data.cache.util;
-using com.think.manager.homepage.permission;
 using com.think.data.cache.cd;
 using com.think.data.cache.general;
 

@@ -3,14 +3,10 @@ using System;
 using System.Collections.Generic;
 using com.think.messages;
 using com.think.manager.chat;
-using com.think.http;
 using com.think.data.prefab;
 using com.think.data.cache.player;
-using com.think.data.effect;
 using com.think.data.switchScene;
-using com.think.view.factory;
 using com.think.manager.dialog;
-using com.think.manager.reminder;
 
 /// <summary>
 /// Battle overlay: banners, countdown, health changes, queued buff effects, contribution deltas and

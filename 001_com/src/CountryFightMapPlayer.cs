@@ -4,7 +4,6 @@ using com.think.messages;
 using System;
 using com.think.data.cache.player;
 using com.think.data.prefab;
-using com.think.data.cache.global;
 
 /// <summary>
 /// One fighter on a battle path, moved by a legacy Animation clip named "p" plus the path id, and

@@ -3,7 +3,6 @@ using com.think.messages;
 using System;
 using com.think.data.cache.player;
 using com.think.data.prefab;
-using com.think.data.cache.global;
 
 /// <summary>
 /// Head badge showing the name, icon, colour and kill streak of one fighter.

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using com.think.messages;
-using com.think.utils;
 
 /// <summary>
 /// Country fight skill detail.

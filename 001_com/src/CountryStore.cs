@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using system.data;
 using com.think.messages;
-using com.think.task;
 using com.think.data.cache.player;
-using ts;
-using ts.bi;
 
 /// <summary>
 /// Panel listing the country shop's goods; one pooled row per StoreListResponse entry, reused

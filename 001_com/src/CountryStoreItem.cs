@@ -1,9 +1,6 @@
 using System;
-using system.data;
 using com.think.messages;
 using com.think.data.cache.player;
-using ts;
-using ts.bi;
 using UnityEngine;
 
 /// <summary>

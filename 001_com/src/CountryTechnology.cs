@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using system.data;
 using com.think.messages;
-using com.think.task;
-using ts;
-using ts.bi;
 
 /// <summary>
 /// Panel listing the country's technologies; rows are pooled like the shop panel and their timers

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using com.think.domin.command;
 using com.think.messages;
 using com.think.data.switchScene;
 

@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Timers;
 using UnityEngine;
-using com.think.data.dc;
-using com.think.data.persistence;
-using com.think.data.persistence.cache;
 using com.think.data.cache;
 using com.think.data.cache.player;
-using com.think.data.Bag;
 using com.think.data.switchScene;
 using com.think.messages;
-using com.think.messages.exceptions;
-using com.think.data.encourage;
-using com.think.Rollback;
-using com.think.data.pay;
-using com.think.ThriftHelper;
-using com.think.framework.message;
 /// <summary>
 /// Battle screen for one cross-server tournament match. It shows three opponents, lets the player
 /// reorder them, sends the attack and shows the results. Server responses come in through the

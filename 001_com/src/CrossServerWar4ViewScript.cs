@@ -1,14 +1,6 @@
 using UnityEngine;
-using com.think.util;
 using com.think.io;
-using com.think.data.staticdata;
-using com.think.widget.constant.itemwrappercontent;
 using com.think.data.cache.player;
-using com.think.widget;
-using com.think.data.cache.maincitylevel;
-using com.think.widget.constant;
-using com.think.widget.baseitem.behavior;
-using com.think.data.staticdata.cache;
 using com.think.messages;
 
 /// <summary>

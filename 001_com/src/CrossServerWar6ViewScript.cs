@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.think.util;
 using com.think.messages;
-using com.think.data.staticdata.cache;
 using com.think.io;
 
 

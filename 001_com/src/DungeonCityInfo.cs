@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.manager.widget;
 using com.think.game.map;
 using LitJson;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using com.think.messages;
-using com.think.data.template;
 /// <summary>
 /// One general entry in the list. Taps are forwarded to receiver through SendMessage.
 /// </summary>

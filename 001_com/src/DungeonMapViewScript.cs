@@ -6,7 +6,6 @@ using com.think.messages;
 using com.think.scene.dungeonMap;
 using com.think.manager.dialog;
 using UnityEngine;
-using com.think.game.task;
 using LitJson;
 
 /// <summary>

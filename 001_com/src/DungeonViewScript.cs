@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ThinkFramework.Core;
 using com.think;
 using com.think.io;
 using com.think.messages;

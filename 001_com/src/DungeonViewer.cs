@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Assets.Script.Common;
-using com.think.data.cache.area;
 using com.think.data.cache.player;
-using com.think.game.area;
 using com.think.game.map;
 using com.think.manager.dialog;
 using com.think.messages;

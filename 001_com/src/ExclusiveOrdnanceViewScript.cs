@@ -1,11 +1,9 @@
 using UnityEngine;
 using System;
 using com.think.messages;
-using com.think.manager.audio;
 using System.Collections.Generic;
 using com.think.data.cache.general;
 using System.Text;
-using com.think.data.cache.ordnance;
 using com.think.data.rule;
 using com.think.data.prefab;
 using Param = com.think.utils.Param;

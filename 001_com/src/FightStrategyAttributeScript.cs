@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.think.data.cache.strategy;
 
 /// <summary>
 /// Shows one strategy card: SetStrategyAttribute fills the rows, StartFrame sizes and reveals the

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
-using com.think.util;
 using com.think.data.cache.player;
 using com.think.io;
-using com.think.data.cache.corps;
 
 /// <summary>
 /// Grain market: buy or sell food for copper within a trade-volume limit; slider 0 buys, 1 sells, 2

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.think.data.cache.player;
-using com.think.data.cache.items;
 using com.think.scene.creatures;
 
 /// <summary>

@@ -1,12 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.think.game;
-using com.think.game.scene;
 using com.think.messages;
 using com.think.data.cache.player;
 using com.think.data.cache.general;
 using com.think.io;
-using com.think.data.cache.resource;
 
 /// <summary>
 /// 组队战场面板类

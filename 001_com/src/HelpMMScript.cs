@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.think.data.staticdata;
 using com.think.data.cache.player;
-using com.think.util;
-using com.think.data.cache.skill;
 
 /// <summary>
 /// Shows queued help tips one at a time in a label that slides up while on scene 50110 or 50104.

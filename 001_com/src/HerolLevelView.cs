@@ -1,5 +1,4 @@
 using UnityEngine;
-using ThinkFramework.Core;
 using com.think;
 using com.think.io;
 using com.think.messages;

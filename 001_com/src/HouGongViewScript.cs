@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using com.think.messages;
-using com.think.data.lang;
 using com.think.data.cache.player;
 
 /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using com.think.messages;
-using com.think.manager.network;
-using com.think.data.cache.org;
-using com.think.manager.language;
 using com.think.data.cache.player;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.think.messages;
 using com.think.data.cache.package;
-using com.think.manager.pop;
 using com.think.manager.dialog;
 
 /// <summary>

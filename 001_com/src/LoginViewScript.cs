@@ -3,7 +3,6 @@ using System;
 using com.think.messages;
 using com.think.data.switchScene;
 using com.think.data.prefab;
-using com.think.data.cache.change;
 using com.think.url;
 
 public class LoginViewScript : SceneViewer

@@ -4,12 +4,8 @@ using UnityEngine;
 using com.think.data.cache;
 using com.think.data.cache.general;
 using com.think.data.cache.package;
-using com.think.data.cache.item;
-using com.think.data.cache.item.equip;
 using com.think.data.cache.player;
 using com.think.data.prefab;
-using com.think.game.task;
-using com.think.game.novice;
 using com.think.data.rule;
 using com.think.messages;
 

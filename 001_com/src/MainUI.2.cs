@@ -8,7 +8,6 @@ using com.think.manager.chat;
 using com.think.data.cache.player;
 using com.think.data.cache.task;
 using com.think.data.function;
-using com.think.data.flag;
 using com.think.data.switchScene;
 using com.think.manager.guide;
 using com.think.manager.activite_Server;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.manager.function;
 using com.think.messages;
 using com.think.data.function;
 

@@ -3,9 +3,7 @@ using robot;
 using com.think.messages;
 using com.think.io;
 using com.think.data.cache.general;
-using com.think.data.cache.item;
 using com.think.data.prefab;
-using com.think.data.cache.resource;
 using com.think.manager.dialog;
 
 /// <summary>

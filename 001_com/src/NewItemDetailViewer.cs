@@ -2,7 +2,6 @@ using System;
 using com.think.data.cache.package;
 using UnityEngine;
 using com.think.data.cache;
-using com.think.utils;
 using com.think.messages;
 using com.think.data.cache.general;
 using com.think.manager.dialog;

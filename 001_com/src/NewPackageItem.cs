@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 using com.think.data.cache;
 using com.think.data.cache.general;
-using com.think.utils;
 using com.think.messages;
-using com.think.data.cache.drop;
 using com.think.data.cache.package;
 
 public class NewPackageItem : DraggableItem, IDroppable

@@ -5,10 +5,8 @@ using UnityEngine;
 using com.think.data.cache.player;
 using com.think.data.cache.general;
 using com.think.data.cache.package;
-using com.think.ui.package;
 using com.think.ui.package2;
 using com.think.manager.dialog;
-using com.think.ui.sound;
 public class NewPackageViewer : SceneViewer, IPackageUpdater
 {
     public PackageItemCellViewScript[] cells;

@@ -4,7 +4,6 @@ using UnityEngine;
 using com.think.data.cache;
 using com.think.data.cache.general;
 using com.think.data.cache.package;
-using com.think.data.cache.query;
 using com.think.data.cache.player;
 using com.think.data.rule;
 using com.think.io;

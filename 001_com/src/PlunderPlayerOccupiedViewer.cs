@@ -4,7 +4,6 @@ using com.think.messages;
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think;
-using com.think.data.cache.equip;
 using com.think.data.cache;
 using com.think.data.prefab;
 using com.think.data.rule;

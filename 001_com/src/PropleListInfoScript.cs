@@ -2,7 +2,6 @@ using UnityEngine;
 using com.think.data.cache.player;
 using System;
 using com.think.messages;
-using com.think.data.cache.uiNotification;
 
 /// <summary>
 /// One row of the team member list, holding either a player (Response set) or an empty slot

@@ -1,16 +1,11 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using think.engine.bind;
-using think.lang;
 using com.think.data.cache;
 using com.think.data.cache.cd;
-using com.think.data.version;
 using com.think.data.prefab;
 using com.think.data.cache.player;
 using com.think.messages;
-using com.think.data.excel.entity;
-using Think.Message;
 using com.think.data.cache.task;
 
 public class Pve3FightView : SceneViewer, IUpdater, ICDUpdater, PlayerPropertyUpdater

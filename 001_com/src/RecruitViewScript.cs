@@ -6,7 +6,6 @@ using com.think.data.cache.general;
 using com.think.io;
 using com.think.data.cache;
 using com.think.messages;
-using com.think.data.consts;
 
 /// <summary>
 /// Recruit screen: asks the server for the recruit list and splits it into rows by exchange price.

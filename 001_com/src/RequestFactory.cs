@@ -1,11 +1,9 @@
 using System;
 using com.think.io;
 using com.think.messages;
-using com.think.tools.log;
 using System.Collections.Generic;
 using Thrift.Collections;
 using com.think;
-using com.think.tools;
 
 /// <summary>
 /// 发送数据前，创建请求包

@@ -113,12 +113,17 @@ public class SceneManager : MonoBehaviour, ISceneManager
         {
             ConfigItem config = PrefabManager.instance.GetSceneConfigItem(id);
             UnityEngine.Object prefab = config == null ? null : Resources.Load(config.Path);
-            if (prefab == null)
+            GameObject obj = prefab == null ? null : Utils.getInst(root.gameObject, prefab);
+            viewer = obj == null ? null : obj.GetComponent<SceneViewer>();
+            if (viewer == null)
             {
                 Debug.LogError("SceneManager: no scene " + id);
+                if (obj != null)
+                {
+                    Destroy(obj);
+                }
                 return null;
             }
-            viewer = Utils.getInst(root.gameObject, prefab).GetComponent<SceneViewer>();
             viewer.SceneManager = this;
             viewer.Config = config;
             viewer.SceneId = id;

@@ -7,7 +7,6 @@ using com.think.data.prefab;
 using com.think.data.cache.player;
 using com.think.io;
 using com.think.data;
-using com.think.data.consts;
 
 /// <summary>
 /// Trial upgrade screen: shows the selected hero's current and next stage and animates the next

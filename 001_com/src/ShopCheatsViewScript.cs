@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.data.consts;
 using com.think.data.cache.player;
 using System;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using com.think.manager.solider;
-using com.think.framework.json;
 using System;
 using com.think.data;
 

@@ -1,5 +1,4 @@
 using com.think.manager.guide;
-using com.think.manager.guide.view;
 using com.think.messages;
 using UnityEngine;
 

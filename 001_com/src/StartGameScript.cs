@@ -2,9 +2,6 @@ using UnityEngine;
 using com.think.data.switchScene;
 using com.think.data.cache.player;
 using com.think.data.prefab;
-using com.think.analytics;
-using com.think.protocol.model;
-using com.think.skd;
 
 
 public class StartGameScript : LoginManagerScript

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using com.think.data.view;
-using com.think.failover;
 using com.think.messages;
 /// <summary>
 /// Dungeon stage screen: lays stage items along a scrolling grid, steps the hero between them with

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using com.think.protocols;
 using System.Collections.Generic;
 
 using com.think.messages;

@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using com.think.messages;
 using com.think.data.cache.player;
-using CoroutineJobs;
 using com.think.data.cache;
 using com.think.data.cache.cd;
 

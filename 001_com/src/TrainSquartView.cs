@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using com.think.data.cache.cd;
-using CoroutineJobs;
 using com.think.data.cache;
 using com.think.messages;
 using com.think.io;

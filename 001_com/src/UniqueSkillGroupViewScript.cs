@@ -2,11 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.messages;
-using com.think.data.cache.prefab;
 using System;
 using com.think.data.prefab;
-using com.think.data.view;
-using com.think.failover;
 /// <summary>
 /// Special skill screen: one page per skill group in a dragged panel, pages built from the list
 /// response or loaded later by group, plus a live display of the adam_war property.

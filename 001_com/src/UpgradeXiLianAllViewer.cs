@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.think.messages;
 using System;
-using com.think.resource.log;
 using com.think.data.cache.player;
 
 /// <summary>

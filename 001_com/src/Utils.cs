@@ -1,20 +1,11 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using com.galralia;
 using com.think;
 using com.think.io;
-using com.think.data.cache.hero;
-using com.think.data.cache.org;
-using com.think.data.cache.maps;
-using com.think.data.cache.party;
 using com.think.data.cache.player;
-using com.think.data.cache.equip;
-using com.think.data.cache.formation;
-using com.think.data.cache.updates;
 using com.think.data.cache.package;
 using com.think.messages;
-using com.galralia.manager;
 using UnityEngine;
 
 /// <summary>一些常用方法</summary>

@@ -4,8 +4,6 @@ using BrideBex;
 using com.think.scene.VIP;
 using System;
 using com.think.data.cache.player;
-using com.think.network.events;
-using com.think.Request.Defines;
 
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using com.think.manager.dialog;
 using com.think.data.cache.player;
-using com.think.data.ui_base.view;
 using com.think.messages;
 
 public class WeiPaiDuiHuanScript : MonoBehaviour {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.think.messages;
-using com.think.manager.audio;
 using com.think.data.cache.general;
 using com.think.data.cache.player;
 using com.think.data.prefab;

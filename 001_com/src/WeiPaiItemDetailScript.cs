@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Text;
 using com.think.messages;
-using com.think.data.cache.ordnance;
 
 public class WeiPaiItemDetailScript : SceneViewer {
 	

@@ -9,6 +9,7 @@ namespace com.think.messages
     private int _intensifyLevel;
     private System.Collections.Generic.List<MaterialResponse> _materialList;
     private byte _trait;
+    private int _instanceID;
 
     public System.Collections.Generic.Dictionary<byte, int> AttributeMap
     {
@@ -88,6 +89,19 @@ namespace com.think.messages
       }
     }
 
+    public int InstanceID
+    {
+      get
+      {
+        return _instanceID;
+      }
+      set
+      {
+        __isset.instanceID = true;
+        this._instanceID = value;
+      }
+    }
+
 
     public Isset __isset;
     [System.SerializableAttribute]
@@ -98,6 +112,7 @@ namespace com.think.messages
       public bool intensifyLevel;
       public bool materialList;
       public bool trait;
+      public bool instanceID;
     }
 
     public ItemSynthesizeMaterialResponse() {
@@ -179,6 +194,13 @@ namespace com.think.messages
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 7:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              InstanceID = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -255,6 +277,14 @@ namespace com.think.messages
         oprot.WriteByte(Trait);
         oprot.WriteFieldEnd();
       }
+      if (__isset.instanceID) {
+        field.Name = "instanceID";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(InstanceID);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -273,6 +303,8 @@ namespace com.think.messages
       __sb.Append(MaterialList);
       __sb.Append(",Trait: ");
       __sb.Append(Trait);
+      __sb.Append(",InstanceID: ");
+      __sb.Append(InstanceID);
       __sb.Append(")");
       return __sb.ToString();
     }

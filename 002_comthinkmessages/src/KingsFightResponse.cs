@@ -7,7 +7,7 @@ namespace com.think.messages
     private System.Collections.Generic.List<KingsFightLogResponse> _kingsFightLogList;
     private System.Collections.Generic.List<KingsResponse> _kingsList;
     private KingsMoBaiResponse _kingsMoBaiResponse;
-    private int _kings_fight_type;
+    private byte _kings_fight_type;
     private int _resType;
     private string _title;
 
@@ -63,7 +63,7 @@ namespace com.think.messages
       }
     }
 
-    public int Kings_fight_type
+    public byte Kings_fight_type
     {
       get
       {
@@ -181,8 +181,8 @@ namespace com.think.messages
             }
             break;
           case 5:
-            if (field.Type == Thrift.Protocol.TType.I32) {
-              Kings_fight_type = iprot.ReadI32();
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Kings_fight_type = iprot.ReadByte();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -262,10 +262,10 @@ namespace com.think.messages
       }
       if (__isset.kings_fight_type) {
         field.Name = "kings_fight_type";
-        field.Type = Thrift.Protocol.TType.I32;
+        field.Type = Thrift.Protocol.TType.Byte;
         field.ID = 5;
         oprot.WriteFieldBegin(field);
-        oprot.WriteI32(Kings_fight_type);
+        oprot.WriteByte(Kings_fight_type);
         oprot.WriteFieldEnd();
       }
       if (__isset.resType) {

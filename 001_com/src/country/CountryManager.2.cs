@@ -1,11 +1,8 @@
-using com.think.data.country;
 using UnityEngine;
 using com.think.manager.chat;
 using com.think.data.cache.player;
 using com.think.manager.dialog;
-using com.think.manager.country;
 using com.think.messages;
-using com.think.datatunnel;
 
 namespace country
 {

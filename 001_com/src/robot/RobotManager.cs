@@ -1,8 +1,3 @@
-using com.think.data.general;
-using com.think.datatunnel;
-using com.think.messages.add;
-using com.think.manager.package2;
-using com.think.manager.general;
 using com.think.ui.package2;
 using com.think.data.cache.player;
 using com.think.data.cache.general;

@@ -419,8 +419,9 @@ namespace com.think.io
 
         /// <summary>
         /// The empty struct a request type number decodes to; null for an unknown number. Two numbers are
-        /// shared by two request classes (82: KingsFightRequest and GVGFightRequest, 87: NewPlunderRequest
-        /// and QianDaoArmyAdviserRequest); this gives the first, ReadRequest tells them apart.
+        /// shared by two request classes (82: KingsFightRequest, also sent with a kings_fight_type other than 0,
+        /// and GVGFightRequest; 87: QianDaoArmyAdviserRequest and NewPlunderRequest); this gives the first,
+        /// ReadRequest tells them apart.
         /// </summary>
         public static TBase CreateRequest(int type)
         {
@@ -498,7 +499,7 @@ namespace com.think.io
                 case 84: return new InvestitureRequest();
                 case 85: return new ActivationCodesRequest();
                 case 86: return new ArmyAdviserRequest();
-                case 87: return new NewPlunderRequest();
+                case 87: return new QianDaoArmyAdviserRequest();
                 case 88: return new BloodyBattleRequest();
                 case 89: return new PlayerStarBagRequest();
                 case 90: return new ActiveDegreeRequest();
@@ -515,12 +516,13 @@ namespace com.think.io
 
         /// <summary>
         /// The request a client frame carries (see SocketClient.ReadFrame); null when it has no struct. For a
-        /// shared number, the class whose fields read back to the very same bytes wins, CreateRequest's first.
+        /// shared number, CreateRequest's class wins if it writes back the very same bytes (it skipped no
+        /// field), else the other one; 87's first is the one whose fields are a prefix of the other's.
         /// </summary>
         public static TBase ReadRequest(int type, byte[] body)
         {
             TBase request = SocketClient.Decode(CreateRequest(type), body);
-            TBase other = type == 82 ? new GVGFightRequest() : type == 87 ? (TBase)new QianDaoArmyAdviserRequest() : null;
+            TBase other = type == 82 ? new GVGFightRequest() : type == 87 ? (TBase)new NewPlunderRequest() : null;
             if (other == null || request == null || Same(request, body))
             {
                 return request;

@@ -33,6 +33,16 @@ namespace com.think.io
             SocketClient.instance.Flush();
         }
 
+        /// <summary>checkLoading: the lock screen shows until the next response (5 seconds at most) while this one is out.</summary>
+        public void sendRequest(RequestWrapper rw, bool checkLoading)
+        {
+            if (checkLoading)
+            {
+                SceneManager.Instance.AddLockScene(5f);
+            }
+            sendRequest(rw);
+        }
+
         public RequestWrapper PeekRequest()
         {
             lock (requests)

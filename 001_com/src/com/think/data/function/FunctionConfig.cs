@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Xml.Schema;
-using Think.Xml;
 
 namespace com.think.data.function
 {

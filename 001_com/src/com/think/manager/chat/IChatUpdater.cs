@@ -1,4 +1,3 @@
-using com.think.datatunnel;
 using UnityEngine;
 namespace com.think.manager.chat
 {

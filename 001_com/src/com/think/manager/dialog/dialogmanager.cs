@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.think.messages;
 using com.think.manager.dialog;
-using com.think.dao;
 
 namespace com.think.manager.dialog
 {

@@ -1,5 +1,3 @@
-using com.think.data.package2;
-using com.think.message;
 namespace com.think.ui.package2
 {
     /// <summary>

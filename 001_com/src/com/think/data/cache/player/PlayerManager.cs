@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Think.Properties;
 using com.think.messages;
 using com.think.manager.dialog;
 

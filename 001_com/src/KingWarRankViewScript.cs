@@ -1,0 +1,74 @@
+using System.Text;
+using com.think.messages;
+
+/// <summary>
+/// King war under way (Fight_propress 3-6: the rounds of 16, 8, 4 and 2): the round and the players
+/// still in it. Keys 1-4 open the round's fights, the player's own fights, the bets and the history.
+/// </summary>
+public class KingWarRankViewScript : KingWarTop {
+
+	public UILabel labelTitle, labelRound, labelPlayers;
+	private string[] rounds = {"16强", "8强", "4强", "决赛"};
+	private int propress;
+
+	public KingsFightResponse Response
+	{
+		set {
+			KingsFightResponse resp = value;
+			Kings_fight_type = resp.Kings_fight_type;
+			propress = resp.Fight_propress;
+			labelTitle.text = resp.Title;
+			labelRound.text = rounds[propress - 3];
+			StringBuilder sb = new StringBuilder();
+			if(resp.KingsList != null)
+			{
+				foreach(KingsResponse king in resp.KingsList)
+				{
+					if(sb.Length > 0)
+					{
+						sb.Append("\n");
+					}
+					sb.Append(king.User_name);
+				}
+			}
+			labelPlayers.text = sb.ToString();
+		}
+	}
+
+	private void OnOperation(int keyEvent)
+	{
+		switch(keyEvent)
+		{
+		case 1:
+			KingWarInfoViewScript info = SceneManager.loadScene<KingWarInfoViewScript>(SceneId.KingWarInfoView);
+			if(info)
+			{
+				info.Kings_fight_type = Kings_fight_type;
+				// The fights of round Fight_propress are asked with ResType Fight_propress - 1.
+				info.ResType = propress - 1;
+			}
+			break;
+		case 2:
+			KingWarFightLogViewScript log = SceneManager.loadScene<KingWarFightLogViewScript>(SceneId.KingWarFightLogView);
+			if(log)
+			{
+				log.Kings_fight_type = Kings_fight_type;
+			}
+			break;
+		case 3:
+			KingWarBetViewScript bet = SceneManager.loadScene<KingWarBetViewScript>(SceneId.KingWarBetView);
+			if(bet)
+			{
+				bet.Kings_fight_type = Kings_fight_type;
+			}
+			break;
+		case 4:
+			KingHistoryViewScript history = SceneManager.loadScene<KingHistoryViewScript>(SceneId.KingHistoryView);
+			if(history)
+			{
+				history.Kings_fight_type = Kings_fight_type;
+			}
+			break;
+		}
+	}
+}

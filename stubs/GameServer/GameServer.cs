@@ -1,0 +1,401 @@
+// Stand-in for the game's login server and game server: one process listening on two loopback ports.
+// It reads the client's frames with the client's own frame code (SocketClient.ReadFrame/WriteFrame,
+// Protocol.ReadRequest) and answers each request type of the boot path with the responses the
+// client's scripts wait for, filled from memory: accounts, one player per account, sessions. Every
+// other request type is logged and left unanswered.
+// Run: GameServer [loginPort [gamePort]] (defaults 8001 and 8002; 0 takes a free port).
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using com.think.io;
+using com.think.messages;
+using Thrift.Protocol;
+
+public class GameServer
+{
+    // ServerRequest.Type: the ServerRequestType numbers (4: a role picked from the role list)
+    public const byte GET_SERVERLIST_RQUEST = 1;
+    public const byte PLAYER_NAME_REQUEST = 2;
+    public const byte ENTER_GAME_RQUEST = 3;
+    public const byte PICK_ROLE_REQUEST = 4;
+
+    private const int ServerId = 1;
+    private const string ServerName = "本机一服";
+
+    private class Account
+    {
+        public int Id;
+        public string Name;
+        public string Password;
+        public PlayerResponse Player;
+        public List<ConstructResponse> Buildings;
+    }
+
+    private readonly object gate = new object();
+    private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+    private readonly Dictionary<string, Account> sessions = new Dictionary<string, Account>();
+    private readonly List<TcpListener> listeners = new List<TcpListener>();
+    private int nextId = 10001;
+
+    public int LoginPort { get; private set; }
+    public int GamePort { get; private set; }
+
+    public GameServer(int loginPort, int gamePort)
+    {
+        LoginPort = Listen(loginPort, "login");
+        GamePort = Listen(gamePort, "game");
+    }
+
+    public static void Main(string[] args)
+    {
+        GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : 8001, args.Length > 1 ? int.Parse(args[1]) : 8002);
+        Console.WriteLine("login server 127.0.0.1:" + server.LoginPort + ", game server 127.0.0.1:" + server.GamePort);
+        Thread.Sleep(Timeout.Infinite);
+    }
+
+    /// <summary>Stops listening; links already open run on until the client closes them.</summary>
+    public void Stop()
+    {
+        foreach (TcpListener listener in listeners)
+        {
+            listener.Stop();
+        }
+    }
+
+    private int Listen(int port, string name)
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        listeners.Add(listener);
+        Thread accept = new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient client = listener.AcceptTcpClient();
+                    Thread link = new Thread(() => Serve(client, name));
+                    link.IsBackground = true;
+                    link.Start();
+                }
+            }
+            catch (SocketException)
+            {
+                // stopped
+            }
+        });
+        accept.IsBackground = true;
+        accept.Start();
+        return ((IPEndPoint)listener.LocalEndpoint).Port;
+    }
+
+    private void Serve(TcpClient client, string name)
+    {
+        Account account = null;
+        try
+        {
+            using (client)
+            {
+                NetworkStream stream = client.GetStream();
+                byte type;
+                string session;
+                byte[] body;
+                while (SocketClient.ReadFrame(stream, true, out type, out session, out body))
+                {
+                    TBase request = Protocol.ReadRequest(type, body);
+                    Console.WriteLine(name + " <- " + type + " " + request);
+                    List<KeyValuePair<byte, TBase>> replies = new List<KeyValuePair<byte, TBase>>();
+                    lock (gate)
+                    {
+                        Account known;
+                        if (account == null && sessions.TryGetValue(session, out known))
+                        {
+                            account = known;
+                        }
+                        Answer(type, request, ref account, replies);
+                    }
+                    if (replies.Count == 0)
+                    {
+                        Console.WriteLine(name + " -- " + type + " not answered");
+                    }
+                    foreach (KeyValuePair<byte, TBase> reply in replies)
+                    {
+                        Console.WriteLine(name + " -> " + reply.Key + " " + reply.Value);
+                        SocketClient.WriteFrame(stream, reply.Key, null, reply.Value);
+                    }
+                }
+            }
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine(name + " link error: " + e.Message);
+        }
+        Console.WriteLine(name + " link closed");
+    }
+
+    private void Answer(byte type, TBase request, ref Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (type == 5)
+        {
+            Login((LoginRequest)request, ref account, replies);
+            return;
+        }
+        if (account == null)
+        {
+            Warn(replies, "请先登录");
+            return;
+        }
+        if (type == 4)
+        {
+            ChooseServer((ServerRequest)request, account, replies);
+            return;
+        }
+        if (account.Player == null)
+        {
+            Warn(replies, "请先创建角色");
+            return;
+        }
+        switch (type)
+        {
+            case 6:
+                EnterGameResponse enter = new EnterGameResponse();
+                enter.Opration_id = 0;
+                enter.Ui_id = 0;
+                enter.Player = account.Player;
+                Add(replies, Protocol.ResType_Play_Me, enter);
+                GeneralListResponse generals = new GeneralListResponse();
+                generals.GeneralList = new List<GeneralResponse>();
+                Add(replies, Protocol.ResType_GeneralList, generals);
+                break;
+            case 12:
+                if (((PlayerBagRequest)request).Type == Protocol.Package.View_Bag)
+                {
+                    Add(replies, Protocol.ResType_PlayerBag, new PlayerBagResponse());
+                }
+                break;
+            case 24:
+                if (((PlayerCityRequest)request).Type == 0)
+                {
+                    PlayerCityResponse city = new PlayerCityResponse();
+                    city.ConstructResponseList = account.Buildings;
+                    Add(replies, Protocol.ResType_PlayerCityList, city);
+                }
+                break;
+            case 38:
+                QuestRequest quest = (QuestRequest)request;
+                if (quest.Type == 0)
+                {
+                    QuestListResponse quests = new QuestListResponse();
+                    quests.Type = quest.QuestType;
+                    quests.QuestResponseList = new List<QuestResponse>();
+                    Add(replies, Protocol.ResType_QuestsResponse, quests);
+                }
+                break;
+            case 26:
+                // the player has no generals yet: nothing to recruit, dismiss or show
+                RecruitGeneralRequest recruit = (RecruitGeneralRequest)request;
+                RecruitGeneralResponse recruited = new RecruitGeneralResponse();
+                recruited.General_id = recruit.General_id;
+                recruited.IsRecruit = recruit.IsRecruit;
+                recruited.IsSuccess = false;
+                Add(replies, Protocol.ResType_RecruitGeneral, recruited);
+                break;
+        }
+    }
+
+    private void Login(LoginRequest request, ref Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        string name = request.UserName ?? "";
+        string password = request.Password ?? "";
+        Account found;
+        accounts.TryGetValue(name, out found);
+        switch (request.Type)
+        {
+            case LoginRequest.REGISTRATION_LOGIN_REQUEST:
+                if (name.Length == 0 || password.Length == 0)
+                {
+                    Warn(replies, "用户名或密码不能为空!");
+                    return;
+                }
+                if (found != null)
+                {
+                    Warn(replies, "该账号已被注册");
+                    return;
+                }
+                found = new Account();
+                found.Id = accounts.Count + 1;
+                found.Name = name;
+                found.Password = password;
+                accounts[name] = found;
+                break;
+            case LoginRequest.NORMAL_LOGIN_REQUEST:
+                if (found == null || found.Password != password)
+                {
+                    Warn(replies, "用户名或密码错误");
+                    return;
+                }
+                break;
+            case LoginRequest.MODIFY_PASSWORD_REQUEST:
+                if (found == null || found.Password != password || string.IsNullOrEmpty(request.NewPassword))
+                {
+                    Warn(replies, "用户名或密码错误");
+                    return;
+                }
+                found.Password = request.NewPassword;
+                Add(replies, Protocol.ResType_Account, AccountOf(found));
+                Warn(replies, "密码修改成功");
+                return;
+            default:
+                return;
+        }
+        account = found;
+        Add(replies, Protocol.ResType_Account, AccountOf(found));
+        Add(replies, Protocol.ResType_Login, ServerOf(found));
+    }
+
+    private void ChooseServer(ServerRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (request.Type)
+        {
+            case GET_SERVERLIST_RQUEST:
+                ServerListResponse list = new ServerListResponse();
+                list.ResType = 0;
+                list.NewServerResponseList = new List<ServerResponse> { ServerOf(account) };
+                list.HasLoginServerResponseList = new List<ServerResponse>();
+                if (account.Player != null)
+                {
+                    list.HasLoginServerResponseList.Add(ServerOf(account));
+                }
+                list.RoleList = new List<ServerRole>();
+                Add(replies, Protocol.ResType_ServerList, list);
+                return;
+            case PLAYER_NAME_REQUEST:
+                string nickName = request.NickName ?? "";
+                if (account.Player != null)
+                {
+                    Warn(replies, "该账号已有角色");
+                    return;
+                }
+                if (nickName.Trim().Length == 0 || TakenName(nickName))
+                {
+                    Warn(replies, "该名字已被使用");
+                    return;
+                }
+                CreatePlayer(account, nickName, request.Sax, request.HeadIcon);
+                break;
+            case ENTER_GAME_RQUEST:
+            case PICK_ROLE_REQUEST:
+                if (account.Player == null)
+                {
+                    Warn(replies, "请先创建角色");
+                    return;
+                }
+                break;
+            default:
+                return;
+        }
+        string session = Guid.NewGuid().ToString("N");
+        sessions[session] = account;
+        LoginResponse login = new LoginResponse();
+        login.ServerId = ServerId;
+        login.SessionId = session;
+        Add(replies, Protocol.ResType_LoginServer, login);
+    }
+
+    private bool TakenName(string nickName)
+    {
+        foreach (Account a in accounts.Values)
+        {
+            if (a.Player != null && a.Player.UserName == nickName)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    private void CreatePlayer(Account account, string nickName, byte sex, byte icon)
+    {
+        PlayerAttributeResponse attribute = new PlayerAttributeResponse();
+        attribute.BagSize = 40;
+        attribute.MaxTokenNum = 20;
+        attribute.PlayerCDTime = new PlayerCDTime();
+        PlayerResourcesResponse resources = new PlayerResourcesResponse();
+        resources.Food = 5000;
+        resources.MaxFood = 10000;
+        resources.Forces = 1000;
+        resources.MaxForces = 2000;
+        resources.Loyalty = 100;
+
+        PlayerResponse p = new PlayerResponse();
+        p.User_id = nextId++;
+        p.User_long_id = p.User_id;
+        p.Account_id = account.Id;
+        p.UserName = nickName;
+        p.Name = nickName;
+        p.Signal = "";
+        p.ServerName = ServerName;
+        p.Sex = sex;
+        p.Icon = icon;
+        p.PlayerLevel = 1;
+        p.ExpNextLevel = 100;
+        p.Gold = 100;
+        p.Money = 10000;
+        p.Token = 20;
+        p.Map_id = 1;
+        p.Game_year = "";
+        p.Population = "0";
+        p.Area = "";
+        p.PlayerAttribute = attribute;
+        p.PlayerResources = resources;
+        account.Player = p;
+
+        account.Buildings = new List<ConstructResponse>();
+        for (byte t = 1; t <= 4; t++)
+        {
+            ConstructResponse building = new ConstructResponse();
+            building.ConstructType = t;
+            building.Level = 1;
+            building.Desc = "";
+            building.NeedMoney = 100;
+            account.Buildings.Add(building);
+        }
+    }
+
+    private ServerResponse ServerOf(Account account)
+    {
+        ServerResponse server = new ServerResponse();
+        server.Server_id = ServerId;
+        server.Server_name = ServerName;
+        server.State = 1;
+        server.Remote_host = "127.0.0.1";
+        server.Remote_port = GamePort;
+        server.IsNewServer = true;
+        server.IsHasRole = account.Player != null;
+        return server;
+    }
+
+    private static AccountResponse AccountOf(Account account)
+    {
+        AccountResponse response = new AccountResponse();
+        response.UserName = account.Name;
+        response.Password = account.Password;
+        return response;
+    }
+
+    private static void Warn(List<KeyValuePair<byte, TBase>> replies, string text)
+    {
+        WarningResponse warning = new WarningResponse();
+        warning.Type = 0;
+        warning.WarningContent = text;
+        warning.Self_closing = false;
+        Add(replies, Protocol.ResType_Warning, warning);
+    }
+
+    private static void Add(List<KeyValuePair<byte, TBase>> replies, byte type, TBase response)
+    {
+        replies.Add(new KeyValuePair<byte, TBase>(type, response));
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the host app's Java class com.think.game.sdk.SdkRoot, reached through AndroidJavaClass:
+// the manifest settings GameInfo reads (publisher 1, client type 11, no SDK, normal account login)
+// and the version name.
+using System.Collections.Generic;
+
+namespace com.think.game.sdk
+{
+    public static class SdkRoot
+    {
+        internal const string VersionName = "2.3.2";
+
+        // GameInfo drops the first character of publisher, clientType and sdkType. thinkConfig:
+        // loginType 1 (normal account login), payType 10, loginRequestType 0, then six flags, all off.
+        static readonly Dictionary<string, string> metaData = new Dictionary<string, string>
+        {
+            { "publisher", "_1" },
+            { "clientType", "_11" },
+            { "sdkType", "_0" },
+            { "thinkConfig", "1-10-0-0-0-0-0-0-0" },
+        };
+
+        public static string getMetaData(string key)
+        {
+            string value;
+            return metaData.TryGetValue(key, out value) ? value : null;
+        }
+
+        public static string getVersionName(string key)
+        {
+            return VersionName;
+        }
+    }
+}
