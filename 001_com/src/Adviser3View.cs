@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.think.messages;
 using com.think.data.cache.player;
+using System;
 
 /// <summary>
 /// Adviser screen with a main list and a check-in panel that slides in and out, holding at most

@@ -4,6 +4,7 @@ using com.think.messages;
 using com.think.io;
 using com.think.data.cache.player;
 using com.think.data.cache.cd;
+using com.think.data.cache;
 
 /// <summary>
 /// Arena screen showing rivals around the player's rank, the fight log, rewards with a countdown,

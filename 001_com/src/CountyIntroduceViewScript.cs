@@ -57,7 +57,7 @@ public class CountyIntroduceViewScript : SceneViewer
                     }
                     else
                     {
-                        labelReward[index].text = Param.SOURCE_NAME[rs.Type - 1] + Think.Utils.dataConversion(rs.Num);
+                        labelReward[index].text = Param.SOURCE_NAME[rs.Type - 1] + Utils.dataConversion(rs.Num);
                         spriteReward[index++].spriteName = Param.SOURCE_ICON[rs.Type - 1];
                     }
                 }

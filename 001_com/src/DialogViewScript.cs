@@ -53,7 +53,7 @@ public class DialogViewScript : AbstractDialogView
         }
         else if (dialogItem.requestType == 3)
         {
-            string sceneId = dialogItem.uid;
+            int sceneId = dialogItem.uid;
             SceneManager.Instance.loadScene(sceneId);
         }
         else if (dialogItem.requestType == 4)

@@ -3,7 +3,6 @@ using UnityEngine;
 using com.think.io;
 
 using messages = com.think.messages;
-using dungeon = com.think.game.dungeon;
 
 /// <summary>
 /// One city node on the dungeon map.

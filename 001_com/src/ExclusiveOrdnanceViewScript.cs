@@ -6,7 +6,6 @@ using com.think.data.cache.general;
 using System.Text;
 using com.think.data.rule;
 using com.think.data.prefab;
-using Param = com.think.utils.Param;
 
 /// <summary>
 /// Screen for training a hero's exclusive talisman; the response's Type selects between a train

@@ -1,5 +1,6 @@
 using UnityEngine;
 using com.think.data.prefab;
+using com.think.messages;
 public class FastGameScript : LoginManagerScript {
 	
 	void OnStart()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.think.messages;
 using com.think.manager.guide;
+using UnityObject = UnityEngine.Object;
 
 /// <summary>
 /// Plays back one recorded fight: places both sides, steps through the action list in Update as a

@@ -8,6 +8,11 @@ using com.think.manager.guide;
 public class FunctionNotify : MonoBehaviour,iGuideNotify,com.think.manager.guide.GuideNotify
 {
 	
+	// States for SetState as MainUI uses them (3 lights the highlight, 2 shows it plain) and the
+	// highlight type and bounds MainUI.cs passes for the award light (2, 0).
+	public const byte NOTIFY_RECEIVING = 3, NOTIFY_NOTHING = 2, NOTIFY_FINISH = 2, HIGHLIGHT_BACKGROUND = 0;
+	// The state BossViewInfoScript sets to light its start button: 3 enables and highlights.
+	public enum NotifyState : byte { NotifyLightOnCenter = 3 }
 	public int functionId = 0;
 	public bool keepCenter = false;
 	

@@ -379,6 +379,25 @@ public class GameInfo
     private const string META_DATA_KEY = "thinkConfig";
 
     /// <summary>
+    /// The login type, the first number of the host's thinkConfig; 1, the default, is the game's own account login.
+    /// </summary>
+    public enum SdkLoginType
+    {
+        NORMAL_LOGIN = 1,
+        IOS_91_LOGIN = 2,
+        FAST_GAME_LOGIN = 3,
+        EXTEND_LOGIN = 4,
+    }
+
+    /// <summary>
+    /// Channel numbers of SdkType that the scripts single out; 0 is the game's own channel.
+    /// </summary>
+    public enum SdkConst
+    {
+        SDK_HAIMA = 1099,
+    }
+
+    /// <summary>
     /// Single shared instance; the private constructor keeps other code from building another.
     /// </summary>
     public static readonly GameInfo instance = new GameInfo();

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.think.data.cache.fight;
 using com.think.data.prefab;
 using com.think.data.cache.package;
 using com.think.data.cache.general;

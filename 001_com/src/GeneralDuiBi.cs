@@ -4,7 +4,6 @@ using System;
 using com.think.data.cache.general;
 using System.Linq;
 using System.Collections.Generic;
-using com.think.data.cache.fight;
 using com.think.data.prefab;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.think.data.cache.player;
-using com.think.scene.creatures;
 
 /// <summary>
 /// Toggles for five auto-synthesis options. Events 1 to 5 switch option event - 1; event 6 does

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.scene.creatures;
 
 /// <summary>
 /// Drop target for star upgrades; it passes dropped items to the parent together with this cell.

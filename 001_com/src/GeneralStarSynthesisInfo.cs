@@ -303,6 +303,7 @@ public class GeneralStarSynthesisInfo : MonoBehaviour
         {
             case 10: //装备护符
             case 11: //装备幸运贴
+                {
                 // keyEvent 10 maps to charm type 0 and 11 to type 1, matching the CharmType values
                 // compared below.
                 byte index = (byte)(keyEvent - 10);
@@ -323,6 +324,7 @@ public class GeneralStarSynthesisInfo : MonoBehaviour
                     }
                 }
                 break;
+                }
             case 1:
             case 2:
             case 3:

@@ -2,6 +2,7 @@ using UnityEngine;
 using com.think.messages;
 using com.think.data.cache.package;
 using com.think.manager.dialog;
+using Property = com.think.data.cache.general.GeneralAttributeType;
 
 /// <summary>
 /// Item detail popup; the buttons and their actions depend on ItemType, which must be set before

@@ -40,7 +40,7 @@ public class KingWarRankViewScript : KingWarTop {
 		switch(keyEvent)
 		{
 		case 1:
-			KingWarInfoViewScript info = SceneManager.loadScene<KingWarInfoViewScript>(SceneId.KingWarInfoView);
+			KingWarInfoViewScript info = SceneManager.loadScene<KingWarInfoViewScript>(global::SceneId.KingWarInfoView);
 			if(info)
 			{
 				info.Kings_fight_type = Kings_fight_type;
@@ -49,21 +49,21 @@ public class KingWarRankViewScript : KingWarTop {
 			}
 			break;
 		case 2:
-			KingWarFightLogViewScript log = SceneManager.loadScene<KingWarFightLogViewScript>(SceneId.KingWarFightLogView);
+			KingWarFightLogViewScript log = SceneManager.loadScene<KingWarFightLogViewScript>(global::SceneId.KingWarFightLogView);
 			if(log)
 			{
 				log.Kings_fight_type = Kings_fight_type;
 			}
 			break;
 		case 3:
-			KingWarBetViewScript bet = SceneManager.loadScene<KingWarBetViewScript>(SceneId.KingWarBetView);
+			KingWarBetViewScript bet = SceneManager.loadScene<KingWarBetViewScript>(global::SceneId.KingWarBetView);
 			if(bet)
 			{
 				bet.Kings_fight_type = Kings_fight_type;
 			}
 			break;
 		case 4:
-			KingHistoryViewScript history = SceneManager.loadScene<KingHistoryViewScript>(SceneId.KingHistoryView);
+			KingHistoryViewScript history = SceneManager.loadScene<KingHistoryViewScript>(global::SceneId.KingHistoryView);
 			if(history)
 			{
 				history.Kings_fight_type = Kings_fight_type;

@@ -4,6 +4,7 @@ using System.Text;
 using UnityEngine;
 using com.think.data.cache.player;
 using com.think.data.prefab;
+using com.think.game.map;
 
 
 

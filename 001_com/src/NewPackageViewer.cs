@@ -7,6 +7,7 @@ using com.think.data.cache.general;
 using com.think.data.cache.package;
 using com.think.ui.package2;
 using com.think.manager.dialog;
+using com.think.messages;
 public class NewPackageViewer : SceneViewer, IPackageUpdater
 {
     public PackageItemCellViewScript[] cells;

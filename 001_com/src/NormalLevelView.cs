@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using UnityEngine;
+using com.think.manager.guide;
 
 using player = com.think.data.cache.player;
 using messages = com.think.messages;

@@ -9,6 +9,7 @@ using com.think.data.rule;
 using com.think.io;
 using com.think.manager.dialog;
 using com.think.messages;
+using DragDropRoot = CSDragDropRoot;
 
 /// <summary>
 /// Inventory screen: bag cells, the selected hero's body cells, item operations and queued

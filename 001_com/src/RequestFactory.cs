@@ -550,7 +550,7 @@ public class RequestFactory
 	/// <summary>
 	/// 创建工会战
 	/// </summary>
-	public static void GetGVE_FightCreateRequest(out RequestWrapper rw, byte type, int instanceId, int dungronId, int playerId, short limitLevel, bool limitClan, bool limitLegion)
+	public static void GetGVE_FightCreateRequest(out RequestWrapper rw, byte type, int instanceId, int dungronId, int playerId = 0, short limitLevel = 0, bool limitClan = false, bool limitLegion = false)
 	{
 		GVE_FightCreateRequest request = new GVE_FightCreateRequest();
 		request.Type = type;
@@ -715,7 +715,7 @@ public class RequestFactory
 	/// </summary>
 	/// <param name="type">副本类型</param>
 	/// <param name="dungeonId">副本id</param>
-	public static void GetBossDungeonRequest(byte type, int dungeonId, int dungeonMapID, int general_id, bool isChecked)
+	public static void GetBossDungeonRequest(byte type, int dungeonId, int dungeonMapID, int general_id = 0, bool isChecked = false)
 	{
 		// The short overload always sends Borrow_general_id 0 and IsSell false.
 		GetBossDungeonRequest(type, dungeonId, dungeonMapID, general_id, isChecked, 0, false);
@@ -1078,7 +1078,7 @@ public class RequestFactory
 
 
 	#region 个人副本申请数据
-	public static void SendPersonsDungeonRequest(byte type, int instance_id, int dungeon_id, int user_id)
+	public static void SendPersonsDungeonRequest(byte type, int instance_id, int dungeon_id, int user_id = 0)
 	{
 		PersonsDungeonRequest request = new PersonsDungeonRequest();
 		request.Type = type;
@@ -1655,7 +1655,7 @@ public class RequestFactory
 	#endregion
 
 	#region 杀人越货
-	public static void SendNewPlunderRequest(byte type, int user_id, int mapId, string slogan)
+	public static void SendNewPlunderRequest(byte type, int user_id, int mapId, string slogan = null)
 	{
 		NewPlunderRequest request = new NewPlunderRequest();
 		request.Type = type;
@@ -1792,7 +1792,7 @@ public class RequestFactory
 	/// <param name="donate_money">铜板捐助数</param>
 	/// <param name="donate_gold">铜板捐助数</param>
 	/// <param name="donate_type">铜板/铜板捐助</param>
-	public static void SendClanRequest(byte reqType, int clanId, string user_name, string notice, int donate_money, int donate_gold, byte donate_type)
+	public static void SendClanRequest(byte reqType, int clanId, string user_name = null, string notice = null, int donate_money = 0, int donate_gold = 0, byte donate_type = 0)
 	{
 		ClanRequest request = new ClanRequest();
 		request.ReqType = reqType;

@@ -553,7 +553,7 @@ public abstract class SceneViewer : MonoBehaviour
     /// <summary>
     /// 追加tip信息,TipScirpt.TipMessage,装载list中
     /// </summary>
-    public void appendTip (string message, int index)
+    public void appendTip (string message, int index = 0)
     {
         TipScript.TipMessage mess = new TipScript.TipMessage ();
         mess.label = message;

@@ -2,6 +2,7 @@ using UnityEngine;
 using com.think.data.switchScene;
 using com.think.data.cache.player;
 using com.think.data.prefab;
+using com.think.messages;
 
 
 public class StartGameScript : LoginManagerScript

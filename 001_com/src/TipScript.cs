@@ -127,6 +127,7 @@ public class TipScript : MonoBehaviour
         Upward = 2, // 往上
         Hold = 3,   // 不动
         Leftward=4,
+        Default = 255, // a TipItemPosition slot that keeps the type its message carries
     }
     public class TipMessage
     {

@@ -706,7 +706,7 @@ public static class Utils
     #endregion
 
     /// <summary>替换文件如"{NAME}"替换为"&lt;&gt;"型</summary>
-    public static string replace(string templete, string[] keys, string[] datas)
+    public static string replace(string templete, string[] keys, params string[] datas)
     {
         string returnText = templete;
         // datas must be at least as long as keys; replacements run in order, so a later key can

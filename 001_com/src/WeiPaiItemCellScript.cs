@@ -3,7 +3,6 @@ using com.think.messages;
 using com.think.data.cache.general;
 using com.think.data.cache.player;
 using com.think.data.prefab;
-using Param = com.think.utils.Param;
 
 
 public class WeiPaiItemCellScript : DroppableItem {

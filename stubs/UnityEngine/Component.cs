@@ -21,6 +21,7 @@ namespace UnityEngine
         public string tag { get { return go.tag; } set { go.tag = value; } }
 
         public Component GetComponent(Type type) { return go.GetComponent(type); }
+        public Component GetComponent(string type) { return go.GetComponent(type); }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }

@@ -404,6 +404,11 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.owner == (object)mb && (name == null || i.name == name));
         }
 
+        internal static bool IsInvoking(MonoBehaviour mb, string name)
+        {
+            return invokes.Exists(i => i.owner == (object)mb && i.name == name);
+        }
+
         internal static void RunInvokes()
         {
             foreach (InvokeTimer i in invokes.ToArray())

@@ -83,6 +83,11 @@ namespace UnityEngine
             return null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
+            return null;
+        }
         public T[] GetComponents<T>() { return Cast<T>(Collect(typeof(T), false, false)); }
 
         public T GetComponentInChildren<T>()

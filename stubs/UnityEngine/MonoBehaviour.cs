@@ -9,6 +9,8 @@ namespace UnityEngine
     {
         internal bool awoken, enabledCalled, started;
 
+        public static void print(object message) { Debug.Log(message); }
+
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
@@ -25,6 +27,7 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { Engine.CancelInvokes(this, null); }
         public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
+        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
     }
 
     public class YieldInstruction { }

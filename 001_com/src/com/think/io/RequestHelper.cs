@@ -7,7 +7,7 @@ namespace com.think.io
 {
     public static class RequestHelper
     {
-        /// <summary>type 0 clears the cool-down id, 1 and 2 as MainUI sends them.</summary>
+        /// <summary>type as the callers send it (0, 1 or 2); id is the CDTimeResponse.Id.</summary>
         public static void GetCDTimeRequest(out RequestWrapper rw, byte type, int id)
         {
             CDTimeRequest request = new CDTimeRequest();

@@ -12,6 +12,13 @@ namespace com.think.data.function{
 	public class FunctionManager{
 		private FunctionManager (){}  
 		public static readonly FunctionManager instance = new FunctionManager();
+		// Function table types of MainUI's button groups: top, bottom and right as ActivityInfoScript
+		// (1) and FunctionViewScript (2, 3) read them, the award button as group 10; left is a group
+		// of its own.
+		public const byte TYPE_TOP = 1, TYPE_BOTTOM = 2, TYPE_RIGHT = 3, TYPE_LEFT = 6, TYPE_AWARD = 10;
+		// Events MainUI treats apart: collect (90005) and recharge (90002) as OnFunction handles them;
+		// activity and chat open only their scene, so they take free numbers.
+		public const int CUSTOMIZE_FUNC_RECHARGE = 90002, CUSTOMIZE_FUNC_ACTIVITE = 90003, CUSTOMIZE_FUNC_COLLECT = 90005, FUNC_CHAT_OPENSCROLLVIEW = 90008;
 	    private ILastFunctionUpdater updater;
         private List<OprationNotifyResponse> oprations;
 		private List<FunctionItem> functions;

@@ -3,8 +3,6 @@ namespace com.think.game.map
     using UnityEngine;
     using data.prefab;
     using data.cache.general;
-    using data.cache.item;
-    using manager.effect;
 
     public class CityInfoScript : MonoBehaviour
     {

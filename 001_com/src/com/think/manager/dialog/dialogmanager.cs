@@ -379,7 +379,7 @@ namespace com.think.manager.dialog
 		}
 		
 		
-		public void OpenMessage(string content,string iconSpriteName){
+		public void OpenMessage(string content,string iconSpriteName = null){
 			DialogItem item = new DialogItem();
 			item.isAutoClose = true;
 			item.dialogType = DialogType.Message;

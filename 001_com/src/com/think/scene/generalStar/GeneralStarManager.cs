@@ -64,6 +64,14 @@ namespace com.think.scene.generalStar
 	{
 		private GeneralStarManager(){}
 		public static readonly GeneralStarManager instance = new GeneralStarManager();
+		/// <summary>
+		/// The two charms a star synthesis can carry, numbered as keyEvent 10 and 11 less 10.
+		/// </summary>
+		public enum CharmType : byte
+		{
+			ProtectionCharm = 0,
+			LuckyCharm = 1,
+		}
 		private List<CharmItem> charms = new List<CharmItem>();
 		private string synthesisInfo;
 		private int buyLv;

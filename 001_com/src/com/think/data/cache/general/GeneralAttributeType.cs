@@ -122,6 +122,9 @@ namespace com.think.data.cache.general
         investitureName = 38,
 
         /** 武将持有秘计兑换的价格 */
-        exchangePrice2 = 39
+        exchangePrice2 = 39,
+        IsBaoShi = 40,
+        IsStone = 41,
+        state = 42
     }
 }

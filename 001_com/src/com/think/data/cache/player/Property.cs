@@ -150,6 +150,8 @@ namespace com.think.data.cache.player
         wash_free_num=104, //我剩余的免费洗髓次数
         clan_office=105,//我的职务
         user_long_id=106,//用户名
+        exploits=107,
+        diamond=108,
         fansNum=202,  //fansNum粉丝数
         focusOnNum=203, //focusOnNum选关注数
         maxFocusOnNum=204, //可选择关注的最大数量

@@ -1,0 +1,35 @@
+using com.think.data.building;
+using com.think.data.cache.package;
+using com.think.data.cache.player;
+using com.think.data.rule;
+using Xunit;
+
+// The tables of issue 10's own classes that the building, bag, recruit and secret-skill screens read.
+public class OwnTests
+{
+	[Fact]
+	public void TheBuildingTableGivesEachBuildingItsButtons()
+	{
+		BuildingItem guanfu = BuildingFunctionManager.instance.GetBuildingItem((byte)BuildingEnum.GuanfuBuilding);
+		Assert.Equal("官府", guanfu.Name);
+		// BuildInfoViewScript.OnFunction: the barracks' second button conscripts with type 2
+		FunctionItem conscript = BuildingFunctionManager.instance.GetBuildingItem(3).GetFunctionItem((int)ArmyEnum.BUILD_QINGCHAO);
+		Assert.Equal(1, conscript.Index);
+		Assert.Equal(0, conscript.SceneId);
+		Assert.NotNull(BuildingFunctionManager.instance.GetBuildingItem((int)ConstructType.EquipProcessing));
+		Assert.Null(BuildingFunctionManager.instance.GetBuildingItem(99));
+	}
+
+	[Fact]
+	public void TheRuleTableGivesTheBagAndSecretSkillScreensTheirRules()
+	{
+		RuleManager rules = RuleManager.instance;
+		AutoBuyItem weapon;
+		Assert.True(rules.autoBuyItemMap.TryGetValue(0, out weapon));
+		Assert.True(rules.autoBuyItemMap.ContainsKey(100));
+		// MJViewScript indexes the list by Specialty_type; MiJiItemScript takes miji_type - 1 as it
+		Assert.Equal((int)Specialty.ZHIMOU + 1, rules.GetMiJiList()[(int)Specialty.ZHIMOU].miji_type);
+		Assert.Contains("6", rules.getRecruitNextGeneralTip(6));
+		Assert.True(rules.minPlunderMapId > WorldManager.FIRST_START_MAP);
+	}
+}

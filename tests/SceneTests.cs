@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class SceneTests
+{
+    [Fact]
+    public void SceneManagerOpensASceneFromTheTableAndStartsIt()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "001_com", "Resources")))
+        {
+            dir = Path.GetDirectoryName(dir);
+        }
+        Resources.RootFolder = Path.Combine(dir, "001_com", "Resources");
+
+        // The "Game" scene's root, built as the host builds it.
+        GameObject root = (GameObject)UnityEngine.Object.Instantiate(Resources.BuildPrefab("UI Root", "SceneManager"));
+        root.name = "UI Root";
+        SceneManager manager = SceneManager.Instance;
+        Assert.NotNull(manager);
+        // The first frame opens the default scene: here the main city, as after entering the game
+        // (this keeps the login screen and its connection out of the test).
+        manager.defaultSceneId = SceneId.MainViewer;
+        EngineLoop.Tick(0.1f);
+
+        MainViewScript main = manager.getSceneViewer<MainViewScript>(SceneId.MainViewer);
+        Assert.NotNull(main);
+        Assert.Same(main, manager.loadScene(50102));
+        Assert.Equal(50102, main.SceneId);
+        Assert.Same(manager, main.SceneManager);
+        Assert.Equal("Prefabs/MainViewScript", main.Config.Path);
+        Assert.Same(root.transform, main.transform.parent);
+
+        // Its Start (SceneViewer's, then the view's own) runs before its first update.
+        EngineLoop.Tick(0.1f);
+        Assert.Same(main, main.buildings.mainViewer);
+    }
+}
