@@ -161,7 +161,9 @@ public class GameServer
         {
             case 6:
                 EnterGameResponse enter = new EnterGameResponse();
-                enter.Opration_id = 0;
+                // the last guide step done: the stand-in runs no guide, so every role is past the first
+                // step (entering at Config.FIRST_GUIDE would open the create-player screen again)
+                enter.Opration_id = Config.FIRST_GUIDE + 1;
                 enter.Ui_id = 0;
                 enter.Player = account.Player;
                 Add(replies, Protocol.ResType_Play_Me, enter);

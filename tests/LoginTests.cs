@@ -1,0 +1,74 @@
+using System.IO;
+using System.Net.Sockets;
+using com.think.io;
+using com.think.messages;
+using UnityEngine;
+using Xunit;
+
+// The login job through the scripts as the host joins them, against the server stand-in on loopback.
+[Collection("SocketClient")]
+public class LoginTests
+{
+	private static string Screen()
+	{
+		StringWriter w = new StringWriter();
+		Host.Show(w);
+		return w.ToString();
+	}
+
+	private static void Register(int port, string name, string password)
+	{
+		using (TcpClient c = new TcpClient("127.0.0.1", port))
+		{
+			LoginRequest r = new LoginRequest();
+			r.Type = LoginRequest.REGISTRATION_LOGIN_REQUEST;
+			r.UserName = name;
+			r.Password = password;
+			SocketClient.WriteFrame(c.GetStream(), 5, "", r);
+			byte type;
+			string session;
+			byte[] body;
+			Assert.True(SocketClient.ReadFrame(c.GetStream(), false, out type, out session, out body));
+			Assert.Equal(Protocol.ResType_Account, type);
+		}
+	}
+
+	[Fact]
+	public void TheLoginScreenLogsInARegisteredAccountAndShowsTheWarningForAWrongPassword()
+	{
+		GameServer server = new GameServer(0, 0);
+		try
+		{
+			Register(server.LoginPort, "alice", "secret");
+			Host.Setup("127.0.0.1", server.LoginPort, Directory.CreateTempSubdirectory("login-test-").FullName);
+			Application.LoadLevel("Splash");
+
+			// splash, version check, then the game scene opens the login screen
+			Assert.True(Host.RunUntil(() => Host.Find("UI Root/LoginViewScript(Clone)/loginManagerParent/StartGameScript(Clone)") != null, 15f), Screen());
+
+			// a wrong password: the server's warning in the client's dialog, no server list
+			Assert.Null(Host.Input("StartGameScript(Clone)/inputUserName alice"));
+			Assert.Null(Host.Input("StartGameScript(Clone)/inputPassWord wrong"));
+			Assert.Null(Host.Click("StartGameScript(Clone)/OnLogin"));
+			Assert.True(Host.RunUntil(() => Host.Find("DialogManageView(Clone)/root/MessageViewScript(Clone)/labelDesc") != null, 5f), Screen());
+			Assert.Equal("用户名或密码错误", Host.Find("MessageViewScript(Clone)/labelDesc").GetComponent<UILabel>().text);
+			Assert.Null(Host.Find("ServerScript(Clone)"));
+
+			// the right one: the server list (the server the stand-in names)
+			Assert.Null(Host.Input("StartGameScript(Clone)/inputPassWord secret"));
+			Assert.Null(Host.Click("StartGameScript(Clone)/OnLogin"));
+			Assert.True(Host.RunUntil(() => Host.Find("loginManagerParent/ServerScript(Clone)/serverName") != null, 5f), Screen());
+			Assert.Equal("本机一服", Host.Find("ServerScript(Clone)/serverName").GetComponent<UILabel>().text);
+			Assert.Null(Host.Find("StartGameScript(Clone)"));
+		}
+		finally
+		{
+			SocketClient.instance.Disconnect();
+			server.Stop();
+			foreach (GameObject root in GameObject.AllRoots())
+			{
+				Object.DestroyImmediate(root);
+			}
+		}
+	}
+}
