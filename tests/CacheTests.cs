@@ -71,7 +71,8 @@ public class CacheTests
 	public void AFollowReachesThePlayerPanel()
 	{
 		// the general icon it shows is kept under the Game scene's root
-		if (SceneManager.Instance == null) UnityEngine.Object.Instantiate(Resources.BuildPrefab("UI Root", "SceneManager"));
+		GameObject root = (GameObject)UnityEngine.Object.Instantiate(Resources.BuildPrefab("UI Root", "SceneManager"));
+		SceneManager.Instance.defaultSceneId = 0;
 		PlayerDetailInfo panel = Screen<PlayerDetailInfo>("PlayerDetailInfo");
 		panel.Response = new QueryPlayerDetailResponse { User_id = 77, Name = "Liu" };
 		FriendManager.instance.regist(panel, false);
@@ -85,6 +86,7 @@ public class CacheTests
 		FriendManager.instance.Response = new FriendResponse { User_id = 77, UserName = "Liu", FriendType = 5 };
 		Assert.Null(FriendManager.instance.GetFriendByUserId(77));
 		FriendManager.instance.unregist(panel);
+		UnityEngine.Object.DestroyImmediate(root);
 	}
 
 	[Fact]

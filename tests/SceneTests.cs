@@ -36,5 +36,6 @@ public class SceneTests
         // Its Start (SceneViewer's, then the view's own) runs before its first update.
         EngineLoop.Tick(0.1f);
         Assert.Same(main, main.buildings.mainViewer);
+        UnityEngine.Object.DestroyImmediate(root);
     }
 }

@@ -29,5 +29,19 @@ namespace com.think.game.sdk
         {
             return VersionName;
         }
+
+        // The calls AndroidGameSdk makes. There is no SDK account or screen here: login and enterUI
+        // are taken and answered by nothing, as on a device without the SDK.
+        public static void login() { Log("login"); }
+        public static void login(int opType) { Log("login " + opType); }
+        public static void enterUI(int type) { Log("enterUI " + type); }
+        public static void enterUI(int type, string[] keys, object[] values) { Log("enterUI " + type); }
+        public static void exitSdk() { Log("exitSdk"); }
+
+        // Payment always stays unpaid: nothing is charged and nothing tells the server, so no gold
+        // arrives.
+        public static void pay(int price, string tradeNo, int channel) { Log("pay " + price + " " + tradeNo + ": unpaid"); }
+
+        static void Log(string call) { UnityEngine.Debug.Log("SdkRoot." + call); }
     }
 }
