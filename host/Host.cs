@@ -187,7 +187,7 @@ public static class Host
         return found;
     }
 
-    /// <summary>A click as NGUI delivers it: OnClick to the object. "path/OnX" is a button of the object
+    /// <summary>A click as NGUI delivers it: OnPress(true), OnPress(false), then OnClick to the object. "path/OnX" is a button of the object
     /// at path whose message is OnX (the prefabs carry the scripts, not their buttons). Null when done,
     /// else what went wrong.</summary>
     public static string Click(string path)
@@ -200,6 +200,11 @@ public static class Host
             return "no object or button " + path;
         }
         UICamera.lastHit = new RaycastHit { collider = target.GetComponent<Collider>() };
+        if (method == "OnClick")
+        {
+            target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        }
         target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
         return null;
     }

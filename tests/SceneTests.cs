@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -18,6 +20,11 @@ public class SceneTests
         // The "Game" scene's root, built as the host builds it.
         GameObject root = (GameObject)UnityEngine.Object.Instantiate(Resources.BuildPrefab("UI Root", "SceneManager"));
         root.name = "UI Root";
+        // The main city's bar (MainUI) reads the function table through the version controller the
+        // Sync scene leaves alive: here one that knows only that table.
+        VersionController versions = new GameObject("VersionController").AddComponent<VersionController>();
+        typeof(VersionController).GetField("items", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(versions, new List<VersionController.VersionItem>
+            { new VersionController.VersionItem { name = "Function", path_asset = "json/Function", path_sdcard = "Function.json" } });
         SceneManager manager = SceneManager.Instance;
         Assert.NotNull(manager);
         // The first frame opens the default scene: here the main city, as after entering the game
@@ -37,5 +44,6 @@ public class SceneTests
         EngineLoop.Tick(0.1f);
         Assert.Same(main, main.buildings.mainViewer);
         UnityEngine.Object.DestroyImmediate(root);
+        UnityEngine.Object.DestroyImmediate(versions.gameObject);
     }
 }

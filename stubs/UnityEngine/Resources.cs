@@ -1,13 +1,24 @@
 // Stand-in for the Unity engine's Resources, TextAsset and AssetBundle. Resources.RootFolder plays
 // Unity's Resources folder (default: 001_com/Resources, looked for from the working directory up).
-// A "<path>.prefab" file (first line: the script's class name; then "field count" lines for array
-// fields) loads as a template GameObject (not live, see GameObject.IsTemplate) carrying that script,
-// its empty serialized GameObject/Component fields filled with child objects. Other files load as
-// TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
+// A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
+// the script its first line names, its empty serialized GameObject/Component fields filled with child
+// objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
+//   field count        an array/list field gets count children (field0, field1...)
+//   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
+//                      field takes the rest of the line); for a GameObject/Component field, the name
+//                      of its child(ren) (as scripts look children up by name)
+//   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
+//                      own type); for a GameObject field it is a row template: a prefab of its own
+//                      (named Class1, outside the tree) built as here
+//   child.line         a line of this format for the script on the child(ren) of field "child"; only
+//                      children a line names (by classes or dotted lines) get their own fields filled
+// Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -110,52 +121,76 @@ namespace UnityEngine
         // scenes this way, then Instantiates them).
         public static GameObject BuildPrefab(string name, string prefabText)
         {
-            string[] lines = prefabText.Replace("\r", "").Split('\n');
+            List<string> lines = new List<string>(prefabText.Replace("\r", "").Split('\n'));
             Type script = TypeFinder.ByName(lines[0].Trim(), typeof(Component));
-            Dictionary<string, int> counts = new Dictionary<string, int>();
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] p = lines[i].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (p.Length == 2) counts[p[0]] = int.Parse(p[1]);
-            }
             GameObject go = new GameObject(name, true);
             if (script == null) Debug.LogError("prefab " + name + ": no script class " + lines[0].Trim());
-            else FillFields(go.AddComponent(script), counts);
+            else FillFields(go.AddComponent(script), lines.GetRange(1, lines.Count - 1));
             return go;
         }
 
-        // Gives the script's serialized fields what a saved prefab has: a child object for each empty
-        // GameObject/Component field (count of them for arrays), blank art, empty strings, arrays and lists.
-        static void FillFields(Component script, Dictionary<string, int> counts)
+        // What the prefab lines say about one field.
+        sealed class Spec { internal int count; internal string[] cls; internal string[] values; internal readonly List<string> sub = new List<string>(); }
+
+        // Gives the script's serialized fields what a saved prefab has (see the top of this file).
+        static void FillFields(Component script, List<string> lines)
         {
+            Dictionary<string, Spec> specs = new Dictionary<string, Spec>();
+            foreach (string line in lines)
+            {
+                string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (p.Length < 2) continue;
+                int dot = p[0].IndexOf('.'), n;
+                Spec s;
+                string key = dot < 0 ? p[0] : p[0].Substring(0, dot);
+                if (!specs.TryGetValue(key, out s)) specs[key] = s = new Spec();
+                if (dot >= 0) s.sub.Add(line.Trim().Substring(dot + 1));
+                else if (p[1] == "=") s.values = p;
+                else if (int.TryParse(p[1], out n)) s.count = n;
+                else s.cls = p.Skip(1).ToArray();
+            }
             List<Type> chain = new List<Type>();
             for (Type t = script.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType) chain.Insert(0, t);
             foreach (Type t in chain)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!Engine.IsSerialized(f) || f.GetValue(script) != null) continue;
+                    Spec s;
+                    specs.TryGetValue(f.Name, out s);
                     Type ft = f.FieldType;
-                    int n;
-                    counts.TryGetValue(f.Name, out n);
+                    if (!Engine.IsSerialized(f)) continue;
+                    if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (f.GetValue(script) != null) continue;
+                    int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
                     else if (ft.IsArray)
                     {
                         Type et = ft.GetElementType();
                         if (!Fillable(et)) n = 0;
                         Array a = Array.CreateInstance(et, n);
-                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et), i);
+                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, s), i);
                         f.SetValue(script, a);
                     }
                     else if (ft.IsGenericType)
                     {
                         IList l = (IList)Activator.CreateInstance(ft);
                         Type et = ft.GetGenericArguments()[0];
-                        if (Fillable(et)) for (int i = 0; i < n; i++) l.Add(Fill(script.gameObject, f.Name + i, et));
+                        if (Fillable(et)) for (int i = 0; i < n; i++) l.Add(Fill(script.gameObject, f.Name + i, et, s));
                         f.SetValue(script, l);
                     }
-                    else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft));
+                    else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+        }
+
+        // The value (or array of values) of a "field = v1 v2 ..." line.
+        static object Values(string[] p, Type ft)
+        {
+            if (ft == typeof(string)) return string.Join(" ", p, 2, p.Length - 2);
+            Type et = ft.IsArray ? ft.GetElementType() : ft;
+            Array a = Array.CreateInstance(et, p.Length - 2);
+            for (int i = 2; i < p.Length; i++)
+                a.SetValue(et.IsEnum ? Enum.Parse(et, p[i]) : Convert.ChangeType(p[i], et, CultureInfo.InvariantCulture), i - 2);
+            return ft.IsArray ? a : a.GetValue(0);
         }
 
         static bool Fillable(Type t)
@@ -163,17 +198,30 @@ namespace UnityEngine
             return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) || Placeholder(t) != null;
         }
 
-        // A child object carrying the type, or a blank art asset.
-        static object Fill(GameObject parent, string name, Type type)
+        // A child object carrying the type (or the scripts the lines name), a row template, or blank art.
+        static object Fill(GameObject parent, string name, Type type, Spec s)
         {
             Object art = Placeholder(type);
             if (art != null) { art.name = name; return art; }
-            GameObject g = new GameObject(name, true);
-            g.isTemplate = false;
-            g.transform.parentT = parent.transform;
-            parent.transform.children.Add(g.transform);
+            string[] cls = s == null ? null : s.cls;
+            Type first = cls == null ? null : TypeFinder.ByName(cls[0], typeof(Component));
+            GameObject g;
+            if (type == typeof(GameObject) && first != null) g = BuildPrefab(cls[0], cls[0] + "\n" + string.Join("\n", s.sub));
+            else
+            {
+                g = new GameObject(s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name, true);
+                g.isTemplate = false;
+                g.transform.parentT = parent.transform;
+                parent.transform.children.Add(g.transform);
+            }
+            foreach (string c in cls == null ? new string[0] : cls.Skip(1))
+                if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
+                else g.AddComponent(TypeFinder.ByName(c, typeof(Component)));
             if (type == typeof(GameObject)) return g;
-            return type == typeof(Transform) ? g.transform : g.AddComponent(type);
+            if (type == typeof(Transform)) return g.transform;
+            Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
+            if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
+            return script;
         }
     }
 
