@@ -71,4 +71,48 @@ public class LoginTests
 			}
 		}
 	}
+
+	[Fact]
+	public void ANewAccountCreatesItsPlayerAndEntersTheMainCity()
+	{
+		GameServer server = new GameServer(0, 0);
+		try
+		{
+			Host.Setup("127.0.0.1", server.LoginPort, Directory.CreateTempSubdirectory("city-test-").FullName);
+			Application.LoadLevel("Splash");
+			Assert.True(Host.RunUntil(() => Host.Find("StartGameScript(Clone)") != null, 15f), Screen());
+
+			// register, choose the server, create the player the screen names: typed as the README says
+			foreach (string line in new[] {
+				"click StartGameScript(Clone)/OnToRegristration",
+				"input RegristrationScript(Clone)/inputUserName bob",
+				"input RegristrationScript(Clone)/inputPassWord secret",
+				"click RegristrationScript(Clone)/OnRegistration",
+				"click ServerScript(Clone)/OnToGame" })
+			{
+				StringWriter said = new StringWriter();
+				Assert.True(Host.Execute(line, said));
+				Assert.Equal("", said.ToString());
+				Host.Settle();
+			}
+			string name = Host.Find("CreatePlayerViewScript(Clone)/labelName").GetComponent<UILabel>().text;
+			Assert.Null(Host.Click("CreatePlayerViewScript(Clone)/OnCreatePlayer"));
+
+			// the main city shows the player and the resources the server gave it
+			Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
+			Host.Settle();
+			Assert.Equal(name, Host.Find("MainUI(Clone)/labelPlayerName").GetComponent<UILabel>().text);
+			Assert.Equal("10000", Host.Find("MainUI(Clone)/labelMoney").GetComponent<UILabel>().text);
+			Assert.Equal("100", Host.Find("MainUI(Clone)/labelGold").GetComponent<UILabel>().text);
+		}
+		finally
+		{
+			SocketClient.instance.Disconnect();
+			server.Stop();
+			foreach (GameObject root in GameObject.AllRoots())
+			{
+				Object.DestroyImmediate(root);
+			}
+		}
+	}
 }
