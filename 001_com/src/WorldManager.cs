@@ -1,6 +1,7 @@
 // The game's own world-map constants (missing from the first commit), written from their callers.
 public static class WorldManager
 {
-    /// <summary>The map a player starts on; map ids count from 1.</summary>
-    public const int FIRST_START_MAP = 1;
+    /// <summary>The last map of the start: FunctionViewScript hides the same collect button (event
+    /// 90005) while ConquerCurrentMapId is at most 2.</summary>
+    public const int FIRST_START_MAP = 2;
 }
