@@ -111,7 +111,7 @@ namespace UnityEngine
         static Object Placeholder(Type type)
         {
             if (type == typeof(Texture)) type = typeof(Texture2D);
-            if (typeof(GameObject).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset)
+            if (!typeof(Object).IsAssignableFrom(type) || typeof(GameObject).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type) || type == typeof(TextAsset)
                 || type == typeof(Object) || type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
                 return null;
             return (Object)Activator.CreateInstance(type, true);
