@@ -40,35 +40,33 @@ public class KingWarRankViewScript : KingWarTop {
 		switch(keyEvent)
 		{
 		case 1:
-			KingWarInfoViewScript info = SceneManager.loadScene<KingWarInfoViewScript>(global::SceneId.KingWarInfoView);
+			KingWarInfoViewScript info = Open(global::SceneId.KingWarInfoView) as KingWarInfoViewScript;
 			if(info)
 			{
-				info.Kings_fight_type = Kings_fight_type;
 				// The fights of round Fight_propress are asked with ResType Fight_propress - 1.
 				info.ResType = propress - 1;
 			}
 			break;
 		case 2:
-			KingWarFightLogViewScript log = SceneManager.loadScene<KingWarFightLogViewScript>(global::SceneId.KingWarFightLogView);
-			if(log)
-			{
-				log.Kings_fight_type = Kings_fight_type;
-			}
+			Open(global::SceneId.KingWarFightLogView);
 			break;
 		case 3:
-			KingWarBetViewScript bet = SceneManager.loadScene<KingWarBetViewScript>(global::SceneId.KingWarBetView);
-			if(bet)
-			{
-				bet.Kings_fight_type = Kings_fight_type;
-			}
+			Open(global::SceneId.KingWarBetView);
 			break;
 		case 4:
-			KingHistoryViewScript history = SceneManager.loadScene<KingHistoryViewScript>(global::SceneId.KingHistoryView);
-			if(history)
-			{
-				history.Kings_fight_type = Kings_fight_type;
-			}
+			Open(global::SceneId.KingHistoryView);
 			break;
 		}
+	}
+
+	/// <summary>Opens a king-war screen on the tournament this one shows.</summary>
+	private KingWarTop Open(int sceneId)
+	{
+		KingWarTop view = SceneManager.loadScene<KingWarTop>(sceneId);
+		if(view)
+		{
+			view.Kings_fight_type = Kings_fight_type;
+		}
+		return view;
 	}
 }
