@@ -160,8 +160,14 @@ public static class Host
             case "input":
                 error = Input(rest);
                 break;
+            case "drag":
+                error = Drag(rest);
+                break;
+            case "key":
+                error = Key(rest);
+                break;
             default:
-                error = "commands: click <object path>[/<button>], input <object path> <text>, show, quit";
+                error = "commands: click <object path>[/<button>], input <object path> <text>, drag <from> <to>, key <KeyCode>, show, quit";
                 break;
         }
         if (error != null)
@@ -239,6 +245,41 @@ public static class Host
         }
         input.text = text;
         input.SendMessage("OnSubmit", text, SendMessageOptions.DontRequireReceiver);
+        return null;
+    }
+
+    /// <summary>A drag as NGUI delivers it: OnPress(true) and OnDrag to the dragged object, OnDrop(dragged)
+    /// to the object it is let go over, then OnPress(false) to the dragged one. Null when done, else what went wrong.</summary>
+    public static string Drag(string fromAndTo)
+    {
+        int cut = fromAndTo.IndexOf(' ');
+        GameObject from = null;
+        GameObject to = null;
+        RunUntil(() => cut > 0 && (from = Find(fromAndTo.Substring(0, cut))) != null && (to = Find(fromAndTo.Substring(cut + 1))) != null, WaitSeconds);
+        if (from == null || to == null)
+        {
+            return "no objects for drag " + fromAndTo;
+        }
+        UICamera.lastHit = new RaycastHit { collider = from.GetComponent<Collider>() };
+        from.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        from.SendMessage("OnDrag", new Vector2(1f, 1f), SendMessageOptions.DontRequireReceiver);
+        UICamera.lastHit = new RaycastHit { collider = to.GetComponent<Collider>() };
+        to.SendMessage("OnDrop", from, SendMessageOptions.DontRequireReceiver);
+        from.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        return null;
+    }
+
+    /// <summary>A key of the device (KeyCode name, e.g. Escape) held for one frame.</summary>
+    public static string Key(string name)
+    {
+        KeyCode key;
+        if (!Enum.TryParse(name, out key))
+        {
+            return "no key " + name;
+        }
+        UnityEngine.Input.pressedKey = key;
+        Frame();
+        UnityEngine.Input.pressedKey = KeyCode.None;
         return null;
     }
 

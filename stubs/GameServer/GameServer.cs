@@ -1,19 +1,21 @@
 // Stand-in for the game's login server and game server: one process listening on two loopback ports.
 // It reads the client's frames with the client's own frame code (SocketClient.ReadFrame/WriteFrame,
 // Protocol.ReadRequest) and answers each request type of the boot path with the responses the
-// client's scripts wait for, filled from memory: accounts, one player per account, sessions. Every
-// other request type is logged and left unanswered.
+// client's scripts wait for, filled from memory: accounts, one player per account, sessions. Each
+// area's requests are answered in a file of its own (GameServer.<Area>.cs, called from AnswerAreas).
+// A request type that no part answers is logged and left unanswered.
 // Run: GameServer [loginPort [gamePort]] (defaults 8001 and 8002; 0 takes a free port).
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using com.think.data.cache.player;
 using com.think.io;
 using com.think.messages;
 using Thrift.Protocol;
 
-public class GameServer
+public partial class GameServer
 {
     // ServerRequest.Type: the ServerRequestType numbers (4: a role picked from the role list)
     public const byte GET_SERVERLIST_RQUEST = 1;
@@ -24,13 +26,12 @@ public class GameServer
     private const int ServerId = 1;
     private const string ServerName = "本机一服";
 
-    private class Account
+    private partial class Account
     {
         public int Id;
         public string Name;
         public string Password;
         public PlayerResponse Player;
-        public List<ConstructResponse> Buildings;
     }
 
     private readonly object gate = new object();
@@ -157,54 +158,33 @@ public class GameServer
             Warn(replies, "请先创建角色");
             return;
         }
-        switch (type)
+        if (type == 6)
         {
-            case 6:
-                EnterGameResponse enter = new EnterGameResponse();
-                // the last guide step done: the stand-in runs no guide, so every role is past the first
-                // step (entering at Config.FIRST_GUIDE would open the create-player screen again)
-                enter.Opration_id = Config.FIRST_GUIDE + 1;
-                enter.Ui_id = 0;
-                enter.Player = account.Player;
-                Add(replies, Protocol.ResType_Play_Me, enter);
-                GeneralListResponse generals = new GeneralListResponse();
-                generals.GeneralList = new List<GeneralResponse>();
-                Add(replies, Protocol.ResType_GeneralList, generals);
-                break;
-            case 12:
-                if (((PlayerBagRequest)request).Type == Protocol.Package.View_Bag)
-                {
-                    Add(replies, Protocol.ResType_PlayerBag, new PlayerBagResponse());
-                }
-                break;
-            case 24:
-                if (((PlayerCityRequest)request).Type == 0)
-                {
-                    PlayerCityResponse city = new PlayerCityResponse();
-                    city.ConstructResponseList = account.Buildings;
-                    Add(replies, Protocol.ResType_PlayerCityList, city);
-                }
-                break;
-            case 38:
-                QuestRequest quest = (QuestRequest)request;
-                if (quest.Type == 0)
-                {
-                    QuestListResponse quests = new QuestListResponse();
-                    quests.Type = quest.QuestType;
-                    quests.QuestResponseList = new List<QuestResponse>();
-                    Add(replies, Protocol.ResType_QuestsResponse, quests);
-                }
-                break;
-            case 26:
-                // the player has no generals yet: nothing to recruit, dismiss or show
-                RecruitGeneralRequest recruit = (RecruitGeneralRequest)request;
-                RecruitGeneralResponse recruited = new RecruitGeneralResponse();
-                recruited.General_id = recruit.General_id;
-                recruited.IsRecruit = recruit.IsRecruit;
-                recruited.IsSuccess = false;
-                Add(replies, Protocol.ResType_RecruitGeneral, recruited);
-                break;
+            EnterGameResponse enter = new EnterGameResponse();
+            // the last guide step done: the stand-in runs no guide, so every role is past the first
+            // step (entering at Config.FIRST_GUIDE would open the create-player screen again)
+            enter.Opration_id = Config.FIRST_GUIDE + 1;
+            enter.Ui_id = 0;
+            enter.Player = account.Player;
+            Add(replies, Protocol.ResType_Play_Me, enter);
         }
+        AnswerAreas(type, request, account, replies);
+    }
+
+    /// <summary>Each area answers the request types of its jobs (type 6, entering the game, goes to all).</summary>
+    private void AnswerAreas(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        AnswerCity(type, request, account, replies);
+        AnswerGenerals(type, request, account, replies);
+        AnswerGeneralSkills(type, request, account, replies);
+        AnswerItems(type, request, account, replies);
+        AnswerDungeons(type, request, account, replies);
+        AnswerWorld(type, request, account, replies);
+        AnswerPvp(type, request, account, replies);
+        AnswerCountry(type, request, account, replies);
+        AnswerSocial(type, request, account, replies);
+        AnswerTasks(type, request, account, replies);
+        AnswerShop(type, request, account, replies);
     }
 
     private void Login(LoginRequest request, ref Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -354,16 +334,6 @@ public class GameServer
         p.PlayerResources = resources;
         account.Player = p;
 
-        account.Buildings = new List<ConstructResponse>();
-        for (byte t = 1; t <= 4; t++)
-        {
-            ConstructResponse building = new ConstructResponse();
-            building.ConstructType = t;
-            building.Level = 1;
-            building.Desc = "";
-            building.NeedMoney = 100;
-            account.Buildings.Add(building);
-        }
     }
 
     private ServerResponse ServerOf(Account account)
@@ -394,6 +364,38 @@ public class GameServer
         warning.WarningContent = text;
         warning.Self_closing = false;
         Add(replies, Protocol.ResType_Warning, warning);
+    }
+
+    /// <summary>Takes gold and money from the player where it has them, and tells the client its new
+    /// numbers; else the warning, and false.</summary>
+    private static bool Pay(Account account, List<KeyValuePair<byte, TBase>> replies, int gold, long money)
+    {
+        PlayerResponse p = account.Player;
+        if (p.Gold < gold)
+        {
+            Warn(replies, "元宝不足");
+            return false;
+        }
+        if (p.Money < money)
+        {
+            Warn(replies, "银币不足");
+            return false;
+        }
+        p.Gold -= gold;
+        p.Money -= money;
+        Changed(replies, Property.gold, p.Gold);
+        Changed(replies, Property.money, p.Money);
+        return true;
+    }
+
+    /// <summary>Tells the client one of the player's numbers (UpdatePlayerAttributeResponse).</summary>
+    private static void Changed(List<KeyValuePair<byte, TBase>> replies, Property property, long value)
+    {
+        UpdatePlayerAttributeResponse update = new UpdatePlayerAttributeResponse();
+        update.Attribute_id = (byte)property;
+        update.Attribute_value = (int)value;
+        update.Attribute_value_long = value;
+        Add(replies, Protocol.ResType_UpdatePlayerAttribute, update);
     }
 
     private static void Add(List<KeyValuePair<byte, TBase>> replies, byte type, TBase response)

@@ -214,8 +214,10 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return 0; } }
         public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index"); }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
+        /// <summary>The key the host's hands press for the next frame (KeyCode.None: none).</summary>
+        public static KeyCode pressedKey;
+        public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == pressedKey; }
+        public static bool GetKeyUp(KeyCode key) { return key != KeyCode.None && key == pressedKey; }
         public static bool GetButtonDown(string buttonName) { return false; }
         public static bool GetButtonUp(string buttonName) { return false; }
     }

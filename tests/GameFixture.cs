@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using com.think.io;
+using UnityEngine;
+using Xunit;
+
+// The game started once for a test class: the server stand-in on loopback, the host from the splash
+// screen, a new account registered, its player created and the main city open, typed as the README says.
+// A test class takes it with IClassFixture<GameFixture> and [Collection("SocketClient")].
+public class GameFixture : IDisposable
+{
+	public readonly GameServer Server;
+
+	public GameFixture()
+	{
+		Server = new GameServer(0, 0);
+		Host.Setup("127.0.0.1", Server.LoginPort, Directory.CreateTempSubdirectory("game-test-").FullName);
+		Application.LoadLevel("Splash");
+		Assert.True(Host.RunUntil(() => Host.Find("StartGameScript(Clone)") != null, 15f), Screen());
+		Run("click StartGameScript(Clone)/OnToRegristration",
+			"input RegristrationScript(Clone)/inputUserName player" + Guid.NewGuid().ToString("N").Substring(0, 8),
+			"input RegristrationScript(Clone)/inputPassWord secret",
+			"click RegristrationScript(Clone)/OnRegistration",
+			"click ServerScript(Clone)/OnToGame",
+			"click CreatePlayerViewScript(Clone)/OnCreatePlayer");
+		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
+		Host.Settle();
+	}
+
+	/// <summary>Types the lines one by one, as the host's user would; each must be taken without a word.</summary>
+	public void Run(params string[] lines)
+	{
+		foreach (string line in lines)
+		{
+			StringWriter said = new StringWriter();
+			Assert.True(Host.Execute(line, said));
+			Assert.True(said.ToString() == "", line + ": " + said + Screen());
+			Host.Settle();
+		}
+	}
+
+	/// <summary>The text of the label or input at the path (as Host.Find finds it), null where none shows.</summary>
+	public string Text(string path)
+	{
+		GameObject go = Host.Find(path);
+		if (go == null)
+		{
+			return null;
+		}
+		UIInput input = go.GetComponent<UIInput>();
+		UILabel label = go.GetComponent<UILabel>();
+		return input != null ? input.text : label != null ? label.text : null;
+	}
+
+	/// <summary>The text of the client's message dialog, null where none shows.</summary>
+	public string Dialog()
+	{
+		return Text("DialogManageView(Clone)/root/MessageViewScript(Clone)/labelDesc");
+	}
+
+	public static string Screen()
+	{
+		StringWriter w = new StringWriter();
+		Host.Show(w);
+		return w.ToString();
+	}
+
+	public void Dispose()
+	{
+		SocketClient.instance.Disconnect();
+		Server.Stop();
+		foreach (GameObject root in GameObject.AllRoots())
+		{
+			UnityEngine.Object.DestroyImmediate(root);
+		}
+	}
+}
