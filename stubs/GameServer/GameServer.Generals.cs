@@ -10,11 +10,16 @@ public partial class GameServer
 {
     private partial class Account
     {
-        public List<GeneralResponse> Generals = new List<GeneralResponse>();
+        /// <summary>The player's generals; a new player starts with one in the formation's first cell.</summary>
+        public List<GeneralResponse> Generals;
     }
 
     private void AnswerGenerals(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (account.Generals == null)
+        {
+            account.Generals = new List<GeneralResponse> { NewGeneral(account, 1001, "刘备", 0) };
+        }
         switch (type)
         {
             case 6:
@@ -31,6 +36,53 @@ public partial class GameServer
                 Add(replies, Protocol.ResType_RecruitGeneral, recruited);
                 break;
         }
+    }
+
+    private int nextGeneralInstance = 1;
+
+    /// <summary>A level-1 general of the given kind; cell is its place in the formation (9 and above: none).</summary>
+    private GeneralResponse NewGeneral(Account account, int generalId, string name, byte cell)
+    {
+        GeneralBasePropResponse baseProp = new GeneralBasePropResponse();
+        baseProp.Power = 30;
+        baseProp.PowerPotential = 30;
+        baseProp.Magic = 20;
+        baseProp.MagicPotential = 20;
+        baseProp.Skill = 20;
+        baseProp.SkillPotential = 20;
+        GeneralAdvPropResponse advProp = new GeneralAdvPropResponse();
+        advProp.MaxHp = 1000;
+        advProp.PhysicsAttack = 120;
+        advProp.PhysicsDefense = 60;
+        advProp.MagicAttack = 80;
+        advProp.MagicDefense = 40;
+        advProp.SkillAttack = 80;
+        advProp.SkillDefense = 40;
+        advProp.Initiative = 100;
+        GeneralResponse general = new GeneralResponse();
+        general.General_instance_id = nextGeneralInstance++;
+        general.General_id = generalId;
+        general.Name = name;
+        general.Level = 1;
+        general.Exp = 0;
+        general.UpgradeNeedExp = 100;
+        general.Star_lvl = 1;
+        general.Cell = cell;
+        general.Icon = generalId;
+        general.Image = generalId;
+        general.Soldiers_type = 1;
+        general.Attack_type = 1;
+        general.General_type = 1;
+        general.BaseProp = baseProp;
+        general.AdvProp = advProp;
+        general.General_fighting_capacity = advProp.MaxHp / 10 + advProp.PhysicsAttack + advProp.PhysicsDefense;
+        general.Category = "";
+        general.General_intro = "";
+        general.Short_desc = "";
+        general.Specialty = "";
+        general.TacticsName = "";
+        general.Tactics_intro = "";
+        return general;
     }
 
     // Jobs 27-34: secret skills, stars, unique skills, strategies, knowledge, advisers, harem.
