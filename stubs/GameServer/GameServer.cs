@@ -23,15 +23,23 @@ public partial class GameServer
     public const byte ENTER_GAME_RQUEST = 3;
     public const byte PICK_ROLE_REQUEST = 4;
 
-    private const int ServerId = 1;
-    private const string ServerName = "本机一服";
+    // The servers offered, all this process's game port on loopback: name, state (0 closed for upkeep,
+    // 1 smooth, 2 good, 3 full), new or not; a server's id is its place in the list plus one.
+    private static readonly string[] ServerNames = { "本机一服", "本机二服", "本机三服" };
+    private static readonly int[] ServerStates = { 1, 2, 0 };
+    private static readonly bool[] NewServers = { true, true, false };
 
     private partial class Account
     {
         public int Id;
         public string Name;
         public string Password;
+        /// <summary>The role playing now (one of Roles).</summary>
         public PlayerResponse Player;
+        /// <summary>The account's role on each server it made one on, by server id.</summary>
+        public Dictionary<int, PlayerResponse> Roles = new Dictionary<int, PlayerResponse>();
+        /// <summary>The server chosen last.</summary>
+        public int ServerId = 1;
     }
 
     private readonly object gate = new object();
@@ -234,28 +242,39 @@ public partial class GameServer
         }
         account = found;
         Add(replies, Protocol.ResType_Account, AccountOf(found));
-        Add(replies, Protocol.ResType_Login, ServerOf(found));
+        Add(replies, Protocol.ResType_Login, ServerOf(found, found.ServerId));
     }
 
     private void ChooseServer(ServerRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        ServerListResponse list = new ServerListResponse();
+        list.NewServerResponseList = new List<ServerResponse>();
+        list.HasLoginServerResponseList = new List<ServerResponse>();
+        list.RoleList = new List<ServerRole>();
+        PlayerResponse role;
+        account.Roles.TryGetValue(request.Server_id, out role);
+        if (request.Type != GET_SERVERLIST_RQUEST && (request.Server_id < 1 || request.Server_id > ServerNames.Length || ServerStates[request.Server_id - 1] == 0))
+        {
+            Warn(replies, "该服务器正在维护");
+            return;
+        }
         switch (request.Type)
         {
             case GET_SERVERLIST_RQUEST:
-                ServerListResponse list = new ServerListResponse();
                 list.ResType = 0;
-                list.NewServerResponseList = new List<ServerResponse> { ServerOf(account) };
-                list.HasLoginServerResponseList = new List<ServerResponse>();
-                if (account.Player != null)
+                for (int id = 1; id <= ServerNames.Length; id++)
                 {
-                    list.HasLoginServerResponseList.Add(ServerOf(account));
+                    list.NewServerResponseList.Add(ServerOf(account, id));
+                    if (account.Roles.ContainsKey(id))
+                    {
+                        list.HasLoginServerResponseList.Add(ServerOf(account, id));
+                    }
                 }
-                list.RoleList = new List<ServerRole>();
                 Add(replies, Protocol.ResType_ServerList, list);
                 return;
             case PLAYER_NAME_REQUEST:
                 string nickName = request.NickName ?? "";
-                if (account.Player != null)
+                if (role != null)
                 {
                     Warn(replies, "该账号已有角色");
                     return;
@@ -265,23 +284,40 @@ public partial class GameServer
                     Warn(replies, "该名字已被使用");
                     return;
                 }
-                CreatePlayer(account, nickName, request.Sax, request.HeadIcon);
+                CreatePlayer(account, request.Server_id, nickName, request.Sax, request.HeadIcon);
                 break;
             case ENTER_GAME_RQUEST:
-            case PICK_ROLE_REQUEST:
-                if (account.Player == null)
+                // the account's roles on the server, to pick one (PlayerListView)
+                if (role == null)
                 {
                     Warn(replies, "请先创建角色");
                     return;
                 }
+                ServerRole card = new ServerRole();
+                card.UserId = role.User_id;
+                card.UserName = role.UserName;
+                card.Level = role.PlayerLevel;
+                card.Icon = role.Icon;
+                list.ResType = 1;
+                list.RoleList.Add(card);
+                Add(replies, Protocol.ResType_ServerList, list);
+                return;
+            case PICK_ROLE_REQUEST:
+                if (role == null || role.User_id != request.User_id)
+                {
+                    Warn(replies, "该角色不存在");
+                    return;
+                }
+                account.Player = role;
                 break;
             default:
                 return;
         }
+        account.ServerId = request.Server_id;
         string session = Guid.NewGuid().ToString("N");
         sessions[session] = account;
         LoginResponse login = new LoginResponse();
-        login.ServerId = ServerId;
+        login.ServerId = account.ServerId;
         login.SessionId = session;
         Add(replies, Protocol.ResType_LoginServer, login);
     }
@@ -290,15 +326,18 @@ public partial class GameServer
     {
         foreach (Account a in accounts.Values)
         {
-            if (a.Player != null && a.Player.UserName == nickName)
+            foreach (PlayerResponse p in a.Roles.Values)
             {
-                return true;
+                if (p.UserName == nickName)
+                {
+                    return true;
+                }
             }
         }
         return false;
     }
 
-    private void CreatePlayer(Account account, string nickName, byte sex, byte icon)
+    private void CreatePlayer(Account account, int serverId, string nickName, byte sex, byte icon)
     {
         PlayerAttributeResponse attribute = new PlayerAttributeResponse();
         attribute.BagSize = 40;
@@ -318,7 +357,7 @@ public partial class GameServer
         p.UserName = nickName;
         p.Name = nickName;
         p.Signal = "";
-        p.ServerName = ServerName;
+        p.ServerName = ServerNames[serverId - 1];
         p.Sex = sex;
         p.Icon = icon;
         p.PlayerLevel = 1;
@@ -333,19 +372,19 @@ public partial class GameServer
         p.PlayerAttribute = attribute;
         p.PlayerResources = resources;
         account.Player = p;
-
+        account.Roles[serverId] = p;
     }
 
-    private ServerResponse ServerOf(Account account)
+    private ServerResponse ServerOf(Account account, int id)
     {
         ServerResponse server = new ServerResponse();
-        server.Server_id = ServerId;
-        server.Server_name = ServerName;
-        server.State = 1;
+        server.Server_id = id;
+        server.Server_name = ServerNames[id - 1];
+        server.State = ServerStates[id - 1];
         server.Remote_host = "127.0.0.1";
         server.Remote_port = GamePort;
-        server.IsNewServer = true;
-        server.IsHasRole = account.Player != null;
+        server.IsNewServer = NewServers[id - 1];
+        server.IsHasRole = account.Roles.ContainsKey(id);
         return server;
     }
 
