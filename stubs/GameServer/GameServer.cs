@@ -227,6 +227,18 @@ public partial class GameServer
                     return;
                 }
                 break;
+            case LoginRequest.NORMAL_LOGIN_REQUEST | LoginRequest.FAST_LOGIN_REQUEST:
+                // quick start: a new account named by the stand-in, which the client saves
+                found = new Account();
+                found.Id = accounts.Count + 1;
+                found.Name = "guest" + found.Id;
+                while (accounts.ContainsKey(found.Name))
+                {
+                    found.Name += "_";
+                }
+                found.Password = new Random().Next(100000, 1000000).ToString();
+                accounts[found.Name] = found;
+                break;
             case LoginRequest.MODIFY_PASSWORD_REQUEST:
                 if (found == null || found.Password != password || string.IsNullOrEmpty(request.NewPassword))
                 {

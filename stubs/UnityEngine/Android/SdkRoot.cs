@@ -10,13 +10,14 @@ namespace com.think.game.sdk
         internal const string VersionName = "2.3.2";
 
         // GameInfo drops the first character of publisher, clientType and sdkType. thinkConfig:
-        // loginType 1 (normal account login), payType 10, loginRequestType 0, then six flags, all off.
+        // loginType 1 (normal account login), payType 10, loginRequestType 0, then six flags, all off;
+        // the environment variable THINK_CONFIG gives another (e.g. 3-10-0-0-0-0-0-0-0, quick start).
         static readonly Dictionary<string, string> metaData = new Dictionary<string, string>
         {
             { "publisher", "_1" },
             { "clientType", "_11" },
             { "sdkType", "_0" },
-            { "thinkConfig", "1-10-0-0-0-0-0-0-0" },
+            { "thinkConfig", System.Environment.GetEnvironmentVariable("THINK_CONFIG") ?? "1-10-0-0-0-0-0-0-0" },
         };
 
         public static string getMetaData(string key)
