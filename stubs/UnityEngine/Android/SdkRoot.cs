@@ -11,7 +11,7 @@ namespace com.think.game.sdk
 
         // GameInfo drops the first character of publisher, clientType and sdkType. thinkConfig:
         // loginType 1 (normal account login), payType 10, loginRequestType 0, then six flags, all off;
-        // the environment variable THINK_CONFIG gives another (e.g. 3-10-0-0-0-0-0-0-0, quick start).
+        // the environment variable THINK_CONFIG gives another (e.g. 3-10-0-0-0-0-0-0-0: login type 3).
         static readonly Dictionary<string, string> metaData = new Dictionary<string, string>
         {
             { "publisher", "_1" },
