@@ -16,8 +16,8 @@ public class GameFixture : IDisposable
 		Server = new GameServer(0, 0);
 		Host.Setup("127.0.0.1", Server.LoginPort, Directory.CreateTempSubdirectory("game-test-").FullName);
 		Application.LoadLevel("Splash");
-		Assert.True(Host.RunUntil(() => Host.Find("StartGameScript(Clone)") != null, 15f), Screen());
-		Run("click StartGameScript(Clone)/OnToRegristration",
+		Assert.True(Host.RunUntil(() => Host.Find("FastGameScript(Clone)") != null, 15f), Screen());
+		Run("click FastGameScript(Clone)/OnToRegristration",
 			"input RegristrationScript(Clone)/inputUserName player" + Guid.NewGuid().ToString("N").Substring(0, 8),
 			"input RegristrationScript(Clone)/inputPassWord secret",
 			"click RegristrationScript(Clone)/OnRegistration",

@@ -43,8 +43,9 @@ public class LoginTests
 			Host.Setup("127.0.0.1", server.LoginPort, Directory.CreateTempSubdirectory("login-test-").FullName);
 			Application.LoadLevel("Splash");
 
-			// splash, version check, then the game scene opens the login screen
-			Assert.True(Host.RunUntil(() => Host.Find("UI Root/LoginViewScript(Clone)/loginManagerParent/StartGameScript(Clone)") != null, 15f), Screen());
+			// splash, version check, then the game scene opens the first panel, which leads to the login screen
+			Assert.True(Host.RunUntil(() => Host.Find("UI Root/LoginViewScript(Clone)/loginManagerParent/FastGameScript(Clone)") != null, 15f), Screen());
+			Assert.Null(Host.Click("FastGameScript(Clone)/OnToLogin"));
 
 			// a wrong password: the server's warning in the client's dialog, no server list
 			Assert.Null(Host.Input("StartGameScript(Clone)/inputUserName alice"));
@@ -80,11 +81,11 @@ public class LoginTests
 		{
 			Host.Setup("127.0.0.1", server.LoginPort, Directory.CreateTempSubdirectory("city-test-").FullName);
 			Application.LoadLevel("Splash");
-			Assert.True(Host.RunUntil(() => Host.Find("StartGameScript(Clone)") != null, 15f), Screen());
+			Assert.True(Host.RunUntil(() => Host.Find("FastGameScript(Clone)") != null, 15f), Screen());
 
 			// register, choose the server, create the player the screen names: typed as the README says
 			foreach (string line in new[] {
-				"click StartGameScript(Clone)/OnToRegristration",
+				"click FastGameScript(Clone)/OnToRegristration",
 				"input RegristrationScript(Clone)/inputUserName bob",
 				"input RegristrationScript(Clone)/inputPassWord secret",
 				"click RegristrationScript(Clone)/OnRegistration",
@@ -104,6 +105,34 @@ public class LoginTests
 			Assert.Equal(name, Host.Find("MainUI(Clone)/labelPlayerName").GetComponent<UILabel>().text);
 			Assert.Equal("10000", Host.Find("MainUI(Clone)/labelMoney").GetComponent<UILabel>().text);
 			Assert.Equal("100", Host.Find("MainUI(Clone)/labelGold").GetComponent<UILabel>().text);
+		}
+		finally
+		{
+			SocketClient.instance.Disconnect();
+			server.Stop();
+			foreach (GameObject root in GameObject.AllRoots())
+			{
+				Object.DestroyImmediate(root);
+			}
+		}
+	}
+
+	[Fact]
+	public void QuickStartMakesAnAccountThatTheClientSavesAndEntersTheGameWithIt()
+	{
+		GameServer server = new GameServer(0, 0);
+		try
+		{
+			Host.Setup("127.0.0.1", server.LoginPort, Directory.CreateTempSubdirectory("fast-test-").FullName);
+			Application.LoadLevel("Splash");
+			Assert.Null(Host.Click("FastGameScript(Clone)/OnStart"));
+			Assert.True(Host.RunUntil(() => Host.Find("ServerScript(Clone)/serverName") != null, 10f), Screen());
+			Assert.StartsWith("guest", PlayerPrefs.GetString(GameCache.USER_NAME_KEY, ""));
+			Host.Settle();
+			Assert.Null(Host.Click("ServerScript(Clone)/OnToGame"));
+			Host.Settle();
+			Assert.Null(Host.Click("CreatePlayerViewScript(Clone)/OnCreatePlayer"));
+			Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelPlayerName") != null, 10f), Screen());
 		}
 		finally
 		{
