@@ -289,6 +289,9 @@ public class ResponseParser : MonoBehaviour
                         BuildInfoViewScript bInfoViewer = SceneManager.Instance.getSceneViewer<BuildInfoViewScript>(SceneId.Build2View);
                         if (bInfoViewer != null)
                             bInfoViewer.Response = buildingResponse;
+                        MainViewScript mainViewer = SceneManager.Instance.getSceneViewer<MainViewScript>(SceneId.MainViewer);
+                        if (mainViewer != null)
+                            mainViewer.buildings.SingleBuilding = buildingResponse;
                     }
                     break;
                 case Protocol.ResType_PlayerCityList:

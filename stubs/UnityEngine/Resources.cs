@@ -6,12 +6,15 @@
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name)
+//                      of its child(ren) (as scripts look children up by name); "." is the object
+//                      itself, ".." its parent (a button's receiver), or their component of the field's type
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
+//   name Class1 ...    where no field has that name: a child object of that name carrying the scripts
+//                      (a button the script holds no field for), its lines as "name.line"
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -159,6 +162,12 @@ namespace UnityEngine
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (s != null && s.values != null && s.values.Length == 3 && (s.values[2] == "." || s.values[2] == ".."))
+                    {
+                        GameObject o = s.values[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+                        f.SetValue(script, ft == typeof(GameObject) ? (object)o : o.GetComponent(ft));
+                        continue;
+                    }
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
@@ -180,6 +189,10 @@ namespace UnityEngine
                     else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+            foreach (KeyValuePair<string, Spec> k in specs)
+                if (k.Value.cls != null && TypeFinder.ByName(k.Value.cls[0], typeof(Component)) != null
+                    && !chain.Any(t => t.GetField(k.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null))
+                    Fill(script.gameObject, k.Key, TypeFinder.ByName(k.Value.cls[0], typeof(Component)), k.Value);
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
