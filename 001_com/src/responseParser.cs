@@ -297,6 +297,9 @@ public class ResponseParser : MonoBehaviour
                 case Protocol.ResType_PlayerCityList:
                     PlayerCityResponse playerCityResponse = (PlayerCityResponse)m_responseWrapper.response;
                     GameCache.playerCities = playerCityResponse;
+                    MainViewScript cityViewer = SceneManager.Instance.getSceneViewer<MainViewScript>(SceneId.MainViewer);
+                    if (cityViewer != null)
+                        cityViewer.buildings.Response = playerCityResponse;
                     break;
                 case Protocol.ResType_CdTime:
                     CDTimeResponse cr = (CDTimeResponse)m_responseWrapper.response;

@@ -119,6 +119,10 @@ public partial class GameServer
         building.Level++;
         building.NeedMoney = building.Level * 100;
         Add(replies, Protocol.ResType_Construct, building);
+        if (type == 1)
+        {
+            Add(replies, Protocol.ResType_QuestNotify, CityQuest(account));
+        }
     }
 
     // 0 the state, 1 a collection (one of the day's), 2 a forced one for gold
@@ -268,5 +272,47 @@ public partial class GameServer
     // what the main city's HUD shows after entering the game
     private void EnterCity(Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        Add(replies, Protocol.ResType_QuestNotify, CityQuest(account));
+        CDTimeListResponse cds = new CDTimeListResponse();
+        cds.CdTimeList = new List<CDTimeResponse> { CdTime(Param.CD_TYPE_BUILD_5, "修建", "空闲"), CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收") };
+        Add(replies, Protocol.ResType_CdTime_List, cds);
+        AwardMenuResponse award = new AwardMenuResponse();
+        award.Award_type = 1;
+        award.Icon = 1;
+        award.Award_name = "每日奖励";
+        award.Opration_id = 90001;
+        AwardMenuListResponse awards = new AwardMenuListResponse();
+        awards.AwardMenuList = new List<AwardMenuResponse> { award };
+        Add(replies, Protocol.ResType_AwardMenuList, awards);
+        // the function opened last: the challenge hub (the top bar's last button)
+        OprationNotifyResponse opration = new OprationNotifyResponse();
+        opration.Opration_id = 60090;
+        opration.State = 1;
+        opration.Sequence = 1;
+        OprationNotifyListResponse oprations = new OprationNotifyListResponse();
+        oprations.OprationNotifyList = new List<OprationNotifyResponse> { opration };
+        Add(replies, Protocol.ResType_OprationNotifyList, oprations);
+        SkipHintResponse activity = new SkipHintResponse();
+        activity.Id = 1;
+        activity.Type = 0;
+        activity.Title = "每日奖励";
+        activity.Outside_icon = 1;
+        activity.Ui_id = 60060;
+        Add(replies, Protocol.ResType_SkipHintResponse, activity);
+        ChatResponse chat = new ChatResponse();
+        chat.ChatType = 1;
+        chat.Content = "欢迎来到" + ServerName;
+        Add(replies, Protocol.ResType_Chat, chat);
+    }
+
+    // the quest tracker's quest: the 官府 to level 2, done (state 2) once it is there
+    private static QuestNotifyResponse CityQuest(Account account)
+    {
+        QuestNotifyResponse quest = new QuestNotifyResponse();
+        quest.QuestID = 1;
+        quest.QuestType = 1;
+        quest.QuestName = "升级官府到2级";
+        quest.QuestState = (byte)(Building(account, 1).Level >= 2 ? 2 : 1);
+        return quest;
     }
 }
