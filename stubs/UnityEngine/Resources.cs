@@ -162,12 +162,7 @@ namespace UnityEngine
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
-                    if (s != null && s.values != null && s.values.Length == 3 && (s.values[2] == "." || s.values[2] == ".."))
-                    {
-                        GameObject o = s.values[2] == "." ? script.gameObject : script.transform.parent.gameObject;
-                        f.SetValue(script, ft == typeof(GameObject) ? (object)o : o.GetComponent(ft));
-                        continue;
-                    }
+                    if (s != null && s.values != null && Ref(script, f, s.values)) continue;
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
@@ -193,6 +188,15 @@ namespace UnityEngine
                 if (k.Value.cls != null && TypeFinder.ByName(k.Value.cls[0], typeof(Component)) != null
                     && !chain.Any(t => t.GetField(k.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null))
                     Fill(script.gameObject, k.Key, TypeFinder.ByName(k.Value.cls[0], typeof(Component)), k.Value);
+        }
+
+        // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
+        static bool Ref(Component script, FieldInfo f, string[] p)
+        {
+            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != "..")) return false;
+            GameObject o = p[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+            f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType));
+            return true;
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
@@ -227,13 +231,22 @@ namespace UnityEngine
                 g.transform.parentT = parent.transform;
                 parent.transform.children.Add(g.transform);
             }
+            List<Component> extras = new List<Component>();
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
-                else g.AddComponent(TypeFinder.ByName(c, typeof(Component)));
+                else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
             if (type == typeof(GameObject)) return g;
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
+            // the other scripts take the "." and ".." lines for their fields
+            foreach (Component extra in extras)
+                foreach (string line in s.sub)
+                {
+                    string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                    if (f != null) Ref(extra, f, p);
+                }
             return script;
         }
     }
