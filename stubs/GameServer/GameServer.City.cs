@@ -78,8 +78,13 @@ public partial class GameServer
                     }
                     resources.Food -= number;
                     resources.Forces += number;
-                    Changed(replies, Property.food, resources.Food);
-                    Changed(replies, Property.forces, resources.Forces);
+                    // both numbers in one list (UpdatePLayerAttributeListResponse)
+                    List<KeyValuePair<byte, TBase>> changes = new List<KeyValuePair<byte, TBase>>();
+                    Changed(changes, Property.food, resources.Food);
+                    Changed(changes, Property.forces, resources.Forces);
+                    UpdatePLayerAttributeListResponse both = new UpdatePLayerAttributeListResponse();
+                    both.AttrList = changes.ConvertAll(c => (UpdatePlayerAttributeResponse)c.Value);
+                    Add(replies, Protocol.ResType_UpdatePlayerAttributeList, both);
                 }
                 ConscriptResponse conscription = new ConscriptResponse();
                 conscription.Need_food_str = "征兵" + ConscriptNumber + "需粮草" + ConscriptNumber;
