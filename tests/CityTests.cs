@@ -68,7 +68,7 @@ public class CityTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheGuanfuGoesUpALevelForItsCostAndNoOtherBuildingPassesIt()
+	public void TheGuanfuGoesUpALevelForItsMoneyAndNoOtherBuildingPassesIt()
 	{
 		// 民居 at the 官府's level: the screen's own limit
 		game.Run("click MainViewScript(Clone)/buildings/buildings1");
@@ -76,10 +76,14 @@ public class CityTests : IClassFixture<GameFixture>
 		game.Run("click BuildInfoViewScript(Clone)/OnBack", "click MainViewScript(Clone)/buildings/buildings0");
 		Assert.Equal("修建", game.Text("BuildInfoViewScript(Clone)/cdList/panel/grid/CDListItemViewScript(Clone)/labelType"));
 		int money = Number(Hud + "labelMoney");
-		game.Run("click BuildInfoViewScript(Clone)/OnUpgrade");
+		game.Run("click BuildInfoViewScript(Clone)/btnUpgrade");
 		Assert.Equal("2", game.Text("BuildInfoViewScript(Clone)/ltuLevel/target"));
-		Assert.Equal("[ffffff]升级需要 [-]200铜钱", game.Text("BuildInfoViewScript(Clone)/labels1"));
-		Assert.Equal(money - 100, Number(Hud + "labelMoney"));
+		Assert.Equal("[ffffff]升级需要 [-]10000铜钱", game.Text("BuildInfoViewScript(Clone)/labels1"));
+		Assert.Equal(money - 5000, Number(Hud + "labelMoney"));
+		// the next level costs more than is left: the screen's own limit
+		Assert.Equal("铜钱不足", game.Text("BuildInfoViewScript(Clone)/labelLimit"));
+		game.Run("click BuildInfoViewScript(Clone)/btnUpgrade");
+		Assert.Equal(money - 5000, Number(Hud + "labelMoney"));
 		Assert.Equal("[22ff00]提交任务[-]", game.Text(Hud + "labelTaskState"));
 		game.Run("click BuildInfoViewScript(Clone)/OnBack");
 		Assert.Equal("2", game.Text("MainViewScript(Clone)/buildings/buildings0/Label - Level"));

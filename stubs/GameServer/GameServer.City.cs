@@ -34,7 +34,7 @@ public partial class GameServer
                 building.ConstructType = t;
                 building.Level = 1;
                 building.Desc = BuildingNames[t - 1];
-                building.NeedMoney = 100;
+                building.NeedMoney = Cost(building);
                 account.Buildings.Add(building);
             }
         }
@@ -99,6 +99,12 @@ public partial class GameServer
         }
     }
 
+    // the money the next level costs: the 官府's 5000 a level, the others' 500
+    private static long Cost(ConstructResponse building)
+    {
+        return building.Level * (building.ConstructType == 1 ? 5000 : 500);
+    }
+
     private static ConstructResponse Building(Account account, byte type)
     {
         return account.Buildings.Find(b => b.ConstructType == type);
@@ -122,7 +128,7 @@ public partial class GameServer
             return;
         }
         building.Level++;
-        building.NeedMoney = building.Level * 100;
+        building.NeedMoney = Cost(building);
         Add(replies, Protocol.ResType_Construct, building);
         if (type == 1)
         {
