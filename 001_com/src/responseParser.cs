@@ -289,11 +289,17 @@ public class ResponseParser : MonoBehaviour
                         BuildInfoViewScript bInfoViewer = SceneManager.Instance.getSceneViewer<BuildInfoViewScript>(SceneId.Build2View);
                         if (bInfoViewer != null)
                             bInfoViewer.Response = buildingResponse;
+                        MainViewScript mainViewer = SceneManager.Instance.getSceneViewer<MainViewScript>(SceneId.MainViewer);
+                        if (mainViewer != null)
+                            mainViewer.buildings.SingleBuilding = buildingResponse;
                     }
                     break;
                 case Protocol.ResType_PlayerCityList:
                     PlayerCityResponse playerCityResponse = (PlayerCityResponse)m_responseWrapper.response;
                     GameCache.playerCities = playerCityResponse;
+                    MainViewScript cityViewer = SceneManager.Instance.getSceneViewer<MainViewScript>(SceneId.MainViewer);
+                    if (cityViewer != null)
+                        cityViewer.buildings.Response = playerCityResponse;
                     break;
                 case Protocol.ResType_CdTime:
                     CDTimeResponse cr = (CDTimeResponse)m_responseWrapper.response;
