@@ -53,6 +53,8 @@ public class MatrixViewScript : SceneViewer, PlayerPropertyUpdater
 	{
 		base._OnAwake();
 		Instance = this;
+		// The cells are set up before the generals list's Start places the generals in them.
+		InitMatrix();
 	}
 	
 	public override void OnBack()
@@ -69,7 +71,6 @@ public class MatrixViewScript : SceneViewer, PlayerPropertyUpdater
 		// while the screen lives.
 		PlayerManager.instance.Regist(Property.initiative, this, true);
 		CurrentGeneral = null;
-		InitMatrix();
 		// All-zero arguments with mode 0 ask for the current formation; the reply arrives through
 		// EmbattleListResponse.
 		RequestFactory.GetPlayerEmbattleRequest(0,0,0);

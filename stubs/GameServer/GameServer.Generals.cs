@@ -10,7 +10,8 @@ public partial class GameServer
 {
     private partial class Account
     {
-        /// <summary>The player's generals; a new player starts with one in the formation's first cell.</summary>
+        /// <summary>The player's generals; a new player starts with one in the formation's first cell and one
+        /// out of the formation.</summary>
         public List<GeneralResponse> Generals;
     }
 
@@ -18,7 +19,7 @@ public partial class GameServer
     {
         if (account.Generals == null)
         {
-            account.Generals = new List<GeneralResponse> { NewGeneral(account, 1001, "刘备", 0) };
+            account.Generals = new List<GeneralResponse> { NewGeneral(account, 1001, "刘备", 0), NewGeneral(account, 1002, "关羽", 255) };
         }
         switch (type)
         {
@@ -35,7 +36,45 @@ public partial class GameServer
                 recruited.IsSuccess = false;
                 Add(replies, Protocol.ResType_RecruitGeneral, recruited);
                 break;
+            case 29:
+                Embattle((PlayerEmbattleRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>The formation's cells open to a player (the others open at a higher level).</summary>
+    private const int OpenCells = 5;
+
+    private static GeneralResponse FindGeneral(Account account, int generalId)
+    {
+        return account.Generals.Find(g => g.General_id == generalId);
+    }
+
+    /// <summary>Request 29: type 0 asks for the formation, type 1 puts a general in a cell (255: out of it).</summary>
+    private void Embattle(PlayerEmbattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Type == 1)
+        {
+            GeneralResponse general = FindGeneral(account, request.General_id);
+            if (general == null || request.Site != 255 && request.Site >= OpenCells)
+            {
+                Warn(replies, general == null ? "没有这个武将" : "该位置尚未开启");
+                return;
+            }
+            general.Cell = request.Site;
+        }
+        EmbattleListResponse list = new EmbattleListResponse();
+        list.Embattle = new List<EmbattleResponse>();
+        for (int site = 0; site < 9; site++)
+        {
+            EmbattleResponse cell = new EmbattleResponse();
+            cell.Site = site;
+            cell.Approve = site < OpenCells;
+            list.Embattle.Add(cell);
+        }
+        list.Next_site = OpenCells;
+        list.Next_require = "主公等级10级开启";
+        Add(replies, Protocol.ResType_EmbattleList, list);
     }
 
     private int nextGeneralInstance = 1;

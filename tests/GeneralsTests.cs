@@ -1,0 +1,58 @@
+using Xunit;
+
+// The generals' jobs (18-26) from the main city, typed as the README says, against the server stand-in.
+[Collection("SocketClient")]
+public class GeneralsTests : IClassFixture<GameFixture>
+{
+	private const string Formation = "MatrixViewScript(Clone)";
+	private readonly GameFixture game;
+
+	public GeneralsTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void OpenFormation()
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
+	}
+
+	[Fact]
+	public void TheFormationListsTheGeneralsAndOpensAGeneralsDetails()
+	{
+		OpenFormation();
+		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
+		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+
+		game.Run("click " + Formation + "/matrix0/GeneralListItem-0", "click " + Formation + "/OnGeneralAttribute");
+		Assert.Equal("刘备", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
+		Assert.Equal("Lv.1", game.Text("GeneralAttributeViewScript(Clone)/labelLevel"));
+		Assert.Equal("1000", game.Text("GeneralAttributeViewScript(Clone)/labelHp"));
+		Assert.Equal("30", game.Text("GeneralAttributeViewScript(Clone)/labelPower"));
+
+		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + Formation + "/OnBack");
+		Assert.Null(game.Text(Formation + "/labelXG"));
+	}
+
+	[Fact]
+	public void AGeneralPlacedInTheFormationIsKeptAndTheLastOneCannotLeaveIt()
+	{
+		OpenFormation();
+		// the only general in the formation cannot leave it: the client's tip
+		game.Run("click " + Formation + "/matrix0/GeneralListItem-0", "click " + Formation + "/OnArrage");
+		Assert.Equal("最后一个武将不能下阵", game.Text(Formation + "/labelBZ/TipScript(Clone)/label"));
+		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
+
+		// a general dragged from the list into a cell is there when the formation opens again
+		game.Run("drag GeneralsListScript(Clone)/grid/GeneralListItem-a " + Formation + "/matrix1", "click " + Formation + "/OnBack");
+		OpenFormation();
+		Assert.Equal("关羽", game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
+		Assert.Null(game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+
+		// and back into the list
+		game.Run("drag " + Formation + "/matrix1/GeneralListItem-1 GeneralsListScript(Clone)", "click " + Formation + "/OnBack");
+		OpenFormation();
+		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		game.Run("click " + Formation + "/OnBack");
+	}
+}
