@@ -28,7 +28,7 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("刘备", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
 		Assert.Equal("Lv.1", game.Text("GeneralAttributeViewScript(Clone)/labelLevel"));
 		Assert.Equal("1000", game.Text("GeneralAttributeViewScript(Clone)/labelHp"));
-		Assert.Equal("30", game.Text("GeneralAttributeViewScript(Clone)/labelPower"));
+		Assert.Equal("280", game.Text("GeneralAttributeViewScript(Clone)/labelFighting"));
 
 		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + Formation + "/OnBack");
 		Assert.Null(game.Text(Formation + "/labelXG"));
@@ -54,5 +54,30 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		OpenFormation();
 		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
 		game.Run("click " + Formation + "/OnBack");
+	}
+
+	[Fact]
+	public void ARetrainCostsItsPriceAndItsNewPointsAreKept()
+	{
+		// the formation's tab 培养 opens the retrain screen on the first general
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes1");
+		const string culture = "CultureViewScript(Clone)";
+		int power = int.Parse(game.Text(culture + "/clutrueAttribute/general_attribute0"));
+		int gold = int.Parse(game.Text(culture + "/labelGold"));
+
+		// a retrain for exploit, which a new player has none of: the server's warning
+		game.Run("click " + culture + "/function0/buttonCulture");
+		Assert.Equal("军功不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// for gold: new points shown, the price taken; kept, they are the general's
+		game.Run("click " + culture + "/cultureType1/buttonGold", "click " + culture + "/function0/buttonCulture");
+		Assert.Equal("" + (gold - 2), game.Text(culture + "/labelGold"));
+		string added = game.Text(culture + "/clutrueAttribute/attribute_add0");
+		Assert.StartsWith("+", added);
+		game.Run("click " + culture + "/function1/buttonSave");
+		Assert.Equal("" + (power + int.Parse(added)), game.Text(culture + "/clutrueAttribute/general_attribute0"));
+		game.Run("click " + culture + "/OnBack");
 	}
 }

@@ -13,6 +13,9 @@ public partial class GameServer
         /// <summary>The player's generals; a new player starts with one in the formation's first cell and one
         /// out of the formation.</summary>
         public List<GeneralResponse> Generals;
+        /// <summary>Retrains so far, and the last retrain's new points (power, skill, magic) not yet kept.</summary>
+        public int Retrains;
+        public int[] Retrained;
     }
 
     private void AnswerGenerals(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -39,7 +42,68 @@ public partial class GameServer
             case 29:
                 Embattle((PlayerEmbattleRequest)request, account, replies);
                 break;
+            case 30:
+                Retrain((PlayerWashPointRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>The price of a retrain: exploit (wash type 0) or gold (1).</summary>
+    private const int RetrainExploit = 20, RetrainGold = 2;
+
+    /// <summary>Request 30: type 0 asks for the general's points, 1 retrains (new points to keep or
+    /// drop), 2 keeps the last new points.</summary>
+    private void Retrain(PlayerWashPointRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = FindGeneral(account, request.General_id);
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return;
+        }
+        PlayerWashPointResponse wash = new PlayerWashPointResponse();
+        if (request.Type == 1)
+        {
+            PlayerResourcesResponse resources = account.Player.PlayerResources;
+            if (request.WashType == 0 && resources.Exploit < RetrainExploit)
+            {
+                Warn(replies, "军功不足");
+                return;
+            }
+            if (request.WashType == 0)
+            {
+                resources.Exploit -= RetrainExploit;
+                Changed(replies, Property.exploit, resources.Exploit);
+            }
+            else if (!Pay(account, replies, RetrainGold, 0))
+            {
+                return;
+            }
+            int turn = ++account.Retrains;
+            account.Retrained = new[] { turn % 3 + 1, turn % 2 == 0 ? 2 : -1, 1 };
+            wash.IsSave = true;
+        }
+        else if (request.Type == 2 && account.Retrained != null)
+        {
+            general.BaseProp.Power += account.Retrained[0];
+            general.BaseProp.Skill += account.Retrained[1];
+            general.BaseProp.Magic += account.Retrained[2];
+            account.Retrained = null;
+            Add(replies, Protocol.ResType_General, general);
+        }
+        int[] change = request.Type == 1 ? account.Retrained : new int[3];
+        wash.ChangePower = change[0];
+        wash.ChangeSkill = change[1];
+        wash.ChangeMagic = change[2];
+        wash.Power = general.BaseProp.Power;
+        wash.MaxPower = general.BaseProp.PowerPotential * 2;
+        wash.Skill = general.BaseProp.Skill;
+        wash.MaxSkill = general.BaseProp.SkillPotential * 2;
+        wash.Magic = general.BaseProp.Magic;
+        wash.MaxMagic = general.BaseProp.MagicPotential * 2;
+        wash.NeedExploit = RetrainExploit;
+        wash.NeedGold1 = RetrainGold;
+        Add(replies, Protocol.ResType_PlayerWashPoint, wash);
     }
 
     /// <summary>The formation's cells open to a player (the others open at a higher level).</summary>

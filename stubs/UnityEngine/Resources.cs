@@ -12,6 +12,9 @@
 //                      (named Class1, outside the tree) built as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
+//   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
+//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
+//   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -132,7 +135,7 @@ namespace UnityEngine
         }
 
         // What the prefab lines say about one field.
-        sealed class Spec { internal int count; internal string[] cls; internal string[] values; internal readonly List<string> sub = new List<string>(); }
+        sealed class Spec { internal bool used; internal int count; internal string[] cls; internal string[] values; internal readonly List<string> sub = new List<string>(); }
 
         // Gives the script's serialized fields what a saved prefab has (see the top of this file).
         static void FillFields(Component script, List<string> lines)
@@ -160,6 +163,8 @@ namespace UnityEngine
                     specs.TryGetValue(f.Name, out s);
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
+                    if (s != null) s.used = true;
+                    if (s != null && s.values != null && s.values.Length == 3 && s.values[2] == "~" && ft == typeof(GameObject)) { f.SetValue(script, Root(script.gameObject)); continue; }
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
@@ -182,6 +187,19 @@ namespace UnityEngine
                     else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+            foreach (KeyValuePair<string, Spec> child in specs)
+            {
+                Type first = child.Value.used || child.Value.cls == null ? null : TypeFinder.ByName(child.Value.cls[0], typeof(Component));
+                if (first != null) Fill(script.gameObject, child.Key, first, child.Value);
+            }
+        }
+
+        // The top object of the prefab being built (a "field = ~" GameObject field refers to it).
+        static GameObject Root(GameObject g)
+        {
+            Transform t = g.transform;
+            while (t.parentT != null) t = t.parentT;
+            return t.gameObject;
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
