@@ -80,4 +80,22 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("" + (power + int.Parse(added)), game.Text(culture + "/clutrueAttribute/general_attribute0"));
 		game.Run("click " + culture + "/OnBack");
 	}
+
+	[Fact]
+	public void TheTrainingSitesOpenAndAGeneralAtThePlayersLevelCannotTrain()
+	{
+		// the formation's tab 训练: the sites the server opened, one of them chosen
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2");
+		Assert.Equal("0", game.Text("TrainView(Clone)/labelExploit"));
+		game.Run("click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/OnActivate");
+		Assert.Equal("[ffdb8b]收获经验：[-][ffb100]60", game.Text("TrainSelectView(Clone)/labelPrice"));
+
+		// a general chosen shows the experience it lacks; at the player's level it may not train
+		game.Run("click TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a");
+		Assert.Equal("关羽[ffd88b]升级还需经验：[00ff00]100[-]", game.Text("TrainSelectView(Clone)/labelGeneralExp"));
+		game.Run("click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
+		Assert.Equal("该武将已达等级上限无法训练", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click TrainSelectView(Clone)/OnBack", "click TrainView(Clone)/OnBack");
+	}
 }

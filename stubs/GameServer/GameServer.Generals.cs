@@ -16,6 +16,8 @@ public partial class GameServer
         /// <summary>Retrains so far, and the last retrain's new points (power, skill, magic) not yet kept.</summary>
         public int Retrains;
         public int[] Retrained;
+        /// <summary>The training sites (request 35).</summary>
+        public List<PlayerTrainResponse> TrainSites;
     }
 
     private void AnswerGenerals(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -45,7 +47,84 @@ public partial class GameServer
             case 30:
                 Retrain((PlayerWashPointRequest)request, account, replies);
                 break;
+            case 35:
+                Train((PlayerTrainRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>Training: the sites open to a new player, a training's time, what a speed-up costs and
+    /// what a training gives.</summary>
+    private const int TrainSites = 6, OpenTrainSites = 2, TrainSeconds = 3600, TrainSpeedUpGold = 5, TrainExp = 60, TrainSurgeExploit = 10;
+
+    /// <summary>Request 35: type 0 the sites, 2 a general starts training in a site, 4 the site's
+    /// training ends at once for gold (the general gets its experience), 9 the speed-up screen's price.</summary>
+    private void Train(PlayerTrainRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.TrainSites == null)
+        {
+            account.TrainSites = new List<PlayerTrainResponse>();
+            for (byte site = 0; site < TrainSites; site++)
+            {
+                PlayerTrainResponse train = new PlayerTrainResponse();
+                train.Site = site;
+                train.Lvl = site < OpenTrainSites ? 1 : 0;
+                PlayerTrainCaoDianResponse book = new PlayerTrainCaoDianResponse();
+                book.Name = "练兵操典";
+                book.Number = TrainExp;
+                book.Is_light = true;
+                train.CaoDianList = new List<PlayerTrainCaoDianResponse> { book };
+                account.TrainSites.Add(train);
+            }
+        }
+        if (request.Type == 0 || request.Type == 9)
+        {
+            PlayerTrainListResponse list = new PlayerTrainListResponse();
+            list.Type = request.Type;
+            list.Consume_exploit = TrainSurgeExploit;
+            list.PlayerTrainList = account.TrainSites;
+            Add(replies, Protocol.ResType_TrainList, list);
+            return;
+        }
+        PlayerTrainResponse at = request.Site < TrainSites ? account.TrainSites[request.Site] : null;
+        if (request.Type == 2)
+        {
+            GeneralResponse general = FindGeneral(account, request.General_id);
+            if (at == null || at.Lvl == 0 || at.General_id != 0 || general == null || account.TrainSites.Exists(t => t.General_id == request.General_id))
+            {
+                Warn(replies, at == null || at.Lvl == 0 ? "该训练位尚未开启" : "该武将或训练位正在训练");
+                return;
+            }
+            at.General_id = general.General_id;
+            at.Cd_time = TrainSeconds;
+        }
+        else if (request.Type == 4)
+        {
+            GeneralResponse general = at == null ? null : FindGeneral(account, at.General_id);
+            if (general == null)
+            {
+                Warn(replies, "该训练位没有武将在训练");
+                return;
+            }
+            if (!Pay(account, replies, TrainSpeedUpGold, 0))
+            {
+                return;
+            }
+            general.Exp += TrainExp;
+            if (general.Exp >= general.UpgradeNeedExp)
+            {
+                general.Exp -= general.UpgradeNeedExp;
+                general.Level++;
+            }
+            at.General_id = 0;
+            at.Cd_time = 0;
+            Add(replies, Protocol.ResType_General, general);
+        }
+        else
+        {
+            return;
+        }
+        Add(replies, Protocol.ResType_Train, at);
     }
 
     /// <summary>The price of a retrain: exploit (wash type 0) or gold (1).</summary>

@@ -9,7 +9,8 @@
 //                      of its child(ren) (as scripts look children up by name; "a/b" puts it in a child a)
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
-//                      (named Class1, outside the tree) built as here
+//                      (named Class1, outside the tree) built as here; "field GameObject Class2 ..."
+//                      keeps it in the tree, its scripts filled as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
@@ -244,6 +245,7 @@ namespace UnityEngine
             }
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
+                else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else g.AddComponent(TypeFinder.ByName(c, typeof(Component)));
             if (type == typeof(GameObject)) return g;
             if (type == typeof(Transform)) return g.transform;
