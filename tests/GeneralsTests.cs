@@ -98,4 +98,30 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("该武将已达等级上限无法训练", game.Text("MoveUpAlphaTip(Clone)/label"));
 		game.Run("click TrainSelectView(Clone)/OnBack", "click TrainView(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void AGeneralTakesTheNextRankWhenItsAttributeReachesIt()
+	{
+		// the formation's tab 觐见, on the first general: its attribute against the next rank's
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes3");
+		const string investiture = "InvestitureViewSript(Clone)";
+		Assert.Equal("武力", game.Text(investiture + "/labelAttributeYou"));
+		Assert.Equal("偏将", game.Text(investiture + "/nextInvestiture/labelInvestiture"));
+
+		game.Run("click " + investiture + "/buttonPromote");
+		Assert.Equal("偏将", game.Text(investiture + "/currentInvestiture/labelInvestiture"));
+		Assert.Equal("裨将", game.Text(investiture + "/nextInvestiture/labelInvestiture"));
+
+		// the next rank asks for more than the general has: the server's warning
+		game.Run("click " + investiture + "/buttonPromote");
+		Assert.Equal("属性未达到要求", game.Dialog());
+		Assert.Equal("偏将", game.Text(investiture + "/currentInvestiture/labelInvestiture"));
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// its retrain button opens the retrain screen on the same general
+		game.Run("click " + investiture + "/buttonCulture");
+		Assert.Equal("刘备", game.Text("CultureViewScript(Clone)/clutrueAttribute/transGeneral/GeneralListItem-0/labelName"));
+		game.Run("click CultureViewScript(Clone)/OnBack", "click " + investiture + "/OnBack");
+	}
 }

@@ -50,7 +50,55 @@ public partial class GameServer
             case 35:
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
+            case 84:
+                Investiture((InvestitureRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>The investiture ranks; the next one asks for 25 plus 10 a rank of the general's
+    /// specialty attribute.</summary>
+    private static readonly string[] Ranks = { "白身", "偏将", "裨将", "中郎将", "将军" };
+
+    /// <summary>Request 84: type 0 the general's next rank and what it asks for, 1 the general takes it.</summary>
+    private void Investiture(InvestitureRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = FindGeneral(account, request.General_id);
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return;
+        }
+        UpdateGeneralAttributeResponse rank = general.AttributeList.Find(a => a.Attribute_id == (byte)com.think.data.cache.general.GeneralAttributeType.investitureName);
+        int next = rank == null ? 1 : System.Array.IndexOf(Ranks, rank.Attribute_str) + 1;
+        int target = 15 + next * 10;
+        if (request.Type == 1)
+        {
+            int[] specialty = { general.BaseProp.Power, general.BaseProp.Skill, general.BaseProp.Magic };
+            if (next >= Ranks.Length || specialty[general.Specialty_type] < target)
+            {
+                Warn(replies, next >= Ranks.Length ? "已是最高爵位" : "属性未达到要求");
+                return;
+            }
+            if (rank == null)
+            {
+                rank = new UpdateGeneralAttributeResponse();
+                rank.General_id = general.General_id;
+                rank.Attribute_id = (byte)com.think.data.cache.general.GeneralAttributeType.investitureName;
+                general.AttributeList.Add(rank);
+            }
+            rank.Attribute_str = Ranks[next];
+            Add(replies, Protocol.ResType_General, general);
+            next++;
+            target += 10;
+        }
+        InvestitureResponse answer = new InvestitureResponse();
+        answer.Type = request.Type;
+        answer.General_id = general.General_id;
+        answer.Next_icon = general.Icon;
+        answer.Next_name = next < Ranks.Length ? Ranks[next] : "";
+        answer.Target_value = next < Ranks.Length ? target : 0;
+        Add(replies, Protocol.ResType_Investiture, answer);
     }
 
     /// <summary>Training: the sites open to a new player, a training's time, what a speed-up costs and
@@ -264,6 +312,7 @@ public partial class GameServer
         general.Specialty = "";
         general.TacticsName = "";
         general.Tactics_intro = "";
+        general.AttributeList = new List<UpdateGeneralAttributeResponse>();
         return general;
     }
 
