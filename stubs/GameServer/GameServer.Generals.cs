@@ -10,15 +10,21 @@ public partial class GameServer
 {
     private partial class Account
     {
-        /// <summary>The player's generals; a new player starts with one in the formation's first cell.</summary>
+        /// <summary>The player's generals; a new player starts with one in the formation's first cell and one
+        /// out of the formation.</summary>
         public List<GeneralResponse> Generals;
+        /// <summary>Retrains so far, and the last retrain's new points (power, skill, magic) not yet kept.</summary>
+        public int Retrains;
+        public int[] Retrained;
+        /// <summary>The training sites (request 35).</summary>
+        public List<PlayerTrainResponse> TrainSites;
     }
 
     private void AnswerGenerals(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (account.Generals == null)
         {
-            account.Generals = new List<GeneralResponse> { NewGeneral(account, 1001, "刘备", 0) };
+            account.Generals = new List<GeneralResponse> { NewGeneral(account, 1001, "刘备", 0), NewGeneral(account, 1002, "关羽", 255) };
         }
         switch (type)
         {
@@ -35,7 +41,231 @@ public partial class GameServer
                 recruited.IsSuccess = false;
                 Add(replies, Protocol.ResType_RecruitGeneral, recruited);
                 break;
+            case 29:
+                Embattle((PlayerEmbattleRequest)request, account, replies);
+                break;
+            case 30:
+                Retrain((PlayerWashPointRequest)request, account, replies);
+                break;
+            case 35:
+                Train((PlayerTrainRequest)request, account, replies);
+                break;
+            case 84:
+                Investiture((InvestitureRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>The investiture ranks; the next one asks for 25 plus 10 a rank of the general's
+    /// specialty attribute.</summary>
+    private static readonly string[] Ranks = { "白身", "偏将", "裨将", "中郎将", "将军" };
+
+    /// <summary>Request 84: type 0 the general's next rank and what it asks for, 1 the general takes it.</summary>
+    private void Investiture(InvestitureRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = FindGeneral(account, request.General_id);
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return;
+        }
+        UpdateGeneralAttributeResponse rank = general.AttributeList.Find(a => a.Attribute_id == (byte)com.think.data.cache.general.GeneralAttributeType.investitureName);
+        int next = rank == null ? 1 : System.Array.IndexOf(Ranks, rank.Attribute_str) + 1;
+        int target = 15 + next * 10;
+        if (request.Type == 1)
+        {
+            int[] specialty = { general.BaseProp.Power, general.BaseProp.Skill, general.BaseProp.Magic };
+            if (next >= Ranks.Length || specialty[general.Specialty_type] < target)
+            {
+                Warn(replies, next >= Ranks.Length ? "已是最高爵位" : "属性未达到要求");
+                return;
+            }
+            if (rank == null)
+            {
+                rank = new UpdateGeneralAttributeResponse();
+                rank.General_id = general.General_id;
+                rank.Attribute_id = (byte)com.think.data.cache.general.GeneralAttributeType.investitureName;
+                general.AttributeList.Add(rank);
+            }
+            rank.Attribute_str = Ranks[next];
+            Add(replies, Protocol.ResType_General, general);
+            next++;
+            target += 10;
+        }
+        InvestitureResponse answer = new InvestitureResponse();
+        answer.Type = request.Type;
+        answer.General_id = general.General_id;
+        answer.Next_icon = general.Icon;
+        answer.Next_name = next < Ranks.Length ? Ranks[next] : "";
+        answer.Target_value = next < Ranks.Length ? target : 0;
+        Add(replies, Protocol.ResType_Investiture, answer);
+    }
+
+    /// <summary>Training: the sites open to a new player, a training's time, what a speed-up costs and
+    /// what a training gives.</summary>
+    private const int TrainSites = 6, OpenTrainSites = 2, TrainSeconds = 3600, TrainSpeedUpGold = 5, TrainExp = 60, TrainSurgeExploit = 10;
+
+    /// <summary>Request 35: type 0 the sites, 2 a general starts training in a site, 4 the site's
+    /// training ends at once for gold (the general gets its experience), 9 the speed-up screen's price.</summary>
+    private void Train(PlayerTrainRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.TrainSites == null)
+        {
+            account.TrainSites = new List<PlayerTrainResponse>();
+            for (byte site = 0; site < TrainSites; site++)
+            {
+                PlayerTrainResponse train = new PlayerTrainResponse();
+                train.Site = site;
+                train.Lvl = site < OpenTrainSites ? 1 : 0;
+                PlayerTrainCaoDianResponse book = new PlayerTrainCaoDianResponse();
+                book.Name = "练兵操典";
+                book.Number = TrainExp;
+                book.Is_light = true;
+                train.CaoDianList = new List<PlayerTrainCaoDianResponse> { book };
+                account.TrainSites.Add(train);
+            }
+        }
+        if (request.Type == 0 || request.Type == 9)
+        {
+            PlayerTrainListResponse list = new PlayerTrainListResponse();
+            list.Type = request.Type;
+            list.Consume_exploit = TrainSurgeExploit;
+            list.PlayerTrainList = account.TrainSites;
+            Add(replies, Protocol.ResType_TrainList, list);
+            return;
+        }
+        PlayerTrainResponse at = request.Site < TrainSites ? account.TrainSites[request.Site] : null;
+        if (request.Type == 2)
+        {
+            GeneralResponse general = FindGeneral(account, request.General_id);
+            if (at == null || at.Lvl == 0 || at.General_id != 0 || general == null || account.TrainSites.Exists(t => t.General_id == request.General_id))
+            {
+                Warn(replies, at == null || at.Lvl == 0 ? "该训练位尚未开启" : "该武将或训练位正在训练");
+                return;
+            }
+            at.General_id = general.General_id;
+            at.Cd_time = TrainSeconds;
+        }
+        else if (request.Type == 4)
+        {
+            GeneralResponse general = at == null ? null : FindGeneral(account, at.General_id);
+            if (general == null)
+            {
+                Warn(replies, "该训练位没有武将在训练");
+                return;
+            }
+            if (!Pay(account, replies, TrainSpeedUpGold, 0))
+            {
+                return;
+            }
+            general.Exp += TrainExp;
+            if (general.Exp >= general.UpgradeNeedExp)
+            {
+                general.Exp -= general.UpgradeNeedExp;
+                general.Level++;
+            }
+            at.General_id = 0;
+            at.Cd_time = 0;
+            Add(replies, Protocol.ResType_General, general);
+        }
+        else
+        {
+            return;
+        }
+        Add(replies, Protocol.ResType_Train, at);
+    }
+
+    /// <summary>The price of a retrain: exploit (wash type 0) or gold (1).</summary>
+    private const int RetrainExploit = 20, RetrainGold = 2;
+
+    /// <summary>Request 30: type 0 asks for the general's points, 1 retrains (new points to keep or
+    /// drop), 2 keeps the last new points.</summary>
+    private void Retrain(PlayerWashPointRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = FindGeneral(account, request.General_id);
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return;
+        }
+        PlayerWashPointResponse wash = new PlayerWashPointResponse();
+        if (request.Type == 1)
+        {
+            PlayerResourcesResponse resources = account.Player.PlayerResources;
+            if (request.WashType == 0 && resources.Exploit < RetrainExploit)
+            {
+                Warn(replies, "军功不足");
+                return;
+            }
+            if (request.WashType == 0)
+            {
+                resources.Exploit -= RetrainExploit;
+                Changed(replies, Property.exploit, resources.Exploit);
+            }
+            else if (!Pay(account, replies, RetrainGold, 0))
+            {
+                return;
+            }
+            int turn = ++account.Retrains;
+            account.Retrained = new[] { turn % 3 + 1, turn % 2 == 0 ? 2 : -1, 1 };
+            wash.IsSave = true;
+        }
+        else if (request.Type == 2 && account.Retrained != null)
+        {
+            general.BaseProp.Power += account.Retrained[0];
+            general.BaseProp.Skill += account.Retrained[1];
+            general.BaseProp.Magic += account.Retrained[2];
+            account.Retrained = null;
+            Add(replies, Protocol.ResType_General, general);
+        }
+        int[] change = request.Type == 1 ? account.Retrained : new int[3];
+        wash.ChangePower = change[0];
+        wash.ChangeSkill = change[1];
+        wash.ChangeMagic = change[2];
+        wash.Power = general.BaseProp.Power;
+        wash.MaxPower = general.BaseProp.PowerPotential * 2;
+        wash.Skill = general.BaseProp.Skill;
+        wash.MaxSkill = general.BaseProp.SkillPotential * 2;
+        wash.Magic = general.BaseProp.Magic;
+        wash.MaxMagic = general.BaseProp.MagicPotential * 2;
+        wash.NeedExploit = RetrainExploit;
+        wash.NeedGold1 = RetrainGold;
+        Add(replies, Protocol.ResType_PlayerWashPoint, wash);
+    }
+
+    /// <summary>The formation's cells open to a player (the others open at a higher level).</summary>
+    private const int OpenCells = 5;
+
+    private static GeneralResponse FindGeneral(Account account, int generalId)
+    {
+        return account.Generals.Find(g => g.General_id == generalId);
+    }
+
+    /// <summary>Request 29: type 0 asks for the formation, type 1 puts a general in a cell (255: out of it).</summary>
+    private void Embattle(PlayerEmbattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Type == 1)
+        {
+            GeneralResponse general = FindGeneral(account, request.General_id);
+            if (general == null || request.Site != 255 && request.Site >= OpenCells)
+            {
+                Warn(replies, general == null ? "没有这个武将" : "该位置尚未开启");
+                return;
+            }
+            general.Cell = request.Site;
+        }
+        EmbattleListResponse list = new EmbattleListResponse();
+        list.Embattle = new List<EmbattleResponse>();
+        for (int site = 0; site < 9; site++)
+        {
+            EmbattleResponse cell = new EmbattleResponse();
+            cell.Site = site;
+            cell.Approve = site < OpenCells;
+            list.Embattle.Add(cell);
+        }
+        list.Next_site = OpenCells;
+        list.Next_require = "主公等级10级开启";
+        Add(replies, Protocol.ResType_EmbattleList, list);
     }
 
     private int nextGeneralInstance = 1;
@@ -82,6 +312,7 @@ public partial class GameServer
         general.Specialty = "";
         general.TacticsName = "";
         general.Tactics_intro = "";
+        general.AttributeList = new List<UpdateGeneralAttributeResponse>();
         return general;
     }
 

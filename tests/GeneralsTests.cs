@@ -1,0 +1,127 @@
+using Xunit;
+
+// The generals' jobs (18-26) from the main city, typed as the README says, against the server stand-in.
+[Collection("SocketClient")]
+public class GeneralsTests : IClassFixture<GameFixture>
+{
+	private const string Formation = "MatrixViewScript(Clone)";
+	private readonly GameFixture game;
+
+	public GeneralsTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void OpenFormation()
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
+	}
+
+	[Fact]
+	public void TheFormationListsTheGeneralsAndOpensAGeneralsDetails()
+	{
+		OpenFormation();
+		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
+		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+
+		game.Run("click " + Formation + "/matrix0/GeneralListItem-0", "click " + Formation + "/OnGeneralAttribute");
+		Assert.Equal("刘备", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
+		Assert.Equal("Lv.1", game.Text("GeneralAttributeViewScript(Clone)/labelLevel"));
+		Assert.Equal("1000", game.Text("GeneralAttributeViewScript(Clone)/labelHp"));
+		Assert.Equal("280", game.Text("GeneralAttributeViewScript(Clone)/labelFighting"));
+
+		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + Formation + "/OnBack");
+		Assert.Null(game.Text(Formation + "/labelXG"));
+	}
+
+	[Fact]
+	public void AGeneralPlacedInTheFormationIsKeptAndTheLastOneCannotLeaveIt()
+	{
+		OpenFormation();
+		// the only general in the formation cannot leave it: the client's tip
+		game.Run("click " + Formation + "/matrix0/GeneralListItem-0", "click " + Formation + "/OnArrage");
+		Assert.Equal("最后一个武将不能下阵", game.Text(Formation + "/labelBZ/TipScript(Clone)/label"));
+		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
+
+		// a general dragged from the list into a cell is there when the formation opens again
+		game.Run("drag GeneralsListScript(Clone)/grid/GeneralListItem-a " + Formation + "/matrix1", "click " + Formation + "/OnBack");
+		OpenFormation();
+		Assert.Equal("关羽", game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
+		Assert.Null(game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+
+		// and back into the list
+		game.Run("drag " + Formation + "/matrix1/GeneralListItem-1 GeneralsListScript(Clone)", "click " + Formation + "/OnBack");
+		OpenFormation();
+		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		game.Run("click " + Formation + "/OnBack");
+	}
+
+	[Fact]
+	public void ARetrainCostsItsPriceAndItsNewPointsAreKept()
+	{
+		// the formation's tab 培养 opens the retrain screen on the first general
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes1");
+		const string culture = "CultureViewScript(Clone)";
+		int power = int.Parse(game.Text(culture + "/clutrueAttribute/general_attribute0"));
+		int gold = int.Parse(game.Text(culture + "/labelGold"));
+
+		// a retrain for exploit, which a new player has none of: the server's warning
+		game.Run("click " + culture + "/function0/buttonCulture");
+		Assert.Equal("军功不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// for gold: new points shown, the price taken; kept, they are the general's
+		game.Run("click " + culture + "/cultureType1/buttonGold", "click " + culture + "/function0/buttonCulture");
+		Assert.Equal("" + (gold - 2), game.Text(culture + "/labelGold"));
+		string added = game.Text(culture + "/clutrueAttribute/attribute_add0");
+		Assert.StartsWith("+", added);
+		game.Run("click " + culture + "/function1/buttonSave");
+		Assert.Equal("" + (power + int.Parse(added)), game.Text(culture + "/clutrueAttribute/general_attribute0"));
+		game.Run("click " + culture + "/OnBack");
+	}
+
+	[Fact]
+	public void TheTrainingSitesOpenAndAGeneralAtThePlayersLevelCannotTrain()
+	{
+		// the formation's tab 训练: the sites the server opened, one of them chosen
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2");
+		Assert.Equal("0", game.Text("TrainView(Clone)/labelExploit"));
+		game.Run("click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/OnActivate");
+		Assert.Equal("[ffdb8b]收获经验：[-][ffb100]60", game.Text("TrainSelectView(Clone)/labelPrice"));
+
+		// a general chosen shows the experience it lacks; at the player's level it may not train
+		game.Run("click TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a");
+		Assert.Equal("关羽[ffd88b]升级还需经验：[00ff00]100[-]", game.Text("TrainSelectView(Clone)/labelGeneralExp"));
+		game.Run("click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
+		Assert.Equal("该武将已达等级上限无法训练", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click TrainSelectView(Clone)/OnBack", "click TrainView(Clone)/OnBack");
+	}
+
+	[Fact]
+	public void AGeneralTakesTheNextRankWhenItsAttributeReachesIt()
+	{
+		// the formation's tab 觐见, on the first general: its attribute against the next rank's
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes3");
+		const string investiture = "InvestitureViewSript(Clone)";
+		Assert.Equal("武力", game.Text(investiture + "/labelAttributeYou"));
+		Assert.Equal("偏将", game.Text(investiture + "/nextInvestiture/labelInvestiture"));
+
+		game.Run("click " + investiture + "/buttonPromote");
+		Assert.Equal("偏将", game.Text(investiture + "/currentInvestiture/labelInvestiture"));
+		Assert.Equal("裨将", game.Text(investiture + "/nextInvestiture/labelInvestiture"));
+
+		// the next rank asks for more than the general has: the server's warning
+		game.Run("click " + investiture + "/buttonPromote");
+		Assert.Equal("属性未达到要求", game.Dialog());
+		Assert.Equal("偏将", game.Text(investiture + "/currentInvestiture/labelInvestiture"));
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// its retrain button opens the retrain screen on the same general
+		game.Run("click " + investiture + "/buttonCulture");
+		Assert.Equal("刘备", game.Text("CultureViewScript(Clone)/clutrueAttribute/transGeneral/GeneralListItem-0/labelName"));
+		game.Run("click CultureViewScript(Clone)/OnBack", "click " + investiture + "/OnBack");
+	}
+}
