@@ -89,5 +89,83 @@ public partial class GameServer
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        switch (type)
+        {
+            case 51:
+                Harem((HaremRequest)request, account, replies);
+                break;
+        }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The consorts (job 34); each touch costs her gold and fills her progress.</summary>
+        public List<HaremResponse> Harem;
+    }
+
+    private static HaremResponse Consort(int id, string name, int gold)
+    {
+        HaremResponse consort = new HaremResponse();
+        consort.HaremID = id;
+        consort.Name = name;
+        consort.Gold = gold;
+        consort.Progress = 0;
+        consort.Total_progress = 3;
+        consort.Click_num = 0;
+        consort.Message = name + "：夫君辛苦了";
+        return consort;
+    }
+
+    /// <summary>HaremRequest.Type: 0 the list, 1 a touch of one consort, 2 a touch of all.</summary>
+    private void Harem(HaremRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Harem == null)
+        {
+            account.Harem = new List<HaremResponse> { Consort(1, "貂蝉", 20), Consort(2, "大乔", 30), Consort(3, "小乔", 60) };
+        }
+        if (request.Type == 0)
+        {
+            HaremListResponse list = new HaremListResponse();
+            list.HaremList = account.Harem;
+            Add(replies, Protocol.ResType_HaremList, list);
+            return;
+        }
+        List<HaremResponse> touched = account.Harem.FindAll(h => request.Type == 2 || h.HaremID == request.HaremId);
+        if (touched.Count == 0)
+        {
+            Warn(replies, "没有这位妃子");
+            return;
+        }
+        int gold = 0;
+        touched.ForEach(h => gold += h.Gold);
+        if (!Pay(account, replies, gold, 0))
+        {
+            return;
+        }
+        HaremOperateListResponse operated = new HaremOperateListResponse();
+        operated.MessageList = new List<HaremOperateResponse>();
+        foreach (HaremResponse consort in touched)
+        {
+            // the touch that fills her progress gives double and starts it again
+            consort.Click_num++;
+            consort.Progress = (consort.Progress + 1) % consort.Total_progress;
+            int money = consort.Gold * (consort.Progress == 0 ? 100 : 50);
+            account.Player.Money += money;
+            HaremOperateResponse operate = new HaremOperateResponse();
+            operate.HaremID = consort.HaremID;
+            operate.Message = "银币+" + money;
+            operate.Color = 0;
+            operated.MessageList.Add(operate);
+            Add(replies, Protocol.ResType_Harem, consort);
+        }
+        Changed(replies, Property.money, account.Player.Money);
+        if (request.Type == 1)
+        {
+            Add(replies, Protocol.ResType_HaremOperate, operated.MessageList[0]);
+        }
+        else
+        {
+            Add(replies, Protocol.ResType_HaremOperateList, operated);
+        }
     }
 }
