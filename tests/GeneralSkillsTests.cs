@@ -36,4 +36,23 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click HouGongViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("HouGongViewScript(Clone)/labelMyGold"));
 	}
+
+	[Fact]
+	public void KnowledgeRaisesALevelForKnowledgeValueAndWarnsWhenItIsShort()
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
+		Assert.Equal("农业", game.Text("KnowledgeViewScript(Clone)/labelNames0"));
+		string level = game.Text("KnowledgeViewScript(Clone)/labelLevels0");
+		int n = int.Parse(level.Substring(3, level.IndexOf('/') - 3));
+
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades0");
+		Assert.Equal("Lv." + (n + 1) + "/10", game.Text("KnowledgeViewScript(Clone)/labelLevels0"));
+
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades2");
+		Assert.Equal("政绩值不足", game.Dialog());
+		Assert.Equal("Lv.1/10", game.Text("KnowledgeViewScript(Clone)/labelLevels2"));
+		CloseDialog();
+		game.Run("click KnowledgeViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("KnowledgeViewScript(Clone)/labelNames0"));
+	}
 }

@@ -89,12 +89,76 @@ public partial class GameServer
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (!account.Player.__isset.knowledge_value)
+        {
+            account.Player.Knowledge_value = 100;
+        }
         switch (type)
         {
+            case 14:
+            case 15:
+                Knowledge(request as PlayerKnowledgeUpgradeRequest, account, replies);
+                break;
             case 51:
                 Harem((HaremRequest)request, account, replies);
                 break;
         }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The player's knowledge (job 32); an upgrade costs its Consume of knowledge value.</summary>
+        public List<ClanKnowledgeResponse> Knowledges;
+    }
+
+    private static ClanKnowledgeResponse Knowledge(int id, string name, string intro, int consume)
+    {
+        ClanKnowledgeResponse k = new ClanKnowledgeResponse();
+        k.Id = id;
+        k.Name = name;
+        k.PropertyIntro = intro;
+        k.Lvl = 1;
+        k.NextLvl = 2;
+        k.MaxLvl = 10;
+        k.Consume = consume;
+        k.Icon = id;
+        return k;
+    }
+
+    /// <summary>Request 14 lists the knowledge, 15 (upgrade) raises one level for its knowledge value.</summary>
+    private void Knowledge(PlayerKnowledgeUpgradeRequest upgrade, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Knowledges == null)
+        {
+            account.Knowledges = new List<ClanKnowledgeResponse> { Knowledge(1, "农业", "粮食产量+1%", 20), Knowledge(2, "商业", "银币产量+1%", 40), Knowledge(3, "兵法", "武将攻击+1%", 500) };
+        }
+        if (upgrade == null)
+        {
+            PlayerKnowledgeResponse list = new PlayerKnowledgeResponse();
+            list.KnowledgeList = account.Knowledges;
+            Add(replies, Protocol.ResType_PlayerKnowledgeList, list);
+            return;
+        }
+        ClanKnowledgeResponse k = account.Knowledges.Find(x => x.Id == upgrade.Id);
+        PlayerResponse p = account.Player;
+        if (k == null || k.Lvl >= k.MaxLvl)
+        {
+            Warn(replies, "已达最高等级");
+            return;
+        }
+        if (p.Knowledge_value < k.Consume)
+        {
+            Warn(replies, "政绩值不足");
+            return;
+        }
+        p.Knowledge_value -= k.Consume;
+        Changed(replies, Property.knowledge_value, p.Knowledge_value);
+        k.Lvl++;
+        k.NextLvl = k.Lvl + 1;
+        k.Consume *= 2;
+        PlayerKnowledgeUpgradeResponse upgraded = new PlayerKnowledgeUpgradeResponse();
+        upgraded.Knowledge = k;
+        Add(replies, Protocol.ResType_PlayerKnowledgeUpgrade, upgraded);
     }
 
     private partial class Account
