@@ -40,7 +40,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	[Fact]
 	public void KnowledgeRaisesALevelForKnowledgeValueAndWarnsWhenItIsShort()
 	{
-		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
+		game.Run("click MainUI(Clone)/leftButtons0");
 		Assert.Equal("农业", game.Text("KnowledgeViewScript(Clone)/labelNames0"));
 		string level = game.Text("KnowledgeViewScript(Clone)/labelLevels0");
 		int n = int.Parse(level.Substring(3, level.IndexOf('/') - 3));
@@ -54,5 +54,28 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		CloseDialog();
 		game.Run("click KnowledgeViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("KnowledgeViewScript(Clone)/labelNames0"));
+	}
+
+	[Fact]
+	public void StrategiesLevelUpForKnowledgeAndTheClientTellsWhenItIsShort()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes1");
+		Assert.Equal("鱼鳞阵", game.Text("StrategyViewScript(Clone)/stragtes0/labelName"));
+		int technique = int.Parse(game.Text("StrategyViewScript(Clone)/labelTechnique"));
+		string level = game.Text("StrategyViewScript(Clone)/stragtes0/labelLv");
+
+		game.Run("click StrategyViewScript(Clone)/stragtes0/OnStrategyDetail");
+		Assert.Equal("鱼鳞阵", game.Text("StrategyDetailScript(Clone)/labelName"));
+		Assert.Equal("+5物攻\n", game.Text("StrategyDetailScript(Clone)/labelAttribute"));
+		game.Run("click StrategyDetailScript(Clone)/OnBack");
+
+		game.Run("click StrategyViewScript(Clone)/stragtes0/OnLevelUp");
+		Assert.NotEqual(level, game.Text("StrategyViewScript(Clone)/stragtes0/labelLv"));
+		Assert.Equal((technique - 30).ToString(), game.Text("StrategyViewScript(Clone)/labelTechnique"));
+		game.Run("click StrategyViewScript(Clone)/stragtes1/OnLevelUp");
+		Assert.Equal("知识点不够，无法升级", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("1级", game.Text("StrategyViewScript(Clone)/stragtes1/labelLv"));
+		game.Run("click StrategyViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("StrategyViewScript(Clone)/labelTechnique"));
 	}
 }

@@ -92,6 +92,7 @@ public partial class GameServer
         if (!account.Player.__isset.knowledge_value)
         {
             account.Player.Knowledge_value = 100;
+            account.Player.Technique = 50;
         }
         switch (type)
         {
@@ -102,6 +103,87 @@ public partial class GameServer
             case 51:
                 Harem((HaremRequest)request, account, replies);
                 break;
+            case 62:
+                Strategy((PlayerStrategyRequest)request, account, replies);
+                break;
+        }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The strategies the player learned (job 31); a level up costs its Consume of knowledge (technique).</summary>
+        public List<PlayerStrategyResponse> Strategies;
+    }
+
+    private static PlayerStrategyResponse Strategy(int id, string name, int consume)
+    {
+        PlayerStrategyResponse s = new PlayerStrategyResponse();
+        s.Strategy_id = id;
+        s.Strategy_name = name;
+        s.Strategy_type = 0;
+        s.Strategy_level = 1;
+        s.Icon = id;
+        s.Consume = consume;
+        s.IsUpgrade = true;
+        // 6: physical attack, a level gives 5 more
+        s.AttributeMap = new Dictionary<byte, int> { { 6, 5 } };
+        s.UpgradeAttributeMap = new Dictionary<byte, int> { { 6, 5 } };
+        s.RestrainList = new List<StrategyRestrainResponse>();
+        return s;
+    }
+
+    /// <summary>PlayerStrategyRequest.Type: 0 the list, 1 a level up, 3 knowledge bought for gold, 4 for tokens.</summary>
+    private void Strategy(PlayerStrategyRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        const int goldRatio = 10, tokenRatio = 5;
+        PlayerResponse p = account.Player;
+        if (account.Strategies == null)
+        {
+            account.Strategies = new List<PlayerStrategyResponse> { Strategy(1, "鱼鳞阵", 30), Strategy(2, "锋矢阵", 200) };
+        }
+        switch (request.Type)
+        {
+            case 0:
+                PlayerStrategyListResponse list = new PlayerStrategyListResponse();
+                list.ListStrategy = account.Strategies;
+                list.Gold_ratio = goldRatio;
+                list.Token_ratio = tokenRatio;
+                Add(replies, Protocol.ResType_PlayerStrategyList, list);
+                return;
+            case 1:
+                PlayerStrategyResponse s = account.Strategies.Find(x => x.Strategy_id == request.Strategy_id);
+                if (s == null || p.Technique < s.Consume)
+                {
+                    Warn(replies, "知识点不够，无法升级");
+                    return;
+                }
+                p.Technique -= s.Consume;
+                s.Strategy_level++;
+                s.AttributeMap[6] += s.UpgradeAttributeMap[6];
+                s.Consume += s.Consume / 2;
+                Changed(replies, Property.technique, p.Technique);
+                Add(replies, Protocol.ResType_PlayerStrategy, s);
+                return;
+            case 3:
+            case 4:
+                int num = request.Exchange_num;
+                if (num <= 0 || request.Type == 4 && p.Token < num)
+                {
+                    Warn(replies, request.Type == 3 ? "元宝不足，无法兑换" : "军令不足，无法兑换");
+                    return;
+                }
+                if (request.Type == 3 && !Pay(account, replies, num, 0))
+                {
+                    return;
+                }
+                if (request.Type == 4)
+                {
+                    p.Token -= num;
+                    Changed(replies, Property.token, p.Token);
+                }
+                p.Technique += num * (request.Type == 3 ? goldRatio : tokenRatio);
+                Changed(replies, Property.technique, p.Technique);
+                return;
         }
     }
 

@@ -6,7 +6,8 @@
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name)
+//                      of its child(ren) (as scripts look children up by name); "." is the object
+//                      itself, ".." its parent (a button's receiver), or their component of the field's type
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -159,6 +160,12 @@ namespace UnityEngine
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (s != null && s.values != null && s.values.Length == 3 && (s.values[2] == "." || s.values[2] == ".."))
+                    {
+                        GameObject o = s.values[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+                        f.SetValue(script, ft == typeof(GameObject) ? (object)o : o.GetComponent(ft));
+                        continue;
+                    }
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
