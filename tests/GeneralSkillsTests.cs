@@ -78,4 +78,23 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click StrategyViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("StrategyViewScript(Clone)/labelTechnique"));
 	}
+
+	[Fact]
+	public void AUniqueSkillPointLightsForDragonSoulsAndTheClientTellsWhenTheyAreShort()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes2");
+		Assert.Equal("+50生命", game.Text("UniqueSkillGroupViewScript(Clone)/grid/page - 0/points0/labelInfo1"));
+		Assert.Equal("需要龙魂60", game.Text("page - 0/points0/labelNeed"));
+		Assert.Equal("100", game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+
+		game.Run("click page - 0/points0/OnSelection");
+		Assert.Equal("40", game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+		Assert.Null(game.Text("page - 0/points0/labelNeed"));
+
+		game.Run("click page - 0/points1/OnSelection");
+		Assert.Equal("龙魂不足", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("40", game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+		game.Run("click UniqueSkillGroupViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+	}
 }

@@ -93,6 +93,7 @@ public partial class GameServer
         {
             account.Player.Knowledge_value = 100;
             account.Player.Technique = 50;
+            account.Player.Adam_war = 100;
         }
         switch (type)
         {
@@ -103,9 +104,87 @@ public partial class GameServer
             case 51:
                 Harem((HaremRequest)request, account, replies);
                 break;
+            case 55:
+                UniqueSkill((UniqueSkillRequest)request, account, replies);
+                break;
             case 62:
                 Strategy((PlayerStrategyRequest)request, account, replies);
                 break;
+        }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The unique skill groups (job 30): points lit one by one, each for its dragon souls (adam_war).</summary>
+        public List<UniqueSkillGroupResponse> UniqueSkills;
+    }
+
+    /// <summary>UniqueSkillResponse.LightType: 0 not yet reachable, 1 next but too few souls, 3 next, 2 lit.</summary>
+    private static int NextLight(Account account, UniqueSkillResponse point)
+    {
+        return account.Player.Adam_war >= point.Consume_adam_war ? 3 : 1;
+    }
+
+    /// <summary>UniqueSkillRequest.Type: 0 the groups (255: all), 1 lights the next point of the group.</summary>
+    private void UniqueSkill(UniqueSkillRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.UniqueSkills == null)
+        {
+            account.UniqueSkills = new List<UniqueSkillGroupResponse>();
+            for (byte g = 0; g < 2; g++)
+            {
+                UniqueSkillGroupResponse group = new UniqueSkillGroupResponse();
+                group.Skill_group_id = g;
+                group.SkillList = new List<UniqueSkillResponse>();
+                for (int i = 0; i < 3; i++)
+                {
+                    UniqueSkillResponse point = new UniqueSkillResponse();
+                    point.Skill_id = g * 10 + i + 1;
+                    point.Skill_group_id = g;
+                    point.Consume_adam_war = 60;
+                    // 4: life, 6: physical attack
+                    point.AttributeMap = new Dictionary<byte, int> { { (byte)(i == 2 ? 6 : 4), 50 * (g + 1) } };
+                    point.LightType = g == 0 && i == 0 ? NextLight(account, point) : 0;
+                    group.SkillList.Add(point);
+                }
+                account.UniqueSkills.Add(group);
+            }
+        }
+        UniqueSkillGroupResponse asked = account.UniqueSkills.Find(x => x.Skill_group_id == request.Skill_group_id);
+        if (request.Type == 0)
+        {
+            if (asked != null)
+            {
+                Add(replies, Protocol.ResType_UpdateUniqueSkillGroup, asked);
+                return;
+            }
+            UniqueSkillListResponse list = new UniqueSkillListResponse();
+            list.UniqueSkillIntro = "消耗龙魂点亮绝技，一组点满开启下一组";
+            list.UniqueSkillGroupList = account.UniqueSkills;
+            Add(replies, Protocol.ResType_UpdateUniqueSkillList, list);
+            return;
+        }
+        UniqueSkillResponse next = asked == null ? null : asked.SkillList.Find(x => x.LightType == 1 || x.LightType == 3);
+        if (next == null || account.Player.Adam_war < next.Consume_adam_war)
+        {
+            Warn(replies, "龙魂不足");
+            return;
+        }
+        account.Player.Adam_war -= next.Consume_adam_war;
+        Changed(replies, Property.adam_war, account.Player.Adam_war);
+        next.LightType = 2;
+        Add(replies, Protocol.ResType_UniqueSkill, next);
+        int at = asked.SkillList.IndexOf(next) + 1;
+        UniqueSkillResponse after = at < asked.SkillList.Count ? asked.SkillList[at] : null;
+        if (after == null)
+        {
+            UniqueSkillGroupResponse nextGroup = account.UniqueSkills.Find(x => x.Skill_group_id == asked.Skill_group_id + 1);
+            after = nextGroup == null ? null : nextGroup.SkillList[0];
+        }
+        if (after != null)
+        {
+            after.LightType = NextLight(account, after);
+            Add(replies, Protocol.ResType_UniqueSkill, after);
         }
     }
 
