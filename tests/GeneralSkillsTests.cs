@@ -97,4 +97,22 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click UniqueSkillGroupViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
 	}
+
+	[Fact]
+	public void AnInvitedAdviserGoesToFightInPlaceOfTheOneWhoFought()
+	{
+		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)";
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
+		Assert.Equal("庞统", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+		string fought = row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"";
+		string fighting = row + "/labelName \"庞统\"\n" + row + "/button/labelButtonName \"出战\"";
+		Assert.DoesNotContain(fought, GameFixture.Screen());
+		Assert.Contains(fighting, GameFixture.Screen());
+
+		game.Run("click gridAdvisers/Adviser3Item(Clone)/button");
+		Assert.Contains(fought, GameFixture.Screen());
+		Assert.DoesNotContain(fighting, GameFixture.Screen());
+		game.Run("click Adviser3View(Clone)/OnBack");
+		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+	}
 }

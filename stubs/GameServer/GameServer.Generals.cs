@@ -110,7 +110,78 @@ public partial class GameServer
             case 62:
                 Strategy((PlayerStrategyRequest)request, account, replies);
                 break;
+            case 86:
+                Adviser((ArmyAdviserRequest)request, account, replies);
+                break;
         }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The advisers (job 33); State 0 not invited, 1 invited, 2 the one who fights.</summary>
+        public List<ArmyAdviserResponse> Advisers;
+    }
+
+    private static ArmyAdviserResponse Adviser(int id, string name, int state, long price)
+    {
+        ArmyAdviserResponse a = new ArmyAdviserResponse();
+        a.Id = id;
+        a.Name = name;
+        a.IconID = id;
+        a.Image = 30001;
+        a.State = state;
+        a.Description = name + "愿为主公效力";
+        a.SkillList = new List<ArmyAdviserSkillResponse>();
+        ArmyAdviserConditionResponse money = new ArmyAdviserConditionResponse();
+        money.Name = "银币";
+        money.Number = price;
+        money.FindMap = "";
+        a.ConditionList = new List<ArmyAdviserConditionResponse> { money };
+        return a;
+    }
+
+    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
+    private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Advisers == null)
+        {
+            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(3, "司马懿", 0, 5000), Adviser(4, "诸葛亮", 0, 50000), Adviser(2, "庞统", 1, 0) };
+        }
+        ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
+        if (request.Type != 0 && a == null)
+        {
+            Warn(replies, "没有这位参谋");
+            return;
+        }
+        switch (request.Type)
+        {
+            case 1:
+                if (a.State != 0 || !Pay(account, replies, 0, a.ConditionList[0].Number))
+                {
+                    return;
+                }
+                a.State = 1;
+                break;
+            case 2:
+                if (a.State == 0)
+                {
+                    Warn(replies, "尚未邀请该参谋");
+                    return;
+                }
+                account.Advisers.ForEach(x => x.State = x.State == 2 ? 1 : x.State);
+                a.State = 2;
+                break;
+            case 3:
+                a.State = a.State == 2 ? 1 : a.State;
+                break;
+        }
+        foreach (ArmyAdviserResponse x in account.Advisers)
+        {
+            x.ConditionList[0].State = x.State > 0 || account.Player.Money >= x.ConditionList[0].Number ? 1 : 0;
+        }
+        ArmyAdviserListResponse list = new ArmyAdviserListResponse();
+        list.ArmyAdviserList = account.Advisers;
+        Add(replies, Protocol.ResType_ArmyAdviserList, list);
     }
 
     private partial class Account
