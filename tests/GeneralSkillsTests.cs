@@ -115,4 +115,25 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
 	}
+
+	[Fact]
+	public void AStarDraggedOntoTheGeneralLeavesTheBagAndAStarTooHighForHimIsRefused()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes4");
+		Assert.Equal("刘备", game.Text("GeneralStarUpgradeViewer(Clone)/labelGeneral"));
+		int nums = int.Parse(game.Text("gridStar/star999998/labelNum"));
+
+		game.Run("drag star999998 GeneralStarUpgradeViewer(Clone)/cellGeneral");
+		Assert.Equal("天机星", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
+		Assert.Equal("Lv.1", game.Text("GeneralStarUpgradeViewer(Clone)/labelLv"));
+		Assert.Equal("物攻：20", game.Text("GeneralStarUpgradeViewer(Clone)/labelAttribute"));
+		Assert.Equal((nums - 1).ToString(), game.Text("gridStar/star999998/labelNum"));
+
+		game.Run("drag star999996 GeneralStarUpgradeViewer(Clone)/cellGeneral");
+		Assert.Equal("武将等级不足，无法佩戴该将星", game.Dialog());
+		Assert.Equal("天机星", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
+		CloseDialog();
+		game.Run("click GeneralStarUpgradeViewer(Clone)/OnBack");
+		Assert.Null(game.Text("GeneralStarUpgradeViewer(Clone)/labelGeneral"));
+	}
 }

@@ -113,7 +113,93 @@ public partial class GameServer
             case 86:
                 Adviser((ArmyAdviserRequest)request, account, replies);
                 break;
+            case 89:
+                StarBag((PlayerStarBagRequest)request, account, replies);
+                break;
         }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The star bag (jobs 28, 29): one row a kind of star (Star_id), Nums of them.</summary>
+        public List<StarBagResponse> Stars;
+    }
+
+    private static StarDetailResponse StarDetail(int id, string name, int lvl, int generalId)
+    {
+        StarDetailResponse d = new StarDetailResponse();
+        d.Star_id = id;
+        d.General_id = generalId;
+        d.StarName = name;
+        d.Star_lvl = lvl;
+        d.IconID = lvl;
+        d.Probability = 100 / lvl;
+        // 6: physical attack, 20 a level
+        d.AttributeMap = new Dictionary<byte, int> { { 6, 20 * lvl } };
+        return d;
+    }
+
+    private static StarBagResponse StarRow(StarDetailResponse detail, int generalId, int nums)
+    {
+        StarBagResponse row = new StarBagResponse();
+        row.Star_id = detail.Star_id;
+        row.General_id = generalId;
+        row.Nums = nums;
+        row.StarDetail = StarDetail(detail.Star_id, detail.StarName, detail.Star_lvl, generalId);
+        return row;
+    }
+
+    /// <summary>PlayerStarBagRequest.Type: 0 the bag, 1 a star of the bag onto the general, 2 the general's star back.</summary>
+    private void StarBag(PlayerStarBagRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Stars == null)
+        {
+            account.Stars = new List<StarBagResponse> { StarRow(StarDetail(1, "天机星", 1, 0), 0, 3), StarRow(StarDetail(3, "紫微星", 3, 0), 0, 1) };
+        }
+        if (request.Type == 0)
+        {
+            PlayerStarBagResponse bag = new PlayerStarBagResponse();
+            bag.PlayerStarBag = account.Stars.FindAll(x => x.Nums > 0);
+            Add(replies, Protocol.ResType_PlayerStarBag, bag);
+            return;
+        }
+        GeneralResponse general = account.Generals.Find(x => x.General_id == request.General_id);
+        StarBagResponse row = account.Stars.Find(x => x.Star_id == request.Star_id);
+        if (general == null || row == null)
+        {
+            Warn(replies, "没有这颗将星");
+            return;
+        }
+        if (request.Type == 1 && row.Nums > 0)
+        {
+            if (general.Level < (row.StarDetail.Star_lvl - 1) * 5)
+            {
+                Warn(replies, "武将等级不足，无法佩戴该将星");
+                return;
+            }
+            if (general.GeneralStar != null)
+            {
+                StarBack(account, general, replies);
+            }
+            row.Nums--;
+            Add(replies, Protocol.ResType_StarBag, row);
+            StarBagResponse on = StarRow(row.StarDetail, general.General_id, 1);
+            general.GeneralStar = on.StarDetail;
+            Add(replies, Protocol.ResType_StarBag, on);
+        }
+        else if (request.Type == 2 && general.GeneralStar != null)
+        {
+            StarBack(account, general, replies);
+        }
+    }
+
+    /// <summary>The general's star goes back into the bag.</summary>
+    private void StarBack(Account account, GeneralResponse general, List<KeyValuePair<byte, TBase>> replies)
+    {
+        StarBagResponse row = account.Stars.Find(x => x.Star_id == general.GeneralStar.Star_id);
+        row.Nums++;
+        general.GeneralStar = null;
+        Add(replies, Protocol.ResType_StarBag, row);
     }
 
     private partial class Account

@@ -13,6 +13,8 @@
 //                      (named Class1, outside the tree) built as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
+//   name Class1 ...    where no field has that name: a child object of that name carrying the scripts
+//                      (a button the script holds no field for), its lines as "name.line"
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -187,6 +189,10 @@ namespace UnityEngine
                     else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+            foreach (KeyValuePair<string, Spec> k in specs)
+                if (k.Value.cls != null && TypeFinder.ByName(k.Value.cls[0], typeof(Component)) != null
+                    && !chain.Any(t => t.GetField(k.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null))
+                    Fill(script.gameObject, k.Key, TypeFinder.ByName(k.Value.cls[0], typeof(Component)), k.Value);
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
