@@ -136,4 +136,27 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click GeneralStarUpgradeViewer(Clone)/OnBack");
 		Assert.Null(game.Text("GeneralStarUpgradeViewer(Clone)/labelGeneral"));
 	}
+
+	[Fact]
+	public void FourStarsOfAKindMakeOneOfTheNextLevelAndFewerAreRefused()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes3");
+		Assert.Equal("四枚同级将星可合成一枚高一级的将星。", game.Text("synthesisInfo/labelSynthesisTip"));
+		int nums = int.Parse(game.Text("starPack/gridStar/star999998/labelNum"));
+		Assert.Null(Host.Find("starPack/gridStar/star999997"));
+
+		game.Run("click star999998/checkBox");
+		Assert.Equal("100%", game.Text("synthesisInfo/labelprobabilitySpecial"));
+		game.Run("click synthesisInfo/OnSynthesis");
+		Assert.Equal((nums - 4).ToString(), game.Text("starPack/gridStar/star999998/labelNum"));
+		Assert.NotNull(Host.Find("starPack/gridStar/star999997"));
+
+		game.Run("click star999996/checkBox");
+		Assert.Equal("还差3个军牌", game.Text("synthesisInfo/labelNoEnoughText"));
+		game.Run("click synthesisInfo/OnSynthesis");
+		Assert.Equal("军牌不足，无法合成", game.Dialog());
+		CloseDialog();
+		game.Run("click GeneralStarSynthesisViewer(Clone)/OnBack");
+		Assert.Null(game.Text("synthesisInfo/labelSynthesisTip"));
+	}
 }

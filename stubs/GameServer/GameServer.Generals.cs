@@ -154,7 +154,12 @@ public partial class GameServer
     {
         if (account.Stars == null)
         {
-            account.Stars = new List<StarBagResponse> { StarRow(StarDetail(1, "天机星", 1, 0), 0, 3), StarRow(StarDetail(3, "紫微星", 3, 0), 0, 1) };
+            account.Stars = new List<StarBagResponse> { StarRow(StarDetail(1, StarNames[1], 1, 0), 0, 9), StarRow(StarDetail(3, StarNames[3], 3, 0), 0, 1) };
+        }
+        if (request.Type == 3 || request.Type == 4)
+        {
+            StarSynthesis(request, account, replies);
+            return;
         }
         if (request.Type == 0)
         {
@@ -191,6 +196,36 @@ public partial class GameServer
         {
             StarBack(account, general, replies);
         }
+    }
+
+    /// <summary>A star's kind is its level (Star_id = Star_lvl).</summary>
+    private static readonly string[] StarNames = { "", "天机星", "天璇星", "紫微星", "天枢星", "天权星", "玉衡星", "开阳星", "摇光星" };
+
+    /// <summary>Types 3 and 4 (Automatic_num times): four stars of a kind make one of the next level.</summary>
+    private void StarSynthesis(PlayerStarBagRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        StarBagResponse row = account.Stars.Find(x => x.Star_id == request.Star_id);
+        int times = request.Type == 4 ? request.Automatic_num : 1;
+        if (row == null || request.Synthetize_num < 4 || row.Nums < 4 * times || times < 1)
+        {
+            Warn(replies, "军牌不足，无法合成");
+            return;
+        }
+        if (row.Star_id + 1 >= StarNames.Length)
+        {
+            Warn(replies, "该军牌已达最大等级，无法合成！");
+            return;
+        }
+        StarBagResponse made = account.Stars.Find(x => x.Star_id == row.Star_id + 1);
+        if (made == null)
+        {
+            made = StarRow(StarDetail(row.Star_id + 1, StarNames[row.Star_id + 1], row.Star_id + 1, 0), 0, 0);
+            account.Stars.Add(made);
+        }
+        row.Nums -= 4 * times;
+        made.Nums += times;
+        Add(replies, Protocol.ResType_StarBag, row);
+        Add(replies, Protocol.ResType_StarBag, made);
     }
 
     /// <summary>The general's star goes back into the bag.</summary>

@@ -7,7 +7,8 @@
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
 //                      of its child(ren) (as scripts look children up by name); "." is the object
-//                      itself, ".." its parent (a button's receiver), or their component of the field's type
+//                      itself, ".." its parent (a button's receiver), or their component of the field's type;
+//                      "holder/name" puts them under a child named holder (made where none is yet)
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -222,10 +223,22 @@ namespace UnityEngine
             if (type == typeof(GameObject) && first != null) g = BuildPrefab(cls[0], cls[0] + "\n" + string.Join("\n", s.sub));
             else
             {
-                g = new GameObject(s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name, true);
-                g.isTemplate = false;
-                g.transform.parentT = parent.transform;
-                parent.transform.children.Add(g.transform);
+                string named = s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name;
+                int slash = named.IndexOf('/');
+                if (slash > 0)
+                {
+                    Transform holder = parent.transform.Find(named.Substring(0, slash));
+                    parent = holder != null ? holder.gameObject : Fill(parent, named.Substring(0, slash), typeof(GameObject), null) as GameObject;
+                    named = named.Substring(slash + 1);
+                }
+                Transform made = parent.transform.Find(named);
+                g = made != null && made.gameObject.components.Count == 1 ? made.gameObject : new GameObject(named, true);
+                if (made == null || g != made.gameObject)
+                {
+                    g.isTemplate = false;
+                    g.transform.parentT = parent.transform;
+                    parent.transform.children.Add(g.transform);
+                }
             }
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
