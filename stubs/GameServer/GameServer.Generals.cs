@@ -320,5 +320,500 @@ public partial class GameServer
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (!account.Player.__isset.knowledge_value)
+        {
+            account.Player.Knowledge_value = 100;
+            account.Player.Technique = 50;
+            account.Player.Adam_war = 100;
+        }
+        switch (type)
+        {
+            case 14:
+            case 15:
+                Knowledge(request as PlayerKnowledgeUpgradeRequest, account, replies);
+                break;
+            case 51:
+                Harem((HaremRequest)request, account, replies);
+                break;
+            case 55:
+                UniqueSkill((UniqueSkillRequest)request, account, replies);
+                break;
+            case 62:
+                Strategy((PlayerStrategyRequest)request, account, replies);
+                break;
+            case 86:
+                Adviser((ArmyAdviserRequest)request, account, replies);
+                break;
+            case 89:
+                StarBag((PlayerStarBagRequest)request, account, replies);
+                break;
+        }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The star bag (jobs 28, 29): one row a kind of star (Star_id), Nums of them.</summary>
+        public List<StarBagResponse> Stars;
+    }
+
+    private static StarDetailResponse StarDetail(int id, string name, int lvl, int generalId)
+    {
+        StarDetailResponse d = new StarDetailResponse();
+        d.Star_id = id;
+        d.General_id = generalId;
+        d.StarName = name;
+        d.Star_lvl = lvl;
+        d.IconID = lvl;
+        d.Probability = 100 / lvl;
+        // 6: physical attack, 20 a level
+        d.AttributeMap = new Dictionary<byte, int> { { 6, 20 * lvl } };
+        return d;
+    }
+
+    private static StarBagResponse StarRow(StarDetailResponse detail, int generalId, int nums)
+    {
+        StarBagResponse row = new StarBagResponse();
+        row.Star_id = detail.Star_id;
+        row.General_id = generalId;
+        row.Nums = nums;
+        row.StarDetail = StarDetail(detail.Star_id, detail.StarName, detail.Star_lvl, generalId);
+        return row;
+    }
+
+    /// <summary>PlayerStarBagRequest.Type: 0 the bag, 1 a star of the bag onto the general, 2 the general's star back.</summary>
+    private void StarBag(PlayerStarBagRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Stars == null)
+        {
+            account.Stars = new List<StarBagResponse> { StarRow(StarDetail(1, StarNames[1], 1, 0), 0, 9), StarRow(StarDetail(3, StarNames[3], 3, 0), 0, 1) };
+        }
+        if (request.Type == 3 || request.Type == 4)
+        {
+            StarSynthesis(request, account, replies);
+            return;
+        }
+        if (request.Type == 0)
+        {
+            PlayerStarBagResponse bag = new PlayerStarBagResponse();
+            bag.PlayerStarBag = account.Stars.FindAll(x => x.Nums > 0);
+            Add(replies, Protocol.ResType_PlayerStarBag, bag);
+            return;
+        }
+        GeneralResponse general = account.Generals.Find(x => x.General_id == request.General_id);
+        StarBagResponse row = account.Stars.Find(x => x.Star_id == request.Star_id);
+        if (general == null || row == null)
+        {
+            Warn(replies, "没有这颗将星");
+            return;
+        }
+        if (request.Type == 1 && row.Nums > 0)
+        {
+            if (general.Level < (row.StarDetail.Star_lvl - 1) * 5)
+            {
+                Warn(replies, "武将等级不足，无法佩戴该将星");
+                return;
+            }
+            if (general.GeneralStar != null)
+            {
+                StarBack(account, general, replies);
+            }
+            row.Nums--;
+            Add(replies, Protocol.ResType_StarBag, row);
+            StarBagResponse on = StarRow(row.StarDetail, general.General_id, 1);
+            general.GeneralStar = on.StarDetail;
+            Add(replies, Protocol.ResType_StarBag, on);
+        }
+        else if (request.Type == 2 && general.GeneralStar != null)
+        {
+            StarBack(account, general, replies);
+        }
+    }
+
+    /// <summary>A star's kind is its level (Star_id = Star_lvl).</summary>
+    private static readonly string[] StarNames = { "", "天机星", "天璇星", "紫微星", "天枢星", "天权星", "玉衡星", "开阳星", "摇光星" };
+
+    /// <summary>Types 3 and 4 (Automatic_num times): four stars of a kind make one of the next level.</summary>
+    private void StarSynthesis(PlayerStarBagRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        StarBagResponse row = account.Stars.Find(x => x.Star_id == request.Star_id);
+        int times = request.Type == 4 ? request.Automatic_num : 1;
+        if (row == null || request.Synthetize_num < 4 || row.Nums < 4 * times || times < 1)
+        {
+            Warn(replies, "军牌不足，无法合成");
+            return;
+        }
+        if (row.Star_id + 1 >= StarNames.Length)
+        {
+            Warn(replies, "该军牌已达最大等级，无法合成！");
+            return;
+        }
+        StarBagResponse made = account.Stars.Find(x => x.Star_id == row.Star_id + 1);
+        if (made == null)
+        {
+            made = StarRow(StarDetail(row.Star_id + 1, StarNames[row.Star_id + 1], row.Star_id + 1, 0), 0, 0);
+            account.Stars.Add(made);
+        }
+        row.Nums -= 4 * times;
+        made.Nums += times;
+        Add(replies, Protocol.ResType_StarBag, row);
+        Add(replies, Protocol.ResType_StarBag, made);
+    }
+
+    /// <summary>The general's star goes back into the bag.</summary>
+    private void StarBack(Account account, GeneralResponse general, List<KeyValuePair<byte, TBase>> replies)
+    {
+        StarBagResponse row = account.Stars.Find(x => x.Star_id == general.GeneralStar.Star_id);
+        row.Nums++;
+        general.GeneralStar = null;
+        Add(replies, Protocol.ResType_StarBag, row);
+    }
+
+    private partial class Account
+    {
+        /// <summary>The advisers (job 33); State 0 not invited, 1 invited, 2 the one who fights.</summary>
+        public List<ArmyAdviserResponse> Advisers;
+    }
+
+    private static ArmyAdviserResponse Adviser(int id, string name, int state, long price)
+    {
+        ArmyAdviserResponse a = new ArmyAdviserResponse();
+        a.Id = id;
+        a.Name = name;
+        a.IconID = id;
+        a.Image = 30001;
+        a.State = state;
+        a.Description = name + "愿为主公效力";
+        a.SkillList = new List<ArmyAdviserSkillResponse>();
+        ArmyAdviserConditionResponse money = new ArmyAdviserConditionResponse();
+        money.Name = "银币";
+        money.Number = price;
+        money.FindMap = "";
+        a.ConditionList = new List<ArmyAdviserConditionResponse> { money };
+        return a;
+    }
+
+    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
+    private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Advisers == null)
+        {
+            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(3, "司马懿", 0, 5000), Adviser(4, "诸葛亮", 0, 50000), Adviser(2, "庞统", 1, 0) };
+        }
+        ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
+        if (request.Type != 0 && a == null)
+        {
+            Warn(replies, "没有这位参谋");
+            return;
+        }
+        switch (request.Type)
+        {
+            case 1:
+                if (a.State != 0 || !Pay(account, replies, 0, a.ConditionList[0].Number))
+                {
+                    return;
+                }
+                a.State = 1;
+                break;
+            case 2:
+                if (a.State == 0)
+                {
+                    Warn(replies, "尚未邀请该参谋");
+                    return;
+                }
+                account.Advisers.ForEach(x => x.State = x.State == 2 ? 1 : x.State);
+                a.State = 2;
+                break;
+            case 3:
+                a.State = a.State == 2 ? 1 : a.State;
+                break;
+        }
+        foreach (ArmyAdviserResponse x in account.Advisers)
+        {
+            x.ConditionList[0].State = x.State > 0 || account.Player.Money >= x.ConditionList[0].Number ? 1 : 0;
+        }
+        ArmyAdviserListResponse list = new ArmyAdviserListResponse();
+        list.ArmyAdviserList = account.Advisers;
+        Add(replies, Protocol.ResType_ArmyAdviserList, list);
+    }
+
+    private partial class Account
+    {
+        /// <summary>The unique skill groups (job 30): points lit one by one, each for its dragon souls (adam_war).</summary>
+        public List<UniqueSkillGroupResponse> UniqueSkills;
+    }
+
+    /// <summary>UniqueSkillResponse.LightType: 0 not yet reachable, 1 next but too few souls, 3 next, 2 lit.</summary>
+    private static int NextLight(Account account, UniqueSkillResponse point)
+    {
+        return account.Player.Adam_war >= point.Consume_adam_war ? 3 : 1;
+    }
+
+    /// <summary>UniqueSkillRequest.Type: 0 the groups (255: all), 1 lights the next point of the group.</summary>
+    private void UniqueSkill(UniqueSkillRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.UniqueSkills == null)
+        {
+            account.UniqueSkills = new List<UniqueSkillGroupResponse>();
+            for (byte g = 0; g < 2; g++)
+            {
+                UniqueSkillGroupResponse group = new UniqueSkillGroupResponse();
+                group.Skill_group_id = g;
+                group.SkillList = new List<UniqueSkillResponse>();
+                for (int i = 0; i < 3; i++)
+                {
+                    UniqueSkillResponse point = new UniqueSkillResponse();
+                    point.Skill_id = g * 10 + i + 1;
+                    point.Skill_group_id = g;
+                    point.Consume_adam_war = 60;
+                    // 4: life, 6: physical attack
+                    point.AttributeMap = new Dictionary<byte, int> { { (byte)(i == 2 ? 6 : 4), 50 * (g + 1) } };
+                    point.LightType = g == 0 && i == 0 ? NextLight(account, point) : 0;
+                    group.SkillList.Add(point);
+                }
+                account.UniqueSkills.Add(group);
+            }
+        }
+        UniqueSkillGroupResponse asked = account.UniqueSkills.Find(x => x.Skill_group_id == request.Skill_group_id);
+        if (request.Type == 0)
+        {
+            if (asked != null)
+            {
+                Add(replies, Protocol.ResType_UpdateUniqueSkillGroup, asked);
+                return;
+            }
+            UniqueSkillListResponse list = new UniqueSkillListResponse();
+            list.UniqueSkillIntro = "消耗龙魂点亮绝技，一组点满开启下一组";
+            list.UniqueSkillGroupList = account.UniqueSkills;
+            Add(replies, Protocol.ResType_UpdateUniqueSkillList, list);
+            return;
+        }
+        UniqueSkillResponse next = asked == null ? null : asked.SkillList.Find(x => x.LightType == 1 || x.LightType == 3);
+        if (next == null || account.Player.Adam_war < next.Consume_adam_war)
+        {
+            Warn(replies, "龙魂不足");
+            return;
+        }
+        account.Player.Adam_war -= next.Consume_adam_war;
+        Changed(replies, Property.adam_war, account.Player.Adam_war);
+        next.LightType = 2;
+        Add(replies, Protocol.ResType_UniqueSkill, next);
+        int at = asked.SkillList.IndexOf(next) + 1;
+        UniqueSkillResponse after = at < asked.SkillList.Count ? asked.SkillList[at] : null;
+        if (after == null)
+        {
+            UniqueSkillGroupResponse nextGroup = account.UniqueSkills.Find(x => x.Skill_group_id == asked.Skill_group_id + 1);
+            after = nextGroup == null ? null : nextGroup.SkillList[0];
+        }
+        if (after != null)
+        {
+            after.LightType = NextLight(account, after);
+            Add(replies, Protocol.ResType_UniqueSkill, after);
+        }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The strategies the player learned (job 31); a level up costs its Consume of knowledge (technique).</summary>
+        public List<PlayerStrategyResponse> Strategies;
+    }
+
+    private static PlayerStrategyResponse Strategy(int id, string name, int consume)
+    {
+        PlayerStrategyResponse s = new PlayerStrategyResponse();
+        s.Strategy_id = id;
+        s.Strategy_name = name;
+        s.Strategy_type = 0;
+        s.Strategy_level = 1;
+        s.Icon = id;
+        s.Consume = consume;
+        s.IsUpgrade = true;
+        // 6: physical attack, a level gives 5 more
+        s.AttributeMap = new Dictionary<byte, int> { { 6, 5 } };
+        s.UpgradeAttributeMap = new Dictionary<byte, int> { { 6, 5 } };
+        s.RestrainList = new List<StrategyRestrainResponse>();
+        return s;
+    }
+
+    /// <summary>PlayerStrategyRequest.Type: 0 the list, 1 a level up, 3 knowledge bought for gold, 4 for tokens.</summary>
+    private void Strategy(PlayerStrategyRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        const int goldRatio = 10, tokenRatio = 5;
+        PlayerResponse p = account.Player;
+        if (account.Strategies == null)
+        {
+            account.Strategies = new List<PlayerStrategyResponse> { Strategy(1, "鱼鳞阵", 30), Strategy(2, "锋矢阵", 200) };
+        }
+        switch (request.Type)
+        {
+            case 0:
+                PlayerStrategyListResponse list = new PlayerStrategyListResponse();
+                list.ListStrategy = account.Strategies;
+                list.Gold_ratio = goldRatio;
+                list.Token_ratio = tokenRatio;
+                Add(replies, Protocol.ResType_PlayerStrategyList, list);
+                return;
+            case 1:
+                PlayerStrategyResponse s = account.Strategies.Find(x => x.Strategy_id == request.Strategy_id);
+                if (s == null || p.Technique < s.Consume)
+                {
+                    Warn(replies, "知识点不够，无法升级");
+                    return;
+                }
+                p.Technique -= s.Consume;
+                s.Strategy_level++;
+                s.AttributeMap[6] += s.UpgradeAttributeMap[6];
+                s.Consume += s.Consume / 2;
+                Changed(replies, Property.technique, p.Technique);
+                Add(replies, Protocol.ResType_PlayerStrategy, s);
+                return;
+            case 3:
+            case 4:
+                int num = request.Exchange_num;
+                if (num <= 0 || request.Type == 4 && p.Token < num)
+                {
+                    Warn(replies, request.Type == 3 ? "元宝不足，无法兑换" : "军令不足，无法兑换");
+                    return;
+                }
+                if (request.Type == 3 && !Pay(account, replies, num, 0))
+                {
+                    return;
+                }
+                if (request.Type == 4)
+                {
+                    p.Token -= num;
+                    Changed(replies, Property.token, p.Token);
+                }
+                p.Technique += num * (request.Type == 3 ? goldRatio : tokenRatio);
+                Changed(replies, Property.technique, p.Technique);
+                return;
+        }
+    }
+
+    private partial class Account
+    {
+        /// <summary>The player's knowledge (job 32); an upgrade costs its Consume of knowledge value.</summary>
+        public List<ClanKnowledgeResponse> Knowledges;
+    }
+
+    private static ClanKnowledgeResponse Knowledge(int id, string name, string intro, int consume)
+    {
+        ClanKnowledgeResponse k = new ClanKnowledgeResponse();
+        k.Id = id;
+        k.Name = name;
+        k.PropertyIntro = intro;
+        k.Lvl = 1;
+        k.NextLvl = 2;
+        k.MaxLvl = 10;
+        k.Consume = consume;
+        k.Icon = id;
+        return k;
+    }
+
+    /// <summary>Request 14 lists the knowledge, 15 (upgrade) raises one level for its knowledge value.</summary>
+    private void Knowledge(PlayerKnowledgeUpgradeRequest upgrade, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Knowledges == null)
+        {
+            account.Knowledges = new List<ClanKnowledgeResponse> { Knowledge(1, "农业", "粮食产量+1%", 20), Knowledge(2, "商业", "银币产量+1%", 40), Knowledge(3, "兵法", "武将攻击+1%", 500) };
+        }
+        if (upgrade == null)
+        {
+            PlayerKnowledgeResponse list = new PlayerKnowledgeResponse();
+            list.KnowledgeList = account.Knowledges;
+            Add(replies, Protocol.ResType_PlayerKnowledgeList, list);
+            return;
+        }
+        ClanKnowledgeResponse k = account.Knowledges.Find(x => x.Id == upgrade.Id);
+        PlayerResponse p = account.Player;
+        if (k == null || k.Lvl >= k.MaxLvl)
+        {
+            Warn(replies, "已达最高等级");
+            return;
+        }
+        if (p.Knowledge_value < k.Consume)
+        {
+            Warn(replies, "政绩值不足");
+            return;
+        }
+        p.Knowledge_value -= k.Consume;
+        Changed(replies, Property.knowledge_value, p.Knowledge_value);
+        k.Lvl++;
+        k.NextLvl = k.Lvl + 1;
+        k.Consume *= 2;
+        PlayerKnowledgeUpgradeResponse upgraded = new PlayerKnowledgeUpgradeResponse();
+        upgraded.Knowledge = k;
+        Add(replies, Protocol.ResType_PlayerKnowledgeUpgrade, upgraded);
+    }
+
+    private partial class Account
+    {
+        /// <summary>The consorts (job 34); each touch costs her gold and fills her progress.</summary>
+        public List<HaremResponse> Harem;
+    }
+
+    private static HaremResponse Consort(int id, string name, int gold)
+    {
+        HaremResponse consort = new HaremResponse();
+        consort.HaremID = id;
+        consort.Name = name;
+        consort.Gold = gold;
+        consort.Progress = 0;
+        consort.Total_progress = 3;
+        consort.Click_num = 0;
+        consort.Message = name + "：夫君辛苦了";
+        return consort;
+    }
+
+    /// <summary>HaremRequest.Type: 0 the list, 1 a touch of one consort, 2 a touch of all.</summary>
+    private void Harem(HaremRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Harem == null)
+        {
+            account.Harem = new List<HaremResponse> { Consort(1, "貂蝉", 20), Consort(2, "大乔", 30), Consort(3, "小乔", 60) };
+        }
+        if (request.Type == 0)
+        {
+            HaremListResponse list = new HaremListResponse();
+            list.HaremList = account.Harem;
+            Add(replies, Protocol.ResType_HaremList, list);
+            return;
+        }
+        List<HaremResponse> touched = account.Harem.FindAll(h => request.Type == 2 || h.HaremID == request.HaremId);
+        if (touched.Count == 0)
+        {
+            Warn(replies, "没有这位妃子");
+            return;
+        }
+        int gold = 0;
+        touched.ForEach(h => gold += h.Gold);
+        if (!Pay(account, replies, gold, 0))
+        {
+            return;
+        }
+        HaremOperateListResponse operated = new HaremOperateListResponse();
+        operated.MessageList = new List<HaremOperateResponse>();
+        foreach (HaremResponse consort in touched)
+        {
+            // the touch that fills her progress gives double and starts it again
+            consort.Click_num++;
+            consort.Progress = (consort.Progress + 1) % consort.Total_progress;
+            int money = consort.Gold * (consort.Progress == 0 ? 100 : 50);
+            account.Player.Money += money;
+            HaremOperateResponse operate = new HaremOperateResponse();
+            operate.HaremID = consort.HaremID;
+            operate.Message = "银币+" + money;
+            operate.Color = 0;
+            operated.MessageList.Add(operate);
+            Add(replies, Protocol.ResType_Harem, consort);
+        }
+        Changed(replies, Property.money, account.Player.Money);
+        if (request.Type == 1)
+        {
+            Add(replies, Protocol.ResType_HaremOperate, operated.MessageList[0]);
+        }
+        else
+        {
+            Add(replies, Protocol.ResType_HaremOperateList, operated);
+        }
     }
 }

@@ -6,7 +6,8 @@
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name; "a/b" puts it in a child a);
+//                      of its child(ren) (as scripts look children up by name; "a/b" puts it in a child a;
+//                      a bare child of that name already there is taken);
 //                      "." is the object itself, ".." its parent (a button's receiver), or their component
 //                      of the field's type
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
@@ -245,8 +246,9 @@ namespace UnityEngine
                 string[] path = (s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name).Split('/');
                 for (int i = 0; i < path.Length; i++)
                 {
-                    Transform t = i < path.Length - 1 ? parent.transform.Find(path[i]) : null;
-                    if (t != null) { parent = t.gameObject; continue; }
+                    // a holder on the way, or a bare child of that name already made, is taken as it is
+                    Transform t = parent.transform.Find(path[i]);
+                    if (t != null && (i < path.Length - 1 || t.gameObject.components.Count == 1)) { parent = t.gameObject; continue; }
                     g = new GameObject(path[i], true);
                     g.isTemplate = false;
                     g.transform.parentT = parent.transform;

@@ -1,0 +1,162 @@
+using Xunit;
+
+// Jobs 27-34 (secret skills, stars, unique skills, strategies, knowledge, advisers, harem) through the
+// host as the user types them, from the main city of a new player, against the server stand-in.
+[Collection("SocketClient")]
+public class GeneralSkillsTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public GeneralSkillsTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void CloseDialog()
+	{
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
+
+	[Fact]
+	public void TheHaremTouchesAConsortForGoldAndWarnsWhenAllCostMoreThanThePlayerHas()
+	{
+		game.Run("click MainViewScript(Clone)/OnHouGong");
+		Assert.Equal("貂蝉", game.Text("HouGongViewScript(Clone)/girls0/labelName"));
+		Assert.Equal("110元宝", game.Text("HouGongViewScript(Clone)/labelGolds"));
+		int gold = int.Parse(game.Text("HouGongViewScript(Clone)/labelMyGold"));
+		string progress = game.Text("HouGongViewScript(Clone)/girls0/labelProgress");
+
+		game.Run("click HouGongViewScript(Clone)/girls0/doTouch");
+		Assert.Equal((gold - 20).ToString(), game.Text("HouGongViewScript(Clone)/labelMyGold"));
+		Assert.NotEqual(progress, game.Text("HouGongViewScript(Clone)/girls0/labelProgress"));
+
+		game.Run("click HouGongViewScript(Clone)/OnHouGongs");
+		Assert.Equal("元宝不足", game.Dialog());
+		CloseDialog();
+		game.Run("click HouGongViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("HouGongViewScript(Clone)/labelMyGold"));
+	}
+
+	[Fact]
+	public void KnowledgeRaisesALevelForKnowledgeValueAndWarnsWhenItIsShort()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0");
+		Assert.Equal("农业", game.Text("KnowledgeViewScript(Clone)/labelNames0"));
+		string level = game.Text("KnowledgeViewScript(Clone)/labelLevels0");
+		int n = int.Parse(level.Substring(3, level.IndexOf('/') - 3));
+
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades0");
+		Assert.Equal("Lv." + (n + 1) + "/10", game.Text("KnowledgeViewScript(Clone)/labelLevels0"));
+
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades2");
+		Assert.Equal("政绩值不足", game.Dialog());
+		Assert.Equal("Lv.1/10", game.Text("KnowledgeViewScript(Clone)/labelLevels2"));
+		CloseDialog();
+		game.Run("click KnowledgeViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("KnowledgeViewScript(Clone)/labelNames0"));
+	}
+
+	[Fact]
+	public void StrategiesLevelUpForKnowledgeAndTheClientTellsWhenItIsShort()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes1");
+		Assert.Equal("鱼鳞阵", game.Text("StrategyViewScript(Clone)/stragtes0/labelName"));
+		int technique = int.Parse(game.Text("StrategyViewScript(Clone)/labelTechnique"));
+		string level = game.Text("StrategyViewScript(Clone)/stragtes0/labelLv");
+
+		game.Run("click StrategyViewScript(Clone)/stragtes0/OnStrategyDetail");
+		Assert.Equal("鱼鳞阵", game.Text("StrategyDetailScript(Clone)/labelName"));
+		Assert.Equal("+5物攻\n", game.Text("StrategyDetailScript(Clone)/labelAttribute"));
+		game.Run("click StrategyDetailScript(Clone)/OnBack");
+
+		game.Run("click StrategyViewScript(Clone)/stragtes0/OnLevelUp");
+		Assert.NotEqual(level, game.Text("StrategyViewScript(Clone)/stragtes0/labelLv"));
+		Assert.Equal((technique - 30).ToString(), game.Text("StrategyViewScript(Clone)/labelTechnique"));
+		game.Run("click StrategyViewScript(Clone)/stragtes1/OnLevelUp");
+		Assert.Equal("知识点不够，无法升级", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("1级", game.Text("StrategyViewScript(Clone)/stragtes1/labelLv"));
+		game.Run("click StrategyViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("StrategyViewScript(Clone)/labelTechnique"));
+	}
+
+	[Fact]
+	public void AUniqueSkillPointLightsForDragonSoulsAndTheClientTellsWhenTheyAreShort()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes2");
+		Assert.Equal("+50生命", game.Text("UniqueSkillGroupViewScript(Clone)/grid/page - 0/points0/labelInfo1"));
+		Assert.Equal("需要龙魂60", game.Text("page - 0/points0/labelNeed"));
+		Assert.Equal("100", game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+
+		game.Run("click page - 0/points0/OnSelection");
+		Assert.Equal("40", game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+		Assert.Null(game.Text("page - 0/points0/labelNeed"));
+
+		game.Run("click page - 0/points1/OnSelection");
+		Assert.Equal("龙魂不足", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("40", game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+		game.Run("click UniqueSkillGroupViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("UniqueSkillGroupViewScript(Clone)/labelAdamwar"));
+	}
+
+	[Fact]
+	public void AnInvitedAdviserGoesToFightInPlaceOfTheOneWhoFought()
+	{
+		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)";
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
+		Assert.Equal("庞统", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+		string fought = row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"";
+		string fighting = row + "/labelName \"庞统\"\n" + row + "/button/labelButtonName \"出战\"";
+		Assert.DoesNotContain(fought, GameFixture.Screen());
+		Assert.Contains(fighting, GameFixture.Screen());
+
+		game.Run("click gridAdvisers/Adviser3Item(Clone)/button");
+		Assert.Contains(fought, GameFixture.Screen());
+		Assert.DoesNotContain(fighting, GameFixture.Screen());
+		game.Run("click Adviser3View(Clone)/OnBack");
+		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+	}
+
+	[Fact]
+	public void AStarDraggedOntoTheGeneralLeavesTheBagAndAStarTooHighForHimIsRefused()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes4");
+		Assert.Equal("刘备", game.Text("GeneralStarUpgradeViewer(Clone)/labelGeneral"));
+		int nums = int.Parse(game.Text("gridStar/star999998/labelNum"));
+
+		game.Run("drag star999998 GeneralStarUpgradeViewer(Clone)/cellGeneral");
+		Assert.Equal("天机星", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
+		Assert.Equal("Lv.1", game.Text("GeneralStarUpgradeViewer(Clone)/labelLv"));
+		Assert.Equal("物攻：20", game.Text("GeneralStarUpgradeViewer(Clone)/labelAttribute"));
+		Assert.Equal((nums - 1).ToString(), game.Text("gridStar/star999998/labelNum"));
+
+		game.Run("drag star999996 GeneralStarUpgradeViewer(Clone)/cellGeneral");
+		Assert.Equal("武将等级不足，无法佩戴该将星", game.Dialog());
+		Assert.Equal("天机星", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
+		CloseDialog();
+		game.Run("click GeneralStarUpgradeViewer(Clone)/OnBack");
+		Assert.Null(game.Text("GeneralStarUpgradeViewer(Clone)/labelGeneral"));
+	}
+
+	[Fact]
+	public void FourStarsOfAKindMakeOneOfTheNextLevelAndFewerAreRefused()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes3");
+		Assert.Equal("四枚同级将星可合成一枚高一级的将星。", game.Text("synthesisInfo/labelSynthesisTip"));
+		int nums = int.Parse(game.Text("starPack/gridStar/star999998/labelNum"));
+		Assert.Null(Host.Find("starPack/gridStar/star999997"));
+
+		game.Run("click star999998/checkBox");
+		Assert.Equal("100%", game.Text("synthesisInfo/labelprobabilitySpecial"));
+		game.Run("click synthesisInfo/OnSynthesis");
+		Assert.Equal((nums - 4).ToString(), game.Text("starPack/gridStar/star999998/labelNum"));
+		Assert.NotNull(Host.Find("starPack/gridStar/star999997"));
+
+		game.Run("click star999996/checkBox");
+		Assert.Equal("还差3个军牌", game.Text("synthesisInfo/labelNoEnoughText"));
+		game.Run("click synthesisInfo/OnSynthesis");
+		Assert.Equal("军牌不足，无法合成", game.Dialog());
+		CloseDialog();
+		game.Run("click GeneralStarSynthesisViewer(Clone)/OnBack");
+		Assert.Null(game.Text("synthesisInfo/labelSynthesisTip"));
+	}
+}
