@@ -2,6 +2,7 @@
 // radioButtonRoot form a radio group: checking one unchecks the others, and a click does not
 // uncheck the checked one. A change sends functionName(bool) to eventReceiver (its own object
 // when none is set). A click first runs the CallbackNotify of Notify (the game's addition).
+// As in NGUI, a state set before the checkbox's Start is kept and sent at its Start.
 using UnityEngine;
 
 public class UICheckbox : MonoBehaviour
@@ -15,11 +16,22 @@ public class UICheckbox : MonoBehaviour
 	public MonoBehaviour Notify;
 
 	bool mChecked;
+	bool mStarted;
 
 	public bool isChecked
 	{
 		get { return mChecked; }
 		set { Set(value, true); }
+	}
+
+	void Start()
+	{
+		mStarted = true;
+		if (mChecked)
+		{
+			mChecked = false;
+			Set(true, true);
+		}
 	}
 
 	void OnClick()
@@ -36,6 +48,7 @@ public class UICheckbox : MonoBehaviour
 		if (state == mChecked) return;
 		mChecked = state;
 		if (checkSprite != null) checkSprite.alpha = state ? 1f : 0f;
+		if (!mStarted) return;
 
 		if (state && radioButtonRoot != null)
 		{

@@ -1,12 +1,13 @@
 // Stand-in for the Unity engine's Resources, TextAsset and AssetBundle. Resources.RootFolder plays
 // Unity's Resources folder (default: 001_com/Resources, looked for from the working directory up).
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
-// the script its first line names, its empty serialized GameObject/Component fields filled with child
+// the script its first line names (and the further scripts it names), its empty serialized GameObject/Component fields filled with child
 // objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name)
+//                      of its child(ren) (as scripts look children up by name); "holder/name" puts them
+//                      under a child named holder (made where none is yet)
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -122,10 +123,12 @@ namespace UnityEngine
         public static GameObject BuildPrefab(string name, string prefabText)
         {
             List<string> lines = new List<string>(prefabText.Replace("\r", "").Split('\n'));
-            Type script = TypeFinder.ByName(lines[0].Trim(), typeof(Component));
+            string[] scripts = lines[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            Type script = TypeFinder.ByName(scripts.Length > 0 ? scripts[0] : "", typeof(Component));
             GameObject go = new GameObject(name, true);
             if (script == null) Debug.LogError("prefab " + name + ": no script class " + lines[0].Trim());
             else FillFields(go.AddComponent(script), lines.GetRange(1, lines.Count - 1));
+            foreach (string c in scripts.Skip(1)) go.AddComponent(TypeFinder.ByName(c, typeof(Component)));
             return go;
         }
 
@@ -209,7 +212,15 @@ namespace UnityEngine
             if (type == typeof(GameObject) && first != null) g = BuildPrefab(cls[0], cls[0] + "\n" + string.Join("\n", s.sub));
             else
             {
-                g = new GameObject(s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name, true);
+                string named = s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name;
+                int slash = named.IndexOf('/');
+                if (slash > 0)
+                {
+                    Transform holder = parent.transform.Find(named.Substring(0, slash));
+                    parent = holder != null ? holder.gameObject : Fill(parent, named.Substring(0, slash), typeof(GameObject), null) as GameObject;
+                    named = named.Substring(slash + 1);
+                }
+                g = new GameObject(named, true);
                 g.isTemplate = false;
                 g.transform.parentT = parent.transform;
                 parent.transform.children.Add(g.transform);
