@@ -1,5 +1,7 @@
 // Stand-in for the game's server, items: the part of GameServer (see GameServer.cs) that answers
-// the requests of the bag, equipment and ordnance (jobs 35-41).
+// the requests of the bag, equipment and ordnance (jobs 35-41). Each player keeps its items: those
+// of the bag (GeneralID 0, Index its cell) and those its generals wear (GeneralID the general's
+// General_id, Index the body part). A new player starts with a sword, money bags and stones.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;
@@ -8,16 +10,238 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    // PlayerBagRequest.Type: the operations the bag screens send
+    private const byte BAG_GENERAL = 0, BAG_VIEW = 1, BAG_TAKE_OFF = 2, BAG_SELL = 3, BAG_WEAR = 4,
+        BAG_ARRANGE = 5, BAG_USE = 6, BAG_UNLOCK = 7, BAG_MOVE = 8, BAG_TAKE_OFF_TO = 9;
+    // PlayerBagItemUpdateResponse.Type
+    private const byte ITEM_CHANGED = 1, ITEM_DELETED = 2;
+    private const int UNLOCK_GOLD = 10;
+
+    private partial class Account
+    {
+        public List<BagResponse> Items;
+        /// <summary>The bag's open cells.</summary>
+        public int OpenCells = 8;
+    }
+
+    private int nextItemInstance = 1;
+
+    /// <summary>The items the stand-in knows: ItemId, name, Type (1 equipment), body part, price, description.</summary>
+    private static readonly object[][] itemKinds = {
+        new object[] { 20001, "铁剑", 1, 0, 50, "普通的铁剑" },
+        new object[] { 20002, "皮甲", 1, 1, 40, "普通的皮甲" },
+        new object[] { 30001, "钱袋", 0, 0, 10, "使用后获得100铜钱" },
+        new object[] { 30002, "强化石", 0, 0, 5, "强化装备的材料" },
+    };
+
+    private BagResponse NewItem(int itemId, int nums, short index)
+    {
+        object[] kind = System.Array.Find(itemKinds, k => (int)k[0] == itemId);
+        ItemDetailResponse detail = new ItemDetailResponse();
+        detail.ItemId = itemId;
+        detail.GoodsName = (string)kind[1];
+        detail.Type = (int)kind[2];
+        detail.BodyPart = (int)kind[3];
+        detail.Price = (int)kind[4];
+        detail.Description = (string)kind[5];
+        detail.IconID = itemId;
+        detail.InstanceID = nextItemInstance++;
+        detail.IsCanSellNpc = true;
+        detail.RequiredLevel = 1;
+        detail.Trait = 1;
+        detail.SingleGoodsType = detail.Type == 1 ? 1 : 3;
+        detail.IntensifyLevel = 0;
+        detail.IntensifyLvl = "0";
+        BagResponse item = new BagResponse();
+        item.ItemId = itemId;
+        item.Type = detail.Type;
+        item.InstanceID = detail.InstanceID;
+        item.ItemDetail = detail;
+        item.Nums = nums;
+        item.GeneralID = 0;
+        item.ContainerType = 0;
+        item.Index = index;
+        return item;
+    }
+
     private void AnswerItems(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (account.Items == null)
+        {
+            account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(30001, 5, 1), NewItem(30002, 10, 2) };
+        }
         switch (type)
         {
             case 12:
-                if (((PlayerBagRequest)request).Type == Protocol.Package.View_Bag)
-                {
-                    Add(replies, Protocol.ResType_PlayerBag, new PlayerBagResponse());
-                }
+                AnswerBag((PlayerBagRequest)request, account, replies);
                 break;
         }
+    }
+
+    private void AnswerBag(PlayerBagRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        BagResponse item = account.Items.Find(i => i.InstanceID == request.Instance_id);
+        switch (request.Type)
+        {
+            case BAG_GENERAL:
+            case BAG_VIEW:
+                SendBag(account, request.Type == BAG_VIEW ? 0 : request.General_id, replies);
+                if (request.Type == BAG_VIEW)
+                {
+                    BagOpenCellResponse open = new BagOpenCellResponse();
+                    open.Index = account.OpenCells;
+                    Add(replies, Protocol.ResType_PlayerBagOpenNum, open);
+                }
+                return;
+            case BAG_UNLOCK:
+                int cells = request.Index + 1 - account.OpenCells;
+                if (cells > 0 && Pay(account, replies, cells * UNLOCK_GOLD, 0))
+                {
+                    account.OpenCells += cells;
+                    BagOpenCellResponse opened = new BagOpenCellResponse();
+                    opened.Index = account.OpenCells;
+                    Add(replies, Protocol.ResType_PlayerBagOpenNum, opened);
+                }
+                return;
+            case BAG_ARRANGE:
+                short next = 0;
+                foreach (BagResponse b in account.Items.FindAll(i => i.GeneralID == 0))
+                {
+                    b.Index = next++;
+                }
+                SendBag(account, 0, replies);
+                return;
+        }
+        if (item == null)
+        {
+            Warn(replies, "物品不存在");
+            return;
+        }
+        switch (request.Type)
+        {
+            case BAG_WEAR:
+                if (item.Type != 1 || account.Generals.Find(g => g.General_id == request.General_id) == null)
+                {
+                    Warn(replies, "该物品不能装备");
+                    return;
+                }
+                // what the general wore there goes to a free cell first, so the client takes it off
+                // before it puts the new one on
+                BagResponse worn = account.Items.Find(i => i.GeneralID == request.General_id && i.Index == item.ItemDetail.BodyPart);
+                List<BagResponse> moved = new List<BagResponse>();
+                if (worn != null)
+                {
+                    short free = FreeCell(account);
+                    if (free < 0)
+                    {
+                        Warn(replies, "背包已满");
+                        return;
+                    }
+                    Move(worn, 0, free);
+                    moved.Add(worn);
+                }
+                Move(item, request.General_id, (short)item.ItemDetail.BodyPart);
+                moved.Add(item);
+                ItemsChanged(replies, moved, ITEM_CHANGED);
+                return;
+            case BAG_TAKE_OFF:
+            case BAG_TAKE_OFF_TO:
+            case BAG_MOVE:
+                short cell = request.Type == BAG_TAKE_OFF ? FreeCell(account) : request.Index;
+                if (cell < 0 || cell >= account.OpenCells)
+                {
+                    Warn(replies, "背包已满");
+                    return;
+                }
+                BagResponse there = account.Items.Find(i => i.GeneralID == 0 && i.Index == cell);
+                List<BagResponse> changed = new List<BagResponse> { item };
+                if (there != null && there != item)
+                {
+                    if (item.GeneralID != 0)
+                    {
+                        Warn(replies, "该格子已有物品");
+                        return;
+                    }
+                    Move(there, 0, item.Index);
+                    changed.Add(there);
+                }
+                Move(item, 0, cell);
+                ItemsChanged(replies, changed, ITEM_CHANGED);
+                return;
+            case BAG_SELL:
+                if (item.GeneralID != 0)
+                {
+                    Warn(replies, "请先卸下装备");
+                    return;
+                }
+                account.Items.Remove(item);
+                account.Player.Money += (long)item.ItemDetail.Price * item.Nums;
+                ItemsChanged(replies, new List<BagResponse> { item }, ITEM_DELETED);
+                Changed(replies, Property.money, account.Player.Money);
+                return;
+            case BAG_USE:
+                int nums = request.__isset.num ? request.Num : 1;
+                if (item.ItemId != 30001)
+                {
+                    Warn(replies, "该物品不能使用");
+                    return;
+                }
+                if (nums < 1 || nums > item.Nums)
+                {
+                    Warn(replies, "物品数量不足");
+                    return;
+                }
+                item.Nums -= nums;
+                if (item.Nums == 0)
+                {
+                    account.Items.Remove(item);
+                }
+                account.Player.Money += 100L * nums;
+                ItemsChanged(replies, new List<BagResponse> { item }, item.Nums == 0 ? ITEM_DELETED : ITEM_CHANGED);
+                Changed(replies, Property.money, account.Player.Money);
+                return;
+        }
+    }
+
+    private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PlayerBagResponse bag = new PlayerBagResponse();
+        bag.General_id = owner;
+        bag.BagList = account.Items.FindAll(i => i.GeneralID == owner);
+        Add(replies, Protocol.ResType_PlayerBag, bag);
+    }
+
+    private static void Move(BagResponse item, int owner, short index)
+    {
+        item.GeneralID = owner;
+        item.Index = index;
+    }
+
+    /// <summary>The first empty open cell of the bag, -1 when it is full.</summary>
+    private static short FreeCell(Account account)
+    {
+        for (short cell = 0; cell < account.OpenCells; cell++)
+        {
+            if (account.Items.Find(i => i.GeneralID == 0 && i.Index == cell) == null)
+            {
+                return cell;
+            }
+        }
+        return -1;
+    }
+
+    /// <summary>The items as they are now (PlayerBagItemsUpdateListResponse): changed, or gone.</summary>
+    private static void ItemsChanged(List<KeyValuePair<byte, TBase>> replies, List<BagResponse> items, byte type)
+    {
+        PlayerBagItemsUpdateListResponse list = new PlayerBagItemsUpdateListResponse();
+        list.ItemsList = new List<PlayerBagItemUpdateResponse>();
+        foreach (BagResponse item in items)
+        {
+            PlayerBagItemUpdateResponse update = new PlayerBagItemUpdateResponse();
+            update.Type = type;
+            update.BagResponse = item;
+            list.ItemsList.Add(update);
+        }
+        Add(replies, Protocol.ResType_PlayerBagItemUpdateList, list);
     }
 }

@@ -7,7 +7,8 @@
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
 //                      of its child(ren) (as scripts look children up by name); "holder/name" puts them
-//                      under a child named holder (made where none is yet)
+//                      under a child named holder (made where none is yet; a field named so takes it);
+//                      "." gives the field a component of the object itself
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -163,6 +164,11 @@ namespace UnityEngine
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
                     if (f.GetValue(script) != null) continue;
+                    if (s != null && s.values != null && s.values[2] == "." && typeof(Component).IsAssignableFrom(ft))
+                    {
+                        f.SetValue(script, script.gameObject.GetComponent(ft) ?? script.gameObject.AddComponent(ft));
+                        continue;
+                    }
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
                     else if (ft.IsArray)
@@ -220,10 +226,14 @@ namespace UnityEngine
                     parent = holder != null ? holder.gameObject : Fill(parent, named.Substring(0, slash), typeof(GameObject), null) as GameObject;
                     named = named.Substring(slash + 1);
                 }
-                g = new GameObject(named, true);
-                g.isTemplate = false;
-                g.transform.parentT = parent.transform;
-                parent.transform.children.Add(g.transform);
+                Transform made = parent.transform.Find(named);
+                g = made != null && made.gameObject.components.Count == 1 ? made.gameObject : new GameObject(named, true);
+                if (made == null || g != made.gameObject)
+                {
+                    g.isTemplate = false;
+                    g.transform.parentT = parent.transform;
+                    parent.transform.children.Add(g.transform);
+                }
             }
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);

@@ -1,0 +1,83 @@
+using Xunit;
+
+// The jobs of the bag, equipment and ordnance (35-41), typed from the main city as the README says.
+[Collection("SocketClient")]
+public class ItemsTests : IClassFixture<GameFixture>
+{
+	private const string Bag = "PackageViewScript(Clone)/tablePackage/";
+	private readonly GameFixture game;
+
+	public ItemsTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private static string Sprite(string path)
+	{
+		UnityEngine.GameObject go = Host.Find(path);
+		return go == null ? null : go.GetComponent<UISprite>().spriteName;
+	}
+
+	/// <summary>The bag's cell holding the item with that icon, null where none.</summary>
+	private static string CellOf(int icon)
+	{
+		for (int i = 0; i < 8; i++)
+		{
+			if (Sprite(Bag + "pack-00" + i + "/PackageItemDataViewScript(Clone)/icon") == icon.ToString())
+			{
+				return Bag + "pack-00" + i;
+			}
+		}
+		return null;
+	}
+
+	[Fact]
+	public void TheBagShowsTheItemsEquipsUsesSellsAndWarnsWhenGoldIsShortForMoreCells()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		// the bag the server keeps, and the general the list selected
+		Assert.Equal("刘备", game.Text("PackageViewScript(Clone)/generalAttributes/labelName"));
+		Assert.Equal("5", game.Text(CellOf(30001) + "/PackageItemDataViewScript(Clone)/num"));
+		Assert.NotNull(CellOf(30002));
+
+		// the sword: its details, then on the general's weapon cell
+		game.Run("click " + CellOf(20001) + "/PackageItemDataViewScript(Clone)");
+		Assert.Equal("铁剑", game.Text("ItemDetailViewScript(Clone)/labelName"));
+		Assert.Equal("装备", game.Text("ItemDetailViewScript(Clone)/labelButton0"));
+		game.Run("click ItemDetailViewScript(Clone)/buttons0");
+		Assert.Null(Host.Find("ItemDetailViewScript(Clone)"));
+		Assert.Null(CellOf(20001));
+		Assert.Equal("20001", Sprite("PackageViewScript(Clone)/body-0/PackageItemDataViewScript(Clone)/icon"));
+
+		// a money bag used through the number panel: one less, 100 money more
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + CellOf(30001) + "/PackageItemDataViewScript(Clone)",
+			"click ItemDetailViewScript(Clone)/buttons0");
+		Assert.Equal("钱袋", game.Text("ShopNumBuyPanelScript(Clone)/mShopName"));
+		game.Run("click ShopNumBuyPanelScript(Clone)/mBuy1");
+		Assert.Equal("4", game.Text(CellOf(30001) + "/PackageItemDataViewScript(Clone)/num"));
+		Assert.Equal((money + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// the stones sold: gone from the bag, their price paid in money
+		money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + CellOf(30002) + "/PackageItemDataViewScript(Clone)",
+			"click ItemDetailViewScript(Clone)/buttons1");
+		Assert.Null(CellOf(30002));
+		Assert.Equal((money + 10 * 5).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// a locked cell far off costs more gold than the player has: the server's warning
+		Assert.Equal("lock", Sprite(Bag + "pack-020/sprite"));
+		game.Run("click " + Bag + "pack-020");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		Assert.Equal("lock", Sprite(Bag + "pack-020/sprite"));
+		// the next one costs what the player has
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + Bag + "pack-008");
+		Assert.Equal("background", Sprite(Bag + "pack-008/sprite"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+
+		game.Run("click FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("PackageViewScript(Clone)"));
+	}
+}
