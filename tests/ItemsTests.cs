@@ -80,4 +80,27 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("PackageViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void TheEnhanceScreenShowsTheBagsEquipmentWithItsCostAndTheMarketLevelItNeeds()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons1",
+			"click IntensifyViewScript(Clone)/ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-zzz");
+		// the bag's equipment (the sword, or none where another test put it on the general)
+		string general = "IntensifyViewScript(Clone)/ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-0";
+		if (Host.Find("IntensifyViewScript(Clone)/equipUpdate/grid/item0") == null)
+		{
+			game.Run("click " + general);
+		}
+		Assert.Equal("铁剑", game.Text("IntensifyViewScript(Clone)/equipUpdate/grid/item0/labelName"));
+		Assert.Equal("铁剑", game.Text("IntensifyViewScript(Clone)/propertyView/labelName"));
+		Assert.Equal("Lv.0", game.Text("IntensifyViewScript(Clone)/propertyView/labelLevel"));
+		Assert.Equal("100", game.Text("IntensifyViewScript(Clone)/propertyView/labelConst"));
+		Assert.Equal("+5", game.Text("IntensifyViewScript(Clone)/propertyView/addition0"));
+		// the client's own check: the market (building 7) must be above the item's level
+		Assert.Equal("西市等级不足", game.Text("IntensifyViewScript(Clone)/labelLimit"));
+
+		game.Run("click FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("IntensifyViewScript(Clone)"));
+	}
 }

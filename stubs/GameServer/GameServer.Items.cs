@@ -16,6 +16,8 @@ public partial class GameServer
     // PlayerBagItemUpdateResponse.Type
     private const byte ITEM_CHANGED = 1, ITEM_DELETED = 2;
     private const int UNLOCK_GOLD = 10;
+    // ItemDetailResponse.AttributeMap keys: physical attack, the cost of the next enhance
+    private const byte ATTR_ATTACK = 6, ATTR_COST = 16;
 
     private partial class Account
     {
@@ -52,6 +54,10 @@ public partial class GameServer
         detail.SingleGoodsType = detail.Type == 1 ? 1 : 3;
         detail.IntensifyLevel = 0;
         detail.IntensifyLvl = "0";
+        if (detail.Type == 1)
+        {
+            SetIntensify(detail);
+        }
         BagResponse item = new BagResponse();
         item.ItemId = itemId;
         item.Type = detail.Type;
@@ -74,6 +80,9 @@ public partial class GameServer
         {
             case 12:
                 AnswerBag((PlayerBagRequest)request, account, replies);
+                break;
+            case 13:
+                Intensify((EquipmentIntensifyRequest)request, account, replies);
                 break;
         }
     }
@@ -201,6 +210,37 @@ public partial class GameServer
                 Changed(replies, Property.money, account.Player.Money);
                 return;
         }
+    }
+
+    /// <summary>An equipment's level up for its cost in money (five times for type 1, while the money lasts).</summary>
+    private void Intensify(EquipmentIntensifyRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        BagResponse item = account.Items.Find(i => i.InstanceID == request.InstanceId);
+        if (item == null || item.Type != 1)
+        {
+            Warn(replies, "该物品不能强化");
+            return;
+        }
+        for (int times = request.Type == 1 ? 5 : 1; times > 0; times--)
+        {
+            if (!Pay(account, replies, 0, item.ItemDetail.AttributeMap[ATTR_COST]))
+            {
+                break;
+            }
+            item.ItemDetail.IntensifyLevel++;
+            item.ItemDetail.IntensifyLvl = item.ItemDetail.IntensifyLevel.ToString();
+            SetIntensify(item.ItemDetail);
+        }
+        EquipmentIntensifyResponse intensified = new EquipmentIntensifyResponse();
+        intensified.BagResponse = item;
+        Add(replies, Protocol.ResType_EquIntensify, intensified);
+    }
+
+    /// <summary>An equipment's attack and cost at its level, and its attack at the next.</summary>
+    private static void SetIntensify(ItemDetailResponse detail)
+    {
+        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 + 5 * detail.IntensifyLevel }, { ATTR_COST, 100 * (detail.IntensifyLevel + 1) } };
+        detail.IntensifyAttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 15 + 5 * detail.IntensifyLevel } };
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)

@@ -8,7 +8,8 @@
 //                      field takes the rest of the line); for a GameObject/Component field, the name
 //                      of its child(ren) (as scripts look children up by name); "holder/name" puts them
 //                      under a child named holder (made where none is yet; a field named so takes it);
-//                      "." gives the field a component of the object itself
+//                      "." gives the field the object itself (or its component of the field's type),
+//                      ".." the object it hangs under
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -164,9 +165,10 @@ namespace UnityEngine
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
                     if (f.GetValue(script) != null) continue;
-                    if (s != null && s.values != null && s.values[2] == "." && typeof(Component).IsAssignableFrom(ft))
+                    if (s != null && s.values != null && s.values.Length > 2 && (s.values[2] == "." || s.values[2] == ".."))
                     {
-                        f.SetValue(script, script.gameObject.GetComponent(ft) ?? script.gameObject.AddComponent(ft));
+                        GameObject self = s.values[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+                        f.SetValue(script, ft == typeof(GameObject) ? self : self.GetComponent(ft) ?? self.AddComponent(ft));
                         continue;
                     }
                     int n = s == null ? 0 : s.count;
