@@ -40,15 +40,6 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("5", game.Text(CellOf(30001) + "/PackageItemDataViewScript(Clone)/num"));
 		Assert.NotNull(CellOf(30002));
 
-		// the sword: its details, then on the general's weapon cell
-		game.Run("click " + CellOf(20001) + "/PackageItemDataViewScript(Clone)");
-		Assert.Equal("铁剑", game.Text("ItemDetailViewScript(Clone)/labelName"));
-		Assert.Equal("装备", game.Text("ItemDetailViewScript(Clone)/labelButton0"));
-		game.Run("click ItemDetailViewScript(Clone)/buttons0");
-		Assert.Null(Host.Find("ItemDetailViewScript(Clone)"));
-		Assert.Null(CellOf(20001));
-		Assert.Equal("20001", Sprite("PackageViewScript(Clone)/body-0/PackageItemDataViewScript(Clone)/icon"));
-
 		// a money bag used through the number panel: one less, 100 money more
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click " + CellOf(30001) + "/PackageItemDataViewScript(Clone)",
@@ -58,12 +49,21 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("4", game.Text(CellOf(30001) + "/PackageItemDataViewScript(Clone)/num"));
 		Assert.Equal((money + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
 
-		// the stones sold: gone from the bag, their price paid in money
+		// the sword: its details, then on the general's weapon cell
+		game.Run("click " + CellOf(20001) + "/PackageItemDataViewScript(Clone)");
+		Assert.Equal("铁剑", game.Text("ItemDetailViewScript(Clone)/labelName"));
+		Assert.Equal("装备", game.Text("ItemDetailViewScript(Clone)/labelButton0"));
+		game.Run("click ItemDetailViewScript(Clone)/buttons0");
+		Assert.Null(Host.Find("ItemDetailViewScript(Clone)"));
+		Assert.Null(CellOf(20001));
+		Assert.Equal("20001", Sprite("PackageViewScript(Clone)/body-0/PackageItemDataViewScript(Clone)/icon"));
+
+		// the money bags left sold (a second cell picked between: a checked one takes no click): gone from the bag, their price paid in money
 		money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
-		game.Run("click " + CellOf(30002) + "/PackageItemDataViewScript(Clone)",
+		game.Run("click " + CellOf(30001) + "/PackageItemDataViewScript(Clone)",
 			"click ItemDetailViewScript(Clone)/buttons1");
-		Assert.Null(CellOf(30002));
-		Assert.Equal((money + 10 * 5).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Null(CellOf(30001));
+		Assert.Equal((money + 4 * 10).ToString(), game.Text("MainUI(Clone)/labelMoney"));
 
 		// a locked cell far off costs more gold than the player has: the server's warning
 		Assert.Equal("lock", Sprite(Bag + "pack-020/sprite"));
@@ -102,5 +102,38 @@ public class ItemsTests : IClassFixture<GameFixture>
 
 		game.Run("click FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("IntensifyViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheForgeFromTheBagTurnsStonesIntoTheBetterArmourAndShowsWhenStonesAreShort()
+	{
+		// the armour on the general, then its upgrade action opens the forge
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		game.Run("click " + CellOf(20002) + "/PackageItemDataViewScript(Clone)",
+			"click ItemDetailViewScript(Clone)/buttons0",
+			"click PackageViewScript(Clone)/body-1/PackageItemDataViewScript(Clone)");
+		Assert.Equal("升级", game.Text("ItemDetailViewScript(Clone)/labelButton0"));
+		game.Run("click ItemDetailViewScript(Clone)/buttons0");
+		Assert.Null(Host.Find("PackageViewScript(Clone)"));
+
+		// what it becomes and the stones it takes, as the server keeps them
+		string info = "ProductionViewScript(Clone)/itemInfo/";
+		Assert.Equal("皮甲", game.Text(info + "labelAttributes10"));
+		Assert.Equal("铁甲", game.Text(info + "labelAttributes11"));
+		Assert.Equal("/5", game.Text(info + "labelDate0"));
+		Assert.Equal("10", game.Text(info + "labelDate1"));
+		game.Run("click " + info + "buttonProduction");
+		Assert.Equal("铁甲", game.Text("ProductionViewScript(Clone)/equipUpdate/grid/item1/labelName"));
+		Assert.True(Host.RunUntil(() => game.Text(info + "labelAttributes11") == "精铁甲", 5f), GameFixture.Screen());
+		Assert.Equal("/50", game.Text(info + "labelDate0"));
+		Assert.Equal("5", game.Text(info + "labelDate1"));
+
+		// too few stones for the next: the client's check marks the material and sends nothing
+		game.Run("click " + info + "buttonProduction");
+		Assert.True(Host.Find(info + "spriteCheckMack0").activeSelf);
+		Assert.Equal("铁甲", game.Text(info + "labelAttributes10"));
+
+		game.Run("click FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ProductionViewScript(Clone)"));
 	}
 }

@@ -32,6 +32,9 @@ public partial class GameServer
     private static readonly object[][] itemKinds = {
         new object[] { 20001, "铁剑", 1, 0, 50, "普通的铁剑" },
         new object[] { 20002, "皮甲", 1, 1, 40, "普通的皮甲" },
+        new object[] { 20003, "铁甲", 1, 1, 120, "锻造而成的铁甲" },
+        new object[] { 20004, "钢剑", 1, 0, 150, "锻造而成的钢剑" },
+        new object[] { 20005, "精铁甲", 1, 1, 360, "锻造而成的精铁甲" },
         new object[] { 30001, "钱袋", 0, 0, 10, "使用后获得100铜钱" },
         new object[] { 30002, "强化石", 0, 0, 5, "强化装备的材料" },
     };
@@ -74,7 +77,7 @@ public partial class GameServer
     {
         if (account.Items == null)
         {
-            account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(30001, 5, 1), NewItem(30002, 10, 2) };
+            account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(20002, 1, 1), NewItem(30001, 5, 2), NewItem(30002, 10, 3) };
         }
         switch (type)
         {
@@ -83,6 +86,9 @@ public partial class GameServer
                 break;
             case 13:
                 Intensify((EquipmentIntensifyRequest)request, account, replies);
+                break;
+            case 41:
+                Forge((EquipmentSynthesizeRequest)request, account, replies);
                 break;
         }
     }
@@ -241,6 +247,60 @@ public partial class GameServer
     {
         detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 + 5 * detail.IntensifyLevel }, { ATTR_COST, 100 * (detail.IntensifyLevel + 1) } };
         detail.IntensifyAttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 15 + 5 * detail.IntensifyLevel } };
+    }
+
+    /// <summary>What an equipment is forged into, from how many stones: ItemId, the forged ItemId, stones.</summary>
+    private static readonly int[][] forging = { new[] { 20001, 20004, 50 }, new[] { 20002, 20003, 5 }, new[] { 20003, 20005, 50 } };
+
+    /// <summary>Type 0: the materials the equipment is forged from; type 1: the stones become the forged equipment.</summary>
+    private void Forge(EquipmentSynthesizeRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        BagResponse item = account.Items.Find(i => i.InstanceID == request.InstanceId);
+        int[] forge = item == null ? null : System.Array.Find(forging, f => f[0] == item.ItemId);
+        if (forge == null)
+        {
+            Warn(replies, "该装备已不能再锻造");
+            return;
+        }
+        BagResponse stones = account.Items.Find(i => i.ItemId == 30002 && i.GeneralID == 0);
+        if (request.Type == 0)
+        {
+            BagResponse forged = NewItem(forge[1], 1, 0);
+            ItemSynthesizeMaterialResponse material = new ItemSynthesizeMaterialResponse();
+            material.InstanceID = item.InstanceID;
+            material.GoodsName = forged.ItemDetail.GoodsName;
+            material.Icon = forged.ItemDetail.IconID;
+            material.Trait = 2;
+            material.IntensifyLevel = item.ItemDetail.IntensifyLevel;
+            material.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, forged.ItemDetail.AttributeMap[ATTR_ATTACK] * 2 } };
+            MaterialResponse stone = new MaterialResponse();
+            stone.MaterialId = 30002;
+            stone.Icon = 30002;
+            stone.Name = "强化石";
+            stone.Nums = forge[2];
+            stone.Description = "强化装备的材料";
+            stone.FindMap = "";
+            material.MaterialList = new List<MaterialResponse> { stone };
+            Add(replies, Protocol.ResType_ItemSynthesizeMaterial, material);
+            return;
+        }
+        if (stones == null || stones.Nums < forge[2])
+        {
+            Warn(replies, "材料不足");
+            return;
+        }
+        stones.Nums -= forge[2];
+        if (stones.Nums == 0)
+        {
+            account.Items.Remove(stones);
+        }
+        BagResponse made = NewItem(forge[1], 1, item.Index);
+        item.ItemId = made.ItemId;
+        made.ItemDetail.InstanceID = item.InstanceID;
+        made.ItemDetail.AttributeMap[ATTR_ATTACK] *= 2;
+        item.ItemDetail = made.ItemDetail;
+        ItemsChanged(replies, new List<BagResponse> { stones }, stones.Nums == 0 ? ITEM_DELETED : ITEM_CHANGED);
+        ItemsChanged(replies, new List<BagResponse> { item }, ITEM_CHANGED);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)

@@ -36,6 +36,7 @@ public class UICheckbox : MonoBehaviour
 
 	void OnClick()
 	{
+
 		if (!enabled) return;
 		NGUITools.CallbackNotify(Notify);
 		if (mChecked && radioButtonRoot != null && !optionCanBeNone) return;
