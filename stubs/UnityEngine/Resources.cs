@@ -204,7 +204,7 @@ namespace UnityEngine
         {
             if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != "..")) return false;
             GameObject o = p[2] == "." ? script.gameObject : script.transform.parent.gameObject;
-            f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType));
+            f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType) ?? o.AddComponent(f.FieldType));
             return true;
         }
 
