@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's Resources, TextAsset and AssetBundle. Resources.RootFolder plays
 // Unity's Resources folder (default: 001_com/Resources, looked for from the working directory up).
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
-// the script its first line names, its empty serialized GameObject/Component fields filled with child
+// the script its first line names (and the further scripts it names), its empty serialized GameObject/Component fields filled with child
 // objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
@@ -122,10 +122,12 @@ namespace UnityEngine
         public static GameObject BuildPrefab(string name, string prefabText)
         {
             List<string> lines = new List<string>(prefabText.Replace("\r", "").Split('\n'));
-            Type script = TypeFinder.ByName(lines[0].Trim(), typeof(Component));
+            string[] scripts = lines[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            Type script = TypeFinder.ByName(scripts.Length > 0 ? scripts[0] : "", typeof(Component));
             GameObject go = new GameObject(name, true);
             if (script == null) Debug.LogError("prefab " + name + ": no script class " + lines[0].Trim());
             else FillFields(go.AddComponent(script), lines.GetRange(1, lines.Count - 1));
+            foreach (string c in scripts.Skip(1)) go.AddComponent(TypeFinder.ByName(c, typeof(Component)));
             return go;
         }
 
