@@ -22,11 +22,29 @@ public partial class GameServer
         new object[] { 90003, "张飞", 18, 1, false },
     };
 
+    private partial class Account
+    {
+        /// <summary>The players it follows and the ones on its black list (ids).</summary>
+        public List<int> Friends;
+        public List<int> Black;
+        public int MaxFriends;
+    }
+
     private void AnswerSocial(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (account.Friends == null)
+        {
+            account.Friends = new List<int> { 90001 };
+            account.Black = new List<int> { 90003 };
+            account.MaxFriends = 20;
+        }
         switch (type)
         {
             case 6:
+                MyFriendsResponse lists = FriendCounts(account);
+                lists.FriendList = account.Friends.ConvertAll(id => Other(id, null, 0));
+                lists.BrackFriendList = account.Black.ConvertAll(id => Other(id, null, 1));
+                Add(replies, Protocol.ResType_FriendListResponse, lists);
                 Add(replies, Protocol.ResType_Chat, Chat(90001, 0, ChatWorld, "赵云：今晚一起攻城，城门下集合"));
                 Add(replies, Protocol.ResType_Chat, Chat(90002, 0, ChatWorld, "貂蝉：新来的主公，欢迎！"));
                 break;
@@ -39,7 +57,139 @@ public partial class GameServer
                 }
                 Add(replies, Protocol.ResType_Chat, Chat(account.Player.User_id, 0, chat.ChatType, account.Player.UserName + "：" + chat.Content));
                 break;
+            case 73:
+                Befriend((FriendsRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>Request 73 by its ReqType: 1/3 follow (by id/by name), 2/9 unfollow, 4/10 black list,
+    /// 8 off the black list, 6 ten more places for 10 gold, 7 a line to a friend.</summary>
+    private void Befriend(FriendsRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        FriendResponse other = Other(request.User_id, request.ReqType == 3 ? request.UserName : null, 2);
+        if (request.ReqType == 6)
+        {
+            if (Pay(account, replies, 10, 0))
+            {
+                account.MaxFriends += 10;
+                Add(replies, Protocol.ResType_FriendListResponse, FriendCounts(account));
+            }
+            return;
+        }
+        if (other == null || other.User_id == account.Player.User_id)
+        {
+            Warn(replies, other == null ? "该玩家不存在" : "不能关注自己");
+            return;
+        }
+        switch (request.ReqType)
+        {
+            case 1:
+            case 3:
+                if (account.Friends.Contains(other.User_id))
+                {
+                    Warn(replies, "你已关注该玩家");
+                    return;
+                }
+                if (account.Friends.Count >= account.MaxFriends)
+                {
+                    Warn(replies, "关注人数已达上限");
+                    return;
+                }
+                account.Black.Remove(other.User_id);
+                account.Friends.Add(other.User_id);
+                other.FriendType = 0;
+                break;
+            case 2:
+            case 9:
+            case 7:
+                if (!account.Friends.Contains(other.User_id))
+                {
+                    Warn(replies, "该玩家不是你的好友");
+                    return;
+                }
+                if (request.ReqType == 7)
+                {
+                    Add(replies, Protocol.ResType_Chat, Chat(account.Player.User_id, other.User_id, ChatFriend, request.ChatMsg));
+                    return;
+                }
+                account.Friends.Remove(other.User_id);
+                break;
+            case 4:
+            case 10:
+                if (account.Black.Contains(other.User_id))
+                {
+                    Warn(replies, "该玩家已在黑名单中");
+                    return;
+                }
+                account.Friends.Remove(other.User_id);
+                account.Black.Add(other.User_id);
+                other.FriendType = 1;
+                break;
+            case 8:
+                if (!account.Black.Remove(other.User_id))
+                {
+                    Warn(replies, "该玩家不在黑名单中");
+                    return;
+                }
+                break;
+            default:
+                return;
+        }
+        Add(replies, Protocol.ResType_FriendResponse, other);
+        Add(replies, Protocol.ResType_FriendListResponse, FriendCounts(account));
+    }
+
+    /// <summary>The counts of the friend screen (no lists).</summary>
+    private MyFriendsResponse FriendCounts(Account account)
+    {
+        MyFriendsResponse counts = new MyFriendsResponse();
+        counts.FocusOnNum = account.Friends.Count;
+        counts.MaxFocusOnNum = account.MaxFriends;
+        counts.FansNum = 0;
+        foreach (Account a in accounts.Values)
+        {
+            if (a.Friends != null && a.Friends.Contains(account.Player.User_id))
+            {
+                counts.FansNum++;
+            }
+        }
+        return counts;
+    }
+
+    /// <summary>Another player, a row kept here or another account's player, by id or (where given)
+    /// by name; null where none.</summary>
+    private FriendResponse Other(int id, string name, int friendType)
+    {
+        FriendResponse other = new FriendResponse();
+        other.FriendType = friendType;
+        other.State = 0;
+        foreach (object[] row in Others)
+        {
+            if (name == null ? (int)row[0] == id : (string)row[1] == name)
+            {
+                other.User_id = (int)row[0];
+                other.UserName = (string)row[1];
+                other.PlayerLevel = (int)row[2];
+                other.Sex = (int)row[3];
+                other.IsOnLine = (bool)row[4];
+                return other;
+            }
+        }
+        foreach (Account a in accounts.Values)
+        {
+            if (a.Player != null && (name == null ? a.Player.User_id == id : a.Player.UserName == name))
+            {
+                other.User_id = a.Player.User_id;
+                other.UserName = a.Player.UserName;
+                other.PlayerLevel = a.Player.PlayerLevel;
+                other.Sex = a.Player.Sex;
+                other.Icon = a.Player.Icon;
+                other.IsOnLine = sessions.ContainsValue(a);
+                return other;
+            }
+        }
+        return null;
     }
 
     private static ChatResponse Chat(int from, int to, byte channel, string content)
