@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // The social jobs (80-84) through the host as the user types them, from the main city of the
@@ -10,6 +13,22 @@ public class SocialTests : IClassFixture<GameFixture>
 	public SocialTests(GameFixture game)
 	{
 		this.game = game;
+	}
+
+	/// <summary>The names the rows under the grid show.</summary>
+	private static List<string> Rows(string grid)
+	{
+		List<string> names = new List<string>();
+		Transform t = Host.Find(grid).transform;
+		for (int i = 0; i < t.childCount; i++)
+		{
+			UILabel label = t.GetChild(i).Find("labelName")?.GetComponent<UILabel>();
+			if (label != null && t.GetChild(i).gameObject.activeSelf)
+			{
+				names.Add(label.text);
+			}
+		}
+		return names;
 	}
 
 	[Fact]
@@ -34,9 +53,9 @@ public class SocialTests : IClassFixture<GameFixture>
 	{
 		const string friends = "ChatView(Clone)/FriendScript(Clone)";
 		game.Run("click MainUI(Clone)/OnChat", "click FrameWorkViewScript(Clone)/navipanes3");
-		Assert.Equal("赵云", game.Text(friends + "/gridFriends/A0/labelName"));
+		Assert.Contains("赵云", Rows(friends + "/gridFriends"));
 		Assert.Equal("赵云", game.Text(friends + "/currentSelectionFriend/labelName"));
-		Assert.Equal("1/20", game.Text(friends + "/labelPlayerGuanZhu"));
+		string count = game.Text(friends + "/labelPlayerGuanZhu");
 
 		// a line to the selected friend comes back in the conversation
 		game.Run("input " + friends + "/input 明天见", "click " + friends + "/OnSubmit");
@@ -44,8 +63,8 @@ public class SocialTests : IClassFixture<GameFixture>
 
 		// follow a player by name: a new row and the count
 		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 貂蝉", "click FriendAddView(Clone)/OnSubmit");
-		Assert.Equal("貂蝉", game.Text(friends + "/gridFriends/A1/labelName"));
-		Assert.Equal("2/20", game.Text(friends + "/labelPlayerGuanZhu"));
+		Assert.Contains("貂蝉", Rows(friends + "/gridFriends"));
+		Assert.Equal(int.Parse(count.Split('/')[0]) + 1 + "/" + count.Split('/')[1], game.Text(friends + "/labelPlayerGuanZhu"));
 
 		// a name nobody has: the server's warning
 		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 无名氏", "click FriendAddView(Clone)/OnSubmit");
@@ -61,6 +80,40 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("FriendBlackListView(Clone)/grid/FriendItem(Clone)"));
 
 		game.Run("click FriendBlackListView(Clone)/OnBack", "click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ChatView(Clone)"));
+	}
+
+	[Fact]
+	public void MessagesAreReadAndAPlayersMessageFollowsHimBack()
+	{
+		const string row = "ShortMsgViewScript(Clone)/grid/ShortMsgEventScript(Clone)";
+		game.Run("click MainUI(Clone)/rightButtons0");
+		List<string> texts = new List<string>();
+		foreach (Transform t in Host.Find("ShortMsgViewScript(Clone)/grid").transform)
+		{
+			texts.Add(t.Find("ContentLbl").GetComponent<UILabel>().text);
+		}
+		Assert.Equal(new[] { "关羽关注了你，是否也关...", "欢迎主公来到本机一服！..." }, texts.OrderBy(x => x));
+
+		// each message opens in the dialog and leaves the box; the player's one follows him on Apply
+		texts.Clear();
+		while (Host.Find(row) != null)
+		{
+			game.Run("click " + row + "/OpenMessage");
+			texts.Add(game.Text("DialogViewScript(Clone)/labelDesc"));
+			game.Run("click DialogViewScript(Clone)/OnApply");
+		}
+		Assert.Contains("关羽关注了你，是否也关注他？", texts);
+		Assert.Contains("欢迎主公来到本机一服！", texts);
+		game.Run("click ShortMsgViewScript(Clone)/OnBack");
+
+		game.Run("click MainUI(Clone)/OnChat", "click FrameWorkViewScript(Clone)/navipanes3");
+		Assert.Contains("关羽", Rows("ChatView(Clone)/FriendScript(Clone)/gridFriends"));
+
+		// following him again by name: the server's warning
+		game.Run("click ChatView(Clone)/FriendScript(Clone)/AddFriendByName", "input FriendAddView(Clone)/input 关羽", "click FriendAddView(Clone)/OnSubmit");
+		Assert.Equal("你已关注该玩家", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
 	}
 }

@@ -13,6 +13,8 @@ public partial class GameServer
     // chat channels (ChatRequest.ChatType): a friend's line is 6
     private const byte ChatWorld = 2;
     private const byte ChatFriend = 6;
+    // ConfirmmationRequest.Type (and a short message's MsgType) of the friends' confirmations
+    private const byte ConfirmFriend = 73;
 
     /// <summary>The other players kept in the stand-in: id, name, level, sex, online.</summary>
     private static readonly object[][] Others =
@@ -20,6 +22,7 @@ public partial class GameServer
         new object[] { 90001, "赵云", 30, 1, true },
         new object[] { 90002, "貂蝉", 25, 2, true },
         new object[] { 90003, "张飞", 18, 1, false },
+        new object[] { 90004, "关羽", 40, 1, false },
     };
 
     private partial class Account
@@ -28,6 +31,8 @@ public partial class GameServer
         public List<int> Friends;
         public List<int> Black;
         public int MaxFriends;
+        /// <summary>The short messages not read yet.</summary>
+        public List<ShortMsgResponse> Messages;
     }
 
     private void AnswerSocial(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -38,6 +43,12 @@ public partial class GameServer
             account.Black = new List<int> { 90003 };
             account.MaxFriends = 20;
         }
+        if (account.Messages == null)
+        {
+            account.Messages = new List<ShortMsgResponse>();
+            account.Messages.Add(ShortMsg(0, "欢迎主公来到" + ServerName + "！", 0));
+            account.Messages.Add(ShortMsg(ConfirmFriend, "关羽关注了你，是否也关注他？", 90004));
+        }
         switch (type)
         {
             case 6:
@@ -45,6 +56,9 @@ public partial class GameServer
                 lists.FriendList = account.Friends.ConvertAll(id => Other(id, null, 0));
                 lists.BrackFriendList = account.Black.ConvertAll(id => Other(id, null, 1));
                 Add(replies, Protocol.ResType_FriendListResponse, lists);
+                ShortMsgListResponse messages = new ShortMsgListResponse();
+                messages.ShortMsgResponseList = new List<ShortMsgResponse>(account.Messages);
+                Add(replies, Protocol.ResType_ShortMsgList, messages);
                 Add(replies, Protocol.ResType_Chat, Chat(90001, 0, ChatWorld, "赵云：今晚一起攻城，城门下集合"));
                 Add(replies, Protocol.ResType_Chat, Chat(90002, 0, ChatWorld, "貂蝉：新来的主公，欢迎！"));
                 break;
@@ -60,21 +74,51 @@ public partial class GameServer
             case 73:
                 Befriend((FriendsRequest)request, account, replies);
                 break;
+            case 49:
+                // a message read or deleted: gone from the box
+                ShortMsgRequest read = (ShortMsgRequest)request;
+                if (account.Messages.RemoveAll(m => m.MsgID == read.MsgID) == 0)
+                {
+                    Warn(replies, "该消息已不存在");
+                }
+                break;
+            case 27:
+                ConfirmmationRequest confirm = (ConfirmmationRequest)request;
+                if (confirm.Type != ConfirmFriend)
+                {
+                    return;
+                }
+                if (confirm.TargetID == 0)
+                {
+                    // the ten more places asked for, confirmed
+                    if (Pay(account, replies, 10, 0))
+                    {
+                        account.MaxFriends += 10;
+                        Add(replies, Protocol.ResType_FriendListResponse, FriendCounts(account));
+                    }
+                    return;
+                }
+                FriendsRequest follow = new FriendsRequest();
+                follow.ReqType = 1;
+                follow.User_id = confirm.TargetID;
+                Befriend(follow, account, replies);
+                break;
         }
     }
 
     /// <summary>Request 73 by its ReqType: 1/3 follow (by id/by name), 2/9 unfollow, 4/10 black list,
-    /// 8 off the black list, 6 ten more places for 10 gold, 7 a line to a friend.</summary>
+    /// 8 off the black list, 6 ten more places (asked, then confirmed by request 27), 7 a line to a friend.</summary>
     private void Befriend(FriendsRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         FriendResponse other = Other(request.User_id, request.ReqType == 3 ? request.UserName : null, 2);
         if (request.ReqType == 6)
         {
-            if (Pay(account, replies, 10, 0))
-            {
-                account.MaxFriends += 10;
-                Add(replies, Protocol.ResType_FriendListResponse, FriendCounts(account));
-            }
+            ConfirmmationResponse ask = new ConfirmmationResponse();
+            ask.RequestType = 1;
+            ask.Type = ConfirmFriend;
+            ask.Content = "花费10元宝增加10个关注上限，是否继续？";
+            ask.Ischecked = false;
+            Add(replies, Protocol.ResType_Confirmation, ask);
             return;
         }
         if (other == null || other.User_id == account.Player.User_id)
@@ -99,6 +143,14 @@ public partial class GameServer
                 account.Black.Remove(other.User_id);
                 account.Friends.Add(other.User_id);
                 other.FriendType = 0;
+                foreach (Account a in accounts.Values)
+                {
+                    // another account's player finds it in its messages when it enters next
+                    if (a.Player != null && a.Player.User_id == other.User_id && a.Messages != null)
+                    {
+                        a.Messages.Add(ShortMsg(ConfirmFriend, account.Player.UserName + "关注了你，是否也关注他？", account.Player.User_id));
+                    }
+                }
                 break;
             case 2:
             case 9:
@@ -190,6 +242,18 @@ public partial class GameServer
             }
         }
         return null;
+    }
+
+    private long nextMessageId = 1;
+
+    private ShortMsgResponse ShortMsg(byte type, string content, int target)
+    {
+        ShortMsgResponse message = new ShortMsgResponse();
+        message.MsgID = nextMessageId++;
+        message.MsgType = type;
+        message.MsgContent = content;
+        message.TargetID = target;
+        return message;
     }
 
     private static ChatResponse Chat(int from, int to, byte channel, string content)
