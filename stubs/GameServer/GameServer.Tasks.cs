@@ -8,20 +8,140 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    private const int QUEST_SIGN = 101;
+    private const int RAPID_QUEST_GOLD = 200;
+
+    private partial class Account
+    {
+        /// <summary>The player's quests not yet claimed (QuestState 2: done, its reward waits).</summary>
+        public List<QuestResponse> Quests;
+    }
+
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (account.Quests == null)
+        {
+            account.Quests = new List<QuestResponse> {
+                NewQuest(QUEST_SIGN, 0, 1, "每日签到", "签到一次", "80044", 0, 10),
+                NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0) };
+        }
         switch (type)
         {
+            case 6:
+                NotifyQuest(account, replies);
+                break;
             case 38:
-                QuestRequest quest = (QuestRequest)request;
-                if (quest.Type == 0)
-                {
-                    QuestListResponse quests = new QuestListResponse();
-                    quests.Type = quest.QuestType;
-                    quests.QuestResponseList = new List<QuestResponse>();
-                    Add(replies, Protocol.ResType_QuestsResponse, quests);
-                }
+                AnswerQuest((QuestRequest)request, account, replies);
                 break;
         }
+    }
+
+    private static QuestResponse NewQuest(int id, byte questType, byte state, string name, string desc, string target, int money, int gold)
+    {
+        QuestResponse quest = new QuestResponse();
+        quest.QuestID = id;
+        quest.QuestType = questType;
+        quest.QuestState = state;
+        quest.QuestName = name;
+        quest.QuestDesc = desc;
+        quest.QuestTarget = target;
+        quest.QuestTargetProgressDesc = state == 2 ? "(1/1)" : "(0/1)";
+        quest.QuestTrait = 1;
+        quest.Money = money;
+        quest.Gold = gold;
+        return quest;
+    }
+
+    private static QuestResponse FindQuest(Account account, int id)
+    {
+        return account.Quests.Find(q => q.QuestID == id);
+    }
+
+    /// <summary>The HUD's quest tracker: the first main quest left, done ones first.</summary>
+    private static void NotifyQuest(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        QuestResponse first = null;
+        foreach (QuestResponse q in account.Quests)
+        {
+            if (q.QuestType == 0 && (first == null || q.QuestState > first.QuestState))
+            {
+                first = q;
+            }
+        }
+        if (first == null)
+        {
+            return;
+        }
+        QuestNotifyResponse notify = new QuestNotifyResponse();
+        notify.QuestID = first.QuestID;
+        notify.QuestType = first.QuestType;
+        notify.QuestState = first.QuestState;
+        notify.QuestName = first.QuestName;
+        Add(replies, Protocol.ResType_QuestNotify, notify);
+    }
+
+    /// <summary>Another job's action done: the quest is done, its reward waits.</summary>
+    private static void QuestDone(Account account, int id, List<KeyValuePair<byte, TBase>> replies)
+    {
+        QuestResponse quest = FindQuest(account, id);
+        if (quest == null || quest.QuestState == 2)
+        {
+            return;
+        }
+        quest.QuestState = 2;
+        quest.QuestTargetProgressDesc = "(1/1)";
+        QuestProgressResponse progress = new QuestProgressResponse();
+        progress.Type = 0;
+        progress.QuestID = id;
+        progress.QuestType = quest.QuestType;
+        progress.QuestState = 2;
+        progress.QuestTargetProgressDesc = quest.QuestTargetProgressDesc;
+        Add(replies, Protocol.ResType_QuestProgress, progress);
+        NotifyQuest(account, replies);
+    }
+
+    // QuestRequest.Type: 0 the list of a quest type, 1 hand a done quest in, 2 refresh the daily ones,
+    // 3 complete one at once for gold
+    private void AnswerQuest(QuestRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        QuestResponse quest = FindQuest(account, request.QuestID);
+        switch (request.Type)
+        {
+            case 0:
+                QuestListResponse quests = new QuestListResponse();
+                quests.Type = request.QuestType;
+                quests.QuestResponseList = account.Quests.FindAll(q => q.QuestType == request.QuestType);
+                Add(replies, Protocol.ResType_QuestsResponse, quests);
+                return;
+            case 1:
+                if (quest == null || quest.QuestState != 2)
+                {
+                    Warn(replies, "任务尚未完成");
+                    return;
+                }
+                break;
+            case 3:
+                if (quest == null || !Pay(account, replies, RAPID_QUEST_GOLD, 0))
+                {
+                    return;
+                }
+                break;
+            default:
+                Warn(replies, "没有可刷新的任务");
+                return;
+        }
+        account.Quests.Remove(quest);
+        PlayerResponse p = account.Player;
+        p.Money += quest.Money;
+        p.Gold += quest.Gold;
+        Changed(replies, Property.money, p.Money);
+        Changed(replies, Property.gold, p.Gold);
+        QuestProgressResponse progress = new QuestProgressResponse();
+        progress.Type = 1;
+        progress.QuestID = quest.QuestID;
+        progress.QuestType = quest.QuestType;
+        progress.QuestState = 3;
+        Add(replies, Protocol.ResType_QuestProgress, progress);
+        NotifyQuest(account, replies);
     }
 }

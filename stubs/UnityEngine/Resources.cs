@@ -3,7 +3,8 @@
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
 // the script its first line names, its empty serialized GameObject/Component fields filled with child
 // objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
-//   field count        an array/list field gets count children (field0, field1...)
+//   field count        an array/list field gets count children (field0, field1...); a single
+//                      field given 0 stays empty (a reference the scripts set, e.g. a row's parent view)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
 //                      of its child(ren) (as scripts look children up by name)
@@ -177,7 +178,7 @@ namespace UnityEngine
                         if (Fillable(et)) for (int i = 0; i < n; i++) l.Add(Fill(script.gameObject, f.Name + i, et, s));
                         f.SetValue(script, l);
                     }
-                    else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
+                    else if (Fillable(ft) && (s == null || s.count != 0 || s.cls != null || s.values != null || s.sub.Count > 0)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
         }
