@@ -24,4 +24,30 @@ public class TasksTests : IClassFixture<GameFixture>
 		game.Run("click MessageViewScript(Clone)/OnClose", "click TaskViewScript(Clone)/OnBack");
 		Assert.DoesNotContain("TaskViewScript(Clone)", GameFixture.Screen());
 	}
+
+	[Fact]
+	public void SigningInTodayCountsOpensABoxAndDoesTheQuestButTwiceADayIsRefused()
+	{
+		string today = "QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1);
+		game.Run("click MainUI(Clone)/rightButtons0", "click " + today + "/OnPressData");
+		Assert.Equal("1次", game.Text("QianDaoViewScript(Clone)/labelQianDanDate"));
+		Assert.Equal("[22ff00]提交任务[-]", game.Text("MainUI(Clone)/labelTaskState"));
+
+		// signing twice a day
+		game.Run("click " + today + "/OnPressData");
+		Assert.Equal("已经签到过了", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// one sign-in opens the first box: its money
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click QianDaoViewScript(Clone)/boxs0/OnPressBox");
+		Assert.Equal((money + 500).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// the sign-in quest, done, is handed in from the main city's quest tracker: its gold
+		game.Run("click QianDaoViewScript(Clone)/OnBack");
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MainUI(Clone)/OnTask");
+		Assert.Equal((gold + 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("招贤纳士", game.Text("MainUI(Clone)/labelTaskName"));
+	}
 }

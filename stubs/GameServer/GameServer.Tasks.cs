@@ -15,6 +15,9 @@ public partial class GameServer
     {
         /// <summary>The player's quests not yet claimed (QuestState 2: done, its reward waits).</summary>
         public List<QuestResponse> Quests;
+        /// <summary>The days of this month signed in on; the sign-in boxes (8, 9) by key.</summary>
+        public List<byte> SignedDays = new List<byte>();
+        public Dictionary<byte, QianDaoAwardResponse> SignBoxes;
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -32,6 +35,9 @@ public partial class GameServer
                 break;
             case 38:
                 AnswerQuest((QuestRequest)request, account, replies);
+                break;
+            case 60:
+                AnswerSignIn((QianDaoRequest)request, account, replies);
                 break;
         }
     }
@@ -143,5 +149,83 @@ public partial class GameServer
         progress.QuestState = 3;
         Add(replies, Protocol.ResType_QuestProgress, progress);
         NotifyQuest(account, replies);
+    }
+
+    // QianDaoRequest.Type: 0 the month, 1 sign today, 2 sign a missed day (gold), 3 open a box
+    private void AnswerSignIn(QianDaoRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.SignBoxes == null)
+        {
+            account.SignBoxes = new Dictionary<byte, QianDaoAwardResponse> { { 8, SignBox(8, 500, 0) }, { 9, SignBox(9, 0, 20) } };
+        }
+        byte today = (byte)System.DateTime.Today.Day;
+        QianDaoResponse answer = new QianDaoResponse();
+        answer.Type = request.Type;
+        answer.Number = request.Number;
+        switch (request.Type)
+        {
+            case 0:
+                answer.CurrentDay = today;
+                answer.DayStateMap = new Dictionary<byte, byte>();
+                for (byte d = 1; d <= today; d++)
+                {
+                    answer.DayStateMap[d] = (byte)(account.SignedDays.Contains(d) ? 1 : d == today ? 0 : 2);
+                }
+                answer.QianDaoAwardMap = account.SignBoxes;
+                break;
+            case 1:
+            case 2:
+                if (request.Number < 1 || request.Number > today || account.SignedDays.Contains(request.Number))
+                {
+                    Warn(replies, "已经签到过了");
+                    return;
+                }
+                if (request.Number != today && !Pay(account, replies, 20, 0))
+                {
+                    return;
+                }
+                account.SignedDays.Add(request.Number);
+                QuestDone(account, QUEST_SIGN, replies);
+                break;
+            case 3:
+                QianDaoAwardResponse box;
+                if (!account.SignBoxes.TryGetValue(request.Number, out box) || box.State != 1)
+                {
+                    Warn(replies, "签到次数不足");
+                    return;
+                }
+                box.State = 2;
+                PlayerResponse p = account.Player;
+                p.Money += box.Money;
+                p.Gold += box.Gold;
+                Changed(replies, Property.money, p.Money);
+                Changed(replies, Property.gold, p.Gold);
+                break;
+        }
+        answer.Times = account.SignedDays.Count;
+        Add(replies, Protocol.ResType_QianDaoView, answer);
+        foreach (QianDaoAwardResponse box in account.SignBoxes.Values)
+        {
+            // box 8 opens after one sign-in, box 9 after three
+            if (box.State == 0 && account.SignedDays.Count >= (box.Type == 8 ? 1 : 3))
+            {
+                box.State = 1;
+                QianDaoResponse open = new QianDaoResponse();
+                open.Type = 4;
+                open.Number = box.Type;
+                open.Times = answer.Times;
+                Add(replies, Protocol.ResType_QianDaoView, open);
+            }
+        }
+    }
+
+    private static QianDaoAwardResponse SignBox(byte key, int money, int gold)
+    {
+        QianDaoAwardResponse box = new QianDaoAwardResponse();
+        box.Type = key;
+        box.Money = money;
+        box.Gold = gold;
+        box.ItemName = "";
+        return box;
     }
 }
