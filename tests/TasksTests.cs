@@ -26,10 +26,29 @@ public class TasksTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void SigningInTodayCountsOpensABoxAndDoesTheQuestButTwiceADayIsRefused()
+	public void TheActivityListJoinsTheDailyActiveness()
 	{
+		game.Run("click MainUI(Clone)/rightButtons1");
+		Assert.Contains("世界BOSS", GameFixture.Screen());
+		Assert.Equal("每日活跃", game.Text("ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/labelActiveName"));
+		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend");
+		Assert.Equal("每日签到", game.Text("DialySceneView(Clone)/grid/DialyViewItem(Clone)/labelName"));
+		game.Run("click DialySceneView(Clone)/OnBack");
+		Assert.DoesNotContain("DialySceneView(Clone)", GameFixture.Screen());
+	}
+
+	// Jobs 88 and 90: the day's activeness comes from signing in, so one test takes both, before and after.
+	[Fact]
+	public void SigningInCountsOpensBoxesAndDoesTheQuestButTwiceADayIsRefused()
+	{
+		// no points yet: no activeness box opens; the row leads to the sign-in screen
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/OnLingJiang");
+		Assert.Equal("活跃度不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive");
+
 		string today = "QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1);
-		game.Run("click MainUI(Clone)/rightButtons0", "click " + today + "/OnPressData");
+		game.Run("click " + today + "/OnPressData");
 		Assert.Equal("1次", game.Text("QianDaoViewScript(Clone)/labelQianDanDate"));
 		Assert.Equal("[22ff00]提交任务[-]", game.Text("MainUI(Clone)/labelTaskState"));
 
@@ -42,9 +61,17 @@ public class TasksTests : IClassFixture<GameFixture>
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click QianDaoViewScript(Clone)/boxs0/OnPressBox");
 		Assert.Equal((money + 500).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click QianDaoViewScript(Clone)/OnBack");
+
+		// the sign-in's 20 points open the first activeness box
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/OnLingJiang");
+		Assert.Equal("20", game.Text("DialySceneView(Clone)/labelActivityData"));
+		Assert.Equal("已领取", game.Text("DialySceneView(Clone)/transBox0/labelType"));
+		Assert.Equal((money + 800).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click DialySceneView(Clone)/OnBack");
 
 		// the sign-in quest, done, is handed in from the main city's quest tracker: its gold
-		game.Run("click QianDaoViewScript(Clone)/OnBack");
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click MainUI(Clone)/OnTask");
 		Assert.Equal((gold + 10).ToString(), game.Text("MainUI(Clone)/labelGold"));

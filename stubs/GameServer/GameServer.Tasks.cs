@@ -18,6 +18,8 @@ public partial class GameServer
         /// <summary>The days of this month signed in on; the sign-in boxes (8, 9) by key.</summary>
         public List<byte> SignedDays = new List<byte>();
         public Dictionary<byte, QianDaoAwardResponse> SignBoxes;
+        /// <summary>The day's activeness boxes (Had_got: claimed).</summary>
+        public List<ActiveAwardResponse> ActiveBoxes;
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -35,6 +37,17 @@ public partial class GameServer
                 break;
             case 38:
                 AnswerQuest((QuestRequest)request, account, replies);
+                break;
+            case 45:
+                AnswerActivity(((ActivityRequest)request).Type, account, replies);
+                break;
+            case 90:
+                if (((ActiveDegreeRequest)request).ReqType == 1)
+                {
+                    OpenActiveBox(account, replies);
+                    break;
+                }
+                Add(replies, Protocol.ResType_ActiveDegreeRes, ActiveDegree(account));
                 break;
             case 60:
                 AnswerSignIn((QianDaoRequest)request, account, replies);
@@ -227,5 +240,108 @@ public partial class GameServer
         box.Gold = gold;
         box.ItemName = "";
         return box;
+    }
+
+    // ActivityRequest.Type: 0 the list, else joining the activity of that id
+    private void AnswerActivity(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (type)
+        {
+            case 0:
+                ListActivityResponse list = new ListActivityResponse();
+                list.ListActivity = new List<ActivityResponse> {
+                    NewActivity(2, "世界BOSS", "20:00-21:00", "全服玩家共同挑战世界BOSS", 0),
+                    NewActivity(1, "每日活跃", "全天", "完成每日任务获得活跃度, 领取活跃宝箱", 1) };
+                Add(replies, Protocol.ResType_ActivityList, list);
+                break;
+            case 1:
+                Add(replies, Protocol.ResType_ActiveDegreeRes, ActiveDegree(account));
+                break;
+            default:
+                Warn(replies, "活动尚未开始");
+                break;
+        }
+    }
+
+    private static ActivityResponse NewActivity(byte id, string name, string time, string details, int state)
+    {
+        ActivityResponse activity = new ActivityResponse();
+        activity.ActivityId = id;
+        activity.ActivityName = name;
+        activity.DateTime = time;
+        activity.Details = details;
+        activity.Icon = id;
+        activity.State = state;
+        return activity;
+    }
+
+    /// <summary>The day's activeness: 20 points a sign-in, its row, and the boxes the points open.</summary>
+    private static ActiveDegreeResponse ActiveDegree(Account account)
+    {
+        bool signed = account.SignedDays.Contains((byte)System.DateTime.Today.Day);
+        ActiveMsgResponse sign = new ActiveMsgResponse();
+        sign.Active_name = "每日签到";
+        sign.ProgressDesc = signed ? "1/1" : "0/1";
+        sign.ActiveDegree = 20;
+        sign.State = signed ? 1 : 0;
+        sign.Icon = 1;
+        sign.QuestTarget = "80044";
+        ActiveDegreeResponse degree = new ActiveDegreeResponse();
+        degree.RespType = 0;
+        degree.Active_degree = signed ? 20 : 0;
+        degree.ActiveMsgResponseList = new List<ActiveMsgResponse> { sign };
+        degree.ActiveAwardList = ActiveBoxes(account);
+        return degree;
+    }
+
+    private static List<ActiveAwardResponse> ActiveBoxes(Account account)
+    {
+        if (account.ActiveBoxes == null)
+        {
+            account.ActiveBoxes = new List<ActiveAwardResponse> { ActiveBox(1, 20, "铜钱", 300), ActiveBox(2, 60, "元宝", 10) };
+        }
+        return account.ActiveBoxes;
+    }
+
+    private static ActiveAwardResponse ActiveBox(int id, int points, string resource, int num)
+    {
+        ResourceResponse award = new ResourceResponse();
+        award.Type = 1;
+        award.Resource = resource;
+        award.Num = num;
+        ActiveAwardResponse box = new ActiveAwardResponse();
+        box.Id = id;
+        box.Required_active = points;
+        box.ListAward = new List<ResourceResponse> { award };
+        return box;
+    }
+
+    /// <summary>Opens the first box the day's points allow: its money or gold.</summary>
+    private static void OpenActiveBox(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        ActiveDegreeResponse degree = ActiveDegree(account);
+        ActiveAwardResponse box = ActiveBoxes(account).Find(b => !b.Had_got && b.Required_active <= degree.Active_degree);
+        if (box == null)
+        {
+            Warn(replies, "活跃度不足");
+            return;
+        }
+        box.Had_got = true;
+        PlayerResponse p = account.Player;
+        if (box.ListAward[0].Resource == "元宝")
+        {
+            p.Gold += box.ListAward[0].Num;
+            Changed(replies, Property.gold, p.Gold);
+        }
+        else
+        {
+            p.Money += box.ListAward[0].Num;
+            Changed(replies, Property.money, p.Money);
+        }
+        ActiveDegreeResponse opened = new ActiveDegreeResponse();
+        opened.RespType = 1;
+        opened.Active_degree = degree.Active_degree;
+        opened.ActiveAwardResponse = box;
+        Add(replies, Protocol.ResType_ActiveDegreeRes, opened);
     }
 }
