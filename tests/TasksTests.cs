@@ -77,4 +77,20 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal((gold + 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		Assert.Equal("招贤纳士", game.Text("MainUI(Clone)/labelTaskName"));
 	}
+
+	[Fact]
+	public void TheAwardCentreClaimsAnAwardOnceAndItsGoldIsAdded()
+	{
+		game.Run("click MainUI(Clone)/topButtons1");
+		Assert.Equal("新手礼包", game.Text("UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)/labelButtonName"));
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)");
+		Assert.Equal((gold + 20).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("每日奖励", game.Text("UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)/labelButtonName"));
+
+		// the main city's award button still lists the claimed one: claimed twice
+		game.Run("click UI Root/AwardsViewScript(Clone)/OnBack", "click MainUI(Clone)/topButtons1/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)");
+		Assert.Equal("奖励已领取", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
 }

@@ -20,6 +20,8 @@ public partial class GameServer
         public Dictionary<byte, QianDaoAwardResponse> SignBoxes;
         /// <summary>The day's activeness boxes (Had_got: claimed).</summary>
         public List<ActiveAwardResponse> ActiveBoxes;
+        /// <summary>The rewards waiting in the award centre.</summary>
+        public List<AwardMenuResponse> Awards;
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -29,11 +31,18 @@ public partial class GameServer
             account.Quests = new List<QuestResponse> {
                 NewQuest(QUEST_SIGN, 0, 1, "每日签到", "签到一次", "80044", 0, 10),
                 NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0) };
+            account.Awards = new List<AwardMenuResponse> { NewAward(1, "每日奖励"), NewAward(2, "新手礼包") };
         }
         switch (type)
         {
             case 6:
                 NotifyQuest(account, replies);
+                AwardMenuListResponse awards = new AwardMenuListResponse();
+                awards.AwardMenuList = account.Awards;
+                Add(replies, Protocol.ResType_AwardMenuList, awards);
+                break;
+            case 52:
+                ClaimAward(((AwardMenuRequest)request).Award_type, account, replies);
                 break;
             case 38:
                 AnswerQuest((QuestRequest)request, account, replies);
@@ -343,5 +352,40 @@ public partial class GameServer
         opened.Active_degree = degree.Active_degree;
         opened.ActiveAwardResponse = box;
         Add(replies, Protocol.ResType_ActiveDegreeRes, opened);
+    }
+
+    private static AwardMenuResponse NewAward(int type, string name)
+    {
+        AwardMenuResponse award = new AwardMenuResponse();
+        award.Award_type = type;
+        award.Icon = type;
+        award.Award_name = name;
+        return award;
+    }
+
+    /// <summary>An award of the centre claimed: 1000 money (type 1) or 20 gold, then it leaves the list.</summary>
+    private static void ClaimAward(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        AwardMenuResponse award = account.Awards.Find(a => a.Award_type == type);
+        if (award == null)
+        {
+            Warn(replies, "奖励已领取");
+            return;
+        }
+        account.Awards.Remove(award);
+        PlayerResponse p = account.Player;
+        if (type == 1)
+        {
+            p.Money += 1000;
+            Changed(replies, Property.money, p.Money);
+        }
+        else
+        {
+            p.Gold += 20;
+            Changed(replies, Property.gold, p.Gold);
+        }
+        AwardDeleteResponse deleted = new AwardDeleteResponse();
+        deleted.Award_type = type;
+        Add(replies, Protocol.ResType_AwardDelete, deleted);
     }
 }
