@@ -93,4 +93,25 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal("奖励已领取", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 	}
+
+	[Fact]
+	public void AnActivationCodeGivesItsGoldOnceAndAnUnknownOneIsRefused()
+	{
+		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber nosuchcode",
+			"click SerialNumberViewScript(Clone)/OnAccept");
+		Assert.Equal("激活码无效", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+			"click SerialNumberViewScript(Clone)/OnAccept");
+		Assert.Equal("兑换成功, 获得元宝50", game.Dialog());
+		Assert.Equal((gold + 50).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+			"click SerialNumberViewScript(Clone)/OnAccept");
+		Assert.Equal("该激活码已使用", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
 }

@@ -9,7 +9,7 @@ using Thrift.Protocol;
 public partial class GameServer
 {
     private const int QUEST_SIGN = 101;
-    private const int RAPID_QUEST_GOLD = 200;
+    private const int RAPID_QUEST_GOLD = 500;
 
     private partial class Account
     {
@@ -22,6 +22,8 @@ public partial class GameServer
         public List<ActiveAwardResponse> ActiveBoxes;
         /// <summary>The rewards waiting in the award centre.</summary>
         public List<AwardMenuResponse> Awards;
+        /// <summary>The activation codes this player has redeemed.</summary>
+        public List<string> Codes = new List<string>();
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -40,6 +42,9 @@ public partial class GameServer
                 AwardMenuListResponse awards = new AwardMenuListResponse();
                 awards.AwardMenuList = account.Awards;
                 Add(replies, Protocol.ResType_AwardMenuList, awards);
+                break;
+            case 85:
+                Redeem(((ActivationCodesRequest)request).ActivationCodes, account, replies);
                 break;
             case 52:
                 ClaimAward(((AwardMenuRequest)request).Award_type, account, replies);
@@ -387,5 +392,29 @@ public partial class GameServer
         AwardDeleteResponse deleted = new AwardDeleteResponse();
         deleted.Award_type = type;
         Add(replies, Protocol.ResType_AwardDelete, deleted);
+    }
+
+    // the activation codes the stand-in holds, and the gold each gives
+    private static readonly Dictionary<string, int> activationCodes = new Dictionary<string, int> { { "XINSHOU2026", 50 } };
+
+    /// <summary>A code the stand-in holds gives its gold once to each player.</summary>
+    private static void Redeem(string code, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int gold;
+        code = (code ?? "").Trim().ToUpperInvariant();
+        if (!activationCodes.TryGetValue(code, out gold))
+        {
+            Warn(replies, "激活码无效");
+            return;
+        }
+        if (account.Codes.Contains(code))
+        {
+            Warn(replies, "该激活码已使用");
+            return;
+        }
+        account.Codes.Add(code);
+        account.Player.Gold += gold;
+        Changed(replies, Property.gold, account.Player.Gold);
+        Warn(replies, "兑换成功, 获得元宝" + gold);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIInput: an edit field holding its text (cut at maxChars), shown on its
-// label when it has one.
+// label when it has one (as in NGUI, the first label on it or below it where none is set).
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -16,6 +16,7 @@ public class UIInput : MonoBehaviour
 		{
 			mText = value ?? "";
 			if (maxChars > 0 && mText.Length > maxChars) mText = mText.Substring(0, maxChars);
+			if (label == null) label = GetComponentInChildren<UILabel>();
 			if (label != null) label.text = mText;
 		}
 	}
