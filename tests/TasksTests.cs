@@ -114,4 +114,20 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal("该激活码已使用", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 	}
+
+	[Fact]
+	public void HuaRongDaoPassesAGuardAndInvitingWantsGold()
+	{
+		game.Run("click MainUI(Clone)/rightButtons3");
+		Assert.Equal("当前难度：1级", game.Text("HuaRongDaoViewScript(Clone)/labelNanDu"));
+		Assert.Equal("当前上阵武将：5", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
+
+		// the general's fighting capacity passes a level-1 guard: one fewer left when the screen comes back
+		game.Run("click HuaRongDaoViewScript(Clone)/OnTollFight", "click HuaRongDaoViewScript(Clone)/OnBack", "click MainUI(Clone)/rightButtons3");
+		Assert.Equal("当前上阵武将：4", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
+
+		game.Run("click HuaRongDaoViewScript(Clone)/OnBarrierOperating");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click HuaRongDaoViewScript(Clone)/OnBack");
+	}
 }

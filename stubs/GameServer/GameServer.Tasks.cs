@@ -24,6 +24,8 @@ public partial class GameServer
         public List<AwardMenuResponse> Awards;
         /// <summary>The activation codes this player has redeemed.</summary>
         public List<string> Codes = new List<string>();
+        /// <summary>Hua Rong Dao: the level, the guards left to pass, Cao Cao's invited generals.</summary>
+        public int PeachLevel = 1, PeachLeft = 5, PeachInvited;
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -45,6 +47,9 @@ public partial class GameServer
                 break;
             case 85:
                 Redeem(((ActivationCodesRequest)request).ActivationCodes, account, replies);
+                break;
+            case 76:
+                PickPeach(((PickPeachRequest)request).Type, account, replies);
                 break;
             case 52:
                 ClaimAward(((AwardMenuRequest)request).Award_type, account, replies);
@@ -416,5 +421,51 @@ public partial class GameServer
         account.Player.Gold += gold;
         Changed(replies, Property.gold, account.Player.Gold);
         Warn(replies, "兑换成功, 获得元宝" + gold);
+    }
+
+    private const int PEACH_INVITE_GOLD = 300;
+
+    // PickPeachRequest.Type: 0 the state, 1 fight the next guard, 2 invite a general for gold
+    private void PickPeach(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PickPeachResponse peach = new PickPeachResponse();
+        if (type == 1)
+        {
+            // the generals' fighting capacity against the guard's, 200 a level
+            int power = 0;
+            foreach (GeneralResponse g in account.Generals)
+            {
+                power += g.General_fighting_capacity;
+            }
+            if (power < 200 * account.PeachLevel)
+            {
+                Warn(replies, "守将太强, 闯关失败");
+                return;
+            }
+            account.Player.Exp += 50 * account.PeachLevel;
+            Changed(replies, Property.exp, account.Player.Exp);
+            if (--account.PeachLeft == 0)
+            {
+                account.PeachLevel++;
+                account.PeachLeft = 5;
+                account.PeachInvited = 0;
+                peach.Is_upgrade = 1;
+            }
+        }
+        else if (type == 2)
+        {
+            if (account.PeachLeft + account.PeachInvited >= 5 || !Pay(account, replies, PEACH_INVITE_GOLD, 0))
+            {
+                return;
+            }
+            account.PeachInvited++;
+        }
+        peach.RequiredLevel = account.PeachLevel;
+        peach.Surplus_num = account.PeachLeft;
+        peach.Invite_num = account.PeachInvited;
+        peach.Invite_consume = PEACH_INVITE_GOLD;
+        peach.Award_exp = 50 * account.PeachLevel;
+        peach.Next_award_exp = 50 * (account.PeachLevel + 1);
+        Add(replies, Protocol.ResType_PickPeach, peach);
     }
 }
