@@ -130,4 +130,22 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal("元宝不足", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose", "click HuaRongDaoViewScript(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void TheLuckyWheelGivesTheMoneyOfTheSectorItStopsOnOnceADay()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		Assert.Equal("铜钱800", game.Text("TurntableAwardScript(Clone)/labelAwards7"));
+		Assert.Equal("0 / 1", game.Text("TurntableAwardScript(Clone)/labelAwardNum"));
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click TurntableAwardScript(Clone)/OnViewOpceration");
+		Assert.Equal("1 / 1", game.Text("TurntableAwardScript(Clone)/labelAwardNum"));
+		long won = long.Parse(game.Text("MainUI(Clone)/labelMoney")) - money;
+		Assert.True(won >= 100 && won <= 800 && won % 100 == 0, won.ToString());
+
+		// the client's own check: no spins left
+		game.Run("click TurntableAwardScript(Clone)/OnViewOpceration");
+		Assert.Equal("次数已用完!", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click TurntableAwardScript(Clone)/OnBack");
+	}
 }

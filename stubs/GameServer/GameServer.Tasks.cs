@@ -26,6 +26,8 @@ public partial class GameServer
         public List<string> Codes = new List<string>();
         /// <summary>Hua Rong Dao: the level, the guards left to pass, Cao Cao's invited generals.</summary>
         public int PeachLevel = 1, PeachLeft = 5, PeachInvited;
+        /// <summary>Lucky wheel: the spins of the day.</summary>
+        public int WheelSpins;
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -50,6 +52,9 @@ public partial class GameServer
                 break;
             case 76:
                 PickPeach(((PickPeachRequest)request).Type, account, replies);
+                break;
+            case 91:
+                SpinWheel(((TurntableRequest)request).ReqType, account, replies);
                 break;
             case 52:
                 ClaimAward(((AwardMenuRequest)request).Award_type, account, replies);
@@ -467,5 +472,38 @@ public partial class GameServer
         peach.Award_exp = 50 * account.PeachLevel;
         peach.Next_award_exp = 50 * (account.PeachLevel + 1);
         Add(replies, Protocol.ResType_PickPeach, peach);
+    }
+
+    private const int WHEEL_SPINS = 1;
+    private static readonly System.Random wheel = new System.Random();
+
+    // TurntableRequest.ReqType: 0 the wheel, 1 a spin: one of the 8 sectors, sector k gives 100k money
+    private static void SpinWheel(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        TurntableResponse answer = new TurntableResponse();
+        answer.RespType = type;
+        if (type == 1)
+        {
+            if (account.WheelSpins >= WHEEL_SPINS)
+            {
+                Warn(replies, "次数已用完!");
+                return;
+            }
+            account.WheelSpins++;
+            answer.Resualt = wheel.Next(1, 9);
+            account.Player.Money += 100 * answer.Resualt;
+            Changed(replies, Property.money, account.Player.Money);
+        }
+        else
+        {
+            answer.AwardList = new List<string>();
+            for (int k = 1; k <= 8; k++)
+            {
+                answer.AwardList.Add("铜钱" + 100 * k);
+            }
+        }
+        answer.Times = account.WheelSpins;
+        answer.MaxTimes = WHEEL_SPINS;
+        Add(replies, Protocol.ResType_TurntableAward, answer);
     }
 }
