@@ -1,0 +1,151 @@
+using Xunit;
+
+// Jobs 85-95 (quests, activities, awards, sign-in and the small games) through the host, from the main city.
+[Collection("SocketClient")]
+public class TasksTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public TasksTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	[Fact]
+	public void TheQuestListShowsTheQuestsAndQuickCompletionWantsGold()
+	{
+		game.Run("click MainUI(Clone)/OnTask");
+		Assert.Contains("招贤纳士", GameFixture.Screen());
+		Assert.Equal("寻找目标", game.Text("TaskViewScript(Clone)/grid/TaskListItemViewScript(Clone)/labelTaskOperation"));
+
+		// completing a quest at once costs more gold than a new player has
+		game.Run("click TaskViewScript(Clone)/grid/TaskListItemViewScript(Clone)/OnPressTaskRapidCompletion");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click TaskViewScript(Clone)/OnBack");
+		Assert.DoesNotContain("TaskViewScript(Clone)", GameFixture.Screen());
+	}
+
+	[Fact]
+	public void TheActivityListJoinsTheDailyActiveness()
+	{
+		game.Run("click MainUI(Clone)/rightButtons1");
+		Assert.Contains("世界BOSS", GameFixture.Screen());
+		Assert.Equal("每日活跃", game.Text("ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/labelActiveName"));
+		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend");
+		Assert.Equal("每日签到", game.Text("DialySceneView(Clone)/grid/DialyViewItem(Clone)/labelName"));
+		game.Run("click DialySceneView(Clone)/OnBack");
+		Assert.DoesNotContain("DialySceneView(Clone)", GameFixture.Screen());
+	}
+
+	// Jobs 88 and 90: the day's activeness comes from signing in, so one test takes both, before and after.
+	[Fact]
+	public void SigningInCountsOpensBoxesAndDoesTheQuestButTwiceADayIsRefused()
+	{
+		// no points yet: no activeness box opens; the row leads to the sign-in screen
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/OnLingJiang");
+		Assert.Equal("活跃度不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive");
+
+		string today = "QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1);
+		game.Run("click " + today + "/OnPressData");
+		Assert.Equal("1次", game.Text("QianDaoViewScript(Clone)/labelQianDanDate"));
+		Assert.Equal("[22ff00]提交任务[-]", game.Text("MainUI(Clone)/labelTaskState"));
+
+		// signing twice a day
+		game.Run("click " + today + "/OnPressData");
+		Assert.Equal("已经签到过了", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// one sign-in opens the first box: its money
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click QianDaoViewScript(Clone)/boxs0/OnPressBox");
+		Assert.Equal((money + 500).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click QianDaoViewScript(Clone)/OnBack");
+
+		// the sign-in's 20 points open the first activeness box
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/OnLingJiang");
+		Assert.Equal("20", game.Text("DialySceneView(Clone)/labelActivityData"));
+		Assert.Equal("已领取", game.Text("DialySceneView(Clone)/transBox0/labelType"));
+		Assert.Equal((money + 800).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click DialySceneView(Clone)/OnBack");
+
+		// the sign-in quest, done, is handed in from the main city's quest tracker: its gold
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MainUI(Clone)/OnTask");
+		Assert.Equal((gold + 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("招贤纳士", game.Text("MainUI(Clone)/labelTaskName"));
+	}
+
+	[Fact]
+	public void TheAwardCentreClaimsAnAwardOnceAndItsGoldIsAdded()
+	{
+		game.Run("click MainUI(Clone)/topButtons1");
+		Assert.Equal("新手礼包", game.Text("UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)/labelButtonName"));
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)");
+		Assert.Equal((gold + 20).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("每日奖励", game.Text("UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)/labelButtonName"));
+
+		// the main city's award button still lists the claimed one: claimed twice
+		game.Run("click UI Root/AwardsViewScript(Clone)/OnBack", "click MainUI(Clone)/topButtons1/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)");
+		Assert.Equal("奖励已领取", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
+
+	[Fact]
+	public void AnActivationCodeGivesItsGoldOnceAndAnUnknownOneIsRefused()
+	{
+		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber nosuchcode",
+			"click SerialNumberViewScript(Clone)/OnAccept");
+		Assert.Equal("激活码无效", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+			"click SerialNumberViewScript(Clone)/OnAccept");
+		Assert.Equal("兑换成功, 获得元宝50", game.Dialog());
+		Assert.Equal((gold + 50).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+			"click SerialNumberViewScript(Clone)/OnAccept");
+		Assert.Equal("该激活码已使用", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
+
+	[Fact]
+	public void HuaRongDaoPassesAGuardAndInvitingWantsGold()
+	{
+		game.Run("click MainUI(Clone)/rightButtons3");
+		Assert.Equal("当前难度：1级", game.Text("HuaRongDaoViewScript(Clone)/labelNanDu"));
+		Assert.Equal("当前上阵武将：5", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
+
+		// the general's fighting capacity passes a level-1 guard: one fewer left when the screen comes back
+		game.Run("click HuaRongDaoViewScript(Clone)/OnTollFight", "click HuaRongDaoViewScript(Clone)/OnBack", "click MainUI(Clone)/rightButtons3");
+		Assert.Equal("当前上阵武将：4", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
+
+		game.Run("click HuaRongDaoViewScript(Clone)/OnBarrierOperating");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click HuaRongDaoViewScript(Clone)/OnBack");
+	}
+
+	[Fact]
+	public void TheLuckyWheelGivesTheMoneyOfTheSectorItStopsOnOnceADay()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		Assert.Equal("铜钱800", game.Text("TurntableAwardScript(Clone)/labelAwards7"));
+		Assert.Equal("0 / 1", game.Text("TurntableAwardScript(Clone)/labelAwardNum"));
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click TurntableAwardScript(Clone)/OnViewOpceration");
+		Assert.Equal("1 / 1", game.Text("TurntableAwardScript(Clone)/labelAwardNum"));
+		long won = long.Parse(game.Text("MainUI(Clone)/labelMoney")) - money;
+		Assert.True(won >= 100 && won <= 800 && won % 100 == 0, won.ToString());
+
+		// the client's own check: no spins left
+		game.Run("click TurntableAwardScript(Clone)/OnViewOpceration");
+		Assert.Equal("次数已用完!", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click TurntableAwardScript(Clone)/OnBack");
+	}
+}
