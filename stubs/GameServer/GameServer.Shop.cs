@@ -8,7 +8,166 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    // StoreRequest.Type: 0 and 1 the sell/buy-back screen's lists (1 buy-back), 4 the secret-technique
+    // shop's list, 5 and up the shop's menus (json ShopMenuConfig); 2 buys goods, 3 buys back.
+    // StoreResponse.Consume_type: 0 money, 1 gold, 2 secret-technique fragments.
+    private const int STORE_BUY = 2, STORE_BUY_BACK = 3, LIST_BUY_BACK = 1, LIST_CHEATS = 4;
+
+    /// <summary>The goods offered: list type, instance id, item id, name, item type (1: bought one at
+    /// a time), consume type, price, sale price (0: none), stock (0: no limit).</summary>
+    private static readonly object[][] Goods =
+    {
+        new object[] { 5, 101, 2001, "小喇叭", 1, 1, 10, 0, 0 },
+        new object[] { 5, 102, 2002, "经验丹", 2, 1, 20, 15, 20 },
+        new object[] { 7, 103, 2003, "强化石", 2, 0, 1000, 0, 0 },
+        new object[] { LIST_CHEATS, 401, 3001, "孙子兵法", 1, 2, 5, 0, 0 },
+    };
+
+    private partial class Account
+    {
+        /// <summary>Stock left of the limited goods, by instance id.</summary>
+        public Dictionary<int, int> Stock = new Dictionary<int, int>();
+        /// <summary>What the player sold, to buy back (the bag's sale adds to it).</summary>
+        public List<StoreResponse> Sold;
+        /// <summary>The goods bought, as the bag holds them (until the bag's part keeps the bag).</summary>
+        public List<BagResponse> Bought = new List<BagResponse>();
+        public int Fragments;
+    }
+
+    private int nextBagInstance = 5001;
+
     private void AnswerShop(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (account.Sold == null)
+        {
+            account.Sold = new List<StoreResponse> { Good(account, new object[] { LIST_BUY_BACK, 1001, 2004, "旧木剑", 2, 0, 50, 0, 1 }) };
+        }
+        switch (type)
+        {
+            case 59:
+                Store((StoreRequest)request, account, replies);
+                break;
+        }
+    }
+
+    private void Store(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Type != STORE_BUY && request.Type != STORE_BUY_BACK)
+        {
+            StoreListResponse list = new StoreListResponse();
+            list.List_type = request.Type;
+            list.ListStore = new List<StoreResponse>();
+            if (request.Type == LIST_BUY_BACK)
+            {
+                list.ListStore.AddRange(account.Sold);
+            }
+            foreach (object[] row in Goods)
+            {
+                if ((int)row[0] == request.Type)
+                {
+                    list.ListStore.Add(Good(account, row));
+                }
+            }
+            Add(replies, Protocol.ResType_StoreListResponse, list);
+            return;
+        }
+        StoreResponse good = null;
+        if (request.Type == STORE_BUY_BACK)
+        {
+            good = account.Sold.Find(s => s.InstanceID == request.InstanceID);
+        }
+        else
+        {
+            object[] row = System.Array.Find(Goods, g => (int)g[1] == request.InstanceID);
+            good = row == null ? null : Good(account, row);
+        }
+        int num = request.Type == STORE_BUY_BACK ? 1 : request.Num;
+        if (good == null || num < 1 || good.Down)
+        {
+            Warn(replies, "该商品已下架");
+            return;
+        }
+        if (good.Limit && good.Nums < num)
+        {
+            Warn(replies, "商品数量不足");
+            return;
+        }
+        int cost = (good.__isset.sale_consume ? good.Sale_consume : good.Consume) * num;
+        if (good.Consume_type == 2)
+        {
+            if (account.Fragments < cost)
+            {
+                Warn(replies, "秘笈残卷不足");
+                return;
+            }
+            account.Fragments -= cost;
+            Changed(replies, Property.fragment, account.Fragments);
+        }
+        else if (!Pay(account, replies, good.Consume_type == 1 ? cost : 0, good.Consume_type == 0 ? cost : 0))
+        {
+            return;
+        }
+        PutInBag(account, replies, good.ItemDetail, request.Type == STORE_BUY_BACK ? good.Nums : num);
+        if (request.Type == STORE_BUY_BACK)
+        {
+            account.Sold.Remove(good);
+            StoreUpdateResponse gone = new StoreUpdateResponse();
+            gone.Type = LIST_BUY_BACK;
+            gone.InstanceID = good.InstanceID;
+            Add(replies, Protocol.ResType_Store, gone);
+            return;
+        }
+        if (good.Limit)
+        {
+            account.Stock[good.InstanceID] = good.Nums - num;
+            good = Good(account, System.Array.Find(Goods, g => (int)g[1] == request.InstanceID));
+        }
+        Add(replies, Protocol.ResType_StoreUsingResponse, good);
+    }
+
+    private static StoreResponse Good(Account account, object[] row)
+    {
+        ItemDetailResponse item = new ItemDetailResponse();
+        item.ItemId = (int)row[2];
+        item.InstanceID = (int)row[2];
+        item.GoodsName = (string)row[3];
+        item.IconID = (int)row[2];
+        item.Type = (int)row[4];
+        item.Description = (string)row[3] + "，商店出售的物品。";
+        item.Price = (int)row[6];
+        item.IsCanSellNpc = true;
+        StoreResponse good = new StoreResponse();
+        good.InstanceID = (int)row[1];
+        good.ItemDetail = item;
+        good.Consume_type = (int)row[5];
+        good.Consume = (int)row[6];
+        if ((int)row[7] > 0)
+        {
+            good.Sale_consume = (int)row[7];
+            good.Sale = true;
+        }
+        int stock;
+        good.Limit = (int)row[8] > 0 && (int)row[0] != LIST_BUY_BACK;
+        good.Nums = account.Stock.TryGetValue(good.InstanceID, out stock) ? stock : (int)row[8];
+        good.Down = good.Limit && good.Nums == 0;
+        return good;
+    }
+
+    /// <summary>Goods into the player's bag: a stack of the same item grows, else a new stack.</summary>
+    private void PutInBag(Account account, List<KeyValuePair<byte, TBase>> replies, ItemDetailResponse item, int num)
+    {
+        BagResponse bag = account.Bought.Find(b => b.ItemId == item.ItemId);
+        if (bag == null)
+        {
+            bag = new BagResponse();
+            bag.InstanceID = nextBagInstance++;
+            bag.ItemId = item.ItemId;
+            bag.ItemDetail = item;
+            bag.Type = item.Type;
+            bag.Index = (short)account.Bought.Count;
+            account.Bought.Add(bag);
+        }
+        bag.Nums += num;
+        Add(replies, Protocol.ResType_BagUpdate, bag);
     }
 }
