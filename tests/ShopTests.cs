@@ -45,4 +45,54 @@ public class ShopTests : IClassFixture<GameFixture>
 		game.Run("click ShopView(Clone)/OnBack");
 		Assert.Null(game.Text("ShopView(Clone)/labelType"));
 	}
+
+	[Fact]
+	public void TheSecretShopListsItsGoodsAndAsksForANumberToExchange()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons1");
+		Assert.Equal("孙子兵法", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
+		Assert.Equal("兑换", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelBuyName"));
+		game.Run("click ShopItemScript(Clone)/OnBuy");
+		Assert.Equal("孙子兵法兑换", game.Text("TechniqueBuyViewScript(Clone)/labelTitle"));
+		// none chosen on the slider
+		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
+		Assert.Equal("请选择购买数量", game.Dialog());
+		CloseDialog();
+		game.Run("click ShopCheatsViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
+	}
+
+	[Fact]
+	public void RechargeByCardIsAnsweredUnpaidAndLeavesTheGoldAndTheHistoryEmpty()
+	{
+		string gold = game.Text("MainUI(Clone)/labelGold");
+		game.Run("click MainUI(Clone)/OnRecharge", "click FirstVipViewScript(Clone)/OnRecharge");
+		Assert.Equal("神州行充值卡", game.Text("PayViewer(Clone)/grid/PayMenuItem(Clone)/labelName"));
+		Assert.Equal("10元可兑换[ff2400]100[-]个元宝", game.Text("PayViewer(Clone)/labelRate"));
+		game.Run("input PayViewer(Clone)/inputCardNo 1234567890", "input PayViewer(Clone)/inputPassword 9876", "click PayViewer(Clone)/OnPay");
+		Assert.Equal("充值卡10元未到账，请稍后查看充值记录", game.Dialog());
+		CloseDialog();
+		Assert.Equal(gold, game.Text("MainUI(Clone)/labelGold"));
+
+		game.Run("click PayViewer(Clone)/OnPayHelp");
+		Assert.Equal("神州行充值卡", game.Text("PayHelpViewer(Clone)/labelTitle"));
+		game.Run("click PayHelpViewer(Clone)/OnBack", "click PayViewer(Clone)/OnPayLog");
+		Assert.NotNull(Host.Find("PayLogViewer(Clone)"));
+		Assert.Null(Host.Find("PayLogViewer(Clone)/grid/PayLogItem(Clone)"));
+		game.Run("click PayLogViewer(Clone)/OnBack", "click PayViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("PayViewer(Clone)"));
+	}
+
+	[Fact]
+	public void TheFirstRechargeOfferShowsItsGiftAndLeadsToRecharge()
+	{
+		game.Run("click MainUI(Clone)/OnRecharge");
+		Assert.Equal("首次充值任意元宝即可成为VIP1，并领取首充礼包。", game.Text("FirstVipViewScript(Clone)/labelViewInfo"));
+		Assert.Equal("元宝", game.Text("FirstVipViewScript(Clone)/labelItemInfos0"));
+		Assert.Equal("立刻充值", game.Text("FirstVipViewScript(Clone)/labelRecharge"));
+		game.Run("click FirstVipViewScript(Clone)/OnRecharge");
+		Assert.Null(Host.Find("FirstVipViewScript(Clone)"));
+		Assert.NotNull(Host.Find("PayViewer(Clone)"));
+		game.Run("click PayViewer(Clone)/OnBack");
+	}
 }

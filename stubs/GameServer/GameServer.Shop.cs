@@ -20,7 +20,7 @@ public partial class GameServer
         new object[] { 5, 101, 2001, "小喇叭", 1, 1, 10, 0, 0 },
         new object[] { 5, 102, 2002, "经验丹", 2, 1, 20, 15, 20 },
         new object[] { 7, 103, 2003, "强化石", 2, 0, 1000, 0, 0 },
-        new object[] { LIST_CHEATS, 401, 3001, "孙子兵法", 1, 2, 5, 0, 0 },
+        new object[] { LIST_CHEATS, 401, 3001, "孙子兵法", 1, 2, 5, 0, 1 },
     };
 
     private partial class Account
@@ -32,6 +32,8 @@ public partial class GameServer
         /// <summary>The goods bought, as the bag holds them (until the bag's part keeps the bag).</summary>
         public List<BagResponse> Bought = new List<BagResponse>();
         public int Fragments;
+        /// <summary>The recharge history: payments the billing service confirmed (none: it answers unpaid).</summary>
+        public List<string> Payments = new List<string>();
     }
 
     private int nextBagInstance = 5001;
@@ -46,6 +48,9 @@ public partial class GameServer
         {
             case 59:
                 Store((StoreRequest)request, account, replies);
+                break;
+            case 68:
+                Recharge((YeePayRequest)request, account, replies);
                 break;
         }
     }
@@ -82,9 +87,14 @@ public partial class GameServer
             good = row == null ? null : Good(account, row);
         }
         int num = request.Type == STORE_BUY_BACK ? 1 : request.Num;
-        if (good == null || num < 1 || good.Down)
+        if (good == null || good.Down)
         {
             Warn(replies, "该商品已下架");
+            return;
+        }
+        if (num < 1)
+        {
+            Warn(replies, "请选择购买数量");
             return;
         }
         if (good.Limit && good.Nums < num)
@@ -147,7 +157,7 @@ public partial class GameServer
             good.Sale = true;
         }
         int stock;
-        good.Limit = (int)row[8] > 0 && (int)row[0] != LIST_BUY_BACK;
+        good.Limit = (int)row[8] > 0 && (int)row[0] >= 5;
         good.Nums = account.Stock.TryGetValue(good.InstanceID, out stock) ? stock : (int)row[8];
         good.Down = good.Limit && good.Nums == 0;
         return good;
@@ -169,5 +179,21 @@ public partial class GameServer
         }
         bag.Nums += num;
         Add(replies, Protocol.ResType_BagUpdate, bag);
+    }
+
+    // YeePayRequest.PayType: 0 pays with a card, 2 asks for the history.
+    private void Recharge(YeePayRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.PayType == 2)
+        {
+            PayRecordListResponse history = new PayRecordListResponse();
+            history.PayRecordList = new List<string>(account.Payments);
+            Add(replies, Protocol.ResType_PayRecordList, history);
+            return;
+        }
+        // the card goes to the billing service, which the stand-in does not reach: nothing is paid
+        YeePayResponse answer = new YeePayResponse();
+        answer.Content = "充值卡" + request.CardFee + "元未到账，请稍后查看充值记录";
+        Add(replies, Protocol.ResType_YeePay, answer);
     }
 }
