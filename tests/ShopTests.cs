@@ -1,0 +1,98 @@
+using com.think.data.cache.package;
+using Xunit;
+
+// The shop, recharge, VIP, help and exit jobs (96-103) through the host, from the main city.
+[Collection("SocketClient")]
+public class ShopTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public ShopTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void CloseDialog()
+	{
+		if (game.Dialog() != null)
+		{
+			game.Run("click MessageViewScript(Clone)/OnClose");
+		}
+	}
+
+	[Fact]
+	public void TheShopSellsGoodsIntoTheBagForTheirPriceAndWarnsOfTooLittleGold()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		Assert.Equal("热卖商品", game.Text("ShopView(Clone)/labelType"));
+		Assert.Equal("经验丹", game.Text("ShopView(Clone)/gridItem/ShopItem(Clone)/labelName"));
+		string gold = game.Text("ShopView(Clone)/labelGold");
+
+		// the goods' details, then one bought through the number panel at its sale price
+		game.Run("click ShopItem(Clone)/OnInfomation");
+		Assert.Equal("经验丹", game.Text("ShopItemInfomationView(Clone)/labelName"));
+		game.Run("click ShopItemInfomationView(Clone)/OnBack", "click ShopItem(Clone)/OnBuy");
+		Assert.Equal("购买经验丹", game.Text("ShopNumBuyPanelScript(Clone)/mShopTitle"));
+		Assert.Equal("150", game.Text("ShopNumBuyPanelScript(Clone)/mShopPrice2"));
+		game.Run("click ShopNumBuyPanelScript(Clone)/mBuy1");
+		Assert.Equal((int.Parse(gold) - 15).ToString(), game.Text("ShopView(Clone)/labelGold"));
+		Assert.Contains(PackageManager.instance.GetPackageItemByOwnerUserId(0).Bags, g => g.Response.ItemDetail.GoodsName == "经验丹");
+
+		// ten cost more gold than the player has
+		game.Run("click ShopItem(Clone)/OnBuy", "click ShopNumBuyPanelScript(Clone)/mBuy2");
+		Assert.Equal("元宝不足", game.Dialog());
+		CloseDialog();
+		game.Run("click ShopView(Clone)/OnBack");
+		Assert.Null(game.Text("ShopView(Clone)/labelType"));
+	}
+
+	[Fact]
+	public void TheSecretShopListsItsGoodsAndAsksForANumberToExchange()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons1");
+		Assert.Equal("孙子兵法", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
+		Assert.Equal("兑换", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelBuyName"));
+		game.Run("click ShopItemScript(Clone)/OnBuy");
+		Assert.Equal("孙子兵法兑换", game.Text("TechniqueBuyViewScript(Clone)/labelTitle"));
+		// none chosen on the slider
+		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
+		Assert.Equal("请选择购买数量", game.Dialog());
+		CloseDialog();
+		game.Run("click ShopCheatsViewScript(Clone)/OnBack");
+		Assert.Null(game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
+	}
+
+	[Fact]
+	public void RechargeByCardIsAnsweredUnpaidAndLeavesTheGoldAndTheHistoryEmpty()
+	{
+		string gold = game.Text("MainUI(Clone)/labelGold");
+		game.Run("click MainUI(Clone)/OnRecharge", "click FirstVipViewScript(Clone)/OnRecharge");
+		Assert.Equal("神州行充值卡", game.Text("PayViewer(Clone)/grid/PayMenuItem(Clone)/labelName"));
+		Assert.Equal("10元可兑换[ff2400]100[-]个元宝", game.Text("PayViewer(Clone)/labelRate"));
+		game.Run("input PayViewer(Clone)/inputCardNo 1234567890", "input PayViewer(Clone)/inputPassword 9876", "click PayViewer(Clone)/OnPay");
+		Assert.Equal("充值卡10元未到账，请稍后查看充值记录", game.Dialog());
+		CloseDialog();
+		Assert.Equal(gold, game.Text("MainUI(Clone)/labelGold"));
+
+		game.Run("click PayViewer(Clone)/OnPayHelp");
+		Assert.Equal("神州行充值卡", game.Text("PayHelpViewer(Clone)/labelTitle"));
+		game.Run("click PayHelpViewer(Clone)/OnBack", "click PayViewer(Clone)/OnPayLog");
+		Assert.NotNull(Host.Find("PayLogViewer(Clone)"));
+		Assert.Null(Host.Find("PayLogViewer(Clone)/grid/PayLogItem(Clone)"));
+		game.Run("click PayLogViewer(Clone)/OnBack", "click PayViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("PayViewer(Clone)"));
+	}
+
+	[Fact]
+	public void TheFirstRechargeOfferShowsItsGiftAndLeadsToRecharge()
+	{
+		game.Run("click MainUI(Clone)/OnRecharge");
+		Assert.Equal("首次充值任意元宝即可成为VIP1，并领取首充礼包。", game.Text("FirstVipViewScript(Clone)/labelViewInfo"));
+		Assert.Equal("元宝", game.Text("FirstVipViewScript(Clone)/labelItemInfos0"));
+		Assert.Equal("立刻充值", game.Text("FirstVipViewScript(Clone)/labelRecharge"));
+		game.Run("click FirstVipViewScript(Clone)/OnRecharge");
+		Assert.Null(Host.Find("FirstVipViewScript(Clone)"));
+		Assert.NotNull(Host.Find("PayViewer(Clone)"));
+		game.Run("click PayViewer(Clone)/OnBack");
+	}
+}
