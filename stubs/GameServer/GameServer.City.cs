@@ -312,7 +312,7 @@ public partial class GameServer
         Add(replies, Protocol.ResType_SkipHintResponse, activity);
         ChatResponse chat = new ChatResponse();
         chat.ChatType = 1;
-        chat.Content = "欢迎来到" + ServerName;
+        chat.Content = "欢迎来到" + account.Player.ServerName;
         Add(replies, Protocol.ResType_Chat, chat);
     }
 

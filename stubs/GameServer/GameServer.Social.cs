@@ -46,7 +46,7 @@ public partial class GameServer
         if (account.Messages == null)
         {
             account.Messages = new List<ShortMsgResponse>();
-            account.Messages.Add(ShortMsg(0, "欢迎主公来到" + ServerName + "！", 0));
+            account.Messages.Add(ShortMsg(0, "欢迎主公来到" + account.Player.ServerName + "！", 0));
             account.Messages.Add(ShortMsg(ConfirmFriend, "关羽关注了你，是否也关注他？", 90004));
         }
         switch (type)
