@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using com.think.io;
 using com.think.url;
@@ -178,14 +179,16 @@ public static class Host
     }
 
     /// <summary>The active object whose path ("UI Root/child/...") is the given path or ends with it;
-    /// the newest when several do.</summary>
+    /// the newest when several do. Where siblings share a name, "name#2" is the second of them (as
+    /// show prints it), and the name alone the newest.</summary>
     public static GameObject Find(string path)
     {
         path = path.Trim().Trim('/');
         GameObject found = null;
         foreach (KeyValuePair<string, GameObject> o in ActiveObjects())
         {
-            if (path.Length > 0 && (o.Key == path || o.Key.EndsWith("/" + path)))
+            string plain = Regex.Replace(o.Key, "#[0-9]+(?=/|$)", "");
+            if (path.Length > 0 && (o.Key == path || o.Key.EndsWith("/" + path) || plain == path || plain.EndsWith("/" + path)))
             {
                 found = o.Value;
             }
@@ -346,9 +349,23 @@ public static class Host
             return;
         }
         list.Add(new KeyValuePair<string, GameObject>(path, t.gameObject));
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         for (int i = 0; i < t.childCount; i++)
         {
-            Collect(t.GetChild(i), path + "/" + t.GetChild(i).name, list);
+            Transform c = t.GetChild(i);
+            if (!c.gameObject.activeSelf)
+            {
+                continue;
+            }
+            int n;
+            seen.TryGetValue(c.name, out n);
+            seen[c.name] = ++n;
+            bool shared = n > 1;
+            for (int j = i + 1; j < t.childCount && !shared; j++)
+            {
+                shared = t.GetChild(j).name == c.name && t.GetChild(j).gameObject.activeSelf;
+            }
+            Collect(c, path + "/" + c.name + (shared ? "#" + n : ""), list);
         }
     }
 

@@ -58,9 +58,9 @@ public class CityTests : IClassFixture<GameFixture>
 	public void TheFunctionMenuListsTheFunctionsAndTheChallengeHubItsChallenges()
 	{
 		game.Run("click MainViewScript(Clone)/OnFunctionList");
-		Assert.Equal(5, Host.Find("FunctionListViewScript2(Clone)/table").transform.childCount);
-		// the last entry: the challenge hub
-		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
+		Assert.Equal(6, Host.Find("FunctionListViewScript2(Clone)/table").transform.childCount);
+		// the fifth entry: the challenge hub
+		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#5");
 		Assert.Null(Host.Find("FunctionListViewScript2(Clone)"));
 		Assert.Equal("血战", game.Text("ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)/labelName"));
 		Assert.Equal(3, Host.Find("ChallengleViewScript(Clone)/grid").transform.childCount);
