@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 // The main city's jobs (10-17) through the host as the user types them, against the server stand-in:
@@ -42,6 +43,12 @@ public class CityTests : IClassFixture<GameFixture>
 		Assert.Equal("升级校场", game.Text("BuildInfoViewScript(Clone)/labelUpgradeName"));
 		game.Run("click BuildInfoViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("BuildInfoViewScript(Clone)/labels0"));
+		// the HUD's left button: the city's resources
+		game.Run("click MainUI(Clone)/leftButtons0");
+		Transform rows = Host.Find("CityInfoViewScript(Clone)/grid").transform;
+		Assert.Equal(4, rows.childCount);
+		Assert.StartsWith("兵力 : ", rows.GetChild(1).GetComponentInChildren<UILabel>().text);
+		game.Run("click CityInfoViewScript(Clone)/OnBack");
 	}
 
 	[Fact]
