@@ -99,19 +99,29 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void AnInvitedAdviserGoesToFightInPlaceOfTheOneWhoFought()
+	public void AnAdviserIsInvitedForHisSilverAndGoesToFight()
 	{
 		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)";
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
-		Assert.Equal("庞统", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
-		string fought = row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"";
-		string fighting = row + "/labelName \"庞统\"\n" + row + "/button/labelButtonName \"出战\"";
-		Assert.DoesNotContain(fought, GameFixture.Screen());
-		Assert.Contains(fighting, GameFixture.Screen());
+		Assert.Equal("司马懿", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+		Assert.Equal("邀请", game.Text("gridAdvisers/Adviser3Item(Clone)/button/labelButtonName"));
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 
 		game.Run("click gridAdvisers/Adviser3Item(Clone)/button");
-		Assert.Contains(fought, GameFixture.Screen());
-		Assert.DoesNotContain(fighting, GameFixture.Screen());
+		Assert.Equal("司马懿", game.Text("AdviserInfomationView(Clone)/labelName"));
+		Assert.Equal("银币5000", game.Text("AdviserInfomationView(Clone)/tableCondition/AdviserConditionItem(Clone)/label"));
+
+		game.Run("click AdviserInfomationView(Clone)/buttonGet");
+		Assert.Null(game.Text("AdviserInfomationView(Clone)/labelName"));
+		Assert.Equal("司马懿", game.Text("AdviserShowView(Clone)/labelName"));
+		Assert.Equal((money - 5000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Contains(row + "/labelName \"徐庶\"\n" + row + " click:", GameFixture.Screen());
+
+		// the invited one fights: he loses his button, the one who fought gets it back
+		game.Run("click AdviserShowView(Clone)/OnToFight");
+		Assert.Null(game.Text("AdviserShowView(Clone)/labelName"));
+		Assert.Contains(row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"", GameFixture.Screen());
+		Assert.DoesNotContain(row + "/labelName \"司马懿\"\n" + row + "/button", GameFixture.Screen());
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
 	}

@@ -266,7 +266,7 @@ public partial class GameServer
     {
         if (account.Advisers == null)
         {
-            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(3, "司马懿", 0, 5000), Adviser(4, "诸葛亮", 0, 50000), Adviser(2, "庞统", 1, 0) };
+            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(2, "庞统", 1, 0), Adviser(4, "诸葛亮", 0, 50000), Adviser(3, "司马懿", 0, 5000) };
         }
         ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
         if (request.Type != 0 && a == null)

@@ -8,7 +8,7 @@
 //                      field takes the rest of the line); for a GameObject/Component field, the name
 //                      of its child(ren) (as scripts look children up by name); "." is the object
 //                      itself, ".." its parent (a button's receiver), or their component of the field's type;
-//                      "holder/name" puts them under a child named holder (made where none is yet)
+//                      "holder/name" puts them under a child named holder (made where none is yet; holders nest)
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -224,8 +224,8 @@ namespace UnityEngine
             else
             {
                 string named = s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name;
-                int slash = named.IndexOf('/');
-                if (slash > 0)
+                int slash;
+                while ((slash = named.IndexOf('/')) > 0)
                 {
                     Transform holder = parent.transform.Find(named.Substring(0, slash));
                     parent = holder != null ? holder.gameObject : Fill(parent, named.Substring(0, slash), typeof(GameObject), null) as GameObject;
