@@ -75,6 +75,15 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click StrategyViewScript(Clone)/stragtes1/OnLevelUp");
 		Assert.Equal("知识点不够，无法升级", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("1级", game.Text("StrategyViewScript(Clone)/stragtes1/labelLv"));
+
+		// knowledge bought with all the tokens (20, five knowledge each), then none are left to buy with
+		game.Run("click StrategyViewScript(Clone)/buttonToken");
+		Assert.Equal("花费[e2e2e2]20[-]军令，购买[71c800]100[-]知识", game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
+		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
+		Assert.Equal((technique - 30 + 100).ToString(), game.Text("StrategyViewScript(Clone)/labelTechnique"));
+		game.Run("click StrategyViewScript(Clone)/buttonToken");
+		Assert.Equal("军令不足，无法兑换", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
 		game.Run("click StrategyViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("StrategyViewScript(Clone)/labelTechnique"));
 	}

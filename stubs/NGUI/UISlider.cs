@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UISlider: holds a value between 0 and 1; a change sends
+// Stand-in for NGUI's UISlider: holds a value between 0 and 1; a change, and its start, sends
 // functionName(value) to eventReceiver.
 using UnityEngine;
 
@@ -8,6 +8,11 @@ public class UISlider : MonoBehaviour
 	public string functionName = "OnSliderChange";
 
 	float mValue = 1f;
+
+	void Start()
+	{
+		NGUITools.Send(eventReceiver, functionName, mValue);
+	}
 
 	public float sliderValue
 	{
