@@ -45,10 +45,10 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		string level = game.Text("KnowledgeViewScript(Clone)/labelLevels0");
 		int n = int.Parse(level.Substring(3, level.IndexOf('/') - 3));
 
-		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades0");
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrade1");
 		Assert.Equal("Lv." + (n + 1) + "/10", game.Text("KnowledgeViewScript(Clone)/labelLevels0"));
 
-		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades2");
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrade3");
 		Assert.Equal("政绩值不足", game.Dialog());
 		Assert.Equal("Lv.1/10", game.Text("KnowledgeViewScript(Clone)/labelLevels2"));
 		CloseDialog();

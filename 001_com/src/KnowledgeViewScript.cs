@@ -12,18 +12,11 @@ public class KnowledgeViewScript : SceneViewer
 	public UILabel[] labelNames;
 	public UILabel[] labelLevels;
 	public UILabel[] labelIntros;
-	public UIButtonEventScript[] buttonUpgrades;
 	private List<ClanKnowledgeResponse> knowledges;
 
 	protected override void _OnStart ()
 	{
 		base._OnStart ();
-		for (int i = 0; i < buttonUpgrades.Length; i++)
-		{
-			buttonUpgrades[i].receiver = gameObject;
-			buttonUpgrades[i].functionName = "OnUpgrade";
-			buttonUpgrades[i].keyEvent = i + 1;
-		}
 		RequestWrapper rw;
 		RequestFactory.GetPlayerKnowledgeRequest(out rw);
 		QueueCache.instance.sendRequest(rw);
