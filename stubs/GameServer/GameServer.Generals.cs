@@ -89,6 +89,8 @@ public partial class GameServer
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        // a new player's knowledge value (knowledge), knowledge points (strategies) and dragon souls
+        // (unique skills), set before entering sends the player
         if (!account.Player.__isset.knowledge_value)
         {
             account.Player.Knowledge_value = 100;
