@@ -320,6 +320,8 @@ public partial class GameServer
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        // a new player's knowledge value (knowledge), knowledge points (strategies) and dragon souls
+        // (unique skills), set before entering sends the player
         if (!account.Player.__isset.knowledge_value)
         {
             account.Player.Knowledge_value = 100;
@@ -497,7 +499,7 @@ public partial class GameServer
     {
         if (account.Advisers == null)
         {
-            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(3, "司马懿", 0, 5000), Adviser(4, "诸葛亮", 0, 50000), Adviser(2, "庞统", 1, 0) };
+            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(2, "庞统", 1, 0), Adviser(4, "诸葛亮", 0, 50000), Adviser(3, "司马懿", 0, 5000) };
         }
         ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
         if (request.Type != 0 && a == null)
