@@ -31,6 +31,15 @@ public class ItemsTests : IClassFixture<GameFixture>
 		return null;
 	}
 
+	/// <summary>Puts the item with that icon on the general where it is still in the open bag.</summary>
+	private void Wear(int icon)
+	{
+		if (CellOf(icon) != null)
+		{
+			game.Run("click " + CellOf(icon) + "/PackageItemDataViewScript(Clone)", "click ItemDetailViewScript(Clone)/buttons0");
+		}
+	}
+
 	[Fact]
 	public void TheBagShowsTheItemsEquipsUsesSellsAndWarnsWhenGoldIsShortForMoreCells()
 	{
@@ -49,7 +58,15 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("4", game.Text(CellOf(30001) + "/PackageItemDataViewScript(Clone)/num"));
 		Assert.Equal((money + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
 
-		// the sword: its details, then on the general's weapon cell
+		// the sword (taken off first where another test put it on): its details, then on the
+		// general's weapon cell
+		if (CellOf(20001) == null)
+		{
+			game.Run("click PackageViewScript(Clone)/body-0/PackageItemDataViewScript(Clone)");
+			Assert.Equal("卸下", game.Text("ItemDetailViewScript(Clone)/labelButton1"));
+			game.Run("click ItemDetailViewScript(Clone)/buttons1");
+			Assert.Null(Host.Find("PackageViewScript(Clone)/body-0/PackageItemDataViewScript(Clone)"));
+		}
 		game.Run("click " + CellOf(20001) + "/PackageItemDataViewScript(Clone)");
 		Assert.Equal("铁剑", game.Text("ItemDetailViewScript(Clone)/labelName"));
 		Assert.Equal("装备", game.Text("ItemDetailViewScript(Clone)/labelButton0"));
@@ -109,9 +126,8 @@ public class ItemsTests : IClassFixture<GameFixture>
 	{
 		// the armour on the general, then its upgrade action opens the forge
 		game.Run("click MainUI(Clone)/bottomButtons0");
-		game.Run("click " + CellOf(20002) + "/PackageItemDataViewScript(Clone)",
-			"click ItemDetailViewScript(Clone)/buttons0",
-			"click PackageViewScript(Clone)/body-1/PackageItemDataViewScript(Clone)");
+		Wear(20002);
+		game.Run("click PackageViewScript(Clone)/body-1/PackageItemDataViewScript(Clone)");
 		Assert.Equal("升级", game.Text("ItemDetailViewScript(Clone)/labelButton0"));
 		game.Run("click ItemDetailViewScript(Clone)/buttons0");
 		Assert.Null(Host.Find("PackageViewScript(Clone)"));
@@ -132,6 +148,38 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click " + info + "buttonProduction");
 		Assert.True(Host.Find(info + "spriteCheckMack0").activeSelf);
 		Assert.Equal("铁甲", game.Text(info + "labelAttributes10"));
+
+		game.Run("click FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ProductionViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void WashingOpensTheSwordForGoldWashesItsTroughAndShowsTheLevelTheArmourNeeds()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		Wear(20001);
+		Wear(20002);
+		game.Run("click PackageViewScript(Clone)/body-0/PackageItemDataViewScript(Clone)",
+			"click ItemDetailViewScript(Clone)/buttons0");
+		string info = "ProductionViewScript(Clone)/itemInfo/";
+		Assert.Equal("50", game.Text(info + "labelUnlockCost"));
+
+		// opened for its gold after the client's question: the server's trough, the success screen
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + info + "btnUnlockXiLian");
+		Assert.Contains("50", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.Equal((gold - 50).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.NotNull(Host.Find("KaiGuangChengGongViewer(Clone)"));
+		Assert.Equal("物攻+2(20)", game.Text(info + "goXiLian/labelItems0"));
+		Assert.True(Host.RunUntil(() => Host.Find("KaiGuangChengGongViewer(Clone)") == null, 5f), GameFixture.Screen());
+		game.Run("click " + info + "OnXiLian");
+		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
+
+		// the armour: the client's own check of the player's level keeps it locked
+		game.Run("click ProductionViewScript(Clone)/equipUpdate/grid/item1");
+		Assert.Equal("10级开启", game.Text(info + "labelUnlockLevel"));
+		Assert.Null(Host.Find(info + "btnUnlockXiLian"));
 
 		game.Run("click FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ProductionViewScript(Clone)"));

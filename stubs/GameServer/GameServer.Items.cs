@@ -60,6 +60,12 @@ public partial class GameServer
         if (detail.Type == 1)
         {
             SetIntensify(detail);
+            // washing opens for its price in gold; the armours from player level 10
+            detail.EquipWashBase = new EquipWashBaseResponse();
+            detail.EquipWashBase.ConsumeGold = detail.Price;
+            detail.EquipWashBase.MinPlayerLvl = detail.BodyPart == 1 ? 10 : 1;
+            detail.EquipWashBase.EquipWashTroughResponseList = new List<EquipWashTroughResponse>();
+            detail.EquipWashBase.UpgradeLimitPrompt = "";
         }
         BagResponse item = new BagResponse();
         item.ItemId = itemId;
@@ -89,6 +95,9 @@ public partial class GameServer
                 break;
             case 41:
                 Forge((EquipmentSynthesizeRequest)request, account, replies);
+                break;
+            case 95:
+                Wash((EquipmentWashRequest)request, account, replies);
                 break;
         }
     }
@@ -301,6 +310,61 @@ public partial class GameServer
         item.ItemDetail = made.ItemDetail;
         ItemsChanged(replies, new List<BagResponse> { stones }, stones.Nums == 0 ? ITEM_DELETED : ITEM_CHANGED);
         ItemsChanged(replies, new List<BagResponse> { item }, ITEM_CHANGED);
+    }
+
+    /// <summary>Type 0: the wash's settings; 1: an equipment opened for washing (its gold), with one
+    /// trough of attack; 2: a wash, the troughs not locked gain 2 up to their reference.</summary>
+    private void Wash(EquipmentWashRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        EquipmentWashResponse washed = new EquipmentWashResponse();
+        washed.ResType = request.ReqType;
+        if (request.ReqType == 0)
+        {
+            washed.EquipmentWashBaseDataResponse = new EquipmentWashBaseDataResponse();
+            washed.EquipmentWashBaseDataResponse.BatchWashMinVip = 5;
+            washed.EquipmentWashBaseDataResponse.LockTroughGoodNum = 1;
+            Add(replies, Protocol.ResType_EquipmentWash, washed);
+            return;
+        }
+        BagResponse item = account.Items.Find(i => i.InstanceID == request.InstanceId);
+        EquipWashBaseResponse wash = item == null || item.ItemDetail.EquipWashBase == null ? null : item.ItemDetail.EquipWashBase;
+        if (wash == null || request.ReqType > 2 || (request.ReqType == 2) != (wash.IsOpen == 1))
+        {
+            Warn(replies, "该装备不能洗炼");
+            return;
+        }
+        if (request.ReqType == 1)
+        {
+            if (account.Player.PlayerLevel < wash.MinPlayerLvl || !Pay(account, replies, wash.ConsumeGold, 0))
+            {
+                return;
+            }
+            wash.IsOpen = 1;
+            wash.Levle = 1;
+            EquipWashTroughResponse trough = new EquipWashTroughResponse();
+            trough.Index = 0;
+            trough.AttributeIndex = ATTR_ATTACK;
+            trough.CurValue = 2;
+            trough.Color = 1;
+            trough.ReferenceValue = "20";
+            wash.EquipWashTroughResponseList.Add(trough);
+            washed.EquipmentWashOpenResponse = new EquipmentWashOpenResponse();
+            washed.EquipmentWashOpenResponse.InstanceId = item.InstanceID;
+            washed.EquipmentWashOpenResponse.BagResponse = item;
+        }
+        else
+        {
+            foreach (EquipWashTroughResponse trough in wash.EquipWashTroughResponseList)
+            {
+                if (request.LockTrough == null || !request.LockTrough.Contains(trough.Index))
+                {
+                    trough.CurValue = System.Math.Min(trough.CurValue + 2, int.Parse(trough.ReferenceValue));
+                }
+            }
+            washed.EquipmentNormalWashResponse = new EquipmentNormalWashResponse();
+            washed.EquipmentNormalWashResponse.BagResponse = item;
+        }
+        Add(replies, Protocol.ResType_EquipmentWash, washed);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
