@@ -184,4 +184,32 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ProductionViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void TheMerchantsSellOrdnanceForMoneyTheNextOneComesAndADarkOneWarns()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons2");
+		string view = "WeiPaiViewScript(Clone)/";
+		Assert.Equal("商人甲", game.Text(view + "weipaiShangren0/labelName"));
+		Assert.Equal("2000", game.Text(view + "weipaiShangren1/labelMoney"));
+		long money = long.Parse(game.Text(view + "labelMoney"));
+
+		// bought from the first merchant: the ordnance in the list, its price paid, the next one met
+		game.Run("click " + view + "weipaiShangren0/OnPressWeiPai");
+		Assert.Equal("白牌", game.Text(view + "table/WeiPaiItemInfo_G_Script(Clone)/labelName"));
+		Assert.Equal((money - 1000).ToString(), game.Text(view + "labelMoney"));
+		Assert.Equal(1f, Host.Find(view + "weipaiShangren1/scriptIcon").GetComponent<UISprite>().alpha);
+
+		// sold again: gone, its price back
+		game.Run("click " + view + "table/WeiPaiItemInfo_G_Script(Clone)/OnPressWeiPaiItem");
+		Assert.Equal("获得金钱:500", game.Text(view + "tableTxt/MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(Host.Find(view + "table/WeiPaiItemInfo_G_Script(Clone)"));
+		Assert.Equal((money - 500).ToString(), game.Text(view + "labelMoney"));
+
+		// a merchant not met yet: the server's warning
+		game.Run("click " + view + "weipaiShangren4/OnPressWeiPai");
+		Assert.Equal("这位商人不在", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
 }

@@ -22,6 +22,9 @@ public partial class GameServer
     private partial class Account
     {
         public List<BagResponse> Items;
+        /// <summary>The ordnance bought from the merchants, and which merchants are met (the first always).</summary>
+        public List<OrdnanceBagResponse> Ordnance = new List<OrdnanceBagResponse>();
+        public bool[] Merchants = { true, false, false, false, false };
         /// <summary>The bag's open cells.</summary>
         public int OpenCells = 8;
     }
@@ -98,6 +101,23 @@ public partial class GameServer
                 break;
             case 95:
                 Wash((EquipmentWashRequest)request, account, replies);
+                break;
+            case 43:
+                Ordnance((PlayerOrdnanceRequest)request, account, replies);
+                break;
+            case 44:
+                PlayerOrdnanceBagRequest bagRequest = (PlayerOrdnanceBagRequest)request;
+                PlayerOrdnanceBagResponse ordnance = new PlayerOrdnanceBagResponse();
+                ordnance.Type = bagRequest.Type;
+                ordnance.Size = 16;
+                ordnance.Next_size = "";
+                ordnance.PlayerOrdnanceBag = account.Ordnance.FindAll(o => bagRequest.Type == 1 ? o.ContainerType == 1 : o.GeneralId == bagRequest.GeneralId && o.ContainerType != 1);
+                ordnance.OrdnanceBusinessman = new Dictionary<byte, OrdnanceBusinessmanResponse>();
+                for (byte i = 0; i < merchantNames.Length; i++)
+                {
+                    ordnance.OrdnanceBusinessman[i] = Merchant(account, i);
+                }
+                Add(replies, Protocol.ResType_PlayerOrdnanceBag, ordnance);
                 break;
         }
     }
@@ -365,6 +385,98 @@ public partial class GameServer
             washed.EquipmentNormalWashResponse.BagResponse = item;
         }
         Add(replies, Protocol.ResType_EquipmentWash, washed);
+    }
+
+    private static readonly string[] merchantNames = { "商人甲", "商人乙", "商人丙", "商人丁", "商人戊" };
+    private static readonly string[] ordnanceNames = { "白牌", "绿牌", "蓝牌", "紫牌", "橙牌" };
+
+    private static OrdnanceBusinessmanResponse Merchant(Account account, byte index)
+    {
+        OrdnanceBusinessmanResponse merchant = new OrdnanceBusinessmanResponse();
+        merchant.Index = index;
+        merchant.Name = merchantNames[index];
+        merchant.Money = 1000 * (index + 1);
+        merchant.Icon = 70001 + index;
+        merchant.IsLight = account.Merchants[index];
+        return merchant;
+    }
+
+    /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
+    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold.</summary>
+    private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Type == 1)
+        {
+            OrdnanceBagResponse sold = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType == 1);
+            if (sold == null)
+            {
+                Warn(replies, "伟牌不存在");
+                return;
+            }
+            account.Ordnance.Remove(sold);
+            account.Player.Money += sold.OrdnanceDetail.Price;
+            DeletePlayerOrdnanceResponse deleted = new DeletePlayerOrdnanceResponse();
+            deleted.ContainerType = 1;
+            deleted.Index = sold.Index;
+            deleted.InstanceId = sold.InstanceId;
+            deleted.IsPickup = false;
+            Add(replies, Protocol.ResType_DelPlayerOrdnance, deleted);
+            Changed(replies, Property.money, account.Player.Money);
+            return;
+        }
+        byte index = request.OrdnanceBusinessman;
+        if (request.Type != 0 || index >= merchantNames.Length || !account.Merchants[index])
+        {
+            Warn(replies, "这位商人不在");
+            return;
+        }
+        if (account.Ordnance.FindAll(o => o.ContainerType == 1).Count >= 16)
+        {
+            Warn(replies, "空间已满");
+            return;
+        }
+        if (!Pay(account, replies, 0, Merchant(account, index).Money))
+        {
+            return;
+        }
+        account.Merchants[index] = index == 0;
+        if (index + 1 < merchantNames.Length)
+        {
+            account.Merchants[index + 1] = true;
+        }
+        OrdnanceDetailResponse detail = new OrdnanceDetailResponse();
+        detail.InstanceId = nextItemInstance++;
+        detail.Name = ordnanceNames[index];
+        detail.Level = 1;
+        detail.Trait = (byte)(index + 1);
+        detail.IconId = 71001 + index;
+        detail.Description = "";
+        detail.Price = 500 * (index + 1);
+        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (index + 1) } };
+        OrdnanceBagResponse bought = new OrdnanceBagResponse();
+        bought.InstanceId = detail.InstanceId;
+        bought.UserId = account.Player.User_id;
+        bought.OrdnanceId = 71001 + index;
+        bought.Index = (short)account.Ordnance.Count;
+        bought.ContainerType = 1;
+        bought.OrdnanceDetail = detail;
+        account.Ordnance.Add(bought);
+        OrdnanceBagResponse added = new OrdnanceBagResponse();
+        added.InstanceId = bought.InstanceId;
+        added.UserId = bought.UserId;
+        added.OrdnanceId = bought.OrdnanceId;
+        added.Index = bought.Index;
+        added.ContainerType = 1;
+        added.OrdnanceDetail = detail;
+        added.OrdnanceBusinessman = new Dictionary<byte, bool>();
+        for (byte i = 0; i < merchantNames.Length; i++)
+        {
+            if (account.Merchants[i])
+            {
+                added.OrdnanceBusinessman[i] = true;
+            }
+        }
+        Add(replies, Protocol.ResType_AddOrdnanceBag, added);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
