@@ -36,7 +36,6 @@ public class UICheckbox : MonoBehaviour
 
 	void OnClick()
 	{
-
 		if (!enabled) return;
 		NGUITools.CallbackNotify(Notify);
 		if (mChecked && radioButtonRoot != null && !optionCanBeNone) return;
