@@ -1,7 +1,8 @@
 // Stand-in for the game's server, items: the part of GameServer (see GameServer.cs) that answers
 // the requests of the bag, equipment and ordnance (jobs 35-41). Each player keeps its items: those
 // of the bag (GeneralID 0, Index its cell) and those its generals wear (GeneralID the general's
-// General_id, Index the body part). A new player starts with a sword, money bags and stones.
+// General_id, Index the body part), and its ordnance and the ordnance merchants it has met. A new
+// player starts with a sword, an armour, money bags and stones.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;
@@ -22,6 +23,9 @@ public partial class GameServer
     private partial class Account
     {
         public List<BagResponse> Items;
+        /// <summary>The ordnance bought from the merchants, and which merchants are met (the first always).</summary>
+        public List<OrdnanceBagResponse> Ordnance = new List<OrdnanceBagResponse>();
+        public bool[] Merchants = { true, false, false, false, false };
         /// <summary>The bag's open cells.</summary>
         public int OpenCells = 8;
     }
@@ -60,6 +64,12 @@ public partial class GameServer
         if (detail.Type == 1)
         {
             SetIntensify(detail);
+            // washing opens for its price in gold; the armours from player level 10
+            detail.EquipWashBase = new EquipWashBaseResponse();
+            detail.EquipWashBase.ConsumeGold = detail.Price;
+            detail.EquipWashBase.MinPlayerLvl = detail.BodyPart == 1 ? 10 : 1;
+            detail.EquipWashBase.EquipWashTroughResponseList = new List<EquipWashTroughResponse>();
+            detail.EquipWashBase.UpgradeLimitPrompt = "";
         }
         BagResponse item = new BagResponse();
         item.ItemId = itemId;
@@ -89,6 +99,26 @@ public partial class GameServer
                 break;
             case 41:
                 Forge((EquipmentSynthesizeRequest)request, account, replies);
+                break;
+            case 95:
+                Wash((EquipmentWashRequest)request, account, replies);
+                break;
+            case 43:
+                Ordnance((PlayerOrdnanceRequest)request, account, replies);
+                break;
+            case 44:
+                PlayerOrdnanceBagRequest bagRequest = (PlayerOrdnanceBagRequest)request;
+                PlayerOrdnanceBagResponse ordnance = new PlayerOrdnanceBagResponse();
+                ordnance.Type = bagRequest.Type;
+                ordnance.Size = 16;
+                ordnance.Next_size = "";
+                ordnance.PlayerOrdnanceBag = account.Ordnance.FindAll(o => bagRequest.Type == 1 ? o.ContainerType == 1 : o.GeneralId == bagRequest.GeneralId && o.ContainerType != 1);
+                ordnance.OrdnanceBusinessman = new Dictionary<byte, OrdnanceBusinessmanResponse>();
+                for (byte i = 0; i < merchantNames.Length; i++)
+                {
+                    ordnance.OrdnanceBusinessman[i] = Merchant(account, i);
+                }
+                Add(replies, Protocol.ResType_PlayerOrdnanceBag, ordnance);
                 break;
         }
     }
@@ -301,6 +331,153 @@ public partial class GameServer
         item.ItemDetail = made.ItemDetail;
         ItemsChanged(replies, new List<BagResponse> { stones }, stones.Nums == 0 ? ITEM_DELETED : ITEM_CHANGED);
         ItemsChanged(replies, new List<BagResponse> { item }, ITEM_CHANGED);
+    }
+
+    /// <summary>Type 0: the wash's settings; 1: an equipment opened for washing (its gold), with one
+    /// trough of attack; 2: a wash, the troughs not locked gain 2 up to their reference.</summary>
+    private void Wash(EquipmentWashRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        EquipmentWashResponse washed = new EquipmentWashResponse();
+        washed.ResType = request.ReqType;
+        if (request.ReqType == 0)
+        {
+            washed.EquipmentWashBaseDataResponse = new EquipmentWashBaseDataResponse();
+            washed.EquipmentWashBaseDataResponse.BatchWashMinVip = 5;
+            washed.EquipmentWashBaseDataResponse.LockTroughGoodNum = 1;
+            Add(replies, Protocol.ResType_EquipmentWash, washed);
+            return;
+        }
+        BagResponse item = account.Items.Find(i => i.InstanceID == request.InstanceId);
+        EquipWashBaseResponse wash = item == null || item.ItemDetail.EquipWashBase == null ? null : item.ItemDetail.EquipWashBase;
+        if (wash == null || request.ReqType > 2 || (request.ReqType == 2) != (wash.IsOpen == 1))
+        {
+            Warn(replies, "该装备不能洗炼");
+            return;
+        }
+        if (request.ReqType == 1)
+        {
+            if (account.Player.PlayerLevel < wash.MinPlayerLvl || !Pay(account, replies, wash.ConsumeGold, 0))
+            {
+                return;
+            }
+            wash.IsOpen = 1;
+            wash.Levle = 1;
+            EquipWashTroughResponse trough = new EquipWashTroughResponse();
+            trough.Index = 0;
+            trough.AttributeIndex = ATTR_ATTACK;
+            trough.CurValue = 2;
+            trough.Color = 1;
+            trough.ReferenceValue = "20";
+            wash.EquipWashTroughResponseList.Add(trough);
+            washed.EquipmentWashOpenResponse = new EquipmentWashOpenResponse();
+            washed.EquipmentWashOpenResponse.InstanceId = item.InstanceID;
+            washed.EquipmentWashOpenResponse.BagResponse = item;
+        }
+        else
+        {
+            foreach (EquipWashTroughResponse trough in wash.EquipWashTroughResponseList)
+            {
+                if (request.LockTrough == null || !request.LockTrough.Contains(trough.Index))
+                {
+                    trough.CurValue = System.Math.Min(trough.CurValue + 2, int.Parse(trough.ReferenceValue));
+                }
+            }
+            washed.EquipmentNormalWashResponse = new EquipmentNormalWashResponse();
+            washed.EquipmentNormalWashResponse.BagResponse = item;
+        }
+        Add(replies, Protocol.ResType_EquipmentWash, washed);
+    }
+
+    private static readonly string[] merchantNames = { "商人甲", "商人乙", "商人丙", "商人丁", "商人戊" };
+    private static readonly string[] ordnanceNames = { "白牌", "绿牌", "蓝牌", "紫牌", "橙牌" };
+
+    private static OrdnanceBusinessmanResponse Merchant(Account account, byte index)
+    {
+        OrdnanceBusinessmanResponse merchant = new OrdnanceBusinessmanResponse();
+        merchant.Index = index;
+        merchant.Name = merchantNames[index];
+        merchant.Money = 1000 * (index + 1);
+        merchant.Icon = 70001 + index;
+        merchant.IsLight = account.Merchants[index];
+        return merchant;
+    }
+
+    /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
+    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold.</summary>
+    private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Type == 1)
+        {
+            OrdnanceBagResponse sold = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType == 1);
+            if (sold == null)
+            {
+                Warn(replies, "伟牌不存在");
+                return;
+            }
+            account.Ordnance.Remove(sold);
+            account.Player.Money += sold.OrdnanceDetail.Price;
+            DeletePlayerOrdnanceResponse deleted = new DeletePlayerOrdnanceResponse();
+            deleted.ContainerType = 1;
+            deleted.Index = sold.Index;
+            deleted.InstanceId = sold.InstanceId;
+            deleted.IsPickup = false;
+            Add(replies, Protocol.ResType_DelPlayerOrdnance, deleted);
+            Changed(replies, Property.money, account.Player.Money);
+            return;
+        }
+        byte index = request.OrdnanceBusinessman;
+        if (request.Type != 0 || index >= merchantNames.Length || !account.Merchants[index])
+        {
+            Warn(replies, "这位商人不在");
+            return;
+        }
+        if (account.Ordnance.FindAll(o => o.ContainerType == 1).Count >= 16)
+        {
+            Warn(replies, "空间已满");
+            return;
+        }
+        if (!Pay(account, replies, 0, Merchant(account, index).Money))
+        {
+            return;
+        }
+        account.Merchants[index] = index == 0;
+        if (index + 1 < merchantNames.Length)
+        {
+            account.Merchants[index + 1] = true;
+        }
+        OrdnanceDetailResponse detail = new OrdnanceDetailResponse();
+        detail.InstanceId = nextItemInstance++;
+        detail.Name = ordnanceNames[index];
+        detail.Level = 1;
+        detail.Trait = (byte)(index + 1);
+        detail.IconId = 71001 + index;
+        detail.Description = "";
+        detail.Price = 500 * (index + 1);
+        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (index + 1) } };
+        OrdnanceBagResponse bought = new OrdnanceBagResponse();
+        bought.InstanceId = detail.InstanceId;
+        bought.UserId = account.Player.User_id;
+        bought.OrdnanceId = 71001 + index;
+        bought.Index = (short)account.Ordnance.Count;
+        bought.ContainerType = 1;
+        bought.OrdnanceDetail = detail;
+        account.Ordnance.Add(bought);
+        OrdnanceBagResponse added = new OrdnanceBagResponse();
+        added.InstanceId = bought.InstanceId;
+        added.UserId = bought.UserId;
+        added.OrdnanceId = bought.OrdnanceId;
+        added.Index = bought.Index;
+        added.ContainerType = 1;
+        added.OrdnanceDetail = detail;
+        added.OrdnanceBusinessman = new Dictionary<byte, bool>();
+        for (byte i = 0; i < merchantNames.Length; i++)
+        {
+            if (account.Merchants[i])
+            {
+                added.OrdnanceBusinessman[i] = true;
+            }
+        }
+        Add(replies, Protocol.ResType_AddOrdnanceBag, added);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
