@@ -74,7 +74,8 @@ public class CacheTests
 		GameObject root = (GameObject)UnityEngine.Object.Instantiate(Resources.BuildPrefab("UI Root", "SceneManager"));
 		SceneManager.Instance.defaultSceneId = 0;
 		PlayerDetailInfo panel = Screen<PlayerDetailInfo>("PlayerDetailInfo");
-		panel.Response = new QueryPlayerDetailResponse { User_id = 77, Name = "Liu" };
+		// an icon of its own: the icon cache outlives the games of other test classes
+		panel.Response = new QueryPlayerDetailResponse { User_id = 77, Name = "Liu", Icon = 77 };
 		FriendManager.instance.regist(panel, false);
 		// ResType_FriendListResponse, then ResType_FriendResponse: now followed
 		FriendManager.instance.InitFriendList(new List<FriendResponse>(), 0);
@@ -94,11 +95,34 @@ public class CacheTests
 	{
 		ShortMsgBtnScript button = Screen<ShortMsgBtnScript>("ShortMsgBtnScript");
 		MessageManager.instance.regist(button);
+		// the messages a game of another test class left in the box count too
+		int kept = button.mMsgCnt.text == "" ? 0 : int.Parse(button.mMsgCnt.text);
+		Box box = new Box();
+		MessageManager.instance.regist(box);
 		// ResType_ShortMsg, then ResType_ShortMsgList
 		MessageManager.instance.acceptMessage(MessageType.SHORTMSG, new ShortMsgResponse { MsgID = 1, MsgContent = "hello" });
-		Assert.Equal("1", button.mMsgCnt.text);
+		Assert.Equal((kept + 1).ToString(), button.mMsgCnt.text);
 		MessageManager.instance.acceptMessage(MessageType.SHORTMSG, new List<TBase> { new ShortMsgResponse { MsgID = 2 }, new ShortMsgResponse { MsgID = 3 } });
-		Assert.Equal("3", button.mMsgCnt.text);
+		Assert.Equal((kept + 3).ToString(), button.mMsgCnt.text);
 		MessageManager.instance.unregist(button);
+		MessageManager.instance.unregist(box);
+		// the box is left as it was, for the games of other test classes
+		box.Items.RemoveRange(0, kept);
+		box.Items.ForEach(MessageManager.instance.removeMessage);
+	}
+
+	private class Box : MessageListener
+	{
+		public readonly List<MessageItem> Items = new List<MessageItem>();
+
+		public MessageType getMessageType()
+		{
+			return MessageType.SHORTMSG;
+		}
+
+		public void OnMessage(MessageItem message)
+		{
+			Items.Add(message);
+		}
 	}
 }

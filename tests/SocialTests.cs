@@ -93,15 +93,21 @@ public class SocialTests : IClassFixture<GameFixture>
 		{
 			texts.Add(t.Find("ContentLbl").GetComponent<UILabel>().text);
 		}
-		Assert.Equal(new[] { "关羽关注了你，是否也关...", "欢迎主公来到本机一服！..." }, texts.OrderBy(x => x));
+		Assert.Contains("关羽关注了你，是否也关...", texts);
+		Assert.Contains("欢迎主公来到本机一服！...", texts);
 
 		// each message opens in the dialog and leaves the box; the player's one follows him on Apply
+		// (the box also keeps what the games of other test classes were sent: their warnings are closed)
 		texts.Clear();
 		while (Host.Find(row) != null)
 		{
 			game.Run("click " + row + "/OpenMessage");
 			texts.Add(game.Text("DialogViewScript(Clone)/labelDesc"));
 			game.Run("click DialogViewScript(Clone)/OnApply");
+			while (game.Dialog() != null)
+			{
+				game.Run("click MessageViewScript(Clone)/OnClose");
+			}
 		}
 		Assert.Contains("关羽关注了你，是否也关注他？", texts);
 		Assert.Contains("欢迎主公来到本机一服！", texts);
@@ -115,5 +121,42 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("你已关注该玩家", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose", "click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
+	}
+
+	[Fact]
+	public void TheAnnouncementsTheServerSentOpenAfterEnteringAndClose()
+	{
+		Assert.True(Host.RunUntil(() => Host.Find("AnnouncementViewer2(Clone)/labelTempContent") != null, 5f), GameFixture.Screen());
+		Assert.Equal("天下大事", game.Text("AnnouncementViewer2(Clone)/labelTitle"));
+		Assert.Equal("今日20点开放攻城战，请各位主公做好准备。", game.Text("AnnouncementViewer2(Clone)/labelTempContent"));
+		game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		Assert.Null(Host.Find("AnnouncementViewer2(Clone)"));
+	}
+
+	[Fact]
+	public void TheEventDialogLeadsOnAndAConfirmationIsAskedAndAnswered()
+	{
+		// the story event on the main city's activity entry, its button to the message box
+		game.Run("click MainUI(Clone)/aItem/OnFunction");
+		Assert.Equal("主公请留步", game.Text("DialogEventViewScript(Clone)/labelTitle"));
+		Assert.Equal("前往", game.Text("DialogEventViewScript(Clone)/labelButton"));
+		game.Run("click DialogEventViewScript(Clone)/OnOperation");
+		Assert.Null(Host.Find("DialogEventViewScript(Clone)"));
+		Assert.NotNull(Host.Find("ShortMsgViewScript(Clone)"));
+		game.Run("click ShortMsgViewScript(Clone)/OnBack");
+
+		// more friend places: the server asks, Cancel sends nothing, Apply pays 10 gold
+		const string friends = "ChatView(Clone)/FriendScript(Clone)";
+		game.Run("click MainUI(Clone)/OnChat", "click FrameWorkViewScript(Clone)/navipanes3");
+		string[] count = game.Text(friends + "/labelPlayerGuanZhu").Split('/');
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + friends + "/AddMaxFocusOnNum");
+		Assert.Equal("花费10元宝增加10个关注上限，是否继续？", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnCanel");
+		Assert.Equal(string.Join("/", count), game.Text(friends + "/labelPlayerGuanZhu"));
+		game.Run("click " + friends + "/AddMaxFocusOnNum", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal(count[0] + "/" + (int.Parse(count[1]) + 10), game.Text(friends + "/labelPlayerGuanZhu"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 	}
 }

@@ -59,6 +59,28 @@ public partial class GameServer
                 ShortMsgListResponse messages = new ShortMsgListResponse();
                 messages.ShortMsgResponseList = new List<ShortMsgResponse>(account.Messages);
                 Add(replies, Protocol.ResType_ShortMsgList, messages);
+                SystemAnnouncesResponse announces = new SystemAnnouncesResponse();
+                announces.Content = "今日20点开放攻城战，请各位主公做好准备。";
+                announces.AllServerContent = "[{\"title\":\"双倍经验\",\"message\":\"本周末全服双倍经验。\"}]";
+                announces.NewServerContent = "[{\"title\":\"新服冲级\",\"message\":\"开服七日内君主等级前十名有奖。\"}]";
+                Add(replies, Protocol.ResType_SystemAnnounces, announces);
+                WarningResponse notice = new WarningResponse();
+                notice.Type = 2;
+                notice.WarningContent = "欢迎" + account.Player.UserName + "主公来到" + ServerName;
+                Add(replies, Protocol.ResType_Warning, notice);
+                // a story event on the main city's activity entry, its button leading to the message box
+                SkipHintResponse hint = new SkipHintResponse();
+                hint.Id = 8001;
+                hint.Type = 1;
+                hint.Level = 1;
+                hint.Title = "主公请留步";
+                hint.Content = "关羽有话托人带给主公，请到消息中查看。";
+                hint.ButtonName = "前往";
+                hint.General_name = "貂蝉";
+                hint.Outside_icon = 1;
+                hint.Inside_icon = 1;
+                hint.Ui_id = 60311;
+                Add(replies, Protocol.ResType_SkipHintResponse, hint);
                 Add(replies, Protocol.ResType_Chat, Chat(90001, 0, ChatWorld, "赵云：今晚一起攻城，城门下集合"));
                 Add(replies, Protocol.ResType_Chat, Chat(90002, 0, ChatWorld, "貂蝉：新来的主公，欢迎！"));
                 break;

@@ -6,7 +6,8 @@
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name)
+//                      of its child(ren) (as scripts look children up by name); "field = .." refers
+//                      to the object above instead (the nearest one carrying the field's type)
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -161,6 +162,7 @@ namespace UnityEngine
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (s != null && s.values != null && s.values.Length == 3 && s.values[2] == "..") { f.SetValue(script, Above(script.transform.parent, ft)); continue; }
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
@@ -182,6 +184,15 @@ namespace UnityEngine
                     else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+        }
+
+        // The object above that a "field = .." line refers to: the parent for a GameObject field, else
+        // the nearest one up carrying a component of the field's type.
+        static object Above(Transform t, Type ft)
+        {
+            if (t == null || ft == typeof(GameObject)) return t == null ? null : t.gameObject;
+            Component c = t.GetComponent(ft);
+            return c != null ? c : Above(t.parent, ft);
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
