@@ -44,6 +44,12 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("君主等级达到15级以后才能发言", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("hello", game.Text("ChatView(Clone)/input"));
 
+		// a face picked from the face screen goes on the end of the line
+		game.Run("click ChatView(Clone)/OnFace", "click ChatFaceView(Clone)/table/ChatFaceItemView(Clone)");
+		Assert.Null(Host.Find("ChatFaceView(Clone)"));
+		Assert.Equal(6, game.Text("ChatView(Clone)/input").Length);
+		Assert.StartsWith("hello", game.Text("ChatView(Clone)/input"));
+
 		game.Run("click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
 	}
@@ -60,6 +66,8 @@ public class SocialTests : IClassFixture<GameFixture>
 		// a line to the selected friend comes back in the conversation
 		game.Run("input " + friends + "/input 明天见", "click " + friends + "/OnSubmit");
 		Assert.Equal("明天见", game.Text(friends + "/currentSelectionFriend/chatGrid/chat999/labelChat"));
+		// and in the main city's chat ticker, after the lines before it
+		Assert.True(Host.RunUntil(() => game.Text("MainUI(Clone)/labelChat") == "明天见", 10f), GameFixture.Screen());
 
 		// follow a player by name: a new row and the count
 		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 貂蝉", "click FriendAddView(Clone)/OnSubmit");
