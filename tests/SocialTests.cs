@@ -44,6 +44,13 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("君主等级达到15级以后才能发言", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("hello", game.Text("ChatView(Clone)/input"));
 
+		// a line's menu follows its sender
+		game.Run("click ChatView(Clone)/table/ChatItem9998", "click ChatMenuView(Clone)/btnAddFriend");
+		Assert.Null(Host.Find("ChatMenuView(Clone)"));
+		game.Run("click FrameWorkViewScript(Clone)/navipanes3");
+		Assert.Contains("貂蝉", Rows("ChatView(Clone)/FriendScript(Clone)/gridFriends"));
+		game.Run("click FrameWorkViewScript(Clone)/navipanes2");
+
 		// a face picked from the face screen goes on the end of the line
 		game.Run("click ChatView(Clone)/OnFace", "click ChatFaceView(Clone)/table/ChatFaceItemView(Clone)");
 		Assert.Null(Host.Find("ChatFaceView(Clone)"));
@@ -69,9 +76,9 @@ public class SocialTests : IClassFixture<GameFixture>
 		// and in the main city's chat ticker, after the lines before it
 		Assert.True(Host.RunUntil(() => game.Text("MainUI(Clone)/labelChat") == "明天见", 10f), GameFixture.Screen());
 
-		// follow a player by name: a new row and the count
-		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 貂蝉", "click FriendAddView(Clone)/OnSubmit");
-		Assert.Contains("貂蝉", Rows(friends + "/gridFriends"));
+		// follow a player by name (he leaves the black list): a new row and the count
+		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 张飞", "click FriendAddView(Clone)/OnSubmit");
+		Assert.Contains("张飞", Rows(friends + "/gridFriends"));
 		Assert.Equal(int.Parse(count.Split('/')[0]) + 1 + "/" + count.Split('/')[1], game.Text(friends + "/labelPlayerGuanZhu"));
 
 		// a name nobody has: the server's warning
@@ -79,13 +86,19 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("该玩家不存在", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
-		// the black list: a player taken off it after the confirmation
+		// the selected friend onto the black list, after the confirmation
+		game.Run("click " + friends + "/currentSelectionFriend/btnBlack");
+		Assert.Equal("你确定要将该好友拖入黑名单吗?", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.DoesNotContain("赵云", Rows(friends + "/gridFriends"));
+
+		// the black list: he alone is on it, and is taken off it after the confirmation
 		game.Run("click " + friends + "/BlakFriendList");
-		Assert.Equal("张飞", game.Text("FriendBlackListView(Clone)/grid/FriendItem(Clone)/labelName"));
+		Assert.Equal(new[] { "赵云" }, Rows("FriendBlackListView(Clone)/grid"));
 		game.Run("click FriendBlackListView(Clone)/grid/FriendItem(Clone)");
 		Assert.Equal("是否把该玩家从黑名单移除？", game.Text("DialogViewScript(Clone)/labelDesc"));
 		game.Run("click DialogViewScript(Clone)/OnApply");
-		Assert.Null(Host.Find("FriendBlackListView(Clone)/grid/FriendItem(Clone)"));
+		Assert.Empty(Rows("FriendBlackListView(Clone)/grid"));
 
 		game.Run("click FriendBlackListView(Clone)/OnBack", "click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
