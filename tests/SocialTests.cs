@@ -44,6 +44,19 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("君主等级达到15级以后才能发言", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("hello", game.Text("ChatView(Clone)/input"));
 
+		// a line's menu follows its sender
+		game.Run("click ChatView(Clone)/table/ChatItem9998", "click ChatMenuView(Clone)/btnAddFriend");
+		Assert.Null(Host.Find("ChatMenuView(Clone)"));
+		game.Run("click FrameWorkViewScript(Clone)/navipanes3");
+		Assert.Contains("貂蝉", Rows("ChatView(Clone)/FriendScript(Clone)/gridFriends"));
+		game.Run("click FrameWorkViewScript(Clone)/navipanes2");
+
+		// a face picked from the face screen goes on the end of the line
+		game.Run("click ChatView(Clone)/OnFace", "click ChatFaceView(Clone)/table/ChatFaceItemView(Clone)");
+		Assert.Null(Host.Find("ChatFaceView(Clone)"));
+		Assert.Equal(6, game.Text("ChatView(Clone)/input").Length);
+		Assert.StartsWith("hello", game.Text("ChatView(Clone)/input"));
+
 		game.Run("click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
 	}
@@ -60,10 +73,12 @@ public class SocialTests : IClassFixture<GameFixture>
 		// a line to the selected friend comes back in the conversation
 		game.Run("input " + friends + "/input 明天见", "click " + friends + "/OnSubmit");
 		Assert.Equal("明天见", game.Text(friends + "/currentSelectionFriend/chatGrid/chat999/labelChat"));
+		// and in the main city's chat ticker, after the lines before it
+		Assert.True(Host.RunUntil(() => game.Text("MainUI(Clone)/labelChat") == "明天见", 10f), GameFixture.Screen());
 
-		// follow a player by name: a new row and the count
-		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 貂蝉", "click FriendAddView(Clone)/OnSubmit");
-		Assert.Contains("貂蝉", Rows(friends + "/gridFriends"));
+		// follow a player by name (he leaves the black list): a new row and the count
+		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 张飞", "click FriendAddView(Clone)/OnSubmit");
+		Assert.Contains("张飞", Rows(friends + "/gridFriends"));
 		Assert.Equal(int.Parse(count.Split('/')[0]) + 1 + "/" + count.Split('/')[1], game.Text(friends + "/labelPlayerGuanZhu"));
 
 		// a name nobody has: the server's warning
@@ -71,13 +86,19 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("该玩家不存在", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
-		// the black list: a player taken off it after the confirmation
+		// the selected friend onto the black list, after the confirmation
+		game.Run("click " + friends + "/currentSelectionFriend/btnBlack");
+		Assert.Equal("你确定要将该好友拖入黑名单吗?", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.DoesNotContain("赵云", Rows(friends + "/gridFriends"));
+
+		// the black list: he alone is on it, and is taken off it after the confirmation
 		game.Run("click " + friends + "/BlakFriendList");
-		Assert.Equal("张飞", game.Text("FriendBlackListView(Clone)/grid/FriendItem(Clone)/labelName"));
+		Assert.Equal(new[] { "赵云" }, Rows("FriendBlackListView(Clone)/grid"));
 		game.Run("click FriendBlackListView(Clone)/grid/FriendItem(Clone)");
 		Assert.Equal("是否把该玩家从黑名单移除？", game.Text("DialogViewScript(Clone)/labelDesc"));
 		game.Run("click DialogViewScript(Clone)/OnApply");
-		Assert.Null(Host.Find("FriendBlackListView(Clone)/grid/FriendItem(Clone)"));
+		Assert.Empty(Rows("FriendBlackListView(Clone)/grid"));
 
 		game.Run("click FriendBlackListView(Clone)/OnBack", "click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
@@ -93,15 +114,21 @@ public class SocialTests : IClassFixture<GameFixture>
 		{
 			texts.Add(t.Find("ContentLbl").GetComponent<UILabel>().text);
 		}
-		Assert.Equal(new[] { "关羽关注了你，是否也关...", "欢迎主公来到本机一服！..." }, texts.OrderBy(x => x));
+		Assert.Contains("关羽关注了你，是否也关...", texts);
+		Assert.Contains("欢迎主公来到本机一服！...", texts);
 
 		// each message opens in the dialog and leaves the box; the player's one follows him on Apply
+		// (the box also keeps what the games of other test classes were sent: their warnings are closed)
 		texts.Clear();
 		while (Host.Find(row) != null)
 		{
 			game.Run("click " + row + "/OpenMessage");
 			texts.Add(game.Text("DialogViewScript(Clone)/labelDesc"));
 			game.Run("click DialogViewScript(Clone)/OnApply");
+			while (game.Dialog() != null)
+			{
+				game.Run("click MessageViewScript(Clone)/OnClose");
+			}
 		}
 		Assert.Contains("关羽关注了你，是否也关注他？", texts);
 		Assert.Contains("欢迎主公来到本机一服！", texts);
@@ -115,5 +142,42 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("你已关注该玩家", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose", "click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ChatView(Clone)"));
+	}
+
+	[Fact]
+	public void TheAnnouncementsTheServerSentOpenAfterEnteringAndClose()
+	{
+		Assert.True(Host.RunUntil(() => Host.Find("AnnouncementViewer2(Clone)/labelTempContent") != null, 5f), GameFixture.Screen());
+		Assert.Equal("天下大事", game.Text("AnnouncementViewer2(Clone)/labelTitle"));
+		Assert.Equal("今日20点开放攻城战，请各位主公做好准备。", game.Text("AnnouncementViewer2(Clone)/labelTempContent"));
+		game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		Assert.Null(Host.Find("AnnouncementViewer2(Clone)"));
+	}
+
+	[Fact]
+	public void TheEventDialogLeadsOnAndAConfirmationIsAskedAndAnswered()
+	{
+		// the story event on the main city's activity entry, its button to the message box
+		game.Run("click MainUI(Clone)/aItem/OnFunction");
+		Assert.Equal("主公请留步", game.Text("DialogEventViewScript(Clone)/labelTitle"));
+		Assert.Equal("前往", game.Text("DialogEventViewScript(Clone)/labelButton"));
+		game.Run("click DialogEventViewScript(Clone)/OnOperation");
+		Assert.Null(Host.Find("DialogEventViewScript(Clone)"));
+		Assert.NotNull(Host.Find("ShortMsgViewScript(Clone)"));
+		game.Run("click ShortMsgViewScript(Clone)/OnBack");
+
+		// more friend places: the server asks, Cancel sends nothing, Apply pays 10 gold
+		const string friends = "ChatView(Clone)/FriendScript(Clone)";
+		game.Run("click MainUI(Clone)/OnChat", "click FrameWorkViewScript(Clone)/navipanes3");
+		string[] count = game.Text(friends + "/labelPlayerGuanZhu").Split('/');
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + friends + "/AddMaxFocusOnNum");
+		Assert.Equal("花费10元宝增加10个关注上限，是否继续？", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnCanel");
+		Assert.Equal(string.Join("/", count), game.Text(friends + "/labelPlayerGuanZhu"));
+		game.Run("click " + friends + "/AddMaxFocusOnNum", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal(count[0] + "/" + (int.Parse(count[1]) + 10), game.Text(friends + "/labelPlayerGuanZhu"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 	}
 }
