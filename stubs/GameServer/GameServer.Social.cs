@@ -66,7 +66,7 @@ public partial class GameServer
                 Add(replies, Protocol.ResType_SystemAnnounces, announces);
                 WarningResponse notice = new WarningResponse();
                 notice.Type = 2;
-                notice.WarningContent = "欢迎" + account.Player.UserName + "主公来到" + ServerName;
+                notice.WarningContent = "欢迎" + account.Player.UserName + "主公来到" + account.Player.ServerName;
                 Add(replies, Protocol.ResType_Warning, notice);
                 // a story event on the main city's activity entry, its button leading to the message box
                 SkipHintResponse hint = new SkipHintResponse();
