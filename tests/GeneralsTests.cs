@@ -22,7 +22,7 @@ public class GeneralsTests : IClassFixture<GameFixture>
 	{
 		OpenFormation();
 		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
-		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		Assert.NotNull(game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
 
 		game.Run("click " + Formation + "/matrix0/GeneralListItem-0", "click " + Formation + "/OnGeneralAttribute");
 		Assert.Equal("刘备", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
@@ -44,15 +44,15 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
 
 		// a general dragged from the list into a cell is there when the formation opens again
+		string moved = game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName");
 		game.Run("drag GeneralsListScript(Clone)/grid/GeneralListItem-a " + Formation + "/matrix1", "click " + Formation + "/OnBack");
 		OpenFormation();
-		Assert.Equal("关羽", game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
-		Assert.Null(game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		Assert.Equal(moved, game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
 
 		// and back into the list
 		game.Run("drag " + Formation + "/matrix1/GeneralListItem-1 GeneralsListScript(Clone)", "click " + Formation + "/OnBack");
 		OpenFormation();
-		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		Assert.Null(game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
 		game.Run("click " + Formation + "/OnBack");
 	}
 
@@ -93,7 +93,8 @@ public class GeneralsTests : IClassFixture<GameFixture>
 
 		// a general chosen shows the experience it lacks; at the player's level it may not train
 		game.Run("click TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a");
-		Assert.Equal("关羽[ffd88b]升级还需经验：[00ff00]100[-]", game.Text("TrainSelectView(Clone)/labelGeneralExp"));
+		string chosen = game.Text("TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a/labelName");
+		Assert.Equal(chosen + "[ffd88b]升级还需经验：[00ff00]100[-]", game.Text("TrainSelectView(Clone)/labelGeneralExp"));
 		game.Run("click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
 		Assert.Equal("该武将已达等级上限无法训练", game.Text("MoveUpAlphaTip(Clone)/label"));
 		game.Run("click TrainSelectView(Clone)/OnBack", "click TrainView(Clone)/OnBack");
@@ -123,5 +124,34 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click " + investiture + "/buttonCulture");
 		Assert.Equal("刘备", game.Text("CultureViewScript(Clone)/clutrueAttribute/transGeneral/GeneralListItem-0/labelName"));
 		game.Run("click CultureViewScript(Clone)/OnBack", "click " + investiture + "/OnBack");
+	}
+
+	[Fact]
+	public void ARecruitedGeneralJoinsTheListForItsPrice()
+	{
+		// the formation's tab 点将: the candidates, face up
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes4");
+		const string recruit = "GeneralRecruitViewScript(Clone)";
+		Host.RunUntil(() => false, 1f);
+		Assert.Equal("2 / 5", game.Text(recruit + "/labelTeamNum"));
+		Assert.NotEqual("", game.Text(recruit + "/grid/GeneralRecruitItemScript(Clone)/labelGeneralName"));
+
+		// new candidates for jade, which a new player has none of: the server's warning
+		game.Run("click " + recruit + "/buttonUpdate");
+		Assert.Equal("玉石不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// the cards turn and shuffle, one is turned up; it joins for its price
+		game.Run("click " + recruit + "/buttonRecruit");
+		Host.RunUntil(() => false, 3f);
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/OnSelectionGeneral",
+			"click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/objFunctionButtons/buttonRecruit");
+		Assert.Equal("3 / 5", game.Text(recruit + "/labelTeamNum"));
+		Assert.Equal("9000", game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + recruit + "/OnBack");
+		OpenFormation();
+		Assert.Equal("张飞", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		game.Run("click " + Formation + "/OnBack");
 	}
 }

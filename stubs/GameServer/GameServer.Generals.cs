@@ -16,6 +16,10 @@ public partial class GameServer
         /// <summary>Retrains so far, and the last retrain's new points (power, skill, magic) not yet kept.</summary>
         public int Retrains;
         public int[] Retrained;
+        /// <summary>The recruit screen's candidates, the one turned up (0: none), how many were drawn, the
+        /// player's jade.</summary>
+        public List<GeneralResponse> Candidates;
+        public int Picked, Draws, Jade;
         /// <summary>The training sites (request 35).</summary>
         public List<PlayerTrainResponse> TrainSites;
     }
@@ -32,6 +36,21 @@ public partial class GameServer
                 GeneralListResponse generals = new GeneralListResponse();
                 generals.GeneralList = account.Generals;
                 Add(replies, Protocol.ResType_GeneralList, generals);
+                // the recruit screen's numbers, among the player's own (the client keeps only those it had on entering)
+                if (account.Player.AttributeList == null)
+                {
+                    account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
+                }
+                if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.recruitGeneralSize))
+                {
+                    foreach (Property property in new[] { Property.recruitGeneralSize, Property.recruit_money })
+                    {
+                        UpdatePlayerAttributeResponse number = new UpdatePlayerAttributeResponse();
+                        number.Attribute_id = (byte)property;
+                        number.Attribute_value = property == Property.recruitGeneralSize ? RecruitTeam : account.Jade;
+                        account.Player.AttributeList.Add(number);
+                    }
+                }
                 break;
             case 26:
                 RecruitGeneralRequest recruit = (RecruitGeneralRequest)request;
@@ -50,10 +69,88 @@ public partial class GameServer
             case 35:
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
+            case 70:
+                Recruit((PlayerRecruitGeneralRequest)request, account, replies);
+                break;
             case 84:
                 Investiture((InvestitureRequest)request, account, replies);
                 break;
         }
+    }
+
+    /// <summary>The generals the recruit screen draws from; a recruit's price in silver; a new list's
+    /// price in jade or gold; how many generals a player may have.</summary>
+    private static readonly string[] Recruits = { "张飞", "赵云", "马超", "黄忠", "诸葛亮", "庞统", "魏延" };
+    private const int RecruitPrice = 1000, RecruitJade = 10, RecruitGold = 5, RecruitTeam = 5;
+
+    /// <summary>Request 70: type 0 the candidates, 1 new candidates (use type 1 jade, 2 gold), 2 the
+    /// card turned up, 3 it joins the player for its price, 4 it is sent away.</summary>
+    private void Recruit(PlayerRecruitGeneralRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Candidates == null || request.Type == 1)
+        {
+            if (request.Type == 1 && request.Use_type == 1 && account.Jade < RecruitJade)
+            {
+                Warn(replies, "玉石不足");
+                return;
+            }
+            if (request.Type == 1 && request.Use_type != 1 && !Pay(account, replies, RecruitGold, 0))
+            {
+                return;
+            }
+            account.Jade -= request.Type == 1 && request.Use_type == 1 ? RecruitJade : 0;
+            account.Candidates = new List<GeneralResponse>();
+            for (int i = 0; i < 5; i++)
+            {
+                int kind = (account.Draws++ % Recruits.Length);
+                GeneralResponse candidate = NewGeneral(account, 2001 + kind, Recruits[kind], 255);
+                candidate.Recruit_price = RecruitPrice;
+                account.Candidates.Add(candidate);
+            }
+            account.Picked = 0;
+        }
+        GeneralResponse picked = account.Candidates.Find(g => g.General_id == account.Picked);
+        if (request.Type == 2 && picked == null)
+        {
+            picked = account.Candidates[account.Draws % account.Candidates.Count];
+            account.Picked = picked.General_id;
+        }
+        else if (request.Type == 3 || request.Type == 4)
+        {
+            if (picked == null || picked.General_id != request.General_id)
+            {
+                Warn(replies, "请先点将");
+                return;
+            }
+            if (request.Type == 3 && (account.Generals.Count >= RecruitTeam || !Pay(account, replies, 0, picked.Recruit_price)))
+            {
+                if (account.Generals.Count >= RecruitTeam)
+                {
+                    Warn(replies, "武将数量已满");
+                }
+                return;
+            }
+            account.Candidates.Remove(picked);
+            if (request.Type == 3)
+            {
+                account.Generals.Add(picked);
+                RecruitGeneralResponse joined = new RecruitGeneralResponse();
+                joined.General_id = picked.General_id;
+                joined.IsRecruit = true;
+                joined.IsSuccess = true;
+                joined.General = picked;
+                Add(replies, Protocol.ResType_RecruitGeneral, joined);
+            }
+        }
+        PlayerRecruitGeneralResponse answer = new PlayerRecruitGeneralResponse();
+        answer.Type = request.Type;
+        answer.GeneralList = account.Candidates;
+        answer.Recruit_state = request.Type >= 3 ? 2 : account.Picked != 0 ? 1 : 0;
+        answer.GeneralId = account.Picked;
+        answer.Refresh_consume = RecruitJade;
+        answer.Refresh_gold = RecruitGold;
+        Changed(replies, Property.recruit_money, account.Jade);
+        Add(replies, Protocol.ResType_PlayerRecruitGeneral, answer);
     }
 
     /// <summary>The investiture ranks; the next one asks for 25 plus 10 a rank of the general's
