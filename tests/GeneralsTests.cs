@@ -126,6 +126,17 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click CultureViewScript(Clone)/OnBack", "click " + investiture + "/OnBack");
 	}
 
+	/// <summary>On the recruit screen: new cards for gold, turned and shuffled, one of them turned up.</summary>
+	private void TurnUpACard()
+	{
+		const string recruit = "GeneralRecruitViewScript(Clone)";
+		game.Run("click " + recruit + "/mCheckYunBao", "click " + recruit + "/buttonUpdate");
+		Host.RunUntil(() => false, 1f);
+		game.Run("click " + recruit + "/buttonRecruit");
+		Host.RunUntil(() => false, 3f);
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/OnSelectionGeneral");
+	}
+
 	[Fact]
 	public void ARecruitedGeneralJoinsTheListForItsPrice()
 	{
@@ -134,7 +145,8 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes4");
 		const string recruit = "GeneralRecruitViewScript(Clone)";
 		Host.RunUntil(() => false, 1f);
-		Assert.Equal("2 / 5", game.Text(recruit + "/labelTeamNum"));
+		int team = int.Parse(game.Text(recruit + "/labelTeamNum").Split('/')[0]);
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 		Assert.NotEqual("", game.Text(recruit + "/grid/GeneralRecruitItemScript(Clone)/labelGeneralName"));
 
 		// new candidates for jade, which a new player has none of: the server's warning
@@ -142,16 +154,47 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("玉石不足", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
 
-		// the cards turn and shuffle, one is turned up; it joins for its price
-		game.Run("click " + recruit + "/buttonRecruit");
-		Host.RunUntil(() => false, 3f);
-		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/OnSelectionGeneral",
-			"click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/objFunctionButtons/buttonRecruit");
-		Assert.Equal("3 / 5", game.Text(recruit + "/labelTeamNum"));
-		Assert.Equal("9000", game.Text("MainUI(Clone)/labelMoney"));
+		// new cards for gold; they turn and shuffle, one is turned up; it joins for its price
+		TurnUpACard();
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/objFunctionButtons/buttonRecruit");
+		Assert.Equal((team + 1) + " / 5", game.Text(recruit + "/labelTeamNum"));
+		Assert.Equal("" + (money - 1000), game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click " + recruit + "/OnBack");
+	}
+
+	[Fact]
+	public void AGeneralSentAwayGivesGeneralSoulsThatTheExchangeTakesAndADismissedOneLeaves()
+	{
+		// on the recruit tab, a card turned up is sent away: general souls
 		OpenFormation();
-		Assert.Equal("张飞", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes4");
+		const string recruit = "GeneralRecruitViewScript(Clone)";
+		Host.RunUntil(() => false, 1f);
+		TurnUpACard();
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/objFunctionButtons/buttonDismiss");
+
+		// the exchange screen: its generals for general souls
+		game.Run("click " + recruit + "/buttonExchange");
+		const string exchange = "RecruitViewScript(Clone)";
+		const string offer = exchange + "/grid/RecruitListViewScript(Clone)/grid/RecruitItemViewScript(Clone)";
+		Assert.Equal("典韦", game.Text(offer + "/labelName"));
+		int team = int.Parse(game.Text(exchange + "/labelGroupInfo").Split('/')[0]);
+		game.Run("click " + offer + "/ubeRecruit");
+		Assert.Equal((team + 1) + "/5", game.Text(exchange + "/labelGroupInfo"));
+		Assert.Equal("0", game.Text(exchange + "/labelPrestige"));
+
+		// once more: the player has it already
+		game.Run("click " + offer + "/ubeRecruit");
+		Assert.Equal("已有这个武将", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + exchange + "/OnBack");
+
+		// in the formation, a general out of it is dismissed
+		OpenFormation();
+		game.Run("click GeneralsListScript(Clone)/grid/GeneralListItem-a");
+		Assert.Equal("解雇", game.Text(Formation + "/labelArrage"));
+		string name = game.Text(Formation + "/labelGeneralName");
+		game.Run("click " + Formation + "/OnArrage");
+		Assert.NotEqual(name, game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
 		game.Run("click " + Formation + "/OnBack");
 	}
 }

@@ -17,9 +17,9 @@ public partial class GameServer
         public int Retrains;
         public int[] Retrained;
         /// <summary>The recruit screen's candidates, the one turned up (0: none), how many were drawn, the
-        /// player's jade.</summary>
+        /// player's jade and general souls.</summary>
         public List<GeneralResponse> Candidates;
-        public int Picked, Draws, Jade;
+        public int Picked, Draws, Jade, Souls;
         /// <summary>The training sites (request 35).</summary>
         public List<PlayerTrainResponse> TrainSites;
     }
@@ -43,21 +43,33 @@ public partial class GameServer
                 }
                 if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.recruitGeneralSize))
                 {
-                    foreach (Property property in new[] { Property.recruitGeneralSize, Property.recruit_money })
+                    foreach (Property property in new[] { Property.recruitGeneralSize, Property.recruit_money, Property.general_soul })
                     {
                         UpdatePlayerAttributeResponse number = new UpdatePlayerAttributeResponse();
                         number.Attribute_id = (byte)property;
-                        number.Attribute_value = property == Property.recruitGeneralSize ? RecruitTeam : account.Jade;
+                        number.Attribute_value = property == Property.recruitGeneralSize ? RecruitTeam : property == Property.recruit_money ? account.Jade : account.Souls;
                         account.Player.AttributeList.Add(number);
                     }
                 }
                 break;
             case 26:
                 RecruitGeneralRequest recruit = (RecruitGeneralRequest)request;
+                if (recruit.IsRecruit)
+                {
+                    Exchange(recruit.General_id, account, replies);
+                    break;
+                }
+                GeneralResponse dismissed = FindGeneral(account, recruit.General_id);
+                if (dismissed == null || dismissed.Cell < 9 || account.Generals.Count == 1)
+                {
+                    Warn(replies, dismissed == null ? "没有这个武将" : "上阵的武将不能解雇");
+                    break;
+                }
+                account.Generals.Remove(dismissed);
                 RecruitGeneralResponse recruited = new RecruitGeneralResponse();
                 recruited.General_id = recruit.General_id;
-                recruited.IsRecruit = recruit.IsRecruit;
-                recruited.IsSuccess = false;
+                recruited.IsRecruit = false;
+                recruited.IsSuccess = true;
                 Add(replies, Protocol.ResType_RecruitGeneral, recruited);
                 break;
             case 29:
@@ -83,10 +95,65 @@ public partial class GameServer
     private static readonly string[] Recruits = { "张飞", "赵云", "马超", "黄忠", "诸葛亮", "庞统", "魏延" };
     private const int RecruitPrice = 1000, RecruitJade = 10, RecruitGold = 5, RecruitTeam = 5;
 
+    /// <summary>The generals offered for general souls (the exchange screen), and their price.</summary>
+    private static readonly string[] Exchanges = { "吕布", "貂蝉", "典韦" };
+    private const int ExchangeSouls = 10, DismissSouls = 10;
+
+    /// <summary>The exchange screen's generals, each with its price among its attributes.</summary>
+    private List<GeneralResponse> ExchangeList(Account account)
+    {
+        List<GeneralResponse> list = new List<GeneralResponse>();
+        for (int i = 0; i < Exchanges.Length; i++)
+        {
+            GeneralResponse offer = NewGeneral(account, 3001 + i, Exchanges[i], 255);
+            UpdateGeneralAttributeResponse price = new UpdateGeneralAttributeResponse();
+            price.General_id = offer.General_id;
+            price.Attribute_id = (byte)com.think.data.cache.general.GeneralAttributeType.exchangePrice;
+            price.Attribute_value = ExchangeSouls;
+            offer.AttributeList.Add(price);
+            list.Add(offer);
+        }
+        return list;
+    }
+
+    /// <summary>A general of the exchange screen joins the player for its general souls.</summary>
+    private void Exchange(int generalId, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse offer = ExchangeList(account).Find(g => g.General_id == generalId);
+        if (offer == null || FindGeneral(account, generalId) != null || account.Generals.Count >= RecruitTeam || account.Souls < ExchangeSouls)
+        {
+            Warn(replies, offer == null ? "没有这个武将" : FindGeneral(account, generalId) != null ? "已有这个武将" : account.Generals.Count >= RecruitTeam ? "武将数量已满" : "将魂不足");
+            return;
+        }
+        account.Souls -= ExchangeSouls;
+        Changed(replies, Property.general_soul, account.Souls);
+        account.Generals.Add(offer);
+        RecruitGeneralResponse joined = new RecruitGeneralResponse();
+        joined.General_id = offer.General_id;
+        joined.IsRecruit = true;
+        joined.IsSuccess = true;
+        joined.General = offer;
+        Add(replies, Protocol.ResType_RecruitGeneral, joined);
+    }
+
     /// <summary>Request 70: type 0 the candidates, 1 new candidates (use type 1 jade, 2 gold), 2 the
-    /// card turned up, 3 it joins the player for its price, 4 it is sent away.</summary>
+    /// card turned up, 3 it joins the player for its price, 4 it is sent away (for general souls), 5 the exchange
+    /// screen's generals, 6 one of them joins for general souls.</summary>
     private void Recruit(PlayerRecruitGeneralRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type >= 5)
+        {
+            if (request.Type == 6)
+            {
+                Exchange(request.General_id, account, replies);
+                return;
+            }
+            PlayerRecruitGeneralResponse offers = new PlayerRecruitGeneralResponse();
+            offers.Type = request.Type;
+            offers.GeneralList = ExchangeList(account);
+            Add(replies, Protocol.ResType_PlayerRecruitGeneral, offers);
+            return;
+        }
         if (account.Candidates == null || request.Type == 1)
         {
             if (request.Type == 1 && request.Use_type == 1 && account.Jade < RecruitJade)
@@ -131,6 +198,11 @@ public partial class GameServer
                 return;
             }
             account.Candidates.Remove(picked);
+            if (request.Type == 4)
+            {
+                account.Souls += DismissSouls;
+                Changed(replies, Property.general_soul, account.Souls);
+            }
             if (request.Type == 3)
             {
                 account.Generals.Add(picked);
