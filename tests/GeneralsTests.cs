@@ -197,4 +197,23 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.NotEqual(name, game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
 		game.Run("click " + Formation + "/OnBack");
 	}
+
+	[Fact]
+	public void AGeneralsNextTrialAsksForFeatsThatANewPlayerLacks()
+	{
+		// the formation's tab 试炼, a general chosen: its next trial and the feats it asks for
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes5");
+		const string trial = "ShiLianViewScript(Clone)";
+		game.Run("click " + trial + "/gls/grid/GeneralListItem-0");
+		Assert.Equal("初级试炼", game.Text(trial + "/ShiLianParnt/ShiLianItemScript(Clone)/labelName"));
+		Assert.Equal("10", game.Text(trial + "/labelShiLianInfo"));
+
+		// without feats the client points at where to get them, and that opens the challenge screen
+		game.Run("click " + trial + "/buttonShiLian");
+		Assert.NotNull(Host.Find(trial + "/buttonGetFeat/GuideHightLight(Clone)"));
+		game.Run("click " + trial + "/buttonGetFeat");
+		Assert.NotNull(Host.Find("ChallengleViewScript(Clone)"));
+		game.Run("click ChallengleViewScript(Clone)/OnBack", "click " + trial + "/OnBack");
+	}
 }

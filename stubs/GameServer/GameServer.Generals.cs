@@ -20,6 +20,8 @@ public partial class GameServer
         /// player's jade and general souls.</summary>
         public List<GeneralResponse> Candidates;
         public int Picked, Draws, Jade, Souls;
+        /// <summary>The player's feats (trials take them).</summary>
+        public int Feats;
         /// <summary>The training sites (request 35).</summary>
         public List<PlayerTrainResponse> TrainSites;
     }
@@ -410,9 +412,44 @@ public partial class GameServer
         return account.Generals.Find(g => g.General_id == generalId);
     }
 
-    /// <summary>Request 29: type 0 asks for the formation, type 1 puts a general in a cell (255: out of it).</summary>
+    /// <summary>The trials a general passes one after the other, and the feats each asks for.</summary>
+    private static readonly string[] Trials = { "未试炼", "初级试炼", "中级试炼", "高级试炼" };
+    private const int TrialFeats = 10;
+
+    /// <summary>A general's trial: the one passed and the next (none after the last).</summary>
+    private static GeneralPeirasmosResponse Trial(int generalId, int passed)
+    {
+        GeneralPeirasmosResponse trial = new GeneralPeirasmosResponse();
+        trial.General_id = generalId;
+        trial.Peirasmos_id = passed;
+        trial.Peirasmos_name = Trials[passed];
+        trial.Add_hp = passed * 100;
+        trial.IsUpgrade = passed + 1 < Trials.Length;
+        trial.Next_peirasmos_name = trial.IsUpgrade ? Trials[passed + 1] : "";
+        trial.Next_add_hp = trial.IsUpgrade ? (passed + 1) * 100 : 0;
+        trial.Consume_feat = TrialFeats;
+        return trial;
+    }
+
+    /// <summary>Request 29: type 0 asks for the formation, type 1 puts a general in a cell (255: out of
+    /// it), type 2 the general passes its next trial for feats.</summary>
     private void Embattle(PlayerEmbattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type == 2)
+        {
+            GeneralResponse tried = FindGeneral(account, request.General_id);
+            if (tried == null || !tried.GeneralPeirasmos.IsUpgrade || account.Feats < TrialFeats)
+            {
+                Warn(replies, tried == null ? "没有这个武将" : !tried.GeneralPeirasmos.IsUpgrade ? "已完成全部试炼" : "功勋不足");
+                return;
+            }
+            account.Feats -= TrialFeats;
+            Changed(replies, Property.feat, account.Feats);
+            tried.GeneralPeirasmos = Trial(tried.General_id, tried.GeneralPeirasmos.Peirasmos_id + 1);
+            tried.AdvProp.MaxHp += 100;
+            Add(replies, Protocol.ResType_General, tried);
+            return;
+        }
         if (request.Type == 1)
         {
             GeneralResponse general = FindGeneral(account, request.General_id);
@@ -482,6 +519,7 @@ public partial class GameServer
         general.TacticsName = "";
         general.Tactics_intro = "";
         general.AttributeList = new List<UpdateGeneralAttributeResponse>();
+        general.GeneralPeirasmos = Trial(generalId, 0);
         return general;
     }
 
