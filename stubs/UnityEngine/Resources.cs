@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine's Resources, TextAsset and AssetBundle. Resources.RootFolder plays
 // Unity's Resources folder (default: 001_com/Resources, looked for from the working directory up).
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
-// the script its first line names (and the further scripts it names), its empty serialized GameObject/Component fields filled with child
-// objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
+// the script its first line names (and any further scripts named there), its empty serialized
+// GameObject/Component fields filled with child objects (each carrying the field's type), blank art,
+// empty strings and collections. Further lines:
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
