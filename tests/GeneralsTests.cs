@@ -22,7 +22,7 @@ public class GeneralsTests : IClassFixture<GameFixture>
 	{
 		OpenFormation();
 		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
-		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		Assert.NotNull(game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
 
 		game.Run("click " + Formation + "/matrix0/GeneralListItem-0", "click " + Formation + "/OnGeneralAttribute");
 		Assert.Equal("刘备", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
@@ -44,15 +44,15 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("刘备", game.Text(Formation + "/matrix0/GeneralListItem-0/labelName"));
 
 		// a general dragged from the list into a cell is there when the formation opens again
+		string moved = game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName");
 		game.Run("drag GeneralsListScript(Clone)/grid/GeneralListItem-a " + Formation + "/matrix1", "click " + Formation + "/OnBack");
 		OpenFormation();
-		Assert.Equal("关羽", game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
-		Assert.Null(game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		Assert.Equal(moved, game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
 
 		// and back into the list
 		game.Run("drag " + Formation + "/matrix1/GeneralListItem-1 GeneralsListScript(Clone)", "click " + Formation + "/OnBack");
 		OpenFormation();
-		Assert.Equal("关羽", game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		Assert.Null(game.Text(Formation + "/matrix1/GeneralListItem-1/labelName"));
 		game.Run("click " + Formation + "/OnBack");
 	}
 
@@ -93,7 +93,8 @@ public class GeneralsTests : IClassFixture<GameFixture>
 
 		// a general chosen shows the experience it lacks; at the player's level it may not train
 		game.Run("click TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a");
-		Assert.Equal("关羽[ffd88b]升级还需经验：[00ff00]100[-]", game.Text("TrainSelectView(Clone)/labelGeneralExp"));
+		string chosen = game.Text("TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a/labelName");
+		Assert.Equal(chosen + "[ffd88b]升级还需经验：[00ff00]100[-]", game.Text("TrainSelectView(Clone)/labelGeneralExp"));
 		game.Run("click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
 		Assert.Equal("该武将已达等级上限无法训练", game.Text("MoveUpAlphaTip(Clone)/label"));
 		game.Run("click TrainSelectView(Clone)/OnBack", "click TrainView(Clone)/OnBack");
@@ -123,5 +124,96 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click " + investiture + "/buttonCulture");
 		Assert.Equal("刘备", game.Text("CultureViewScript(Clone)/clutrueAttribute/transGeneral/GeneralListItem-0/labelName"));
 		game.Run("click CultureViewScript(Clone)/OnBack", "click " + investiture + "/OnBack");
+	}
+
+	/// <summary>On the recruit screen: new cards for gold, turned and shuffled, one of them turned up.</summary>
+	private void TurnUpACard()
+	{
+		const string recruit = "GeneralRecruitViewScript(Clone)";
+		game.Run("click " + recruit + "/mCheckYunBao", "click " + recruit + "/buttonUpdate");
+		Host.RunUntil(() => false, 1f);
+		game.Run("click " + recruit + "/buttonRecruit");
+		Host.RunUntil(() => false, 3f);
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/OnSelectionGeneral");
+	}
+
+	[Fact]
+	public void ARecruitedGeneralJoinsTheListForItsPrice()
+	{
+		// the formation's tab 点将: the candidates, face up
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes4");
+		const string recruit = "GeneralRecruitViewScript(Clone)";
+		Host.RunUntil(() => false, 1f);
+		int team = int.Parse(game.Text(recruit + "/labelTeamNum").Split('/')[0]);
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		Assert.NotEqual("", game.Text(recruit + "/grid/GeneralRecruitItemScript(Clone)/labelGeneralName"));
+
+		// new candidates for jade, which a new player has none of: the server's warning
+		game.Run("click " + recruit + "/buttonUpdate");
+		Assert.Equal("玉石不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// new cards for gold; they turn and shuffle, one is turned up; it joins for its price
+		TurnUpACard();
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/objFunctionButtons/buttonRecruit");
+		Assert.Equal((team + 1) + " / 5", game.Text(recruit + "/labelTeamNum"));
+		Assert.Equal("" + (money - 1000), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + recruit + "/OnBack");
+	}
+
+	[Fact]
+	public void AGeneralSentAwayGivesGeneralSoulsThatTheExchangeTakesAndADismissedOneLeaves()
+	{
+		// on the recruit tab, a card turned up is sent away: general souls
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes4");
+		const string recruit = "GeneralRecruitViewScript(Clone)";
+		Host.RunUntil(() => false, 1f);
+		TurnUpACard();
+		game.Run("click " + recruit + "/grid/GeneralRecruitItemScript(Clone)/objFunctionButtons/buttonDismiss");
+
+		// the exchange screen: its generals for general souls
+		game.Run("click " + recruit + "/buttonExchange");
+		const string exchange = "RecruitViewScript(Clone)";
+		const string offer = exchange + "/grid/RecruitListViewScript(Clone)/grid/RecruitItemViewScript(Clone)";
+		Assert.Equal("典韦", game.Text(offer + "/labelName"));
+		int team = int.Parse(game.Text(exchange + "/labelGroupInfo").Split('/')[0]);
+		game.Run("click " + offer + "/ubeRecruit");
+		Assert.Equal((team + 1) + "/5", game.Text(exchange + "/labelGroupInfo"));
+		Assert.Equal("0", game.Text(exchange + "/labelPrestige"));
+
+		// once more: the player has it already
+		game.Run("click " + offer + "/ubeRecruit");
+		Assert.Equal("已有这个武将", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + exchange + "/OnBack");
+
+		// in the formation, a general out of it is dismissed
+		OpenFormation();
+		game.Run("click GeneralsListScript(Clone)/grid/GeneralListItem-a");
+		Assert.Equal("解雇", game.Text(Formation + "/labelArrage"));
+		string name = game.Text(Formation + "/labelGeneralName");
+		game.Run("click " + Formation + "/OnArrage");
+		Assert.NotEqual(name, game.Text("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName"));
+		game.Run("click " + Formation + "/OnBack");
+	}
+
+	[Fact]
+	public void AGeneralsNextTrialAsksForFeatsThatANewPlayerLacks()
+	{
+		// the formation's tab 试炼, a general chosen: its next trial and the feats it asks for
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes5");
+		const string trial = "ShiLianViewScript(Clone)";
+		game.Run("click " + trial + "/gls/grid/GeneralListItem-0");
+		Assert.Equal("初级试炼", game.Text(trial + "/ShiLianParnt/ShiLianItemScript(Clone)/labelName"));
+		Assert.Equal("10", game.Text(trial + "/labelShiLianInfo"));
+
+		// without feats the client points at where to get them, and that opens the challenge screen
+		game.Run("click " + trial + "/buttonShiLian");
+		Assert.NotNull(Host.Find(trial + "/buttonGetFeat/GuideHightLight(Clone)"));
+		game.Run("click " + trial + "/buttonGetFeat");
+		Assert.NotNull(Host.Find("ChallengleViewScript(Clone)"));
+		game.Run("click ChallengleViewScript(Clone)/OnBack", "click " + trial + "/OnBack");
 	}
 }
