@@ -1,0 +1,52 @@
+using UnityEngine;
+using Xunit;
+
+// The fight and the dungeons (jobs 52, 42-47) through the host, as the user types them from the main city.
+[Collection("SocketClient")]
+public class DungeonTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public DungeonTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void WaitFor(string path)
+	{
+		Assert.True(Host.RunUntil(() => Host.Find(path) != null, 10f), path + GameFixture.Screen());
+	}
+
+	[Fact]
+	public void AFightPlaysFromAHeroStageToItsResultAndABeatenStageCannotBeFoughtAgain()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon0/labelDungeonName");
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight");
+
+		// the fight scene: both sides from the server, the first blow of the player's general
+		Assert.True(Host.RunUntil(() => game.Text("FightSoliderScript(Clone)-4/labelDamageHp") == "-90", 10f), GameFixture.Screen());
+		Assert.Equal("黄巾力士", game.Text("FightQueueScript(Clone)/targetLabel"));
+		Assert.Equal("刘备", game.Text("FightQueueScript(Clone)/soliderParent/FightSoliderScript(Clone)-0/labelName"));
+		Assert.Equal("19/20", game.Text("HerolLevelView(Clone)/labelToken"));
+
+		// the result: won, the rewards and both sides' losses
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		Assert.Equal("100", game.Text("FightResultItem(Clone)/fightVictory/labelItem0"));
+		Assert.Equal("铜钱", game.Text("FightResultItem(Clone)/fightVictory/labenItemName0"));
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/labelLostDefender/labelLostDefender") == "300", 5f), GameFixture.Screen());
+
+		// back on the stage list, the beaten hero: the client's own tip
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight");
+		Assert.Equal("副本已被击破，请重置后再试", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+
+		// the reset takes its gold and opens the first hero again
+		game.Run("click HerolLevelView(Clone)/OnResetDungeonList");
+		Assert.Equal("90", game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click HerolLevelView(Clone)/OnBack");
+	}
+}
