@@ -49,4 +49,27 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Equal("90", game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click HerolLevelView(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void TheHeroDungeonListsItsHeroesItsDropsAndRefusesAResetWithNothingBeaten()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon2/labelDungeonName");
+		Assert.Equal("黄巾之乱", game.Text("HerolLevelView(Clone)/dungeonTitleName"));
+		Assert.Equal("张角", game.Text("HerolLevelView(Clone)/mGrid/Dungeon2/labelDungeonName"));
+		Assert.Equal("重置(10)元宝", game.Text("HerolLevelView(Clone)/labelUpdateHeroGoldData"));
+
+		// nothing beaten since the last reset: the server's warning, no gold taken
+		string gold = game.Text("MainUI(Clone)/labelGold");
+		game.Run("click HerolLevelView(Clone)/OnResetDungeonList");
+		Assert.Equal("无需重置", game.Dialog());
+		Assert.Equal(gold, game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the drops of the dungeon
+		game.Run("click HerolLevelView(Clone)/OnInfomation");
+		Assert.Equal("击败英雄可得银币与经验", game.Text("DungeonInfoView(Clone)/labelContent"));
+		game.Run("click DungeonInfoView(Clone)/OnBack", "click HerolLevelView(Clone)/OnBack");
+		Assert.Null(Host.Find("HerolLevelView(Clone)"));
+	}
 }
