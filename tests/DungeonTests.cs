@@ -37,6 +37,15 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Equal("铜钱", game.Text("FightResultItem(Clone)/fightVictory/labenItemName0"));
 		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/labelLostDefender/labelLostDefender") == "300", 5f), GameFixture.Screen());
 
+		// show off the win (request 64), then the replay plays the same fight again
+		game.Run("click FightResultItem(Clone)/fightVictory/OnShare");
+		Assert.Equal("已向天下炫耀战胜黄巾力士", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click FightResultItem(Clone)/OnPlayBack");
+		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
+		Assert.True(Host.RunUntil(() => game.Text("FightSoliderScript(Clone)-4/labelDamageHp") == "-90", 10f), GameFixture.Screen());
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+
 		// back on the stage list, the beaten hero: the client's own tip
 		game.Run("click FightResultOperationScript(Clone)/OnBack");
 		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));

@@ -37,6 +37,20 @@ public partial class GameServer
                 }
                 Add(replies, Protocol.ResType_PlayerFight, fought);
                 break;
+            case 64:
+                ToShowOffRequest show = (ToShowOffRequest)request;
+                if (show.ShowOff_type != 3)
+                {
+                    return;
+                }
+                PlayerFightResponse shown;
+                if (!account.Fights.TryGetValue(show.ShowOff_id, out shown))
+                {
+                    Warn(replies, "战报已过期");
+                    return;
+                }
+                Warn(replies, "已向天下炫耀战胜" + shown.TargetName);
+                break;
             case 42:
                 AnswerHeroDungeon((BossDungeonRequest)request, account, replies);
                 break;
