@@ -1,8 +1,11 @@
 // Stand-in for the game's server, dungeons: the part of GameServer (see GameServer.cs) that answers
 // the fight and the requests of the dungeons and other PvE (jobs 42-54).
 // Fight (job 52): every area's fight plays through Fight(account, name, enemies), which sets the
-// player's formation against a few enemy generals and computes the rounds and the winner from their
-// numbers (hit points, attack, defence); the caller fills in the rewards and sends it (SendFight).
+// player's formation against a few enemy generals (Enemy(...) makes one; their Cell is their place)
+// and computes the rounds and the winner from their numbers (hit points, attack, defence). The caller
+// reads IsSucc, fills in the rewards it gives (Money, Exp, ... shown on the result screen) and sends it
+// with SendFight: the client plays it in scene 50106 and shows the result (60013). The client's
+// replay (request 23) and show-off (64) find it by its Id.
 using System;
 using System.Collections.Generic;
 using com.think.data.cache.player;
