@@ -7,9 +7,9 @@
 //                      (a list of a plain class: count new ones, e.g. an atlas's sprites)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name); a/b puts it under
-//                      a child a (made when no field made it)
-//   field = ^          a GameObject/Component field: the prefab's root (its component of that type)
+//                      of its child(ren) (as scripts look children up by name); "." is the object
+//                      itself, ".." its parent (a button's receiver), or their component of the field's type;
+//                      "holder/name" puts them under a child named holder (made where none is yet; holders nest)
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
@@ -161,14 +161,13 @@ namespace UnityEngine
                     specs.TryGetValue(f.Name, out s);
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
-                    if (s != null && s.values != null && s.values.Length == 3 && s.values[2] == "^" && typeof(Object).IsAssignableFrom(ft))
+                    if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (s != null && s.values != null && s.values.Length == 3 && (s.values[2] == "." || s.values[2] == ".."))
                     {
-                        Transform top = script.transform;
-                        while (top.parentT != null) top = top.parentT;
-                        f.SetValue(script, ft == typeof(GameObject) ? (object)top.gameObject : top.gameObject.GetComponent(ft));
+                        GameObject o = s.values[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+                        f.SetValue(script, ft == typeof(GameObject) ? (object)o : o.GetComponent(ft));
                         continue;
                     }
-                    if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
                     IList plain = s != null && ft.IsGenericType ? f.GetValue(script) as IList : null;
                     Type pt = plain == null ? null : ft.GetGenericArguments()[0];
                     if (plain != null && !typeof(Object).IsAssignableFrom(pt) && pt.IsClass && pt.GetConstructor(Type.EmptyTypes) != null) { for (int i = plain.Count; i < s.count; i++) plain.Add(Activator.CreateInstance(pt)); continue; }
@@ -222,14 +221,15 @@ namespace UnityEngine
             if (type == typeof(GameObject) && first != null) g = BuildPrefab(cls[0], cls[0] + "\n" + string.Join("\n", s.sub));
             else
             {
-                string path = s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name;
-                for (int slash; (slash = path.IndexOf('/')) > 0; path = path.Substring(slash + 1))
+                string named = s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name;
+                int slash;
+                while ((slash = named.IndexOf('/')) > 0)
                 {
-                    string step = path.Substring(0, slash);
-                    Transform t = parent.transform.children.FirstOrDefault(c => c.gameObject.name == step);
-                    parent = t != null ? t.gameObject : (GameObject)Fill(parent, step, typeof(GameObject), null);
+                    Transform holder = parent.transform.Find(named.Substring(0, slash));
+                    parent = holder != null ? holder.gameObject : Fill(parent, named.Substring(0, slash), typeof(GameObject), null) as GameObject;
+                    named = named.Substring(slash + 1);
                 }
-                g = new GameObject(path, true);
+                g = new GameObject(named, true);
                 g.isTemplate = false;
                 g.transform.parentT = parent.transform;
                 parent.transform.children.Add(g.transform);
