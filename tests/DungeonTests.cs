@@ -22,13 +22,14 @@ public class DungeonTests : IClassFixture<GameFixture>
 	{
 		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
 		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon0/labelDungeonName");
+		int tokens = int.Parse(game.Text("HerolLevelView(Clone)/labelToken").Split('/')[0]);
 		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight");
 
 		// the fight scene: both sides from the server, the first blow of the player's general
 		Assert.True(Host.RunUntil(() => game.Text("FightSoliderScript(Clone)-4/labelDamageHp") == "-90", 10f), GameFixture.Screen());
 		Assert.Equal("黄巾力士", game.Text("FightQueueScript(Clone)/targetLabel"));
 		Assert.Equal("刘备", game.Text("FightQueueScript(Clone)/soliderParent/FightSoliderScript(Clone)-0/labelName"));
-		Assert.Equal("19/20", game.Text("HerolLevelView(Clone)/labelToken"));
+		Assert.Equal((tokens - 1) + "/20", game.Text("HerolLevelView(Clone)/labelToken"));
 
 		// the result: won, the rewards and both sides' losses
 		game.Run("click FightQueueScript(Clone)/OnResult");
@@ -54,8 +55,9 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("FightQueueScript(Clone)"));
 
 		// the reset takes its gold and opens the first hero again
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click HerolLevelView(Clone)/OnResetDungeonList");
-		Assert.Equal("90", game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click HerolLevelView(Clone)/OnBack");
 	}
 
@@ -80,5 +82,23 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Equal("击败英雄可得银币与经验", game.Text("DungeonInfoView(Clone)/labelContent"));
 		game.Run("click DungeonInfoView(Clone)/OnBack", "click HerolLevelView(Clone)/OnBack");
 		Assert.Null(Host.Find("HerolLevelView(Clone)"));
+	}
+
+	[Fact]
+	public void AStrongerHeroWinsAndTheResultShowsTheLosses()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon1/labelDungeonName");
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight", "click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+
+		// the second hero (1500 hit points, 160 attack, 80 defence) outlasts the player's general
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon1/OnFight");
+		Assert.Equal("张宝", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightFailure/labelDiSunShi") == "1000", 5f), GameFixture.Screen());
+		Assert.Equal("400", game.Text("FightResultItem(Clone)/fightFailure/labelMeSunShi"));
+		game.Run("click FightResultOperationScript(Clone)/OnBack", "click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
 	}
 }

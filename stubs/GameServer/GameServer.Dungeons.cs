@@ -187,9 +187,9 @@ public partial class GameServer
         f.Hp = general.AdvProp.MaxHp;
         f.MaxHp = general.AdvProp.MaxHp;
         f.Icon = general.Icon;
-        // the figures of the fight: the soldiers' and the general's, by troop type (json Solider)
-        f.Category = (short)general.Soldiers_type;
-        f.Image = (short)general.Soldiers_type;
+        // the figures of the fight: the soldiers' and the general's, by troop type (json Solider: 1-3)
+        f.Category = (short)(general.Soldiers_type >= 1 && general.Soldiers_type <= 3 ? general.Soldiers_type : 1);
+        f.Image = f.Category;
         f.Star_lvl = general.Star_lvl;
         f.Category_type = general.General_type;
         f.Ordnance_type = general.Soldiers_type;
