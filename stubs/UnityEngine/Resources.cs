@@ -3,7 +3,8 @@
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
 // the script its first line names (and the further scripts it names), its empty serialized GameObject/Component fields filled with child
 // objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
-//   field count        an array/list field gets count children (field0, field1...); a single
+//   field count        an array/list field gets count children (field0, field1...)
+//                      (a list of a plain class: count new ones, e.g. an atlas's sprites); a single
 //                      field given 0 stays empty (a reference the scripts set, e.g. a row's parent view)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
@@ -172,6 +173,9 @@ namespace UnityEngine
                     if (s != null && s.values != null && s.values.Length == 3 && s.values[2] == "~" && ft == typeof(GameObject)) { f.SetValue(script, Root(script.gameObject)); continue; }
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
                     if (s != null && s.values != null && Ref(script, f, s.values)) continue;
+                    IList plain = s != null && ft.IsGenericType ? f.GetValue(script) as IList : null;
+                    Type pt = plain == null ? null : ft.GetGenericArguments()[0];
+                    if (plain != null && !typeof(Object).IsAssignableFrom(pt) && pt.IsClass && pt.GetConstructor(Type.EmptyTypes) != null) { for (int i = plain.Count; i < s.count; i++) plain.Add(Activator.CreateInstance(pt)); continue; }
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
