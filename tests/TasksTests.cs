@@ -148,4 +148,23 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal("次数已用完!", game.Text("MoveUpAlphaTip(Clone)/label"));
 		game.Run("click TurntableAwardScript(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void SpecialEventsHandADoneOneInAndNotOneInProgress()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons1", "click WonderfulActivityViewScript(Clone)/grid/0/OnSelectActive");
+		Assert.Equal("登录有礼", game.Text("WonderfulActivityViewScript(Clone)/labelActivityTitle"));
+		Assert.Equal("冲级达人", game.Text("WonderfulActivityViewScript(Clone)/grid/1/labelActivityName"));
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click WonderfulActivityViewScript(Clone)/OnAcceptReward");
+		Assert.Equal((gold + 30).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Null(game.Text("WonderfulActivityViewScript(Clone)/grid/0/labelActivityName"));
+
+		// the client's own check: one still in progress is not handed in
+		game.Run("click WonderfulActivityViewScript(Clone)/grid/1/OnSelectActive", "click WonderfulActivityViewScript(Clone)/OnAcceptReward");
+		Assert.Equal("主公等级达到10级", game.Text("WonderfulActivityViewScript(Clone)/labelActivityInfo"));
+		Assert.Equal((gold + 30).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("冲级达人", game.Text("WonderfulActivityViewScript(Clone)/grid/1/labelActivityName"));
+		game.Run("click WonderfulActivityViewScript(Clone)/OnBack");
+	}
 }

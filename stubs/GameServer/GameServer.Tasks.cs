@@ -36,7 +36,9 @@ public partial class GameServer
         {
             account.Quests = new List<QuestResponse> {
                 NewQuest(QUEST_SIGN, 0, 1, "每日签到", "签到一次", "80044", 0, 10),
-                NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0) };
+                NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0),
+                NewQuest(801, 8, 2, "登录有礼", "活动期间登录游戏即可领取", "0", 0, 30),
+                NewQuest(802, 8, 1, "冲级达人", "主公等级达到10级", "0", 5000, 0) };
             account.Awards = new List<AwardMenuResponse> { NewAward(1, "每日奖励"), NewAward(2, "新手礼包") };
         }
         switch (type)
