@@ -167,4 +167,25 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal("冲级达人", game.Text("WonderfulActivityViewScript(Clone)/grid/1/labelActivityName"));
 		game.Run("click WonderfulActivityViewScript(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void TheDiceRollComputedByTheServerGivesItsAwardAndRollingAgainWantsGold()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons2");
+		Assert.Equal("3", game.Text("TouZiViewScript(Clone)/labelTouCiShu"));
+		game.Run("click TouZiViewScript(Clone)/OnReleaseTouZi");
+		Assert.True(Host.RunUntil(() => (game.Text("TouZiViewScript(Clone)/labelJiangLi1") ?? "").StartsWith("铜钱+"), 10f), GameFixture.Screen());
+		Assert.Equal("2", game.Text("TouZiViewScript(Clone)/labelTouCiShu"));
+		int award = int.Parse(game.Text("TouZiViewScript(Clone)/labelJiangLi1").Substring(3));
+
+		// rolling the dice below six again costs more gold than the player has: the client's own check
+		game.Run("click TouZiViewScript(Clone)/buttonUpdate", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("元宝不足", game.Text("MoveUpAlphaTip(Clone)/label"));
+
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click TouZiViewScript(Clone)/buttonGetAward");
+		Assert.Equal((money + award).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Equal((award / 10).ToString(), game.Text("TouZiViewScript(Clone)/labelPlayerGongXun"));
+		game.Run("click TouZiViewScript(Clone)/OnBack");
+	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the game's server, tasks: the part of GameServer (see GameServer.cs) that answers
 // the requests of quests, activities and awards (jobs 85-95).
 using System.Collections.Generic;
+using System.Linq;
 using com.think.data.cache.player;
 using com.think.io;
 using com.think.messages;
@@ -28,6 +29,9 @@ public partial class GameServer
         public int PeachLevel = 1, PeachLeft = 5, PeachInvited;
         /// <summary>Lucky wheel: the spins of the day.</summary>
         public int WheelSpins;
+        /// <summary>Dice: the rolls left today, the points of the roll not yet collected, the merit won.</summary>
+        public int DiceRolls = 3, Feat;
+        public List<int> DicePoints = new List<int>();
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -44,6 +48,15 @@ public partial class GameServer
         switch (type)
         {
             case 6:
+                // the dice's numbers are among the player's extra attributes on entering
+                if (account.Player.AttributeList == null)
+                {
+                    account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
+                }
+                account.Player.AttributeList.RemoveAll(a => a.Attribute_id == (byte)Property.roll_num || a.Attribute_id == (byte)Property.roll_refresh_num || a.Attribute_id == (byte)Property.feat);
+                account.Player.AttributeList.Add(Attribute(Property.roll_num, account.DiceRolls));
+                account.Player.AttributeList.Add(Attribute(Property.roll_refresh_num, 0));
+                account.Player.AttributeList.Add(Attribute(Property.feat, account.Feat));
                 NotifyQuest(account, replies);
                 AwardMenuListResponse awards = new AwardMenuListResponse();
                 awards.AwardMenuList = account.Awards;
@@ -54,6 +67,9 @@ public partial class GameServer
                 break;
             case 76:
                 PickPeach(((PickPeachRequest)request).Type, account, replies);
+                break;
+            case 75:
+                RollDice(((RollDiceRequest)request).Type, account, replies);
                 break;
             case 91:
                 SpinWheel(((TurntableRequest)request).ReqType, account, replies);
@@ -507,5 +523,81 @@ public partial class GameServer
         answer.Times = account.WheelSpins;
         answer.MaxTimes = WHEEL_SPINS;
         Add(replies, Protocol.ResType_TurntableAward, answer);
+    }
+
+    private const int DICE_REROLL_GOLD = 500;
+
+    // RollDiceRequest.Type: 0 the state, 1 roll six dice, 2 collect the roll's award, 3 roll again
+    // those below six for gold. A die's point is 0-5 (5: a six); the award is 100 money and 10 merit a point.
+    private static void RollDice(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<int> points = account.DicePoints;
+        switch (type)
+        {
+            case 1:
+                if (account.DiceRolls == 0 || points.Count > 0)
+                {
+                    Warn(replies, "今日掷骰次数已用完");
+                    return;
+                }
+                account.DiceRolls--;
+                for (int i = 0; i < 6; i++)
+                {
+                    points.Add(wheel.Next(0, 6));
+                }
+                break;
+            case 2:
+                if (points.Count == 0)
+                {
+                    Warn(replies, "请先掷骰子");
+                    return;
+                }
+                int sum = points.Sum() + points.Count;
+                account.Player.Money += 100 * sum;
+                account.Feat += 10 * sum;
+                Changed(replies, Property.money, account.Player.Money);
+                Changed(replies, Property.feat, account.Feat);
+                points.Clear();
+                break;
+            case 3:
+                if (points.Count == 0 || !Pay(account, replies, DICE_REROLL_GOLD, 0))
+                {
+                    return;
+                }
+                for (int i = 0; i < points.Count; i++)
+                {
+                    points[i] = points[i] == 5 ? 5 : wheel.Next(0, 6);
+                }
+                break;
+        }
+        Changed(replies, Property.roll_num, account.DiceRolls);
+        Changed(replies, Property.roll_refresh_num, 0);
+        Changed(replies, Property.feat, account.Feat);
+        RollDiceResponse dice = new RollDiceResponse();
+        dice.RollPoints = new List<int>(points);
+        dice.Consume_gold = DICE_REROLL_GOLD;
+        if (points.Count > 0)
+        {
+            int sum = points.Sum() + points.Count;
+            dice.Award = new List<ResourceResponse> { DiceAward(1, 100 * sum), DiceAward(12, 10 * sum) };
+        }
+        Add(replies, Protocol.ResType_RollDice, dice);
+    }
+
+    private static UpdatePlayerAttributeResponse Attribute(Property property, int value)
+    {
+        UpdatePlayerAttributeResponse attribute = new UpdatePlayerAttributeResponse();
+        attribute.Attribute_id = (byte)property;
+        attribute.Attribute_value = value;
+        return attribute;
+    }
+
+    private static ResourceResponse DiceAward(byte type, int num)
+    {
+        ResourceResponse award = new ResourceResponse();
+        award.Type = type;
+        award.Num = num;
+        award.Resource = "";
+        return award;
     }
 }

@@ -1,18 +1,25 @@
 // Stand-in for the Unity engine's Resources, TextAsset and AssetBundle. Resources.RootFolder plays
 // Unity's Resources folder (default: 001_com/Resources, looked for from the working directory up).
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
-// the script its first line names, its empty serialized GameObject/Component fields filled with child
+// the script its first line names (and the further scripts it names), its empty serialized GameObject/Component fields filled with child
 // objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
 //   field count        an array/list field gets count children (field0, field1...); a single
 //                      field given 0 stays empty (a reference the scripts set, e.g. a row's parent view)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name)
+//                      of its child(ren) (as scripts look children up by name; "a/b" puts it in a child a;
+//                      a bare child of that name already there is taken);
+//                      "." is the object itself, ".." its parent (a button's receiver), or their component
+//                      of the field's type
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
-//                      (named Class1, outside the tree) built as here
+//                      (named Class1, outside the tree) built as here; "field GameObject Class2 ..."
+//                      keeps it in the tree, its scripts filled as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
+//   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
+//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
+//   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -123,15 +130,17 @@ namespace UnityEngine
         public static GameObject BuildPrefab(string name, string prefabText)
         {
             List<string> lines = new List<string>(prefabText.Replace("\r", "").Split('\n'));
-            Type script = TypeFinder.ByName(lines[0].Trim(), typeof(Component));
+            string[] scripts = lines[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            Type script = TypeFinder.ByName(scripts.Length > 0 ? scripts[0] : "", typeof(Component));
             GameObject go = new GameObject(name, true);
             if (script == null) Debug.LogError("prefab " + name + ": no script class " + lines[0].Trim());
             else FillFields(go.AddComponent(script), lines.GetRange(1, lines.Count - 1));
+            foreach (string c in scripts.Skip(1)) go.AddComponent(TypeFinder.ByName(c, typeof(Component)));
             return go;
         }
 
         // What the prefab lines say about one field.
-        sealed class Spec { internal int count; internal string[] cls; internal string[] values; internal readonly List<string> sub = new List<string>(); }
+        sealed class Spec { internal bool used; internal int count; internal string[] cls; internal string[] values; internal readonly List<string> sub = new List<string>(); }
 
         // Gives the script's serialized fields what a saved prefab has (see the top of this file).
         static void FillFields(Component script, List<string> lines)
@@ -159,7 +168,10 @@ namespace UnityEngine
                     specs.TryGetValue(f.Name, out s);
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
+                    if (s != null) s.used = true;
+                    if (s != null && s.values != null && s.values.Length == 3 && s.values[2] == "~" && ft == typeof(GameObject)) { f.SetValue(script, Root(script.gameObject)); continue; }
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (s != null && s.values != null && Ref(script, f, s.values)) continue;
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
@@ -181,6 +193,28 @@ namespace UnityEngine
                     else if (Fillable(ft) && (s == null || s.count != 0 || s.cls != null || s.values != null || s.sub.Count > 0)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+            foreach (KeyValuePair<string, Spec> child in specs)
+            {
+                Type first = child.Value.used || child.Value.cls == null ? null : TypeFinder.ByName(child.Value.cls[0], typeof(Component));
+                if (first != null) Fill(script.gameObject, child.Key, first, child.Value);
+            }
+        }
+
+        // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
+        static bool Ref(Component script, FieldInfo f, string[] p)
+        {
+            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != "..")) return false;
+            GameObject o = p[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+            f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType) ?? o.AddComponent(f.FieldType));
+            return true;
+        }
+
+        // The top object of the prefab being built (a "field = ~" GameObject field refers to it).
+        static GameObject Root(GameObject g)
+        {
+            Transform t = g.transform;
+            while (t.parentT != null) t = t.parentT;
+            return t.gameObject;
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
@@ -210,18 +244,37 @@ namespace UnityEngine
             if (type == typeof(GameObject) && first != null) g = BuildPrefab(cls[0], cls[0] + "\n" + string.Join("\n", s.sub));
             else
             {
-                g = new GameObject(s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name, true);
-                g.isTemplate = false;
-                g.transform.parentT = parent.transform;
-                parent.transform.children.Add(g.transform);
+                string[] path = (s != null && s.values != null ? string.Join(" ", s.values, 2, s.values.Length - 2) : name).Split('/');
+                for (int i = 0; i < path.Length; i++)
+                {
+                    // a holder on the way, or a bare child of that name already made, is taken as it is
+                    Transform t = parent.transform.Find(path[i]);
+                    if (t != null && (i < path.Length - 1 || t.gameObject.components.Count == 1)) { parent = t.gameObject; continue; }
+                    g = new GameObject(path[i], true);
+                    g.isTemplate = false;
+                    g.transform.parentT = parent.transform;
+                    parent.transform.children.Add(g.transform);
+                    parent = g;
+                }
+                g = parent;
             }
+            List<Component> extras = new List<Component>();
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
-                else g.AddComponent(TypeFinder.ByName(c, typeof(Component)));
+                else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
+                else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
             if (type == typeof(GameObject)) return g;
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
+            // the other scripts take the "." and ".." lines for their fields
+            foreach (Component extra in extras)
+                foreach (string line in s.sub)
+                {
+                    string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                    if (f != null) Ref(extra, f, p);
+                }
             return script;
         }
     }
