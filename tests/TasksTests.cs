@@ -188,4 +188,34 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.Equal((award / 10).ToString(), game.Text("TouZiViewScript(Clone)/labelPlayerGongXun"));
 		game.Run("click TouZiViewScript(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void ThePrizeWheelSpinsForMoneyThenWantsGoldAndRanksThePrize()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3");
+		Assert.Equal("铜钱+4000", game.Text("TurntableViewScript(Clone)/rewardNames7"));
+		Assert.Equal("1", game.Text("TurntableViewScript(Clone)/labelMoneyNum"));
+		Assert.Contains("赵云", game.Text("TurntableViewScript(Clone)/labelRank"));
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		long pond = long.Parse(game.Text("TurntableViewScript(Clone)/labelMoney"));
+
+		// a spin for money: the stand-in's sector gives 500 to 4000
+		game.Run("click TurntableViewScript(Clone)/buttonStart", "click DialogViewScript(Clone)/OnApply");
+		long won = long.Parse(game.Text("MainUI(Clone)/labelMoney")) - money + 1000;
+		Assert.True(won >= 500 && won <= 4000 && won % 500 == 0, won.ToString());
+		Assert.Equal("0", game.Text("TurntableViewScript(Clone)/labelMoneyNum"));
+		Assert.Equal((pond + 1000).ToString(), game.Text("TurntableViewScript(Clone)/labelMoney"));
+		TurntableViewScript wheel = Host.Find("TurntableViewScript(Clone)").GetComponent<TurntableViewScript>();
+		Assert.True(Host.RunUntil(() => !wheel.IsStartLottery, 10f));
+
+		// no money spin left: a gold one, more gold than the player has (the client's own check)
+		game.Run("click TurntableViewScript(Clone)/buttonStart", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("元宝不足", game.Text("MoveUpAlphaTip(Clone)/label"));
+
+		// the ranking of the player's prizes
+		game.Run("click TurntableViewScript(Clone)/buttonRank");
+		Assert.Equal("珍品榜", game.Text("TurntableRankViewScript(Clone)/labelTitle"));
+		Assert.Contains("[ffff00]" + won + "铜钱[-]", game.Text("TurntableRankViewScript(Clone)/labelRankInfo"));
+		game.Run("click TurntableRankViewScript(Clone)/OnBack", "click TurntableViewScript(Clone)/OnBack");
+	}
 }

@@ -32,6 +32,9 @@ public partial class GameServer
         /// <summary>Dice: the rolls left today, the points of the roll not yet collected, the merit won.</summary>
         public int DiceRolls = 3, Feat;
         public List<int> DicePoints = new List<int>();
+        /// <summary>Prize wheel: the money spins left today, and what the player won on it.</summary>
+        public int PlateMoneySpins = 1;
+        public List<TurnplateRankingResponse> PlateWins = new List<TurnplateRankingResponse>();
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -53,10 +56,12 @@ public partial class GameServer
                 {
                     account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
                 }
-                account.Player.AttributeList.RemoveAll(a => a.Attribute_id == (byte)Property.roll_num || a.Attribute_id == (byte)Property.roll_refresh_num || a.Attribute_id == (byte)Property.feat);
+                account.Player.AttributeList.RemoveAll(a => a.Attribute_id >= (byte)Property.feat && a.Attribute_id <= (byte)Property.gold_turnplate_num);
                 account.Player.AttributeList.Add(Attribute(Property.roll_num, account.DiceRolls));
                 account.Player.AttributeList.Add(Attribute(Property.roll_refresh_num, 0));
                 account.Player.AttributeList.Add(Attribute(Property.feat, account.Feat));
+                account.Player.AttributeList.Add(Attribute(Property.moeny_turnplate_num, account.PlateMoneySpins));
+                account.Player.AttributeList.Add(Attribute(Property.gold_turnplate_num, 0));
                 NotifyQuest(account, replies);
                 AwardMenuListResponse awards = new AwardMenuListResponse();
                 awards.AwardMenuList = account.Awards;
@@ -70,6 +75,9 @@ public partial class GameServer
                 break;
             case 75:
                 RollDice(((RollDiceRequest)request).Type, account, replies);
+                break;
+            case 78:
+                Turnplate(((TurnplateRequest)request).Type, account, replies);
                 break;
             case 91:
                 SpinWheel(((TurntableRequest)request).ReqType, account, replies);
@@ -599,5 +607,87 @@ public partial class GameServer
         award.Num = num;
         award.Resource = "";
         return award;
+    }
+
+    private const int PLATE_MONEY = 1000, PLATE_GOLD = 300;
+    private int plateMoneyPond = 100000;
+
+    // TurnplateRequest.Type: 0 the wheel, 1 and 2 its two rankings, 3 a spin (money while the day's
+    // money spins last, else gold): sector k (0-7) gives 500(k+1) money
+    private void Turnplate(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (type == 1 || type == 2)
+        {
+            Add(replies, Protocol.ResType_Turnplate_Ranking, PlateRanking(type, account));
+            return;
+        }
+        TurnplateResponse plate = new TurnplateResponse();
+        if (type == 3)
+        {
+            bool byMoney = account.PlateMoneySpins > 0;
+            if (!Pay(account, replies, byMoney ? 0 : PLATE_GOLD, byMoney ? PLATE_MONEY : 0))
+            {
+                return;
+            }
+            if (byMoney)
+            {
+                account.PlateMoneySpins--;
+                plateMoneyPond += PLATE_MONEY;
+                Changed(replies, Property.moeny_turnplate_num, account.PlateMoneySpins);
+            }
+            plate.Id = wheel.Next(0, 8);
+            int won = 500 * (plate.Id + 1);
+            account.Player.Money += won;
+            Changed(replies, Property.money, account.Player.Money);
+            TurnplateRankingResponse win = new TurnplateRankingResponse();
+            win.Ranking_id = account.PlateWins.Count + 1;
+            win.Name = account.Player.UserName;
+            win.Num = won;
+            win.Award_type = "铜钱";
+            account.PlateWins.Add(win);
+        }
+        else
+        {
+            plate.Money_consume = PLATE_MONEY;
+            plate.Gold_consume = PLATE_GOLD;
+            plate.Award = new List<TurnplateResourceResponse>();
+            for (int k = 0; k < 8; k++)
+            {
+                TurnplateResourceResponse sector = new TurnplateResourceResponse();
+                sector.Type = 1;
+                sector.Icon = k + 1;
+                sector.Num = 500 * (k + 1);
+                sector.Resource = "";
+                plate.Award.Add(sector);
+            }
+            plate.Turnplate_ranking = PlateRanking(0, account);
+        }
+        plate.Moeny_pond = plateMoneyPond;
+        plate.Gold_pond = 5000;
+        Add(replies, Protocol.ResType_Turnplate, plate);
+    }
+
+    /// <summary>The wheel's rankings: 0 the latest gold winners, 1 the gold ranking, 2 the player's prizes.</summary>
+    private static TurnplateRankingListResponse PlateRanking(byte type, Account account)
+    {
+        TurnplateRankingListResponse ranking = new TurnplateRankingListResponse();
+        ranking.Ranking_type = type;
+        ranking.Ranking_list = new List<TurnplateRankingResponse>();
+        if (type == 2)
+        {
+            ranking.Ranking_list.AddRange(account.PlateWins);
+            return ranking;
+        }
+        string[] names = { "赵云", "马超", "黄忠" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            TurnplateRankingResponse r = new TurnplateRankingResponse();
+            r.Ranking_id = i + 1;
+            r.Name = names[i];
+            r.Num = 3000 - 1000 * i;
+            r.Award_type = "元宝";
+            ranking.Ranking_list.Add(r);
+        }
+        return ranking;
     }
 }
