@@ -61,7 +61,11 @@ public class TasksTests : IClassFixture<GameFixture>
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click QianDaoViewScript(Clone)/boxs0/OnPressBox");
 		Assert.Equal((money + 500).ToString(), game.Text("MainUI(Clone)/labelMoney"));
-		game.Run("click QianDaoViewScript(Clone)/OnBack");
+
+		// the second box waits for three sign-ins: its detail (60046) shows what it holds
+		game.Run("click QianDaoViewScript(Clone)/boxs1/OnPressBox");
+		Assert.Equal("元宝: [ffffff]20[-]", game.Text("QianDaoItemDetailViewScript(Clone)/labelAttributes"));
+		game.Run("click QianDaoItemDetailViewScript(Clone)/OnBack", "click QianDaoViewScript(Clone)/OnBack");
 
 		// the sign-in's 20 points open the first activeness box
 		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",

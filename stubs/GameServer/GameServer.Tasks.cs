@@ -51,7 +51,7 @@ public partial class GameServer
         switch (type)
         {
             case 6:
-                // the dice's numbers are among the player's extra attributes on entering
+                // the dice's and the prize wheel's numbers are among the player's extra attributes on entering
                 if (account.Player.AttributeList == null)
                 {
                     account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
@@ -501,7 +501,7 @@ public partial class GameServer
     }
 
     private const int WHEEL_SPINS = 1;
-    private static readonly System.Random wheel = new System.Random();
+    private static readonly System.Random luck = new System.Random();
 
     // TurntableRequest.ReqType: 0 the wheel, 1 a spin: one of the 8 sectors, sector k gives 100k money
     private static void SpinWheel(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -516,7 +516,7 @@ public partial class GameServer
                 return;
             }
             account.WheelSpins++;
-            answer.Resualt = wheel.Next(1, 9);
+            answer.Resualt = luck.Next(1, 9);
             account.Player.Money += 100 * answer.Resualt;
             Changed(replies, Property.money, account.Player.Money);
         }
@@ -551,7 +551,7 @@ public partial class GameServer
                 account.DiceRolls--;
                 for (int i = 0; i < 6; i++)
                 {
-                    points.Add(wheel.Next(0, 6));
+                    points.Add(luck.Next(0, 6));
                 }
                 break;
             case 2:
@@ -574,7 +574,7 @@ public partial class GameServer
                 }
                 for (int i = 0; i < points.Count; i++)
                 {
-                    points[i] = points[i] == 5 ? 5 : wheel.Next(0, 6);
+                    points[i] = points[i] == 5 ? 5 : luck.Next(0, 6);
                 }
                 break;
         }
@@ -635,7 +635,7 @@ public partial class GameServer
                 plateMoneyPond += PLATE_MONEY;
                 Changed(replies, Property.moeny_turnplate_num, account.PlateMoneySpins);
             }
-            plate.Id = wheel.Next(0, 8);
+            plate.Id = luck.Next(0, 8);
             int won = 500 * (plate.Id + 1);
             account.Player.Money += won;
             Changed(replies, Property.money, account.Player.Money);
