@@ -11,6 +11,19 @@ public class TasksTests : IClassFixture<GameFixture>
 		this.game = game;
 	}
 
+	/// <summary>The main city's button of a function table entry (its place follows the table's order).</summary>
+	private static string Button(int keyEvent)
+	{
+		foreach (UIButtonEventScript button in Host.Find("MainUI(Clone)").GetComponentsInChildren<UIButtonEventScript>())
+		{
+			if (button.keyEvent == keyEvent && button.transform.parent.name == "MainUI(Clone)")
+			{
+				return "MainUI(Clone)/" + button.name;
+			}
+		}
+		return "MainUI(Clone)/no button " + keyEvent;
+	}
+
 	[Fact]
 	public void TheQuestListShowsTheQuestsAndQuickCompletionWantsGold()
 	{
@@ -28,7 +41,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheActivityListJoinsTheDailyActiveness()
 	{
-		game.Run("click MainUI(Clone)/rightButtons1");
+		game.Run("click " + Button(80001));
 		Assert.Contains("世界BOSS", GameFixture.Screen());
 		Assert.Equal("每日活跃", game.Text("ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/labelActiveName"));
 		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend");
@@ -42,7 +55,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	public void SigningInCountsOpensBoxesAndDoesTheQuestButTwiceADayIsRefused()
 	{
 		// no points yet: no activeness box opens; the row leads to the sign-in screen
-		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+		game.Run("click " + Button(80001), "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
 			"click DialySceneView(Clone)/OnLingJiang");
 		Assert.Equal("活跃度不足", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose", "click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive");
@@ -68,7 +81,7 @@ public class TasksTests : IClassFixture<GameFixture>
 		game.Run("click QianDaoItemDetailViewScript(Clone)/OnBack", "click QianDaoViewScript(Clone)/OnBack");
 
 		// the sign-in's 20 points open the first activeness box
-		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+		game.Run("click " + Button(80001), "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
 			"click DialySceneView(Clone)/OnLingJiang");
 		Assert.Equal("20", game.Text("DialySceneView(Clone)/labelActivityData"));
 		Assert.Equal("已领取", game.Text("DialySceneView(Clone)/transBox0/labelType"));
@@ -85,7 +98,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheAwardCentreClaimsAnAwardOnceAndItsGoldIsAdded()
 	{
-		game.Run("click MainUI(Clone)/topButtons1");
+		game.Run("click " + Button(90001));
 		Assert.Equal("新手礼包", game.Text("UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)/labelButtonName"));
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)");
@@ -101,19 +114,19 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void AnActivationCodeGivesItsGoldOnceAndAnUnknownOneIsRefused()
 	{
-		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber nosuchcode",
+		game.Run("click " + Button(80128), "input SerialNumberViewScript(Clone)/labelSerialNumber nosuchcode",
 			"click SerialNumberViewScript(Clone)/OnAccept");
 		Assert.Equal("激活码无效", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
-		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+		game.Run("click " + Button(80128), "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
 			"click SerialNumberViewScript(Clone)/OnAccept");
 		Assert.Equal("兑换成功, 获得元宝50", game.Dialog());
 		Assert.Equal((gold + 50).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
-		game.Run("click MainUI(Clone)/rightButtons2", "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+		game.Run("click " + Button(80128), "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
 			"click SerialNumberViewScript(Clone)/OnAccept");
 		Assert.Equal("该激活码已使用", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
@@ -122,12 +135,12 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void HuaRongDaoPassesAGuardAndInvitingWantsGold()
 	{
-		game.Run("click MainUI(Clone)/rightButtons3");
+		game.Run("click " + Button(80026));
 		Assert.Equal("当前难度：1级", game.Text("HuaRongDaoViewScript(Clone)/labelNanDu"));
 		Assert.Equal("当前上阵武将：5", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
 
 		// the general's fighting capacity passes a level-1 guard: one fewer left when the screen comes back
-		game.Run("click HuaRongDaoViewScript(Clone)/OnTollFight", "click HuaRongDaoViewScript(Clone)/OnBack", "click MainUI(Clone)/rightButtons3");
+		game.Run("click HuaRongDaoViewScript(Clone)/OnTollFight", "click HuaRongDaoViewScript(Clone)/OnBack", "click " + Button(80026));
 		Assert.Equal("当前上阵武将：4", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
 
 		game.Run("click HuaRongDaoViewScript(Clone)/OnBarrierOperating");
@@ -138,7 +151,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheLuckyWheelGivesTheMoneyOfTheSectorItStopsOnOnceADay()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons0");
+		game.Run("click " + Button(80051));
 		Assert.Equal("铜钱800", game.Text("TurntableAwardScript(Clone)/labelAwards7"));
 		Assert.Equal("0 / 1", game.Text("TurntableAwardScript(Clone)/labelAwardNum"));
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
@@ -156,7 +169,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void SpecialEventsHandADoneOneInAndNotOneInProgress()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons1", "click WonderfulActivityViewScript(Clone)/grid/0/OnSelectActive");
+		game.Run("click " + Button(90003), "click WonderfulActivityViewScript(Clone)/grid/0/OnSelectActive");
 		Assert.Equal("登录有礼", game.Text("WonderfulActivityViewScript(Clone)/labelActivityTitle"));
 		Assert.Equal("冲级达人", game.Text("WonderfulActivityViewScript(Clone)/grid/1/labelActivityName"));
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
@@ -175,7 +188,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheDiceRollComputedByTheServerGivesItsAwardAndRollingAgainWantsGold()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons2");
+		game.Run("click " + Button(80050));
 		Assert.Equal("3", game.Text("TouZiViewScript(Clone)/labelTouCiShu"));
 		game.Run("click TouZiViewScript(Clone)/OnReleaseTouZi");
 		Assert.True(Host.RunUntil(() => (game.Text("TouZiViewScript(Clone)/labelJiangLi1") ?? "").StartsWith("铜钱+"), 10f), GameFixture.Screen());
@@ -196,7 +209,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void ThePrizeWheelSpinsForMoneyThenWantsGoldAndRanksThePrize()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons3");
+		game.Run("click " + Button(80053));
 		Assert.Equal("铜钱+4000", game.Text("TurntableViewScript(Clone)/rewardNames7"));
 		Assert.Equal("1", game.Text("TurntableViewScript(Clone)/labelMoneyNum"));
 		Assert.Contains("赵云", game.Text("TurntableViewScript(Clone)/labelRank"));
