@@ -68,13 +68,13 @@ public static class Host
                 break;
             case "Game":
                 // "UI Root": the scene manager (it opens the login screen first), the response parser,
-                // NGUI's root and its camera.
+                // NGUI's root and its camera, which reads the device's back key (TouchFlagScript).
                 GameObject template = Resources.BuildPrefab("UI Root", "SceneManager");
                 template.AddComponent<UIRoot>();
                 template.AddComponent<ResponseParser>();
                 GameObject root = (GameObject)UnityEngine.Object.Instantiate(template);
                 root.name = "UI Root";
-                new GameObject("Camera", typeof(Camera), typeof(UICamera)).transform.parent = root.transform;
+                new GameObject("Camera", typeof(Camera), typeof(UICamera), typeof(TouchFlagScript)).transform.parent = root.transform;
                 break;
             default:
                 UnityEngine.Debug.LogError("no scene " + name);

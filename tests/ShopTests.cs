@@ -1,4 +1,5 @@
 using com.think.data.cache.package;
+using UnityEngine;
 using Xunit;
 
 // The shop, recharge, VIP, help and exit jobs (96-103) through the host, from the main city.
@@ -94,5 +95,31 @@ public class ShopTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("FirstVipViewScript(Clone)"));
 		Assert.NotNull(Host.Find("PayViewer(Clone)"));
 		game.Run("click PayViewer(Clone)/OnBack");
+	}
+
+	[Fact]
+	public void TheBackKeyClosesTheTopScreenAndOnTheMainCityOffersPartingRewardsBeforeLeaving()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0", "key Escape");
+		Assert.Null(Host.Find("ShopView(Clone)"));
+		game.Run("key Escape");
+		Assert.Equal("选择一份奖励，明日登录时发放。", game.Text("ExitViewScript(Clone)/labelViewInfo"));
+		Assert.Equal("元宝", game.Text("ExitViewScript(Clone)/Awards1/labelName"));
+		game.Run("click ExitViewScript(Clone)/Awards1/checkbox");
+		Assert.Equal("20751", Host.Find("ExitViewScript(Clone)/spriteExitButtonBackground").GetComponent<UISprite>().spriteName);
+		bool quit = false;
+		Application.QuitHandler = () => quit = true;
+		try
+		{
+			game.Run("click ExitViewScript(Clone)/OnExit");
+		}
+		finally
+		{
+			Application.QuitHandler = null;
+		}
+		Assert.True(quit);
+		// the program would end here; the dialog is closed for the next test
+		game.Run("click ExitViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ExitViewScript(Clone)"));
 	}
 }

@@ -425,7 +425,12 @@ public class SceneManager : MonoBehaviour, ISceneManager
         }
         else
         {
-            loadScene(EXIT_SCENE);
+            // the parting rewards come with entering the game (GameCache.MorrowAward)
+            ExitViewScript exit = loadScene<ExitViewScript>(EXIT_SCENE);
+            if (exit != null && GameCache.MorrowAward != null)
+            {
+                exit.Response = GameCache.MorrowAward;
+            }
         }
     }
 

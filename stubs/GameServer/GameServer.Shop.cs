@@ -34,7 +34,17 @@ public partial class GameServer
         public int Fragments;
         /// <summary>The recharge history: payments the billing service confirmed (none: it answers unpaid).</summary>
         public List<string> Payments = new List<string>();
+        /// <summary>The parting rewards chosen on leaving, given on the next day's login.</summary>
+        public List<int> MorrowAwards = new List<int>();
     }
+
+    /// <summary>The parting rewards offered on leaving: award id, name, icon, number.</summary>
+    private static readonly object[][] PartingAwards =
+    {
+        new object[] { 1, "铜钱", 11052, 5000 },
+        new object[] { 2, "元宝", 11053, 20 },
+        new object[] { 3, "军令", 11054, 5 },
+    };
 
     private int nextBagInstance = 5001;
 
@@ -46,6 +56,27 @@ public partial class GameServer
         }
         switch (type)
         {
+            case 6:
+                MorrowAwardListResponse awards = new MorrowAwardListResponse();
+                awards.CheckedNum = 1;
+                awards.ResourceList = new List<MorrowAwardResponse>();
+                foreach (object[] row in PartingAwards)
+                {
+                    ResourceResponse resource = new ResourceResponse();
+                    resource.Resource = (string)row[1];
+                    resource.Icon = (int)row[2];
+                    resource.Num = (int)row[3];
+                    MorrowAwardResponse award = new MorrowAwardResponse();
+                    award.Award_id = (int)row[0];
+                    award.Resource = resource;
+                    awards.ResourceList.Add(award);
+                }
+                Add(replies, Protocol.ResType_MorrowAwardListRes, awards);
+                break;
+            case 9:
+                // leaving: the rewards chosen wait for the next login
+                account.MorrowAwards = ((ExitGameRequest)request).AwardList ?? new List<int>();
+                break;
             case 59:
                 Store((StoreRequest)request, account, replies);
                 break;

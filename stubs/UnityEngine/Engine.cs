@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public static int FrameCount { get { return Time.frameCount; } }
 
-        // One frame: pending Start calls, FixedUpdate, Update, Invoke timers, coroutines, LateUpdate,
+        // One frame: pending Start calls, FixedUpdate, Update, Invoke timers, coroutines, LateUpdate, OnGUI,
         // then the pending Destroy calls and a level load asked for during the frame.
         public static void Tick(float deltaSeconds)
         {
@@ -29,6 +29,7 @@ namespace UnityEngine
                 Engine.RunInvokes();
                 Engine.RunCoroutines();
                 Engine.CallAll("LateUpdate");
+                Engine.CallAll("OnGUI");
                 Engine.RunDestroys();
             }
             finally { Engine.inFrame = false; }

@@ -6,12 +6,15 @@
 //   field count        an array/list field gets count children (field0, field1...)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
-//                      of its child(ren) (as scripts look children up by name)
+//                      of its child(ren) (as scripts look children up by name); "." is the object
+//                      itself, ".." its parent (a button's receiver), or their component of the field's type
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
+//   name Class1 ...    where no field has that name: a child object of that name carrying the scripts
+//                      (a button the script holds no field for), its lines as "name.line"
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -159,6 +162,7 @@ namespace UnityEngine
                     Type ft = f.FieldType;
                     if (!Engine.IsSerialized(f)) continue;
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
+                    if (s != null && s.values != null && Ref(script, f, s.values)) continue;
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
@@ -180,6 +184,19 @@ namespace UnityEngine
                     else if (Fillable(ft)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+            foreach (KeyValuePair<string, Spec> k in specs)
+                if (k.Value.cls != null && TypeFinder.ByName(k.Value.cls[0], typeof(Component)) != null
+                    && !chain.Any(t => t.GetField(k.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null))
+                    Fill(script.gameObject, k.Key, TypeFinder.ByName(k.Value.cls[0], typeof(Component)), k.Value);
+        }
+
+        // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
+        static bool Ref(Component script, FieldInfo f, string[] p)
+        {
+            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != "..")) return false;
+            GameObject o = p[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+            f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType));
+            return true;
         }
 
         // The value (or array of values) of a "field = v1 v2 ..." line.
@@ -214,13 +231,22 @@ namespace UnityEngine
                 g.transform.parentT = parent.transform;
                 parent.transform.children.Add(g.transform);
             }
+            List<Component> extras = new List<Component>();
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
-                else g.AddComponent(TypeFinder.ByName(c, typeof(Component)));
+                else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
             if (type == typeof(GameObject)) return g;
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
+            // the other scripts take the "." and ".." lines for their fields
+            foreach (Component extra in extras)
+                foreach (string line in s.sub)
+                {
+                    string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                    if (f != null) Ref(extra, f, p);
+                }
             return script;
         }
     }
