@@ -122,4 +122,27 @@ public class ShopTests : IClassFixture<GameFixture>
 		game.Run("click ExitViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ExitViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void AScreensHelpShowsItsTextAndLeadsToCustomerServiceWhereAProblemSentIsListedWaitingForAReply()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0", "click ShopView(Clone)/OnHelp");
+		Assert.Equal("选择左侧的分类，点击购买即可用元宝或铜钱购买商品，购买的物品放入背包。", game.Text("HelpViewer(Clone)/labelHelp"));
+		game.Run("click HelpViewer(Clone)/OnAsk");
+		Assert.Null(Host.Find("HelpViewer(Clone)"));
+
+		game.Run("input CustomerServiceViewScript(Clone)/inputInfo " + new string('问', 201), "click CustomerServiceViewScript(Clone)/OnAccept");
+		Assert.Equal("问题描述应在1到200字之间", game.Dialog());
+		CloseDialog();
+		game.Run("input CustomerServiceViewScript(Clone)/inputInfo 元宝买不到东西", "click CustomerServiceViewScript(Clone)/OnAccept");
+		string listed = game.Text("CustomerServiceViewScript(Clone)/labelInfo");
+		Assert.Contains("元宝买不到东西", listed);
+		Assert.Contains("您的信息已提交成功，请耐心等待游戏客服回复", listed);
+		game.Run("click CustomerServiceViewScript(Clone)/OnBack");
+		if (Host.Find("ShopView(Clone)") != null)
+		{
+			game.Run("click ShopView(Clone)/OnBack");
+		}
+		Assert.Null(Host.Find("CustomerServiceViewScript(Clone)"));
+	}
 }

@@ -36,6 +36,8 @@ public partial class GameServer
         public List<string> Payments = new List<string>();
         /// <summary>The parting rewards chosen on leaving, given on the next day's login.</summary>
         public List<int> MorrowAwards = new List<int>();
+        /// <summary>The problems sent to customer service; the reply stays empty until a GM answers.</summary>
+        public List<ServiceProblemResponse> Problems = new List<ServiceProblemResponse>();
     }
 
     /// <summary>The parting rewards offered on leaving: award id, name, icon, number.</summary>
@@ -76,6 +78,26 @@ public partial class GameServer
             case 9:
                 // leaving: the rewards chosen wait for the next login
                 account.MorrowAwards = ((ExitGameRequest)request).AwardList ?? new List<int>();
+                break;
+            case 56:
+                // ServiceProblemRequest.Type: 0 sends a problem, 1 asks for the list
+                ServiceProblemRequest problem = (ServiceProblemRequest)request;
+                if (problem.Type == 0)
+                {
+                    if (string.IsNullOrEmpty(problem.Problem_desc) || problem.Problem_desc.Length > 200)
+                    {
+                        Warn(replies, "问题描述应在1到200字之间");
+                        return;
+                    }
+                    ServiceProblemResponse sent = new ServiceProblemResponse();
+                    sent.NickName = account.Player.UserName;
+                    sent.Problem_desc = problem.Problem_desc;
+                    sent.Problem_reply = "";
+                    account.Problems.Add(sent);
+                }
+                ServiceProblemListResponse problems = new ServiceProblemListResponse();
+                problems.ServiceProblemList = account.Problems;
+                Add(replies, Protocol.ResType_ServiceProblemList, problems);
                 break;
             case 59:
                 Store((StoreRequest)request, account, replies);
