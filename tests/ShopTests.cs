@@ -145,4 +145,24 @@ public class ShopTests : IClassFixture<GameFixture>
 		}
 		Assert.Null(Host.Find("CustomerServiceViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void TheVipScreenShowsEachLevelsPrivilegesAndGiftsAndHowMuchGoldToTheNextLevel()
+	{
+		game.Run("click MainUI(Clone)/OnRecharge", "click FirstVipViewScript(Clone)/OnVipDetail");
+		Assert.Null(Host.Find("FirstVipViewScript(Clone)"));
+		// the newest of the two levels' pages: VIP2
+		Assert.Equal("[ffffff]VIP2[-]功能介绍", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelFunctionTitle"));
+		Assert.Equal("每日免战牌+2", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelVipFunctionDetail"));
+		Assert.Equal("+50000", game.Text("VipFunctionDetailInfoScript(Clone)/grid/VipItemScript(Clone)/labelItemNum"));
+		Assert.Equal("0/10", game.Text("VipViewScript(Clone)/vipRecharge/labelVipNeedGold"));
+		Assert.Equal("再充值10元宝，您将成为[fff000]VIP1[-]", game.Text("VipViewScript(Clone)/vipRecharge/labelDesc"));
+		// a reward not reached: its button is off
+		game.Run("click VipFunctionDetailInfoScript(Clone)/OnAcceptReward");
+		Assert.Null(game.Dialog());
+		game.Run("click VipViewScript(Clone)/vipRecharge/OnRecharge");
+		Assert.NotNull(Host.Find("PayViewer(Clone)"));
+		game.Run("click PayViewer(Clone)/OnBack", "click VipViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("VipViewScript(Clone)"));
+	}
 }

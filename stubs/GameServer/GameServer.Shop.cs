@@ -79,6 +79,14 @@ public partial class GameServer
                 // leaving: the rewards chosen wait for the next login
                 account.MorrowAwards = ((ExitGameRequest)request).AwardList ?? new List<int>();
                 break;
+            case 38:
+                // a VIP level's reward (QuestType 7): given to a player who paid up to that level
+                QuestRequest quest = (QuestRequest)request;
+                if (quest.Type == 1 && quest.QuestType == 7 && account.Payments.Count == 0)
+                {
+                    Warn(replies, "充值后才能领取VIP奖励");
+                }
+                break;
             case 56:
                 // ServiceProblemRequest.Type: 0 sends a problem, 1 asks for the list
                 ServiceProblemRequest problem = (ServiceProblemRequest)request;

@@ -14,7 +14,8 @@
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field has that name: a child object of that name carrying the scripts
-//                      (a button the script holds no field for), its lines as "name.line"
+//                      (a button the script holds no field for), its lines as "name.line"; under a
+//                      Transform field ("field.name Class1 ..."), a child of that field's object
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -236,6 +237,10 @@ namespace UnityEngine
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
             if (type == typeof(GameObject)) return g;
+            // a Transform field's own children: "field.name Class1 ..." lines
+            if (type == typeof(Transform) && s != null)
+                foreach (string[] p in s.sub.Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)))
+                    if (p.Length >= 2 && TypeFinder.ByName(p[1], typeof(Component)) != null) Fill(g, p[0], TypeFinder.ByName(p[1], typeof(Component)), new Spec { cls = p.Skip(1).ToArray() });
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
