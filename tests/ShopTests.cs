@@ -48,7 +48,7 @@ public class ShopTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheSecretShopListsItsGoodsAndAsksForANumberToExchange()
+	public void TheSecretShopExchangesItsGoodsForFragmentsAndWarnsOfTooFew()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons1");
 		Assert.Equal("孙子兵法", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
@@ -58,6 +58,12 @@ public class ShopTests : IClassFixture<GameFixture>
 		// none chosen on the slider
 		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
 		Assert.Equal("请选择购买数量", game.Dialog());
+		CloseDialog();
+		// all a hundred: more fragments than the player has
+		game.Run("click ShopItemScript(Clone)/OnBuy", "click TechniqueBuyViewScript(Clone)/OnMax");
+		Assert.Equal("花费[e2e2e2]500[-]秘笈残卷，兑换[71c800]100[-]孙子兵法", game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
+		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
+		Assert.Equal("秘笈残卷不足", game.Dialog());
 		CloseDialog();
 		game.Run("click ShopCheatsViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));

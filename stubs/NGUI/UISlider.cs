@@ -7,7 +7,8 @@ public class UISlider : MonoBehaviour
 	public GameObject eventReceiver;
 	public string functionName = "OnSliderChange";
 
-	float mValue = 1f;
+	// the value a prefab starts with, as NGUI keeps it serialized
+	[SerializeField] float mValue = 1f;
 
 	public float sliderValue
 	{
