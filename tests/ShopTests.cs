@@ -171,4 +171,25 @@ public class ShopTests : IClassFixture<GameFixture>
 		game.Run("click PayViewer(Clone)/OnBack", "click VipViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("VipViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void TheSoundSettingOnTheHelpScreenStopsTheMusicAndPlaysItAgain()
+	{
+		AudioSource music = ((UICamera)Object.FindObjectOfType(typeof(UICamera))).GetComponent<AudioSource>();
+		Assert.True(music.isPlaying);
+		game.Run("click MainUI(Clone)/bottomButtons0", "click ShopView(Clone)/OnHelp");
+		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
+		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
+		game.Run("click HelpViewer(Clone)/audio");
+		Assert.False(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
+		game.Run("click HelpViewer(Clone)/audio");
+		Assert.False(GameCache.playAduio);
+		Assert.False(music.isPlaying);
+		Assert.False(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
+		game.Run("click HelpViewer(Clone)/audio");
+		Assert.True(GameCache.playAduio);
+		Assert.True(music.isPlaying);
+		game.Run("click HelpViewer(Clone)/OnBack", "click ShopView(Clone)/OnBack");
+		Assert.Null(Host.Find("ShopView(Clone)"));
+	}
 }

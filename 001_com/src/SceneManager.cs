@@ -54,6 +54,7 @@ public class SceneManager : MonoBehaviour, ISceneManager
     private VersionController mVersionController;
     private int musicIndex = -1;
     private bool musicLoop;
+    private AudioSource music;
     private float startTime;
 
     public Transform root
@@ -363,7 +364,7 @@ public class SceneManager : MonoBehaviour, ISceneManager
         musicLoop = loop;
         if (GameCache.playAduio)
         {
-            NGUITools.PlaySound(loadAudioClip(index), 1f, 1f);
+            music = NGUITools.PlaySound(loadAudioClip(index), 1f, 1f);
         }
     }
 
@@ -376,6 +377,10 @@ public class SceneManager : MonoBehaviour, ISceneManager
     /// <summary>Sound switched off: the music stops but is remembered.</summary>
     public void stopAudio()
     {
+        if (music != null)
+        {
+            music.Stop();
+        }
     }
 
     /// <summary>Sound switched on again: the remembered music plays.</summary>

@@ -62,9 +62,15 @@ public static class NGUITools
 		return box;
 	}
 
-	/// <summary>There is no sound output: the sound is not played.</summary>
-	public static void PlaySound(AudioClip clip, float volume, float pitch)
+	/// <summary>Plays the clip on the UI camera's audio source (there is no sound output), which it returns.</summary>
+	public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
 	{
+		UICamera cam = (UICamera)Object.FindObjectOfType(typeof(UICamera));
+		if (cam == null || clip == null) return null;
+		AudioSource source = cam.GetComponent<AudioSource>() ?? cam.gameObject.AddComponent<AudioSource>();
+		source.pitch = pitch;
+		source.PlayOneShot(clip, volume);
+		return source;
 	}
 
 	/// <summary>SendMessage(functionName, arg) to target, when both are set (a method without a

@@ -34,6 +34,16 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
+    // There is no sound output: a source holds its clip and whether it plays.
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float pitch = 1f;
+        public bool isPlaying { get; private set; }
+        public void PlayOneShot(AudioClip c, float volumeScale) { clip = c; isPlaying = c != null; }
+        public void Stop() { isPlaying = false; }
+    }
+
     public class Font : Object
     {
         public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
