@@ -76,6 +76,9 @@ public class ShopTests : IClassFixture<GameFixture>
 		game.Run("click MainUI(Clone)/OnRecharge", "click FirstVipViewScript(Clone)/OnRecharge");
 		Assert.Equal("神州行充值卡", game.Text("PayViewer(Clone)/grid/PayMenuItem(Clone)/labelName"));
 		Assert.Equal("10元可兑换[ff2400]100[-]个元宝", game.Text("PayViewer(Clone)/labelRate"));
+		// no card number: the client's own tip
+		game.Run("click PayViewer(Clone)/OnPay");
+		Assert.Equal("充值卡卡号和密码不能为空", game.Text("PayViewer(Clone)/tipPay/TipScript(Clone)/label"));
 		game.Run("input PayViewer(Clone)/inputCardNo 1234567890", "input PayViewer(Clone)/inputPassword 9876", "click PayViewer(Clone)/OnPay");
 		Assert.Equal("充值卡10元未到账，请稍后查看充值记录", game.Dialog());
 		CloseDialog();
