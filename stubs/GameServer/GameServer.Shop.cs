@@ -118,6 +118,11 @@ public partial class GameServer
 
     private void Store(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type > 8)
+        {
+            // the country's store (9) is the country's part
+            return;
+        }
         if (request.Type != STORE_BUY && request.Type != STORE_BUY_BACK)
         {
             StoreListResponse list = new StoreListResponse();
@@ -146,6 +151,11 @@ public partial class GameServer
         {
             object[] row = System.Array.Find(Goods, g => (int)g[1] == request.InstanceID);
             good = row == null ? null : Good(account, row);
+        }
+        if (good == null && request.Type == STORE_BUY)
+        {
+            // goods of another part's store (the country's, secret skills, stars)
+            return;
         }
         int num = request.Type == STORE_BUY_BACK ? 1 : request.Num;
         if (good == null || good.Down)
