@@ -1,4 +1,5 @@
 using com.think.data.cache.package;
+using UnityEngine;
 using Xunit;
 
 // The shop, recharge, VIP, help and exit jobs (96-103) through the host, from the main city.
@@ -47,7 +48,7 @@ public class ShopTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheSecretShopListsItsGoodsAndAsksForANumberToExchange()
+	public void TheSecretShopExchangesItsGoodsForFragmentsAndWarnsOfTooFew()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons1");
 		Assert.Equal("孙子兵法", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
@@ -57,6 +58,12 @@ public class ShopTests : IClassFixture<GameFixture>
 		// none chosen on the slider
 		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
 		Assert.Equal("请选择购买数量", game.Dialog());
+		CloseDialog();
+		// all a hundred: more fragments than the player has
+		game.Run("click ShopItemScript(Clone)/OnBuy", "click TechniqueBuyViewScript(Clone)/OnMax");
+		Assert.Equal("花费[e2e2e2]500[-]秘笈残卷，兑换[71c800]100[-]孙子兵法", game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
+		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
+		Assert.Equal("秘笈残卷不足", game.Dialog());
 		CloseDialog();
 		game.Run("click ShopCheatsViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
@@ -69,6 +76,9 @@ public class ShopTests : IClassFixture<GameFixture>
 		game.Run("click MainUI(Clone)/OnRecharge", "click FirstVipViewScript(Clone)/OnRecharge");
 		Assert.Equal("神州行充值卡", game.Text("PayViewer(Clone)/grid/PayMenuItem(Clone)/labelName"));
 		Assert.Equal("10元可兑换[ff2400]100[-]个元宝", game.Text("PayViewer(Clone)/labelRate"));
+		// no card number: the client's own tip
+		game.Run("click PayViewer(Clone)/OnPay");
+		Assert.Equal("充值卡卡号和密码不能为空", game.Text("PayViewer(Clone)/tipPay/TipScript(Clone)/label"));
 		game.Run("input PayViewer(Clone)/inputCardNo 1234567890", "input PayViewer(Clone)/inputPassword 9876", "click PayViewer(Clone)/OnPay");
 		Assert.Equal("充值卡10元未到账，请稍后查看充值记录", game.Dialog());
 		CloseDialog();
@@ -94,5 +104,95 @@ public class ShopTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("FirstVipViewScript(Clone)"));
 		Assert.NotNull(Host.Find("PayViewer(Clone)"));
 		game.Run("click PayViewer(Clone)/OnBack");
+	}
+
+	[Fact]
+	public void TheBackKeyClosesTheTopScreenAndOnTheMainCityOffersPartingRewardsBeforeLeaving()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0", "key Escape");
+		Assert.Null(Host.Find("ShopView(Clone)"));
+		game.Run("key Escape");
+		Assert.Equal("选择一份奖励，明日登录时发放。", game.Text("ExitViewScript(Clone)/labelViewInfo"));
+		Assert.Equal("元宝", game.Text("ExitViewScript(Clone)/Awards1/labelName"));
+		game.Run("click ExitViewScript(Clone)/Awards1/checkbox");
+		Assert.Equal("20751", Host.Find("ExitViewScript(Clone)/spriteExitButtonBackground").GetComponent<UISprite>().spriteName);
+		bool quit = false;
+		Application.QuitHandler = () => quit = true;
+		try
+		{
+			game.Run("click ExitViewScript(Clone)/OnExit");
+		}
+		finally
+		{
+			Application.QuitHandler = null;
+		}
+		Assert.True(quit);
+		// the program would end here; the dialog is closed for the next test
+		game.Run("click ExitViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ExitViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void AScreensHelpShowsItsTextAndLeadsToCustomerServiceWhereAProblemSentIsListedWaitingForAReply()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0", "click ShopView(Clone)/OnHelp");
+		Assert.Equal("选择左侧的分类，点击购买即可用元宝或铜钱购买商品，购买的物品放入背包。", game.Text("HelpViewer(Clone)/labelHelp"));
+		game.Run("click HelpViewer(Clone)/OnAsk");
+		Assert.Null(Host.Find("HelpViewer(Clone)"));
+
+		game.Run("input CustomerServiceViewScript(Clone)/inputInfo " + new string('问', 201), "click CustomerServiceViewScript(Clone)/OnAccept");
+		Assert.Equal("问题描述应在1到200字之间", game.Dialog());
+		CloseDialog();
+		game.Run("input CustomerServiceViewScript(Clone)/inputInfo 元宝买不到东西", "click CustomerServiceViewScript(Clone)/OnAccept");
+		string listed = game.Text("CustomerServiceViewScript(Clone)/labelInfo");
+		Assert.Contains("元宝买不到东西", listed);
+		Assert.Contains("您的信息已提交成功，请耐心等待游戏客服回复", listed);
+		game.Run("click CustomerServiceViewScript(Clone)/OnBack");
+		if (Host.Find("ShopView(Clone)") != null)
+		{
+			game.Run("click ShopView(Clone)/OnBack");
+		}
+		Assert.Null(Host.Find("CustomerServiceViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheVipScreenShowsEachLevelsPrivilegesAndGiftsAndHowMuchGoldToTheNextLevel()
+	{
+		game.Run("click MainUI(Clone)/OnRecharge", "click FirstVipViewScript(Clone)/OnVipDetail");
+		Assert.Null(Host.Find("FirstVipViewScript(Clone)"));
+		// the newest of the two levels' pages: VIP2
+		Assert.Equal("[ffffff]VIP2[-]功能介绍", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelFunctionTitle"));
+		Assert.Equal("每日免战牌+2", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelVipFunctionDetail"));
+		Assert.Equal("+50000", game.Text("VipFunctionDetailInfoScript(Clone)/grid/VipItemScript(Clone)/labelItemNum"));
+		Assert.Equal("0/10", game.Text("VipViewScript(Clone)/vipRecharge/labelVipNeedGold"));
+		Assert.Equal("再充值10元宝，您将成为[fff000]VIP1[-]", game.Text("VipViewScript(Clone)/vipRecharge/labelDesc"));
+		// a reward not reached: its button is off
+		game.Run("click VipFunctionDetailInfoScript(Clone)/OnAcceptReward");
+		Assert.Null(game.Dialog());
+		game.Run("click VipViewScript(Clone)/vipRecharge/OnRecharge");
+		Assert.NotNull(Host.Find("PayViewer(Clone)"));
+		game.Run("click PayViewer(Clone)/OnBack", "click VipViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("VipViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheSoundSettingOnTheHelpScreenStopsTheMusicAndPlaysItAgain()
+	{
+		AudioSource music = ((UICamera)Object.FindObjectOfType(typeof(UICamera))).GetComponent<AudioSource>();
+		Assert.True(music.isPlaying);
+		game.Run("click MainUI(Clone)/bottomButtons0", "click ShopView(Clone)/OnHelp");
+		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
+		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
+		game.Run("click HelpViewer(Clone)/audio");
+		Assert.False(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
+		game.Run("click HelpViewer(Clone)/audio");
+		Assert.False(GameCache.playAduio);
+		Assert.False(music.isPlaying);
+		Assert.False(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
+		game.Run("click HelpViewer(Clone)/audio");
+		Assert.True(GameCache.playAduio);
+		Assert.True(music.isPlaying);
+		game.Run("click HelpViewer(Clone)/OnBack", "click ShopView(Clone)/OnBack");
+		Assert.Null(Host.Find("ShopView(Clone)"));
 	}
 }

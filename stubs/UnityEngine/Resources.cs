@@ -20,6 +20,7 @@
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
 //                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
+//                      under a Transform field ("field.name Class1 ..."), a child of that field's object
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
@@ -268,6 +269,10 @@ namespace UnityEngine
                 else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
             if (type == typeof(GameObject)) return g;
+            // a Transform field's own children: "field.name Class1 ..." lines
+            if (type == typeof(Transform) && s != null)
+                foreach (string[] p in s.sub.Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)))
+                    if (p.Length >= 2 && TypeFinder.ByName(p[1], typeof(Component)) != null) Fill(g, p[0], TypeFinder.ByName(p[1], typeof(Component)), new Spec { cls = p.Skip(1).ToArray() });
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
