@@ -70,8 +70,7 @@ public static class Host
             case "Game":
                 // "UI Root": the scene manager (it opens the login screen first), the response parser,
                 // NGUI's root and its camera, which reads the device's back key (TouchFlagScript).
-                GameObject template = Resources.BuildPrefab("UI Root", "SceneManager
-noticeView NoticeSceneView");
+                GameObject template = Resources.BuildPrefab("UI Root", "SceneManager\nnoticeView NoticeSceneView");
                 template.AddComponent<UIRoot>();
                 template.AddComponent<ResponseParser>();
                 GameObject root = (GameObject)UnityEngine.Object.Instantiate(template);

@@ -19,7 +19,7 @@
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
-//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
+//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent);
 //                      under a Transform field ("field.name Class1 ..."), a child of that field's object
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
