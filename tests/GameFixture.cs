@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using com.think.io;
 using UnityEngine;
 using Xunit;
@@ -13,6 +15,7 @@ public class GameFixture : IDisposable
 
 	public GameFixture()
 	{
+		NewProcess();
 		Server = new GameServer(0, 0);
 		Host.Setup("127.0.0.1", Server.LoginPort, Directory.CreateTempSubdirectory("game-test-").FullName);
 		Application.LoadLevel("Splash");
@@ -25,6 +28,36 @@ public class GameFixture : IDisposable
 			"click CreatePlayerViewScript(Clone)/OnCreatePlayer");
 		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
 		Host.Settle();
+	}
+
+	/// <summary>The game's static state as a new process has it: the static fields of the game's
+	/// scripts back to their first values (the scripts keep their caches in statics, and the test
+	/// classes run one game each in one process).</summary>
+	public static void NewProcess()
+	{
+		foreach (Type type in typeof(GameCache).Assembly.GetTypes())
+		{
+			if (type.ContainsGenericParameters)
+			{
+				continue;
+			}
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (!field.IsLiteral && !field.IsInitOnly)
+				{
+					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				}
+			}
+			if (type.TypeInitializer != null)
+			{
+				// the runtime runs a type initializer once: a method of our own calls it again
+				DynamicMethod again = new DynamicMethod("again", null, Type.EmptyTypes, type.Module, true);
+				ILGenerator il = again.GetILGenerator();
+				il.Emit(OpCodes.Call, type.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				again.Invoke(null, null);
+			}
+		}
 	}
 
 	/// <summary>Types the lines one by one, as the host's user would; each must be taken without a word.</summary>
