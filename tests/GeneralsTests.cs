@@ -14,7 +14,7 @@ public class GeneralsTests : IClassFixture<GameFixture>
 
 	private void OpenFormation()
 	{
-		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#7");
 	}
 
 	[Fact]
