@@ -76,8 +76,8 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Equal("知识点不够，无法升级", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("1级", game.Text("StrategyViewScript(Clone)/stragtes1/labelLv"));
 
-		// knowledge bought with all the tokens (20, five knowledge each), then none are left to buy with
-		game.Run("click StrategyViewScript(Clone)/buttonToken");
+		// knowledge bought with all the tokens (the slider to its end: 20, five knowledge each), then none are left to buy with
+		game.Run("click StrategyViewScript(Clone)/buttonToken", "click TechniqueBuyViewScript(Clone)/OnMax");
 		Assert.Equal("花费[e2e2e2]20[-]军令，购买[71c800]100[-]知识", game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
 		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
 		Assert.Equal((technique - 30 + 100).ToString(), game.Text("StrategyViewScript(Clone)/labelTechnique"));
@@ -110,7 +110,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	[Fact]
 	public void AnAdviserIsInvitedForHisSilverAndGoesToFight()
 	{
-		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)";
+		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#";
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
 		Assert.Equal("司马懿", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
 		Assert.Equal("邀请", game.Text("gridAdvisers/Adviser3Item(Clone)/button/labelButtonName"));
@@ -124,13 +124,14 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Null(game.Text("AdviserInfomationView(Clone)/labelName"));
 		Assert.Equal("司马懿", game.Text("AdviserShowView(Clone)/labelName"));
 		Assert.Equal((money - 5000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
-		Assert.Contains(row + "/labelName \"徐庶\"\n" + row + " click:", GameFixture.Screen());
+		Assert.Equal("司马懿", game.Text(row + "4/labelName"));
+		Assert.Contains(row + "1/labelName \"徐庶\"\n" + row + "2 click:", GameFixture.Screen());
 
 		// the invited one fights: he loses his button, the one who fought gets it back
 		game.Run("click AdviserShowView(Clone)/OnToFight");
 		Assert.Null(game.Text("AdviserShowView(Clone)/labelName"));
-		Assert.Contains(row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"", GameFixture.Screen());
-		Assert.DoesNotContain(row + "/labelName \"司马懿\"\n" + row + "/button", GameFixture.Screen());
+		Assert.Contains(row + "1/labelName \"徐庶\"\n" + row + "1/button/labelButtonName \"出战\"", GameFixture.Screen());
+		Assert.DoesNotContain(row + "4/labelName \"司马懿\"\n" + row + "4/button", GameFixture.Screen());
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
 	}
