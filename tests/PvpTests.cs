@@ -1,0 +1,71 @@
+using UnityEngine;
+using Xunit;
+
+// The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
+// game: leaderboards, viewing a player.
+[Collection("SocketClient")]
+public class PvpTests : IClassFixture<GameFixture>
+{
+	private const string Board = "StandingViewScript(Clone)/gridRankListDetail/StandingRankDetailItem(Clone)#";
+	private readonly GameFixture game;
+
+	public PvpTests(GameFixture game)
+	{
+		this.game = game;
+		if (Host.Find("AnnouncementViewer2(Clone)") != null)
+		{
+			game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		}
+	}
+
+	[Fact]
+	public void LeaderboardsListTheBoardsAndABoardItsPlayers()
+	{
+		game.Run("click MainUI(Clone)/leftButtons2");
+		Assert.Equal("等级榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#1/labelRankName"));
+		Assert.Equal("战力榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#2/labelRankName"));
+
+		// by level: the highest first, the new player (level 1) last
+		game.Run("click StandingItem(Clone)#1/checkBox");
+		Assert.Equal("等级", game.Text("StandingViewScript(Clone)/labelRank"));
+		Assert.Equal("关羽", game.Text(Board + "1/labelRanks2"));
+		Assert.Equal("40", game.Text(Board + "1/labelRanks1"));
+		Assert.Equal("5", game.Text(Board + "5/labelRanks0"));
+		Assert.Equal("1", game.Text(Board + "5/labelRanks1"));
+
+		// by fighting power: the numbers go down the board
+		game.Run("click StandingItem(Clone)#2/checkBox");
+		Assert.Equal("战力", game.Text("StandingViewScript(Clone)/labelRank"));
+		Assert.True(int.Parse(game.Text(Board + "1/labelRanks1")) >= int.Parse(game.Text(Board + "2/labelRanks1")));
+
+		// the player's own row opens no view of him (the script's own check)
+		game.Run("click StandingItem(Clone)#1/checkBox", "click " + Board + "5/OnSelection");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		game.Run("click StandingViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("StandingViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void APlayerOfTheLeaderboardIsViewedAndFollowed()
+	{
+		game.Run("click MainUI(Clone)/leftButtons2", "click StandingItem(Clone)#1/checkBox");
+		// 赵云 (second by level) is followed already: the button says so and sends nothing
+		game.Run("click " + Board + "2/OnSelection");
+		Assert.Equal("赵云", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
+		Assert.Equal("Lv.30", game.Text("PlayerViewer(Clone)/info/labelPlayerLevel"));
+		Assert.Equal("赵云", game.Text("PlayerViewer(Clone)/grid/GeneralListItem-0/labelName"));
+		Assert.Equal("Lv.30", game.Text("PlayerViewer(Clone)/detail/generalAttribute/labelLevel"));
+		Assert.Equal("已关注", game.Text("PlayerViewer(Clone)/info/labelGuanZhu"));
+		game.Run("click PlayerViewer(Clone)/OnBack");
+
+		// 貂蝉 (third) is not: following her turns the button
+		game.Run("click " + Board + "3/OnSelection");
+		Assert.Equal("貂蝉", game.Text("PlayerViewer(Clone)/labelPlayerName"));
+		Assert.NotEqual("已关注", game.Text("PlayerViewer(Clone)/info/labelGuanZhu"));
+		game.Run("click PlayerViewer(Clone)/info/buttonGuanzhu");
+		Assert.Equal("已关注", game.Text("PlayerViewer(Clone)/info/labelGuanZhu"));
+		game.Run("click PlayerViewer(Clone)/OnBack", "click StandingViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		Assert.Null(Host.Find("StandingViewScript(Clone)"));
+	}
+}
