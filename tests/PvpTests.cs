@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
-// game: leaderboards, viewing a player.
+// game: the arena, leaderboards, viewing a player.
 [Collection("SocketClient")]
 public class PvpTests : IClassFixture<GameFixture>
 {
@@ -19,19 +19,56 @@ public class PvpTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void ArenaShowsTheRanksAroundThePlayerAndAChallengeMovesHim()
+	{
+		const string arena = "ArenaViewScript(Clone)/";
+		game.Run("click MainViewScript(Clone)/OnBiWu");
+		// the new player joins last (rank 7): the five ranks up to his
+		Assert.Equal("7", game.Text(arena + "labelPlayerRank"));
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
+		Assert.Equal("张飞", game.Text(arena + "grid/9997/labelName"));
+		Assert.Equal("华雄", game.Text(arena + "grid/9994/labelName"));
+		Assert.Equal("7", game.Text(arena + "grid/9993/labelRank"));
+
+		// himself: the script's own check
+		game.Run("click " + arena + "grid/9993/OnPressFight");
+		Assert.Equal("不能挑战自己", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
+
+		// 华雄 (rank 6) is weaker: a challenge used, and the heroes' list has the player in his place
+		game.Run("click " + arena + "grid/9994/OnPressFight");
+		Assert.Equal("4", game.Text(arena + "labelPlayerFightNum"));
+		game.Run("click " + arena + "OnHeroesList");
+		Assert.Equal("华雄", game.Text("ArenaHeroesScript(Clone)/grid/HeroesInfoScript(Clone)#7/labelName"));
+		Assert.Equal("6", game.Text("ArenaHeroesScript(Clone)/grid/HeroesInfoScript(Clone)#6/labelRank"));
+		game.Run("click ArenaHeroesScript(Clone)/OnBack");
+
+		// one more challenge for 10 gold
+		game.Run("click " + arena + "OnNum");
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
+		Assert.Equal("90", game.Text(arena + "labelPlayerGold"));
+
+		// a rival's generals
+		game.Run("click " + arena + "grid/9997/OnPressGeneralInfo");
+		Assert.Equal("张飞", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
+		game.Run("click PlayerViewer(Clone)/OnBack", "click " + arena + "OnBack");
+	}
+
+	[Fact]
 	public void LeaderboardsListTheBoardsAndABoardItsPlayers()
 	{
 		game.Run("click MainUI(Clone)/leftButtons2");
 		Assert.Equal("等级榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#1/labelRankName"));
 		Assert.Equal("战力榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#2/labelRankName"));
 
-		// by level: the highest first, the new player (level 1) last
+		// by level: the highest first, the new player (level 1) sixth (before 华雄, level 1 and weaker)
 		game.Run("click StandingItem(Clone)#1/checkBox");
 		Assert.Equal("等级", game.Text("StandingViewScript(Clone)/labelRank"));
 		Assert.Equal("关羽", game.Text(Board + "1/labelRanks2"));
 		Assert.Equal("40", game.Text(Board + "1/labelRanks1"));
-		Assert.Equal("5", game.Text(Board + "5/labelRanks0"));
-		Assert.Equal("1", game.Text(Board + "5/labelRanks1"));
+		Assert.Equal("7", game.Text(Board + "7/labelRanks0"));
+		Assert.Equal("1", game.Text(Board + "6/labelRanks1"));
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(Board + "6/labelRanks2"));
 
 		// by fighting power: the numbers go down the board
 		game.Run("click StandingItem(Clone)#2/checkBox");
@@ -39,7 +76,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.True(int.Parse(game.Text(Board + "1/labelRanks1")) >= int.Parse(game.Text(Board + "2/labelRanks1")));
 
 		// the player's own row opens no view of him (the script's own check)
-		game.Run("click StandingItem(Clone)#1/checkBox", "click " + Board + "5/OnSelection");
+		game.Run("click StandingItem(Clone)#1/checkBox", "click " + Board + "6/OnSelection");
 		Assert.Null(Host.Find("PlayerViewer(Clone)"));
 		game.Run("click StandingViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("StandingViewScript(Clone)"));

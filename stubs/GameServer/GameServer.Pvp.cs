@@ -2,6 +2,7 @@
 // the requests of the arena, leaderboards, viewing a player and tournaments (jobs 63-69). The other
 // players are the rows kept in GameServer.Social.cs (Others) and the players of the other accounts.
 using System.Collections.Generic;
+using System.Linq;
 using com.think.data.cache.player;
 using com.think.io;
 using com.think.messages;
@@ -11,6 +12,26 @@ public partial class GameServer
 {
     /// <summary>The leaderboards (TopRequest.Type): 1 by level, 2 by fighting power.</summary>
     private static readonly string[] TopNames = { "等级榜", "战力榜" };
+
+    /// <summary>Players of the arena's lower ranks kept here besides Others: id, name, level, icon.</summary>
+    private static readonly object[][] ArenaOthers =
+    {
+        new object[] { 90101, "孟获", 5, 1 },
+        new object[] { 90102, "华雄", 1, 1 },
+    };
+
+    /// <summary>The arena's ranks: player ids, the first is rank 1; a player joins at the end.</summary>
+    private List<int> ladder;
+
+    /// <summary>Challenges a day, and the gold of one more.</summary>
+    private const int Challenges = 5;
+    private const int ChallengeGold = 10;
+
+    private partial class Account
+    {
+        /// <summary>The arena's fights: the last ones, the newest last.</summary>
+        public List<RankingFightLogResponse> ArenaLog;
+    }
 
     /// <summary>A player as the PvP screens see it: one of Others or an account's player.</summary>
     private class Rival
@@ -34,8 +55,24 @@ public partial class GameServer
 
     private void AnswerPvp(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (ladder == null)
+        {
+            ladder = new List<int>();
+            System.Array.ForEach(Others, row => ladder.Add((int)row[0]));
+            System.Array.ForEach(ArenaOthers, row => ladder.Add((int)row[0]));
+        }
+        if (!ladder.Contains(account.Player.User_id))
+        {
+            ladder.Add(account.Player.User_id);
+            account.Player.Challenge_num = Challenges;
+            account.ArenaLog = new List<RankingFightLogResponse>();
+        }
+        account.Player.Ranking_id = ladder.IndexOf(account.Player.User_id) + 1;
         switch (type)
         {
+            case 40:
+                Arena((RankingRequest)request, account, replies);
+                break;
             case 83:
                 Top(((TopRequest)request).Type, account, replies);
                 break;
@@ -57,6 +94,14 @@ public partial class GameServer
             r.Generals[0].General_fighting_capacity *= r.Level;
             rivals.Add(r);
         }
+        foreach (object[] row in ArenaOthers)
+        {
+            Rival r = new Rival { Id = (int)row[0], Name = (string)row[1], Level = (int)row[2], Icon = (int)row[3] };
+            r.Generals = new List<GeneralResponse> { NewGeneral(account, 1004, r.Name, 0) };
+            r.Generals[0].Level = (short)r.Level;
+            r.Generals[0].General_fighting_capacity *= r.Level;
+            rivals.Add(r);
+        }
         foreach (Account a in accounts.Values)
         {
             PlayerResponse p;
@@ -65,8 +110,7 @@ public partial class GameServer
                 rivals.Add(new Rival { Id = p.User_id, Name = p.UserName, Level = p.PlayerLevel, Icon = p.Icon, Generals = a.Generals });
             }
         }
-        rivals.Sort((x, y) => y.Fighting - x.Fighting);
-        return rivals;
+        return rivals.OrderByDescending(r => r.Fighting).ToList();
     }
 
     /// <summary>Request 83: type 0 lists the boards, a board's type its players.</summary>
@@ -95,7 +139,7 @@ public partial class GameServer
         List<Rival> rivals = Rivals(account);
         if (type == 1)
         {
-            rivals.Sort((x, y) => y.Level - x.Level);
+            rivals = rivals.OrderByDescending(r => r.Level).ToList();
         }
         TopTypeResponse top = new TopTypeResponse();
         top.Type = type;
@@ -168,5 +212,84 @@ public partial class GameServer
             part.PlayerOrdnanceBag = new List<OrdnanceBagResponse>();
         }
         Add(replies, Protocol.ResType_QueryPlayerGeneralDetail, part);
+    }
+
+    /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (the
+    /// stronger side wins, a winner takes the loser's rank), 2 one more challenge for gold, 4 the heroes' list.</summary>
+    private void Arena(RankingRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PlayerResponse p = account.Player;
+        List<Rival> rivals = Rivals(account);
+        if (request.Type == 1)
+        {
+            int target = ladder.IndexOf(request.Target_user_id);
+            Rival rival = rivals.Find(r => r.Id == request.Target_user_id);
+            if (rival == null || target < 0 || target >= ladder.IndexOf(p.User_id) || p.Challenge_num <= 0)
+            {
+                Warn(replies, rival == null || target < 0 ? "该玩家不存在" : p.Challenge_num <= 0 ? "今日挑战次数已用完" : "只能挑战排名在你之前的玩家");
+                return;
+            }
+            bool won = rivals.Find(r => r.Id == p.User_id).Fighting >= rival.Fighting;
+            if (won)
+            {
+                ladder[ladder.IndexOf(p.User_id)] = rival.Id;
+                ladder[target] = p.User_id;
+                p.Ranking_id = target + 1;
+            }
+            RankingFightLogResponse log = new RankingFightLogResponse();
+            log.Fight_id = account.ArenaLog.Count + 1;
+            log.Type = 0;
+            log.IsSuccess = won;
+            log.Target_name = rival.Name;
+            account.ArenaLog.Add(log);
+            p.Challenge_num--;
+            Changed(replies, Property.challenge_num, p.Challenge_num);
+            Changed(replies, Property.ranking_id, p.Ranking_id);
+        }
+        else if (request.Type == 2)
+        {
+            if (!Pay(account, replies, ChallengeGold, 0))
+            {
+                return;
+            }
+            p.Challenge_num++;
+            Changed(replies, Property.challenge_num, p.Challenge_num);
+        }
+        else if (request.Type != 0 && request.Type != 4)
+        {
+            return;
+        }
+        List<PlayerInfoResponse> list = new List<PlayerInfoResponse>();
+        int from = request.Type == 4 ? 0 : System.Math.Max(0, p.Ranking_id - 5);
+        for (int i = from; i < ladder.Count && i < from + (request.Type == 4 ? 10 : 5); i++)
+        {
+            Rival r = rivals.Find(x => x.Id == ladder[i]);
+            PlayerInfoResponse info = new PlayerInfoResponse();
+            info.User_id = r.Id;
+            info.Name = r.Name;
+            info.Lvl = r.Level;
+            info.Icon = r.Icon;
+            info.Official = r.Level >= 20 ? "将军" : "校尉";
+            info.Ranking_id = i + 1;
+            info.Award_money = 10000 / (i + 1);
+            info.Award_prestige = 1000 / (i + 1);
+            list.Add(info);
+        }
+        if (request.Type == 4)
+        {
+            HeroRankingResponse heroes = new HeroRankingResponse();
+            heroes.PlayerList = list;
+            Add(replies, Protocol.ResType_HeroRanking, heroes);
+            return;
+        }
+        RankingResponse arena = new RankingResponse();
+        arena.Ranking_id = p.Ranking_id;
+        arena.Rewards_time = 3600;
+        arena.Award_money = 10000 / p.Ranking_id;
+        arena.Award_prestige = 1000 / p.Ranking_id;
+        arena.Award_msg = "";
+        arena.PlayerList = list;
+        arena.RankingFightList = new List<RankingFightLogResponse>(account.ArenaLog);
+        Add(replies, Protocol.ResType_RankingResponse, arena);
     }
 }
