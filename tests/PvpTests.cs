@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
-// game: the arena, leaderboards, viewing a player.
+// game: the arena, leaderboards, viewing a player, the kings war.
 [Collection("SocketClient")]
 public class PvpTests : IClassFixture<GameFixture>
 {
@@ -104,5 +104,45 @@ public class PvpTests : IClassFixture<GameFixture>
 		game.Run("click PlayerViewer(Clone)/OnBack", "click StandingViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("PlayerViewer(Clone)"));
 		Assert.Null(Host.Find("StandingViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void KingsWarSignUpRoundsBetAndHistory()
+	{
+		game.Run("click MainUI(Clone)/leftButtons3", "click KingSignUpViewScript(Clone)/buttonSignUp");
+		Assert.Equal("已报名", game.Text("KingSignUpViewScript(Clone)/labelState"));
+		// the field is full: the round of 8, the strongest first, the player among them
+		Assert.Equal("8强", game.Text("KingWarRankViewScript(Clone)/labelRound"));
+		Assert.StartsWith("关羽\n赵云", game.Text("KingWarRankViewScript(Clone)/labelPlayers"));
+		Assert.Contains(game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarRankViewScript(Clone)/labelPlayers"));
+
+		// the round's fights, then the next round's (the stronger side went through)
+		game.Run("click KingWarRankViewScript(Clone)/buttonInfo");
+		Assert.StartsWith("8强第1场 关羽 VS 华雄", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
+		game.Run("click KingWarInfoViewScript(Clone)/tab4");
+		Assert.StartsWith("4强第1场 关羽 VS 张飞", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
+		game.Run("click KingWarInfoViewScript(Clone)/OnBack");
+
+		// the player's own fight
+		game.Run("click KingWarRankViewScript(Clone)/buttonFightLog");
+		Assert.EndsWith(" VS " + game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/LabelDuiShou"));
+		game.Run("click KingWarFightLogViewScript(Clone)/OnBack");
+
+		// a bet: more silver than the player has is refused, then 500 on 关羽 are taken
+		game.Run("click KingWarRankViewScript(Clone)/buttonBet");
+		Assert.Equal("未押注", game.Text("KingWarBetViewScript(Clone)/labelBet"));
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("input KingWarBetViewScript(Clone)/inputMoney 99999999", "click KingWarBetViewScript(Clone)/buttonBet1");
+		Assert.Equal("银币不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		game.Run("input KingWarBetViewScript(Clone)/inputMoney 500", "click KingWarBetViewScript(Clone)/buttonBet1");
+		Assert.Equal("已押注关羽：500", game.Text("KingWarBetViewScript(Clone)/labelBet"));
+		Assert.Equal(long.Parse(money) - 500, long.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		game.Run("click KingWarBetViewScript(Clone)/OnBack");
+
+		game.Run("click KingWarRankViewScript(Clone)/buttonHistory");
+		Assert.Equal("2:赵云\n1:关羽", game.Text("KingHistoryViewScript(Clone)/labelHistory"));
+		game.Run("click KingHistoryViewScript(Clone)/OnBack", "click KingWarRankViewScript(Clone)/OnBack", "click KingSignUpViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("KingSignUpViewScript(Clone)"));
 	}
 }

@@ -27,10 +27,19 @@ public partial class GameServer
     private const int Challenges = 5;
     private const int ChallengeGold = 10;
 
+    /// <summary>The kings war's past champions (Fight_times: the war's number), and its title.</summary>
+    private static readonly object[][] KingsHistory = { new object[] { 1, "关羽" }, new object[] { 2, "赵云" } };
+    private const string KingsTitle = "第3届王者争霸";
+    private static readonly string[] KingsRounds = { "16强", "8强", "4强", "决赛" };
+
     private partial class Account
     {
         /// <summary>The arena's fights: the last ones, the newest last.</summary>
         public List<RankingFightLogResponse> ArenaLog;
+        /// <summary>The kings war once the player signed up: its players, the strongest first (the
+        /// others are signed up already, so the war starts with the round of 8); the bet made on it.</summary>
+        public List<Rival> Kings;
+        public BetMsgResponse KingsBet;
     }
 
     /// <summary>A player as the PvP screens see it: one of Others or an account's player.</summary>
@@ -72,6 +81,9 @@ public partial class GameServer
         {
             case 40:
                 Arena((RankingRequest)request, account, replies);
+                break;
+            case 80:
+                KingsWar((KingsFightRequest)request, account, replies);
                 break;
             case 83:
                 Top(((TopRequest)request).Type, account, replies);
@@ -291,5 +303,134 @@ public partial class GameServer
         arena.PlayerList = list;
         arena.RankingFightList = new List<RankingFightLogResponse>(account.ArenaLog);
         Add(replies, Protocol.ResType_RankingResponse, arena);
+    }
+
+    /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
+    /// a round's fights, 6 the bet (money 0: what is bet), 9 the champions, 13 the player's fights.
+    /// A round's fights pair the strongest with the weakest; the stronger side wins.</summary>
+    private void KingsWar(KingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        KingsFightResponse war = new KingsFightResponse();
+        war.Kings_fight_type = 0;
+        war.Title = KingsTitle;
+        war.ResType = request.ReqType;
+        if (request.ReqType == 9)
+        {
+            war.KingsList = new List<KingsResponse>();
+            foreach (object[] row in KingsHistory)
+            {
+                KingsResponse king = new KingsResponse();
+                king.Fight_times = (int)row[0];
+                king.User_name = (string)row[1];
+                war.KingsList.Add(king);
+            }
+            Add(replies, Protocol.ResType_KingsFightResponse, war);
+            return;
+        }
+        if (request.ReqType == 1)
+        {
+            if (account.Kings != null)
+            {
+                Warn(replies, "你已报名");
+                return;
+            }
+            List<Rival> rivals = Rivals(account);
+            account.Kings = rivals.FindAll(r => r.Id != account.Player.User_id).Take(7).ToList();
+            account.Kings.Add(rivals.Find(r => r.Id == account.Player.User_id));
+            account.Kings = account.Kings.OrderByDescending(r => r.Fighting).ToList();
+            war.Fight_propress = 2;
+            Add(replies, Protocol.ResType_KingsFightResponse, war);
+            // the field is full: the round of 8 begins
+            KingsFightResponse round = new KingsFightResponse();
+            round.Kings_fight_type = 0;
+            round.Title = KingsTitle;
+            round.Fight_propress = 4;
+            round.KingsList = account.Kings.ConvertAll(r => { KingsResponse k = new KingsResponse(); k.User_name = r.Name; return k; });
+            Add(replies, Protocol.ResType_KingsFightResponse, round);
+            return;
+        }
+        if (account.Kings == null)
+        {
+            Warn(replies, "请先报名王者争霸");
+            return;
+        }
+        List<KingsFightLogResponse> fights = KingsFights(account.Kings, request.ReqType == 13 || request.ReqType == 6 ? 3 : request.ReqType);
+        if (request.ReqType == 6)
+        {
+            KingsFightLogResponse first = fights.Find(f => f.User_name != account.Player.UserName && f.Target_name != account.Player.UserName);
+            if (account.KingsBet == null)
+            {
+                account.KingsBet = new BetMsgResponse();
+                account.KingsBet.Fight_id = first.Fight_id;
+                account.KingsBet.User_id = account.Kings.Find(r => r.Name == first.User_name).Id;
+                account.KingsBet.User_name = first.User_name;
+                account.KingsBet.Target_id = account.Kings.Find(r => r.Name == first.Target_name).Id;
+                account.KingsBet.Target_name = first.Target_name;
+            }
+            BetMsgResponse bet = account.KingsBet;
+            if (request.Bet_money > 0)
+            {
+                if (bet.Bet_user_id != 0 || request.Against_id != bet.Fight_id || request.Bet_user_id != bet.User_id && request.Bet_user_id != bet.Target_id)
+                {
+                    Warn(replies, bet.Bet_user_id != 0 ? "本场已押注" : "该场比赛不能押注");
+                    return;
+                }
+                if (!Pay(account, replies, 0, request.Bet_money))
+                {
+                    return;
+                }
+                bet.Bet_user_id = request.Bet_user_id;
+                bet.Bet_money = request.Bet_money;
+            }
+            Add(replies, Protocol.ResType_BetKing, bet);
+            return;
+        }
+        if (request.ReqType == 13)
+        {
+            fights = fights.FindAll(f => f.User_name == account.Player.UserName || f.Target_name == account.Player.UserName);
+        }
+        else if (request.ReqType < 2 || request.ReqType > 5)
+        {
+            return;
+        }
+        war.KingsFightLogList = fights;
+        Add(replies, Protocol.ResType_KingsFightResponse, war);
+    }
+
+    /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players; the round of 8 is fought,
+    /// the next one gets ready (State 0), the final waits.</summary>
+    private static List<KingsFightLogResponse> KingsFights(List<Rival> kings, int round)
+    {
+        List<KingsFightLogResponse> fights = new List<KingsFightLogResponse>();
+        List<Rival> field = new List<Rival>(kings);
+        if (round > 4)
+        {
+            return fights;
+        }
+        for (int r = 3; r <= round && field.Count > 1; r++)
+        {
+            List<Rival> winners = new List<Rival>();
+            fights.Clear();
+            for (int i = 0; i < field.Count / 2 + field.Count % 2; i++)
+            {
+                Rival a = field[i];
+                Rival b = field.Count - 1 - i > i ? field[field.Count - 1 - i] : null;
+                if (b == null)
+                {
+                    winners.Add(a);
+                    continue;
+                }
+                KingsFightLogResponse fight = new KingsFightLogResponse();
+                fight.Fight_id = r * 100 + i + 1;
+                fight.Fight_name = KingsRounds[r - 2] + "第" + (i + 1) + "场";
+                fight.User_name = a.Name;
+                fight.Target_name = b.Name;
+                fight.State = r == 3 ? 1 : 0;
+                fights.Add(fight);
+                winners.Add(a.Fighting >= b.Fighting ? a : b);
+            }
+            field = winners;
+        }
+        return fights;
     }
 }
