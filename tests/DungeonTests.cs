@@ -1,0 +1,104 @@
+using UnityEngine;
+using Xunit;
+
+// The fight and the dungeons (jobs 52, 42-47) through the host, as the user types them from the main city.
+[Collection("SocketClient")]
+public class DungeonTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public DungeonTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void WaitFor(string path)
+	{
+		Assert.True(Host.RunUntil(() => Host.Find(path) != null, 10f), path + GameFixture.Screen());
+	}
+
+	[Fact]
+	public void AFightPlaysFromAHeroStageToItsResultAndABeatenStageCannotBeFoughtAgain()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon0/labelDungeonName");
+		int tokens = int.Parse(game.Text("HerolLevelView(Clone)/labelToken").Split('/')[0]);
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight");
+
+		// the fight scene: both sides from the server, the first blow of the player's general
+		Assert.True(Host.RunUntil(() => game.Text("FightSoliderScript(Clone)-4/labelDamageHp") == "-90", 10f), GameFixture.Screen());
+		Assert.Equal("黄巾力士", game.Text("FightQueueScript(Clone)/targetLabel"));
+		Assert.Equal("刘备", game.Text("FightQueueScript(Clone)/soliderParent/FightSoliderScript(Clone)-0/labelName"));
+		Assert.Equal((tokens - 1) + "/20", game.Text("HerolLevelView(Clone)/labelToken"));
+
+		// the result: won, the rewards and both sides' losses
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		Assert.Equal("100", game.Text("FightResultItem(Clone)/fightVictory/labelItem0"));
+		Assert.Equal("铜钱", game.Text("FightResultItem(Clone)/fightVictory/labenItemName0"));
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/labelLostDefender/labelLostDefender") == "300", 5f), GameFixture.Screen());
+
+		// show off the win (request 64), then the replay plays the same fight again
+		game.Run("click FightResultItem(Clone)/fightVictory/OnShare");
+		Assert.Equal("已向天下炫耀战胜黄巾力士", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click FightResultItem(Clone)/OnPlayBack");
+		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
+		Assert.True(Host.RunUntil(() => game.Text("FightSoliderScript(Clone)-4/labelDamageHp") == "-90", 10f), GameFixture.Screen());
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+
+		// back on the stage list, the beaten hero: the client's own tip
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight");
+		Assert.Equal("副本已被击破，请重置后再试", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+
+		// the reset takes its gold and opens the first hero again
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click HerolLevelView(Clone)/OnResetDungeonList");
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click HerolLevelView(Clone)/OnBack");
+	}
+
+	[Fact]
+	public void TheHeroDungeonListsItsHeroesItsDropsAndRefusesAResetWithNothingBeaten()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon2/labelDungeonName");
+		Assert.Equal("黄巾之乱", game.Text("HerolLevelView(Clone)/dungeonTitleName"));
+		Assert.Equal("张角", game.Text("HerolLevelView(Clone)/mGrid/Dungeon2/labelDungeonName"));
+		Assert.Equal("重置(10)元宝", game.Text("HerolLevelView(Clone)/labelUpdateHeroGoldData"));
+
+		// nothing beaten since the last reset: the server's warning, no gold taken
+		string gold = game.Text("MainUI(Clone)/labelGold");
+		game.Run("click HerolLevelView(Clone)/OnResetDungeonList");
+		Assert.Equal("无需重置", game.Dialog());
+		Assert.Equal(gold, game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the drops of the dungeon
+		game.Run("click HerolLevelView(Clone)/OnInfomation");
+		Assert.Equal("击败英雄可得银币与经验", game.Text("DungeonInfoView(Clone)/labelContent"));
+		game.Run("click DungeonInfoView(Clone)/OnBack", "click HerolLevelView(Clone)/OnBack");
+		Assert.Null(Host.Find("HerolLevelView(Clone)"));
+	}
+
+	[Fact]
+	public void AStrongerHeroWinsAndTheResultShowsTheLosses()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon1/labelDungeonName");
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight", "click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+
+		// the second hero (1500 hit points, 160 attack, 80 defence) outlasts the player's general
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon1/OnFight");
+		Assert.Equal("张宝", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightFailure/labelDiSunShi") == "1000", 5f), GameFixture.Screen());
+		Assert.Equal("400", game.Text("FightResultItem(Clone)/fightFailure/labelMeSunShi"));
+		game.Run("click FightResultOperationScript(Clone)/OnBack", "click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
+	}
+}
