@@ -18,6 +18,22 @@ public class PvpTests : IClassFixture<GameFixture>
 		}
 	}
 
+	/// <summary>Opens the function menu and clicks its entry of the function table's event (its place follows the table).</summary>
+	private void Function(int keyEvent)
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList");
+		Transform table = Host.Find("FunctionListViewScript2(Clone)/table").transform;
+		for (int i = 0; i < table.childCount; i++)
+		{
+			if (table.GetChild(i).GetComponent<UIButtonEventScript>().keyEvent == keyEvent)
+			{
+				game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#" + (i + 1));
+				return;
+			}
+		}
+		Assert.Fail("no function " + keyEvent + GameFixture.Screen());
+	}
+
 	[Fact]
 	public void ArenaShowsTheRanksAroundThePlayerAndAChallengeMovesHim()
 	{
@@ -57,7 +73,7 @@ public class PvpTests : IClassFixture<GameFixture>
 	[Fact]
 	public void LeaderboardsListTheBoardsAndABoardItsPlayers()
 	{
-		game.Run("click MainUI(Clone)/leftButtons2");
+		Function(80047);
 		Assert.Equal("等级榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#1/labelRankName"));
 		Assert.Equal("战力榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#2/labelRankName"));
 
@@ -85,7 +101,8 @@ public class PvpTests : IClassFixture<GameFixture>
 	[Fact]
 	public void APlayerOfTheLeaderboardIsViewedAndFollowed()
 	{
-		game.Run("click MainUI(Clone)/leftButtons2", "click StandingItem(Clone)#1/checkBox");
+		Function(80047);
+		game.Run("click StandingItem(Clone)#1/checkBox");
 		// 赵云 (second by level) is followed already: the button says so and sends nothing
 		game.Run("click " + Board + "2/OnSelection");
 		Assert.Equal("赵云", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
@@ -109,7 +126,8 @@ public class PvpTests : IClassFixture<GameFixture>
 	[Fact]
 	public void KingsWarSignUpRoundsBetAndHistory()
 	{
-		game.Run("click MainUI(Clone)/leftButtons3", "click KingSignUpViewScript(Clone)/buttonSignUp");
+		Function(80033);
+		game.Run("click KingSignUpViewScript(Clone)/buttonSignUp");
 		Assert.Equal("已报名", game.Text("KingSignUpViewScript(Clone)/labelState"));
 		// the field is full: the round of 8, the strongest first, the player among them
 		Assert.Equal("8强", game.Text("KingWarRankViewScript(Clone)/labelRound"));
