@@ -51,9 +51,13 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("不能挑战自己", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
 
-		// 华雄 (rank 6) is weaker: a challenge used, and the heroes' list has the player in his place
+		// 华雄 (rank 6) is no stronger: a challenge used, the fight (job 52) won, and the heroes' list
+		// has the player in his place
 		game.Run("click " + arena + "grid/9994/OnPressFight");
 		Assert.Equal("4", game.Text(arena + "labelPlayerFightNum"));
+		Assert.Equal("华雄", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
 		game.Run("click " + arena + "OnHeroesList");
 		Assert.Equal("华雄", game.Text("ArenaHeroesScript(Clone)/grid/HeroesInfoScript(Clone)#7/labelName"));
 		Assert.Equal("6", game.Text("ArenaHeroesScript(Clone)/grid/HeroesInfoScript(Clone)#6/labelRank"));

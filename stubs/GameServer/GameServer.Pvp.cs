@@ -100,19 +100,11 @@ public partial class GameServer
         List<Rival> rivals = new List<Rival>();
         foreach (object[] row in Others)
         {
-            Rival r = new Rival { Id = (int)row[0], Name = (string)row[1], Level = (int)row[2], Icon = (int)row[3] };
-            r.Generals = new List<GeneralResponse> { NewGeneral(account, 1003, r.Name, 0) };
-            r.Generals[0].Level = (short)r.Level;
-            r.Generals[0].General_fighting_capacity *= r.Level;
-            rivals.Add(r);
+            rivals.Add(OtherRival(account, (int)row[0], (string)row[1], (int)row[2], (int)row[3], 1003));
         }
         foreach (object[] row in ArenaOthers)
         {
-            Rival r = new Rival { Id = (int)row[0], Name = (string)row[1], Level = (int)row[2], Icon = (int)row[3] };
-            r.Generals = new List<GeneralResponse> { NewGeneral(account, 1004, r.Name, 0) };
-            r.Generals[0].Level = (short)r.Level;
-            r.Generals[0].General_fighting_capacity *= r.Level;
-            rivals.Add(r);
+            rivals.Add(OtherRival(account, (int)row[0], (string)row[1], (int)row[2], (int)row[3], 1004));
         }
         foreach (Account a in accounts.Values)
         {
@@ -123,6 +115,19 @@ public partial class GameServer
             }
         }
         return rivals.OrderByDescending(r => r.Fighting).ToList();
+    }
+
+    /// <summary>A player kept here: one general of his name in the formation's first cell, its numbers
+    /// those of a new general times the player's level.</summary>
+    private Rival OtherRival(Account account, int id, string name, int level, int icon, int generalId)
+    {
+        GeneralResponse g = NewGeneral(account, generalId, name, 0);
+        g.Level = (short)level;
+        g.AdvProp.MaxHp *= level;
+        g.AdvProp.PhysicsAttack *= level;
+        g.AdvProp.PhysicsDefense *= level;
+        g.General_fighting_capacity = g.AdvProp.MaxHp / 10 + g.AdvProp.PhysicsAttack + g.AdvProp.PhysicsDefense;
+        return new Rival { Id = id, Name = name, Level = level, Icon = icon, Generals = new List<GeneralResponse> { g } };
     }
 
     /// <summary>Request 83: type 0 lists the boards, a board's type its players.</summary>
@@ -226,8 +231,8 @@ public partial class GameServer
         Add(replies, Protocol.ResType_QueryPlayerGeneralDetail, part);
     }
 
-    /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (the
-    /// stronger side wins, a winner takes the loser's rank), 2 one more challenge for gold, 4 the heroes' list.</summary>
+    /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (a fight,
+    /// job 52: a winner takes the loser's rank), 2 one more challenge for gold, 4 the heroes' list.</summary>
     private void Arena(RankingRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         PlayerResponse p = account.Player;
@@ -241,7 +246,8 @@ public partial class GameServer
                 Warn(replies, rival == null || target < 0 ? "该玩家不存在" : p.Challenge_num <= 0 ? "今日挑战次数已用完" : "只能挑战排名在你之前的玩家");
                 return;
             }
-            bool won = rivals.Find(r => r.Id == p.User_id).Fighting >= rival.Fighting;
+            PlayerFightResponse fight = Fight(account, rival.Name, rival.Generals.FindAll(g => g.Cell < 9));
+            bool won = fight.IsSucc;
             if (won)
             {
                 ladder[ladder.IndexOf(p.User_id)] = rival.Id;
@@ -249,7 +255,7 @@ public partial class GameServer
                 p.Ranking_id = target + 1;
             }
             RankingFightLogResponse log = new RankingFightLogResponse();
-            log.Fight_id = account.ArenaLog.Count + 1;
+            log.Fight_id = fight.Id;
             log.Type = 0;
             log.IsSuccess = won;
             log.Target_name = rival.Name;
@@ -303,6 +309,10 @@ public partial class GameServer
         arena.PlayerList = list;
         arena.RankingFightList = new List<RankingFightLogResponse>(account.ArenaLog);
         Add(replies, Protocol.ResType_RankingResponse, arena);
+        if (request.Type == 1)
+        {
+            SendFight(replies, account.Fights[account.ArenaLog[account.ArenaLog.Count - 1].Fight_id]);
+        }
     }
 
     /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
