@@ -145,9 +145,13 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.StartsWith("4强第1场 关羽 VS 张飞", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
 		game.Run("click KingWarInfoViewScript(Clone)/OnBack");
 
-		// the player's own fight
+		// the player's own fight (with 赵云, 8400 against his 280), played again (job 52)
 		game.Run("click KingWarRankViewScript(Clone)/buttonFightLog");
-		Assert.EndsWith(" VS " + game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/LabelDuiShou"));
+		Assert.Equal("赵云 VS " + game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/LabelDuiShou"));
+		game.Run("click KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/buttonCheckFight");
+		Assert.Equal("赵云", game.Text("FightQueueScript(Clone)/targetLabel"));
+		Assert.Equal("8400", game.Text("FightQueueScript(Clone)/labelFightCapacity_Enemy"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
 		game.Run("click KingWarFightLogViewScript(Clone)/OnBack");
 
 		// a bet: more silver than the player has is refused, then 500 on 关羽 are taken

@@ -40,6 +40,8 @@ public partial class GameServer
         /// others are signed up already, so the war starts with the round of 8); the bet made on it.</summary>
         public List<Rival> Kings;
         public BetMsgResponse KingsBet;
+        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up.</summary>
+        public PlayerFightResponse KingsFight;
     }
 
     /// <summary>A player as the PvP screens see it: one of Others or an account's player.</summary>
@@ -317,7 +319,7 @@ public partial class GameServer
 
     /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
     /// a round's fights, 6 the bet (money 0: what is bet), 9 the champions, 13 the player's fights.
-    /// A round's fights pair the strongest with the weakest; the stronger side wins.</summary>
+    /// A round's fights pair the strongest with the weakest; the stronger side wins (the player's: his fight).</summary>
     private void KingsWar(KingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         KingsFightResponse war = new KingsFightResponse();
@@ -348,6 +350,12 @@ public partial class GameServer
             account.Kings = rivals.FindAll(r => r.Id != account.Player.User_id).Take(7).ToList();
             account.Kings.Add(rivals.Find(r => r.Id == account.Player.User_id));
             account.Kings = account.Kings.OrderByDescending(r => r.Fighting).ToList();
+            int me = account.Kings.FindIndex(r => r.Id == account.Player.User_id);
+            if (account.Kings.Count - 1 - me != me)
+            {
+                Rival foe = account.Kings[account.Kings.Count - 1 - me];
+                account.KingsFight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
+            }
             war.Fight_propress = 2;
             Add(replies, Protocol.ResType_KingsFightResponse, war);
             // the field is full: the round of 8 begins
@@ -364,7 +372,7 @@ public partial class GameServer
             Warn(replies, "请先报名王者争霸");
             return;
         }
-        List<KingsFightLogResponse> fights = KingsFights(account.Kings, request.ReqType == 13 || request.ReqType == 6 ? 3 : request.ReqType);
+        List<KingsFightLogResponse> fights = KingsFights(account, request.ReqType == 13 || request.ReqType == 6 ? 3 : request.ReqType);
         if (request.ReqType == 6)
         {
             KingsFightLogResponse first = fights.Find(f => f.User_name != account.Player.UserName && f.Target_name != account.Player.UserName);
@@ -409,10 +417,10 @@ public partial class GameServer
 
     /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players; the round of 8 is fought,
     /// the next one gets ready (State 0), the final waits.</summary>
-    private static List<KingsFightLogResponse> KingsFights(List<Rival> kings, int round)
+    private static List<KingsFightLogResponse> KingsFights(Account account, int round)
     {
         List<KingsFightLogResponse> fights = new List<KingsFightLogResponse>();
-        List<Rival> field = new List<Rival>(kings);
+        List<Rival> field = new List<Rival>(account.Kings);
         if (round > 4)
         {
             return fights;
@@ -437,7 +445,12 @@ public partial class GameServer
                 fight.Target_name = b.Name;
                 fight.State = r == 3 ? 1 : 0;
                 fights.Add(fight);
-                winners.Add(a.Fighting >= b.Fighting ? a : b);
+                bool mine = r == 3 && (a.Id == account.Player.User_id || b.Id == account.Player.User_id);
+                if (mine)
+                {
+                    fight.Fight_id = account.KingsFight.Id;
+                }
+                winners.Add(mine ? (account.KingsFight.IsSucc == (a.Id == account.Player.User_id) ? a : b) : a.Fighting >= b.Fighting ? a : b);
             }
             field = winners;
         }
