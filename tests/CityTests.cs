@@ -44,7 +44,7 @@ public class CityTests : IClassFixture<GameFixture>
 		game.Run("click BuildInfoViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("BuildInfoViewScript(Clone)/labels0"));
 		// the HUD's left button: the city's resources
-		game.Run("click MainUI(Clone)/leftButtons0");
+		game.Run("click MainUI(Clone)/leftButtons1");
 		Transform rows = Host.Find("CityInfoViewScript(Clone)/grid").transform;
 		Assert.Equal(4, rows.childCount);
 		Assert.StartsWith("兵力 : ", rows.GetChild(1).GetComponentInChildren<UILabel>().text);
@@ -65,9 +65,9 @@ public class CityTests : IClassFixture<GameFixture>
 	public void TheFunctionMenuListsTheFunctionsAndTheChallengeHubItsChallenges()
 	{
 		game.Run("click MainViewScript(Clone)/OnFunctionList");
-		Assert.Equal(6, Host.Find("FunctionListViewScript2(Clone)/table").transform.childCount);
-		// the fifth entry: the challenge hub
-		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#5");
+		Assert.Equal(12, Host.Find("FunctionListViewScript2(Clone)/table").transform.childCount);
+		// the sixth entry: the challenge hub
+		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#6");
 		Assert.Null(Host.Find("FunctionListViewScript2(Clone)"));
 		Assert.Equal("血战", game.Text("ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)/labelName"));
 		Assert.Equal(3, Host.Find("ChallengleViewScript(Clone)/grid").transform.childCount);
