@@ -1,5 +1,6 @@
 // Stand-in for the game's server, country: the part of GameServer (see GameServer.cs) that answers
-// the requests of the country and clan (jobs 70-79).
+// the requests of the country and clan (jobs 70-79). It keeps the three countries (their treasury,
+// proclamation and officers, a few rows each) and the player's place in one.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;
@@ -8,7 +9,152 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    // ClanRequest.ReqType: 0 the country screen, 1 join, 2 worship, 3 proclamation, 4/5 appoint the
+    // queen/chancellor, 6 donate, 7 change country, 8 the election, 9 vote, 10 stand for election.
+    private const byte CLAN_SHOW = 0, CLAN_JOIN = 1, CLAN_WORSHIP = 2, CLAN_NOTICE = 3, CLAN_DONATE = 6, CLAN_CHANGE = 7;
+
+    /// <summary>What changing country costs (gold).</summary>
+    private const int CHANGE_GOLD = 500;
+
+    private static readonly string[] CountryNames = { "魏国", "蜀国", "吴国" };
+
+    private sealed class Country
+    {
+        public ClanResponse Clan;
+    }
+
+    private List<Country> countries;
+
+    private partial class Account
+    {
+        /// <summary>The player's country (0: none yet), its contribution, and whether it worshipped today.</summary>
+        public int Clan;
+        public int Contribute;
+        public bool Worshipped;
+    }
+
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (countries == null)
+        {
+            countries = new List<Country>();
+            for (int i = 0; i < CountryNames.Length; i++)
+            {
+                countries.Add(NewCountry(i + 1));
+            }
+        }
+        switch (type)
+        {
+            case 92:
+                Clan((ClanRequest)request, account, replies);
+                break;
+        }
+    }
+
+    private Country NewCountry(int id)
+    {
+        ClanResponse clan = new ClanResponse();
+        clan.Clan_id = id;
+        clan.Clan_name = CountryNames[id - 1];
+        clan.Treasury_money = 50000 * id;
+        clan.Worship_num = 10 * id;
+        clan.Notice = CountryNames[id - 1] + "子民，同心协力，共图大业！";
+        clan.Icon = id;
+        clan.Rule_days = 3 + id;
+        clan.OfficerList = new List<ClanOfficerResponse>
+        {
+            Officer(0, "国王", (int)Others[id - 1][0], (string)Others[id - 1][1], (int)Others[id - 1][3]),
+            Officer(1, "王后", 0, "", 0),
+            Officer(2, "丞相", (int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1], 1),
+            Officer(3, "大将军", 0, "", 0),
+            Officer(3, "骠骑将军", 0, "", 0),
+        };
+        Country country = new Country();
+        country.Clan = clan;
+        return country;
+    }
+
+    private static ClanOfficerResponse Officer(byte place, string office, int userId, string name, int sex)
+    {
+        ClanOfficerResponse officer = new ClanOfficerResponse();
+        officer.ReqType = place;
+        officer.Officer_name = office;
+        officer.Officer_name2 = "";
+        officer.User_id = userId;
+        officer.User_name = userId == 0 ? "虚位以待" : name;
+        officer.Sex = sex;
+        officer.Manifesto = "";
+        return officer;
+    }
+
+    private void Clan(ClanRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Country chosen = request.Clan_id >= 1 && request.Clan_id <= countries.Count ? countries[request.Clan_id - 1] : null;
+        switch (request.ReqType)
+        {
+            case CLAN_SHOW:
+                if (account.Clan == 0)
+                {
+                    ClanInviteListResponse invite = new ClanInviteListResponse();
+                    invite.ListClan = new List<ClanInviteResponse>();
+                    foreach (Country c in countries)
+                    {
+                        ClanInviteResponse row = new ClanInviteResponse();
+                        row.Clan_id = c.Clan.Clan_id;
+                        row.Award = "加入" + c.Clan.Clan_name + "奖励：银币" + 1000 * c.Clan.Clan_id;
+                        row.Recommend = c.Clan.Clan_id == countries.Count ? 1 : 0;
+                        invite.ListClan.Add(row);
+                    }
+                    Add(replies, Protocol.ResType_ClanInviteList, invite);
+                    return;
+                }
+                break;
+            case CLAN_JOIN:
+            case CLAN_CHANGE:
+                if (chosen == null || chosen.Clan.Clan_id == account.Clan)
+                {
+                    Warn(replies, chosen == null ? "该国家不存在" : "你已是该国子民");
+                    return;
+                }
+                if (request.ReqType == CLAN_JOIN && account.Clan != 0)
+                {
+                    Warn(replies, "你已加入国家");
+                    return;
+                }
+                if (request.ReqType == CLAN_CHANGE && !Pay(account, replies, CHANGE_GOLD, 0))
+                {
+                    return;
+                }
+                if (request.ReqType == CLAN_JOIN)
+                {
+                    account.Player.Money += 1000 * chosen.Clan.Clan_id;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                account.Clan = chosen.Clan.Clan_id;
+                account.Player.Clan = account.Clan;
+                account.Contribute = 0;
+                Changed(replies, Property.clan, account.Clan);
+                Changed(replies, Property.contribute, 0);
+                break;
+            case CLAN_WORSHIP:
+                if (account.Clan == 0 || account.Worshipped)
+                {
+                    Warn(replies, account.Clan == 0 ? "请先加入国家" : "今日已膜拜");
+                    return;
+                }
+                account.Worshipped = true;
+                Country mine = countries[account.Clan - 1];
+                mine.Clan.Worship_num++;
+                Add(replies, Protocol.ResType_ClanRes, mine.Clan);
+                return;
+            default:
+                return;
+        }
+        ClanListResponse list = new ClanListResponse();
+        list.ClanList = countries.ConvertAll(c => c.Clan);
+        list.VoteMsg = "官员选举：每周日20点";
+        list.IsWorship = account.Worshipped;
+        list.IsNotice = false;
+        Add(replies, Protocol.ResType_ClanList, list);
     }
 }

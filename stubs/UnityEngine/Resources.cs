@@ -20,6 +20,7 @@
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
 //                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
+//   arr.field = v0 v1  in the children of an array field, a single value field takes its element's value
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -180,7 +181,9 @@ namespace UnityEngine
                         Type et = ft.GetElementType();
                         if (!Fillable(et)) n = 0;
                         Array a = Array.CreateInstance(et, n);
-                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, s), i);
+                        int keep = nth;
+                        for (int i = 0; i < n; i++) { nth = i; a.SetValue(Fill(script.gameObject, f.Name + i, et, s), i); }
+                        nth = keep;
                         f.SetValue(script, a);
                     }
                     else if (ft.IsGenericType)
@@ -225,8 +228,12 @@ namespace UnityEngine
             Array a = Array.CreateInstance(et, p.Length - 2);
             for (int i = 2; i < p.Length; i++)
                 a.SetValue(et.IsEnum ? Enum.Parse(et, p[i]) : Convert.ChangeType(p[i], et, CultureInfo.InvariantCulture), i - 2);
-            return ft.IsArray ? a : a.GetValue(0);
+            return ft.IsArray ? a : a.GetValue(Math.Min(nth, a.Length - 1));
         }
+
+        // The element of an array field being filled: a single value field of its children given
+        // several values takes the element's own ("buttons.keyEvent = 1 2 3").
+        [ThreadStatic] static int nth;
 
         static bool Fillable(Type t)
         {
