@@ -11,7 +11,9 @@ public partial class GameServer
 {
     // ClanRequest.ReqType: 0 the country screen, 1 join, 2 worship, 3 proclamation, 4/5 appoint the
     // queen/chancellor, 6 donate, 7 change country, 8 the election, 9 vote, 10 stand for election.
+    // 11/12 the contribution rankings (TopTypeResponse.Type 13: the country's, 14: the player's).
     private const byte CLAN_SHOW = 0, CLAN_JOIN = 1, CLAN_WORSHIP = 2, CLAN_NOTICE = 3, CLAN_DONATE = 6, CLAN_CHANGE = 7;
+    private const byte CLAN_RANKING = 11, CLAN_MY_RANKING = 12;
 
     /// <summary>What changing country costs (gold).</summary>
     private const int CHANGE_GOLD = 500;
@@ -21,6 +23,8 @@ public partial class GameServer
     private sealed class Country
     {
         public ClanResponse Clan;
+        /// <summary>The members' contributions: name and contribution (the player joins them).</summary>
+        public List<KeyValuePair<string, int>> Members;
     }
 
     private List<Country> countries;
@@ -71,6 +75,11 @@ public partial class GameServer
         };
         Country country = new Country();
         country.Clan = clan;
+        country.Members = new List<KeyValuePair<string, int>>
+        {
+            new KeyValuePair<string, int>((string)Others[id - 1][1], 800 * id),
+            new KeyValuePair<string, int>((string)Others[id % Others.Length][1], 300 * id),
+        };
         return country;
     }
 
@@ -147,6 +156,18 @@ public partial class GameServer
                 mine.Clan.Worship_num++;
                 Add(replies, Protocol.ResType_ClanRes, mine.Clan);
                 return;
+            case CLAN_NOTICE:
+            case CLAN_NOTICE + 1:
+            case CLAN_NOTICE + 2:
+                Warn(replies, "国王才能进行此操作!");
+                return;
+            case CLAN_DONATE:
+                Donate(request, account, replies);
+                return;
+            case CLAN_RANKING:
+            case CLAN_MY_RANKING:
+                Ranking(request.ReqType, account, replies);
+                return;
             default:
                 return;
         }
@@ -156,5 +177,56 @@ public partial class GameServer
         list.IsWorship = account.Worshipped;
         list.IsNotice = false;
         Add(replies, Protocol.ResType_ClanList, list);
+    }
+
+    /// <summary>A donation to the treasury: 100 money or a tenth of a gold make one contribution.</summary>
+    private void Donate(ClanRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0 || request.Donate_money < 0 || request.Donate_gold < 0 || request.Donate_money + request.Donate_gold == 0)
+        {
+            Warn(replies, account.Clan == 0 ? "请先加入国家" : "请选择捐献数额");
+            return;
+        }
+        if (!Pay(account, replies, request.Donate_gold, request.Donate_money))
+        {
+            return;
+        }
+        Country mine = countries[account.Clan - 1];
+        mine.Clan.Treasury_money += request.Donate_money + request.Donate_gold * 100;
+        account.Contribute += request.Donate_money / 100 + request.Donate_gold * 10;
+        Changed(replies, Property.contribute, account.Contribute);
+        Add(replies, Protocol.ResType_ClanRes, mine.Clan);
+        Warn(replies, "捐献成功，贡献+" + (request.Donate_money / 100 + request.Donate_gold * 10));
+    }
+
+    /// <summary>The contribution rankings of the player's country: all of it, or where the player stands.</summary>
+    private void Ranking(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        List<KeyValuePair<string, int>> members = new List<KeyValuePair<string, int>>(countries[account.Clan - 1].Members);
+        members.Add(new KeyValuePair<string, int>(account.Player.UserName, account.Contribute));
+        members.Sort((a, b) => b.Value.CompareTo(a.Value));
+        TopTypeResponse top = new TopTypeResponse();
+        top.Type = (byte)(type + 2);
+        top.Type_name = type == CLAN_RANKING ? "贡献榜排名" : "个人贡献榜";
+        top.Type_value = "贡献";
+        top.Top = new List<TopPlayerResponse>();
+        for (int i = 0; i < members.Count; i++)
+        {
+            if (type == CLAN_MY_RANKING && members[i].Key != account.Player.UserName)
+            {
+                continue;
+            }
+            TopPlayerResponse row = new TopPlayerResponse();
+            row.Top_id = i + 1;
+            row.User_name = members[i].Key;
+            row.Top_name = members[i].Value.ToString();
+            top.Top.Add(row);
+        }
+        Add(replies, Protocol.ResType_TopType, top);
     }
 }
