@@ -120,4 +120,49 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("CountryAffairsViewer(Clone)"));
 		CloseCountry();
 	}
+
+	/// <summary>The lit stars of a technology row.</summary>
+	private static int Stars(string row)
+	{
+		int lit = 0;
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject star = Host.Find(row + "/technologyStar/stars" + i);
+			lit += star != null && star.GetComponent<UISprite>().spriteName == "10210" ? 1 : 0;
+		}
+		return lit;
+	}
+
+	[Fact]
+	public void TechnologyTakesAnInvestmentAndADevelopmentFromTheTreasuryAndRefusesOneBeyondIt()
+	{
+		const string Rows = "CountryTechnology(Clone)/grid/CountryTechnologyItem(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons3", "click CountryAffairsViewer(Clone)/navipaneItems2");
+		Assert.True(Host.RunUntil(() => game.Text(Rows + "#4/labelTechnologyName") == "商业", 5f), GameFixture.Screen());
+		Assert.Equal("农业", game.Text(Rows + "#1/labelTechnologyName"));
+		Assert.Equal("注资", game.Text(Rows + "#1/buttonPress/labelBtnBG"));
+		Assert.Equal("研发", game.Text(Rows + "#2/buttonPress/labelBtnBG"));
+		Assert.Null(Host.Find(Rows + "#4/buttonPress"));
+		long treasury = long.Parse(game.Text("CountryAffairsViewer(Clone)/labelCountryResourse/target"));
+
+		// an investment: a level more, its price off the treasury
+		int stars = Stars(Rows + "#1");
+		game.Run("click " + Rows + "#1/buttonPress");
+		Assert.Equal("你需要消耗[FFC000]10000[-]国库资源，确定吗？", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.Equal(stars + 1, Stars(Rows + "#1"));
+		Assert.Equal((treasury - 10000).ToString(), game.Text("CountryAffairsViewer(Clone)/labelCountryResourse/target"));
+
+		// a development at the top level: it runs for 30 minutes, which gold may speed up
+		game.Run("click " + Rows + "#2/buttonPress", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("加速", game.Text(Rows + "#2/buttonPress/labelBtnBG"));
+		Assert.Matches("^(30:00|29:5[0-9])$", game.Text(Rows + "#2/labelTechnologyTime"));
+
+		// the city wall costs more than the treasury holds
+		game.Run("click " + Rows + "#3/buttonPress", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("国库资源不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryAffairsViewer(Clone)/OnBack");
+		CloseCountry();
+	}
 }

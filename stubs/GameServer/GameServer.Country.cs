@@ -23,6 +23,8 @@ public partial class GameServer
     private sealed class Country
     {
         public ClanResponse Clan;
+        /// <summary>Its technologies (ClanKnowledgeResponse.Type 1 to 4).</summary>
+        public List<ClanKnowledgeResponse> Technologies;
         /// <summary>The members' contributions: name and contribution (the player joins them).</summary>
         public List<KeyValuePair<string, int>> Members;
     }
@@ -52,6 +54,9 @@ public partial class GameServer
             case 92:
                 Clan((ClanRequest)request, account, replies);
                 break;
+            case 94:
+                Research((ClanKnowledgeRequest)request, account, replies);
+                break;
         }
     }
 
@@ -75,6 +80,13 @@ public partial class GameServer
         };
         Country country = new Country();
         country.Clan = clan;
+        country.Technologies = new List<ClanKnowledgeResponse>
+        {
+            Technology(1, "农业", "粮食产量+5%", 2, 1, 10000),
+            Technology(2, "兵法", "武将攻击+3%", 5, 1, 20000),
+            Technology(3, "城防", "城防+10%", 0, 1, 500000),
+            Technology(4, "商业", "银币产量+5%", 0, 0, 30000),
+        };
         country.Members = new List<KeyValuePair<string, int>>
         {
             new KeyValuePair<string, int>((string)Others[id - 1][1], 800 * id),
@@ -228,5 +240,99 @@ public partial class GameServer
             top.Top.Add(row);
         }
         Add(replies, Protocol.ResType_TopType, top);
+    }
+
+    private static ClanKnowledgeResponse Technology(int type, string name, string intro, int level, int open, int consume)
+    {
+        ClanKnowledgeResponse t = new ClanKnowledgeResponse();
+        t.Id = type;
+        t.Type = type;
+        t.Name = name;
+        t.PropertyIntro = intro;
+        t.Lvl = level;
+        t.NextLvl = level + 1;
+        t.MaxLvl = 5;
+        t.OptOpen = open;
+        t.Consume = consume;
+        t.Icon = type;
+        t.SysUpgradeTime = 30;
+        t.CurUpgradeTime = -1;
+        t.Treasury_money_speed = 0;
+        t.Gold_speed = 10;
+        return t;
+    }
+
+    /// <summary>Request 94 by its ReqType: 0 the list, 1 invest (a level, from the treasury), 2 develop
+    /// (a level past the top, 30 minutes), 3 speed the development up (gold).</summary>
+    private void Research(ClanKnowledgeRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        Country mine = countries[account.Clan - 1];
+        ClanKnowledgeResponse t = mine.Technologies.Find(k => k.Type == request.KnowLedgeType);
+        if (request.ReqType == 0)
+        {
+            PlayerClanKnowledgeResponse list = new PlayerClanKnowledgeResponse();
+            list.ClanKnowledgeResponseList = mine.Technologies;
+            list.SpeedUseTime = 30 * 60;
+            Add(replies, Protocol.ResType_PlayerClanKnowledgeList, list);
+            return;
+        }
+        if (t == null || t.OptOpen == 0)
+        {
+            Warn(replies, "该科技尚未开放");
+            return;
+        }
+        if (request.ReqType == 1 || request.ReqType == 2)
+        {
+            if (request.ReqType == 1 ? t.Lvl >= t.MaxLvl : t.Lvl < t.MaxLvl || t.CurUpgradeTime != -1)
+            {
+                Warn(replies, request.ReqType == 1 ? "该科技已满级" : "该科技不能研发");
+                return;
+            }
+            if (mine.Clan.Treasury_money < t.Consume)
+            {
+                Warn(replies, "国库资源不足");
+                return;
+            }
+            mine.Clan.Treasury_money -= t.Consume;
+            if (request.ReqType == 1)
+            {
+                t.Lvl++;
+                t.NextLvl = t.Lvl + 1;
+                ClanKnowledgeUpgradeResponse upgrade = new ClanKnowledgeUpgradeResponse();
+                upgrade.ClanKnowledge = t;
+                Add(replies, Protocol.ResType_PlayerClanKnowledgeUpgrade, upgrade);
+            }
+            else
+            {
+                t.CurUpgradeTime = t.SysUpgradeTime * 60;
+                ClanKnowledgeRDResponse develop = new ClanKnowledgeRDResponse();
+                develop.ClanKnowledge = t;
+                Add(replies, Protocol.ResType_PlayerClanKnowledgeRandomDevelop, develop);
+            }
+            Add(replies, Protocol.ResType_ClanRes, mine.Clan);
+            return;
+        }
+        if (request.ReqType == 3)
+        {
+            if (t.CurUpgradeTime <= 0)
+            {
+                Warn(replies, "该科技不在研发中");
+                return;
+            }
+            if (!Pay(account, replies, t.Gold_speed, 0))
+            {
+                return;
+            }
+            t.CurUpgradeTime = System.Math.Max(0, t.CurUpgradeTime - 30 * 60);
+            ClanKnowledgeSpeedResponse speed = new ClanKnowledgeSpeedResponse();
+            speed.ClanKnowledgeResponseList = mine.Technologies;
+            speed.ClanKnowledge = t;
+            Add(replies, Protocol.ResType_PlayerClanKnowledgeDevelopSpeed, speed);
+        }
     }
 }
