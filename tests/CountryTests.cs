@@ -165,4 +165,34 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryAffairsViewer(Clone)/OnBack");
 		CloseCountry();
 	}
+
+	[Fact]
+	public void TheCountryStoreSellsForContributionAndRefusesWhatTheContributionDoesNotCover()
+	{
+		const string Rows = "CountryStore(Clone)/grid/CountryStoreItem(Clone)";
+		const string Contribution = "CountryAffairsViewer(Clone)/playerResourse/labelPlayerResourse/target";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons3", "click CountryAffairsViewer(Clone)/navipaneItems1");
+		Assert.True(Host.RunUntil(() => game.Text(Rows + "#2/labelName") == "虎符", 5f), GameFixture.Screen());
+		Assert.Equal("国家令牌", game.Text(Rows + "#1/labelName"));
+		Assert.Equal("10", game.Text(Rows + "#1/labelNowMoney"));
+		Assert.Equal("5000", game.Text(Rows + "#2/labelNowMoney"));
+
+		// 5000 contribution is more than the player has
+		game.Run("click " + Rows + "#2/buttonBuy");
+		Assert.Equal("购买虎符", game.Text("ShopNumBuyPanelScript(Clone)/mShopTitle"));
+		game.Run("click ShopNumBuyPanelScript(Clone)/mBuy1");
+		Assert.Equal("贡献不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// a donation earns 10, which buys one token
+		game.Run("click CountryAffairsViewer(Clone)/countryButtons0", "click CountryDonationViewer(Clone)/buttonDonation1",
+			"click MessageViewScript(Clone)/OnBack", "click CountryDonationViewer(Clone)/OnBack");
+		int contribution = int.Parse(game.Text(Contribution));
+		game.Run("click " + Rows + "#1/buttonBuy", "click ShopNumBuyPanelScript(Clone)/mBuy1");
+		Assert.Null(game.Dialog());
+		Assert.Equal((contribution - 10).ToString(), game.Text(Contribution));
+		game.Run("click CountryAffairsViewer(Clone)/OnBack");
+		CloseCountry();
+	}
 }

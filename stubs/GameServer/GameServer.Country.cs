@@ -29,6 +29,14 @@ public partial class GameServer
         public List<KeyValuePair<string, int>> Members;
     }
 
+    /// <summary>The country store's goods (StoreRequest list type 9, paid with contribution, Consume_type 3):
+    /// instance id, item id, name, price.</summary>
+    private static readonly object[][] CountryGoods =
+    {
+        new object[] { 901, 2101, "国家令牌", 10 },
+        new object[] { 902, 2102, "虎符", 5000 },
+    };
+
     private List<Country> countries;
 
     private partial class Account
@@ -334,5 +342,53 @@ public partial class GameServer
             speed.ClanKnowledge = t;
             Add(replies, Protocol.ResType_PlayerClanKnowledgeDevelopSpeed, speed);
         }
+    }
+
+    /// <summary>Request 59 of the country store (called from the shop's part, which answers the other
+    /// stores): the list (type 9) and a purchase (type 2) of its goods. True where it answered.</summary>
+    private bool CountryStore(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        object[] row = System.Array.Find(CountryGoods, g => (int)g[0] == request.InstanceID);
+        if (request.Type != 9 && (request.Type != 2 || row == null))
+        {
+            return false;
+        }
+        if (request.Type == 9)
+        {
+            StoreListResponse list = new StoreListResponse();
+            list.List_type = 9;
+            list.ListStore = new List<StoreResponse>(System.Array.ConvertAll(CountryGoods, CountryGood));
+            Add(replies, Protocol.ResType_StoreListResponse, list);
+            return true;
+        }
+        StoreResponse good = CountryGood(row);
+        if (request.Num < 1 || account.Clan == 0 || account.Contribute < good.Consume * request.Num)
+        {
+            Warn(replies, request.Num < 1 ? "请选择购买数量" : account.Clan == 0 ? "请先加入国家" : "贡献不足");
+            return true;
+        }
+        account.Contribute -= good.Consume * request.Num;
+        Changed(replies, Property.contribute, account.Contribute);
+        PutInBag(account, replies, good.ItemDetail, request.Num);
+        Add(replies, Protocol.ResType_StoreUsingResponse, good);
+        return true;
+    }
+
+    private static StoreResponse CountryGood(object[] row)
+    {
+        ItemDetailResponse item = new ItemDetailResponse();
+        item.ItemId = (int)row[1];
+        item.InstanceID = (int)row[1];
+        item.GoodsName = (string)row[2];
+        item.IconID = (int)row[1];
+        item.Type = 2;
+        item.Description = (string)row[2] + "，国家商店出售的物品。";
+        item.Price = (int)row[3];
+        StoreResponse good = new StoreResponse();
+        good.InstanceID = (int)row[0];
+        good.ItemDetail = item;
+        good.Consume_type = 3;
+        good.Consume = (int)row[3];
+        return good;
     }
 }

@@ -57,6 +57,10 @@ public partial class GameServer
 
     private void Store(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (CountryStore(request, account, replies))
+        {
+            return;
+        }
         if (request.Type != STORE_BUY && request.Type != STORE_BUY_BACK)
         {
             StoreListResponse list = new StoreListResponse();
