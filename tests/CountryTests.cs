@@ -195,4 +195,30 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click CountryAffairsViewer(Clone)/OnBack");
 		CloseCountry();
 	}
+
+	[Fact]
+	public void TheElectionTakesOneVoteAndItsAward()
+	{
+		const string Rows = "CountryElectionViewer(Clone)/grid/CountryElectionPlayer(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons4");
+		Assert.Equal("魏王选举", game.Text("CountryElectionViewer(Clone)/labelTitle"));
+		Assert.Equal("赵云", game.Text(Rows + "#1/labelPlayerName"));
+		Assert.Equal("选我可获得30贡献", game.Text(Rows + "#2/labelAward"));
+		Assert.Equal("选我，国库充盈！", game.Text(Rows + "#2/labelDeclaration"));
+		Assert.Equal("投票", game.Text(Rows + "#2/buttonVote/labelButtonName"));
+		int votes = int.Parse(game.Text(Rows + "#2/labelPlayerVote/target"));
+
+		// one vote: the candidate's count grows, and every button says it is cast
+		game.Run("click " + Rows + "#2/buttonVote");
+		Assert.Equal((votes + 1).ToString(), game.Text(Rows + "#2/labelPlayerVote/target"));
+		Assert.Equal("已投票", game.Text(Rows + "#1/buttonVote/labelButtonName"));
+
+		// a second one is not sent (the script's own check)
+		game.Run("click " + Rows + "#1/buttonVote");
+		Assert.Equal("12", game.Text(Rows + "#1/labelPlayerVote/target"));
+		game.Run("click CountryElectionViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("CountryElectionViewer(Clone)"));
+		CloseCountry();
+	}
 }

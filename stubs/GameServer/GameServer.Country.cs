@@ -13,7 +13,7 @@ public partial class GameServer
     // queen/chancellor, 6 donate, 7 change country, 8 the election, 9 vote, 10 stand for election.
     // 11/12 the contribution rankings (TopTypeResponse.Type 13: the country's, 14: the player's).
     private const byte CLAN_SHOW = 0, CLAN_JOIN = 1, CLAN_WORSHIP = 2, CLAN_NOTICE = 3, CLAN_DONATE = 6, CLAN_CHANGE = 7;
-    private const byte CLAN_RANKING = 11, CLAN_MY_RANKING = 12;
+    private const byte CLAN_RANKING = 11, CLAN_MY_RANKING = 12, CLAN_ELECTION = 8, CLAN_VOTE = 9;
 
     /// <summary>What changing country costs (gold).</summary>
     private const int CHANGE_GOLD = 500;
@@ -23,6 +23,8 @@ public partial class GameServer
     private sealed class Country
     {
         public ClanResponse Clan;
+        /// <summary>The candidates of its election (ClanOfficerResponse rows with their votes).</summary>
+        public List<ClanOfficerResponse> Candidates;
         /// <summary>Its technologies (ClanKnowledgeResponse.Type 1 to 4).</summary>
         public List<ClanKnowledgeResponse> Technologies;
         /// <summary>The members' contributions: name and contribution (the player joins them).</summary>
@@ -45,6 +47,8 @@ public partial class GameServer
         public int Clan;
         public int Contribute;
         public bool Worshipped;
+        /// <summary>Whether it voted in this election.</summary>
+        public bool Voted;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -88,6 +92,11 @@ public partial class GameServer
         };
         Country country = new Country();
         country.Clan = clan;
+        country.Candidates = new List<ClanOfficerResponse>
+        {
+            Candidate((int)Others[id - 1][0], (string)Others[id - 1][1], 12 * id, 20, "愿与诸位共图霸业！"),
+            Candidate((int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1], 7 * id, 30, "选我，国库充盈！"),
+        };
         country.Technologies = new List<ClanKnowledgeResponse>
         {
             Technology(1, "农业", "粮食产量+5%", 2, 1, 10000),
@@ -183,6 +192,10 @@ public partial class GameServer
                 return;
             case CLAN_DONATE:
                 Donate(request, account, replies);
+                return;
+            case CLAN_ELECTION:
+            case CLAN_VOTE:
+                Vote(request, account, replies);
                 return;
             case CLAN_RANKING:
             case CLAN_MY_RANKING:
@@ -390,5 +403,45 @@ public partial class GameServer
         good.Consume_type = 3;
         good.Consume = (int)row[3];
         return good;
+    }
+
+    private static ClanOfficerResponse Candidate(int userId, string name, int votes, int award, string manifesto)
+    {
+        ClanOfficerResponse c = Officer(0, "国王", userId, name, 1);
+        c.Vote_num = votes;
+        c.Vote_contribute = award;
+        c.Contribute = votes * 100;
+        c.Manifesto = manifesto;
+        c.Image = 1;
+        return c;
+    }
+
+    /// <summary>The election of the player's country (8), and a vote (9, Clan_id the candidate's user id),
+    /// which earns the voter the candidate's contribution award.</summary>
+    private void Vote(ClanRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        Country mine = countries[account.Clan - 1];
+        if (request.ReqType == CLAN_VOTE)
+        {
+            ClanOfficerResponse c = mine.Candidates.Find(o => o.User_id == request.Clan_id);
+            if (c == null || account.Voted)
+            {
+                Warn(replies, c == null ? "该候选人不存在" : "你已投过票");
+                return;
+            }
+            account.Voted = true;
+            c.Vote_num++;
+            account.Contribute += c.Vote_contribute;
+            Changed(replies, Property.contribute, account.Contribute);
+        }
+        ClanVoteListResponse list = new ClanVoteListResponse();
+        list.OfficerList = new List<ClanOfficerResponse>(mine.Candidates);
+        list.IsVote = account.Voted;
+        Add(replies, Protocol.ResType_ClanVoteList, list);
     }
 }
