@@ -66,6 +66,9 @@ public partial class GameServer
             case 92:
                 Clan((ClanRequest)request, account, replies);
                 break;
+            case 59:
+                CountryStore((StoreRequest)request, account, replies);
+                break;
             case 94:
                 Research((ClanKnowledgeRequest)request, account, replies);
                 break;
@@ -357,14 +360,14 @@ public partial class GameServer
         }
     }
 
-    /// <summary>Request 59 of the country store (called from the shop's part, which answers the other
-    /// stores): the list (type 9) and a purchase (type 2) of its goods. True where it answered.</summary>
-    private bool CountryStore(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    /// <summary>Request 59 of the country store (the shop's part answers the other stores): the list
+    /// (type 9) and a purchase (type 2) of its goods.</summary>
+    private void CountryStore(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         object[] row = System.Array.Find(CountryGoods, g => (int)g[0] == request.InstanceID);
         if (request.Type != 9 && (request.Type != 2 || row == null))
         {
-            return false;
+            return;
         }
         if (request.Type == 9)
         {
@@ -372,19 +375,18 @@ public partial class GameServer
             list.List_type = 9;
             list.ListStore = new List<StoreResponse>(System.Array.ConvertAll(CountryGoods, CountryGood));
             Add(replies, Protocol.ResType_StoreListResponse, list);
-            return true;
+            return;
         }
         StoreResponse good = CountryGood(row);
         if (request.Num < 1 || account.Clan == 0 || account.Contribute < good.Consume * request.Num)
         {
             Warn(replies, request.Num < 1 ? "请选择购买数量" : account.Clan == 0 ? "请先加入国家" : "贡献不足");
-            return true;
+            return;
         }
         account.Contribute -= good.Consume * request.Num;
         Changed(replies, Property.contribute, account.Contribute);
         PutInBag(account, replies, good.ItemDetail, request.Num);
         Add(replies, Protocol.ResType_StoreUsingResponse, good);
-        return true;
     }
 
     private static StoreResponse CountryGood(object[] row)

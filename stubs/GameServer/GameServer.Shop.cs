@@ -34,7 +34,19 @@ public partial class GameServer
         public int Fragments;
         /// <summary>The recharge history: payments the billing service confirmed (none: it answers unpaid).</summary>
         public List<string> Payments = new List<string>();
+        /// <summary>The parting rewards chosen on leaving, given on the next day's login.</summary>
+        public List<int> MorrowAwards = new List<int>();
+        /// <summary>The problems sent to customer service; the reply stays empty until a GM answers.</summary>
+        public List<ServiceProblemResponse> Problems = new List<ServiceProblemResponse>();
     }
+
+    /// <summary>The parting rewards offered on leaving: award id, name, icon, number.</summary>
+    private static readonly object[][] PartingAwards =
+    {
+        new object[] { 1, "铜钱", 11052, 5000 },
+        new object[] { 2, "元宝", 11053, 20 },
+        new object[] { 3, "军令", 11054, 5 },
+    };
 
     private int nextBagInstance = 5001;
 
@@ -46,6 +58,55 @@ public partial class GameServer
         }
         switch (type)
         {
+            case 6:
+                MorrowAwardListResponse awards = new MorrowAwardListResponse();
+                awards.CheckedNum = 1;
+                awards.ResourceList = new List<MorrowAwardResponse>();
+                foreach (object[] row in PartingAwards)
+                {
+                    ResourceResponse resource = new ResourceResponse();
+                    resource.Resource = (string)row[1];
+                    resource.Icon = (int)row[2];
+                    resource.Num = (int)row[3];
+                    MorrowAwardResponse award = new MorrowAwardResponse();
+                    award.Award_id = (int)row[0];
+                    award.Resource = resource;
+                    awards.ResourceList.Add(award);
+                }
+                Add(replies, Protocol.ResType_MorrowAwardListRes, awards);
+                break;
+            case 9:
+                // leaving: the rewards chosen wait for the next login
+                account.MorrowAwards = ((ExitGameRequest)request).AwardList ?? new List<int>();
+                break;
+            case 38:
+                // a VIP level's reward (QuestType 7): given to a player who paid up to that level
+                QuestRequest quest = (QuestRequest)request;
+                if (quest.Type == 1 && quest.QuestType == 7 && account.Payments.Count == 0)
+                {
+                    Warn(replies, "充值后才能领取VIP奖励");
+                }
+                break;
+            case 56:
+                // ServiceProblemRequest.Type: 0 sends a problem, 1 asks for the list
+                ServiceProblemRequest problem = (ServiceProblemRequest)request;
+                if (problem.Type == 0)
+                {
+                    if (string.IsNullOrEmpty(problem.Problem_desc) || problem.Problem_desc.Length > 200)
+                    {
+                        Warn(replies, "问题描述应在1到200字之间");
+                        return;
+                    }
+                    ServiceProblemResponse sent = new ServiceProblemResponse();
+                    sent.NickName = account.Player.UserName;
+                    sent.Problem_desc = problem.Problem_desc;
+                    sent.Problem_reply = "";
+                    account.Problems.Add(sent);
+                }
+                ServiceProblemListResponse problems = new ServiceProblemListResponse();
+                problems.ServiceProblemList = account.Problems;
+                Add(replies, Protocol.ResType_ServiceProblemList, problems);
+                break;
             case 59:
                 Store((StoreRequest)request, account, replies);
                 break;
@@ -57,8 +118,9 @@ public partial class GameServer
 
     private void Store(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
-        if (CountryStore(request, account, replies))
+        if (request.Type > 8)
         {
+            // the country's store (9) is the country's part
             return;
         }
         if (request.Type != STORE_BUY && request.Type != STORE_BUY_BACK)
@@ -89,6 +151,11 @@ public partial class GameServer
         {
             object[] row = System.Array.Find(Goods, g => (int)g[1] == request.InstanceID);
             good = row == null ? null : Good(account, row);
+        }
+        if (good == null && request.Type == STORE_BUY)
+        {
+            // goods of another part's store (the country's, secret skills, stars)
+            return;
         }
         int num = request.Type == STORE_BUY_BACK ? 1 : request.Num;
         if (good == null || good.Down)

@@ -3,7 +3,8 @@
 // A "<path>.prefab" file loads as a template GameObject (not live, see GameObject.IsTemplate) carrying
 // the script its first line names (and the further scripts it names), its empty serialized GameObject/Component fields filled with child
 // objects (each carrying the field's type), blank art, empty strings and collections. Further lines:
-//   field count        an array/list field gets count children (field0, field1...); a single
+//   field count        an array/list field gets count children (field0, field1...)
+//                      (a list of a plain class: count new ones, e.g. an atlas's sprites); a single
 //                      field given 0 stays empty (a reference the scripts set, e.g. a row's parent view)
 //   field = v1 v2 ...  values of a value-typed field or array (int, float, bool, byte, enum; a string
 //                      field takes the rest of the line); for a GameObject/Component field, the name
@@ -18,7 +19,8 @@
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
-//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
+//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent);
+//                      under a Transform field ("field.name Class1 ..."), a child of that field's object
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
 //   arr.field = v0 v1  in the children of an array field, a single value field takes its element's value
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
@@ -173,6 +175,9 @@ namespace UnityEngine
                     if (s != null && s.values != null && s.values.Length == 3 && s.values[2] == "~" && ft == typeof(GameObject)) { f.SetValue(script, Root(script.gameObject)); continue; }
                     if (s != null && s.values != null && !typeof(Object).IsAssignableFrom(ft.IsArray ? ft.GetElementType() : ft)) { f.SetValue(script, Values(s.values, ft)); continue; }
                     if (s != null && s.values != null && Ref(script, f, s.values)) continue;
+                    IList plain = s != null && ft.IsGenericType ? f.GetValue(script) as IList : null;
+                    Type pt = plain == null ? null : ft.GetGenericArguments()[0];
+                    if (plain != null && !typeof(Object).IsAssignableFrom(pt) && pt.IsClass && pt.GetConstructor(Type.EmptyTypes) != null) { for (int i = plain.Count; i < s.count; i++) plain.Add(Activator.CreateInstance(pt)); continue; }
                     if (f.GetValue(script) != null) continue;
                     int n = s == null ? 0 : s.count;
                     if (ft == typeof(string)) f.SetValue(script, "");
@@ -271,6 +276,10 @@ namespace UnityEngine
                 else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
             if (type == typeof(GameObject)) return g;
+            // a Transform field's own children: "field.name Class1 ..." lines
+            if (type == typeof(Transform) && s != null)
+                foreach (string[] p in s.sub.Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)))
+                    if (p.Length >= 2 && TypeFinder.ByName(p[1], typeof(Component)) != null) Fill(g, p[0], TypeFinder.ByName(p[1], typeof(Component)), new Spec { cls = p.Skip(1).ToArray() });
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
