@@ -221,4 +221,32 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("CountryElectionViewer(Clone)"));
 		CloseCountry();
 	}
+
+	[Fact]
+	public void TheOfficerArenaSeatsThePlayerInAVacantOfficeAndPutsAHeldOneToAFight()
+	{
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons1");
+		Assert.Equal("你当前没有官职", game.Text("OfficerArenaViewer(Clone)/labelSelfOfficeerInfo"));
+
+		// the lowest office is vacant: the player moves in
+		game.Run("click OfficerArenaViewer(Clone)/transOffice/office3");
+		Assert.Equal("虚位以待", game.Text("OfficerArenaPlayerViewer(Clone)/labelPlayerName"));
+		Assert.Equal("入驻", game.Text("OfficerArenaPlayerViewer(Clone)/buttonChallenge/labelButtonName"));
+		game.Run("click OfficerArenaPlayerViewer(Clone)/buttonChallenge");
+		Assert.Null(Host.Find("OfficerArenaPlayerViewer(Clone)"));
+		Assert.Equal("你当前的官职：偏将军，每日俸禄：银币1000", game.Text("OfficerArenaViewer(Clone)/labelSelfOfficeerInfo"));
+
+		// the highest is 赵云's: a fight that a new player's generals lose, the office stays his
+		game.Run("click OfficerArenaViewer(Clone)/transOffice/office1");
+		Assert.Equal("赵云", game.Text("OfficerArenaPlayerViewer(Clone)/labelPlayerName"));
+		Assert.Equal("挑战", game.Text("OfficerArenaPlayerViewer(Clone)/buttonChallenge/labelButtonName"));
+		game.Run("click OfficerArenaPlayerViewer(Clone)/buttonChallenge");
+		Assert.Equal("赵云", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+		Assert.Equal("你当前的官职：偏将军，每日俸禄：银币1000", game.Text("OfficerArenaViewer(Clone)/labelSelfOfficeerInfo"));
+		game.Run("click OfficerArenaViewer(Clone)/OnBack");
+		CloseCountry();
+	}
 }

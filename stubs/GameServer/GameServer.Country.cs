@@ -25,6 +25,8 @@ public partial class GameServer
         public ClanResponse Clan;
         /// <summary>The candidates of its election (ClanOfficerResponse rows with their votes).</summary>
         public List<ClanOfficerResponse> Candidates;
+        /// <summary>Its officer seats (ClanRankingDetailResponse rows, Ranking 1 the highest; User_id 0 vacant).</summary>
+        public List<ClanRankingDetailResponse> Seats;
         /// <summary>Its technologies (ClanKnowledgeResponse.Type 1 to 4).</summary>
         public List<ClanKnowledgeResponse> Technologies;
         /// <summary>The members' contributions: name and contribution (the player joins them).</summary>
@@ -69,6 +71,9 @@ public partial class GameServer
             case 59:
                 CountryStore((StoreRequest)request, account, replies);
                 break;
+            case 93:
+                Arena((ClanRankingRequest)request, account, replies);
+                break;
             case 94:
                 Research((ClanKnowledgeRequest)request, account, replies);
                 break;
@@ -99,6 +104,12 @@ public partial class GameServer
         {
             Candidate((int)Others[id - 1][0], (string)Others[id - 1][1], 12 * id, 20, "愿与诸位共图霸业！"),
             Candidate((int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1], 7 * id, 30, "选我，国库充盈！"),
+        };
+        country.Seats = new List<ClanRankingDetailResponse>
+        {
+            Seat(id, 1, "大司马", "每日俸禄：银币3000", (int)Others[id - 1][0], (string)Others[id - 1][1]),
+            Seat(id, 2, "卫将军", "每日俸禄：银币2000", (int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1]),
+            Seat(id, 3, "偏将军", "每日俸禄：银币1000", 0, "虚位以待"),
         };
         country.Technologies = new List<ClanKnowledgeResponse>
         {
@@ -445,5 +456,72 @@ public partial class GameServer
         list.OfficerList = new List<ClanOfficerResponse>(mine.Candidates);
         list.IsVote = account.Voted;
         Add(replies, Protocol.ResType_ClanVoteList, list);
+    }
+
+    private static ClanRankingDetailResponse Seat(int clanId, int ranking, string office, string salary, int userId, string name)
+    {
+        ClanRankingDetailResponse seat = new ClanRankingDetailResponse();
+        seat.Clan_id = clanId;
+        seat.Ranking = ranking;
+        seat.Clan_ranking_id = clanId * 100 + ranking;
+        seat.Clan_ranking_name = office;
+        seat.Salary = salary;
+        seat.User_id = userId;
+        seat.Name = name;
+        seat.Image = 1;
+        return seat;
+    }
+
+    /// <summary>Request 93 by its Type: 0 a country's officer seats, 2 one seat, 1 take it: a vacant seat is
+    /// the player's at once, a held one through a fight with its holder (the player's old seat is left vacant).</summary>
+    private void Arena(ClanRankingRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Country country = request.Clan_id >= 1 && request.Clan_id <= countries.Count ? countries[request.Clan_id - 1] : null;
+        ClanRankingDetailResponse seat = country == null ? null : country.Seats.Find(r => r.Clan_ranking_id == request.Clan_ranking_id);
+        if (country == null || (request.Type != 0 && seat == null))
+        {
+            Warn(replies, "该官职不存在");
+            return;
+        }
+        ClanRankingListResponse list = new ClanRankingListResponse();
+        list.Clan_id = country.Clan.Clan_id;
+        if (request.Type == 2)
+        {
+            Add(replies, Protocol.ResType_ClanRankingDetail, seat);
+            return;
+        }
+        if (request.Type == 1)
+        {
+            if (account.Clan != country.Clan.Clan_id || seat.User_id == account.Player.User_id)
+            {
+                Warn(replies, account.Clan != country.Clan.Clan_id ? "只能挑战本国官职" : "你已担任该官职");
+                return;
+            }
+            if (seat.User_id != 0)
+            {
+                GeneralResponse holder = Enemy(3000 + seat.Ranking, seat.Name, 4, (short)(40 - 10 * seat.Ranking), 6000 / seat.Ranking, 400 / seat.Ranking, 150 / seat.Ranking);
+                PlayerFightResponse fight = Fight(account, seat.Name, new List<GeneralResponse> { holder });
+                SendFight(replies, fight);
+                if (!fight.IsSucc)
+                {
+                    return;
+                }
+            }
+            foreach (ClanRankingDetailResponse old in country.Seats)
+            {
+                if (old.User_id == account.Player.User_id)
+                {
+                    old.User_id = 0;
+                    old.Name = "虚位以待";
+                }
+            }
+            seat.User_id = account.Player.User_id;
+            seat.Name = account.Player.UserName;
+            Changed(replies, Property.clan_ranking_id, seat.Clan_ranking_id);
+        }
+        ClanRankingDetailResponse mine = country.Seats.Find(r => r.User_id == account.Player.User_id);
+        list.Award_msg = mine == null ? "你当前没有官职" : "你当前的官职：" + mine.Clan_ranking_name + "，" + mine.Salary;
+        list.ListRanking = country.Seats;
+        Add(replies, Protocol.ResType_ClanRankingList, list);
     }
 }
