@@ -249,4 +249,26 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click OfficerArenaViewer(Clone)/OnBack");
 		CloseCountry();
 	}
+
+	[Fact]
+	public void TheWarNoticeShowsTodaysBattlesAndRefusesEntryAfterTheLast()
+	{
+		const string Notice = "CountryFightNoticeViewer(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons0");
+		Assert.Equal("魏国进攻蜀国，每晚三场战役", game.Text(Notice + "/labelFightNotice"));
+		Assert.Equal("19:00-19:30", game.Text(Notice + "/fightInfos0/labelInfo"));
+		Assert.Equal("胜方：", game.Text(Notice + "/fightInfos0/labelInfo2"));
+		Assert.Equal("10", Host.Find(Notice + "/fightInfos0/spriteCountryBanner").GetComponent<UISprite>().spriteName);
+		Assert.Equal("08", Host.Find(Notice + "/fightInfos1/spriteCountryBanner").GetComponent<UISprite>().spriteName);
+		Assert.Equal("战平", game.Text(Notice + "/fightInfos2/labelInfo2"));
+		Assert.Equal("进入国战", game.Text(Notice + "/labelButton"));
+
+		// the last battle is fought: no entry today
+		game.Run("click " + Notice + "/buttonInput");
+		Assert.Equal("今日国战已结束", game.Dialog());
+		Assert.Null(Host.Find(Notice));
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		CloseCountry();
+	}
 }

@@ -41,6 +41,16 @@ public partial class GameServer
         new object[] { 902, 2102, "虎符", 5000 },
     };
 
+    /// <summary>Today's country war: attacker, defender, and its three battles (time, ClanFightTableResponse.State:
+    /// 0 on now, 1 the attacker won, 2 the defender, 3 a draw).</summary>
+    private const int WarAttacker = 1, WarDefender = 2;
+    private static readonly object[][] WarBattles =
+    {
+        new object[] { "19:00-19:30", (byte)1 },
+        new object[] { "19:30-20:00", (byte)2 },
+        new object[] { "20:00-20:30", (byte)3 },
+    };
+
     private List<Country> countries;
 
     private partial class Account
@@ -70,6 +80,15 @@ public partial class GameServer
                 break;
             case 59:
                 CountryStore((StoreRequest)request, account, replies);
+                break;
+            case 45:
+                if (((ActivityRequest)request).Type == 6)
+                {
+                    WarNotice(account, replies);
+                }
+                break;
+            case 96:
+                War((ClanFightRequest)request, account, replies);
                 break;
             case 93:
                 Arena((ClanRankingRequest)request, account, replies);
@@ -523,5 +542,48 @@ public partial class GameServer
         list.Award_msg = mine == null ? "你当前没有官职" : "你当前的官职：" + mine.Clan_ranking_name + "，" + mine.Salary;
         list.ListRanking = country.Seats;
         Add(replies, Protocol.ResType_ClanRankingList, list);
+    }
+
+    /// <summary>Request 45 (6): the notice of today's war, its battles and their outcome.</summary>
+    private void WarNotice(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        ClanFightEnterInterfaceResponse notice = new ClanFightEnterInterfaceResponse();
+        notice.AttackClan = WarAttacker;
+        notice.DefendClan = WarDefender;
+        notice.ClanFightDesc = CountryNames[WarAttacker - 1] + "进攻" + CountryNames[WarDefender - 1] + "，每晚三场战役";
+        notice.ButtonDesc = "进入国战";
+        notice.ClanFightTableResponseList = new List<ClanFightTableResponse>();
+        for (int i = 0; i < WarBattles.Length; i++)
+        {
+            ClanFightTableResponse battle = new ClanFightTableResponse();
+            battle.FightIndex = i + 1;
+            battle.FightTime = (string)WarBattles[i][0];
+            battle.State = (byte)WarBattles[i][1];
+            notice.ClanFightTableResponseList.Add(battle);
+        }
+        Add(replies, Protocol.ResType_ClanFightEnterInterface, notice);
+    }
+
+    /// <summary>Request 96: entering the war (0) needs a battle on now and a country at war.</summary>
+    private void War(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.ReqType != 0)
+        {
+            return;
+        }
+        if (account.Clan != WarAttacker && account.Clan != WarDefender)
+        {
+            Warn(replies, "你的国家今日没有国战");
+            return;
+        }
+        if (System.Array.Find(WarBattles, b => (byte)b[1] == 0) == null)
+        {
+            Warn(replies, "今日国战已结束");
+        }
     }
 }

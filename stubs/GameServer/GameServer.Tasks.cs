@@ -307,6 +307,9 @@ public partial class GameServer
             case 1:
                 Add(replies, Protocol.ResType_ActiveDegreeRes, ActiveDegree(account));
                 break;
+            case 6:
+                // the country war: the country's part
+                break;
             default:
                 Warn(replies, "活动尚未开始");
                 break;
