@@ -69,7 +69,6 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => game.Text(Info + "/playerGuoWang/labelName1") == "貂蝉", 5f), GameFixture.Screen());
 		Assert.Equal("转国", game.Text(Detail + "/labelFightName"));
 		game.Run("click " + Detail + "/functionButtons0");
-		Assert.True(game.Text("DialogViewScript(Clone)/labelDesc") != null, GameFixture.Screen());
 		Assert.Equal("你确定要转投蜀国吗？转国会清空你的贡献！", game.Text("DialogViewScript(Clone)/labelDesc"));
 		game.Run("click DialogViewScript(Clone)/OnApply");
 		Assert.Equal("元宝不足", game.Dialog());
