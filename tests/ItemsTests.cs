@@ -188,7 +188,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheMerchantsSellOrdnanceForMoneyTheNextOneComesAndADarkOneWarns()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons2");
+		game.Run("click MainUI(Clone)/bottomButtons3");
 		string view = "WeiPaiViewScript(Clone)/";
 		Assert.Equal("商人甲", game.Text(view + "weipaiShangren0/labelName"));
 		Assert.Equal("2000", game.Text(view + "weipaiShangren1/labelMoney"));

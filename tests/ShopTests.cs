@@ -24,7 +24,7 @@ public class ShopTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheShopSellsGoodsIntoTheBagForTheirPriceAndWarnsOfTooLittleGold()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons0");
+		game.Run("click MainUI(Clone)/bottomButtons2");
 		Assert.Equal("热卖商品", game.Text("ShopView(Clone)/labelType"));
 		Assert.Equal("经验丹", game.Text("ShopView(Clone)/gridItem/ShopItem(Clone)/labelName"));
 		string gold = game.Text("ShopView(Clone)/labelGold");
@@ -50,7 +50,7 @@ public class ShopTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheSecretShopExchangesItsGoodsForFragmentsAndWarnsOfTooFew()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons1");
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#9");
 		Assert.Equal("孙子兵法", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelName"));
 		Assert.Equal("兑换", game.Text("ShopCheatsViewScript(Clone)/grid/ShopItemScript(Clone)/labelBuyName"));
 		game.Run("click ShopItemScript(Clone)/OnBuy");
@@ -109,7 +109,12 @@ public class ShopTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheBackKeyClosesTheTopScreenAndOnTheMainCityOffersPartingRewardsBeforeLeaving()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons0", "key Escape");
+		// the announcements that open after entering go first: the key's last screen is the main city
+		if (Host.Find("AnnouncementViewer2(Clone)") != null)
+		{
+			game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		}
+		game.Run("click MainUI(Clone)/bottomButtons2", "key Escape");
 		Assert.Null(Host.Find("ShopView(Clone)"));
 		game.Run("key Escape");
 		Assert.Equal("选择一份奖励，明日登录时发放。", game.Text("ExitViewScript(Clone)/labelViewInfo"));
@@ -135,7 +140,7 @@ public class ShopTests : IClassFixture<GameFixture>
 	[Fact]
 	public void AScreensHelpShowsItsTextAndLeadsToCustomerServiceWhereAProblemSentIsListedWaitingForAReply()
 	{
-		game.Run("click MainUI(Clone)/bottomButtons0", "click ShopView(Clone)/OnHelp");
+		game.Run("click MainUI(Clone)/bottomButtons2", "click ShopView(Clone)/OnHelp");
 		Assert.Equal("选择左侧的分类，点击购买即可用元宝或铜钱购买商品，购买的物品放入背包。", game.Text("HelpViewer(Clone)/labelHelp"));
 		game.Run("click HelpViewer(Clone)/OnAsk");
 		Assert.Null(Host.Find("HelpViewer(Clone)"));
@@ -180,7 +185,7 @@ public class ShopTests : IClassFixture<GameFixture>
 	{
 		AudioSource music = ((UICamera)Object.FindObjectOfType(typeof(UICamera))).GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
-		game.Run("click MainUI(Clone)/bottomButtons0", "click ShopView(Clone)/OnHelp");
+		game.Run("click MainUI(Clone)/bottomButtons2", "click ShopView(Clone)/OnHelp");
 		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
 		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
 		game.Run("click HelpViewer(Clone)/audio");

@@ -2,7 +2,7 @@
 // radioButtonRoot form a radio group: checking one unchecks the others, and a click does not
 // uncheck the checked one. A change sends functionName(bool) to eventReceiver (its own object
 // when none is set). A click first runs the CallbackNotify of Notify (the game's addition).
-// As in NGUI, a state set before the checkbox's Start is kept and sent at its Start.
+// As in NGUI, a state set before the checkbox's Start is kept and sent at its Start (unless set without notifying).
 using UnityEngine;
 
 public class UICheckbox : MonoBehaviour
@@ -17,6 +17,7 @@ public class UICheckbox : MonoBehaviour
 
 	bool mChecked;
 	bool mStarted;
+	bool mNotifyAtStart;
 
 	public bool isChecked
 	{
@@ -30,7 +31,7 @@ public class UICheckbox : MonoBehaviour
 		if (mChecked)
 		{
 			mChecked = false;
-			Set(true, true);
+			Set(true, mNotifyAtStart);
 		}
 	}
 
@@ -48,7 +49,7 @@ public class UICheckbox : MonoBehaviour
 		if (state == mChecked) return;
 		mChecked = state;
 		if (checkSprite != null) checkSprite.alpha = state ? 1f : 0f;
-		if (!mStarted) return;
+		if (!mStarted) { mNotifyAtStart = notify; return; }
 
 		if (state && radioButtonRoot != null)
 		{
