@@ -220,6 +220,8 @@ public partial class GameServer
                     return;
                 }
                 account.Items.Remove(item);
+                // the shop buys it back for what it paid
+                account.Sold.Add(new StoreResponse { InstanceID = item.InstanceID, ItemDetail = item.ItemDetail, Consume = item.ItemDetail.Price, Nums = item.Nums });
                 account.Player.Money += (long)item.ItemDetail.Price * item.Nums;
                 ItemsChanged(replies, new List<BagResponse> { item }, ITEM_DELETED);
                 Changed(replies, Property.money, account.Player.Money);

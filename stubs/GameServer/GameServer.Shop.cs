@@ -29,8 +29,6 @@ public partial class GameServer
         public Dictionary<int, int> Stock = new Dictionary<int, int>();
         /// <summary>What the player sold, to buy back (the bag's sale adds to it).</summary>
         public List<StoreResponse> Sold;
-        /// <summary>The goods bought, as the bag holds them (until the bag's part keeps the bag).</summary>
-        public List<BagResponse> Bought = new List<BagResponse>();
         public int Fragments;
         /// <summary>The recharge history: payments the billing service confirmed (none: it answers unpaid).</summary>
         public List<string> Payments = new List<string>();
@@ -47,8 +45,6 @@ public partial class GameServer
         new object[] { 2, "元宝", 11053, 20 },
         new object[] { 3, "军令", 11054, 5 },
     };
-
-    private int nextBagInstance = 5001;
 
     private void AnswerShop(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
@@ -157,7 +153,7 @@ public partial class GameServer
             // goods of another part's store (the country's, secret skills, stars)
             return;
         }
-        int num = request.Type == STORE_BUY_BACK ? 1 : request.Num;
+        int num = request.Type == STORE_BUY_BACK && good != null ? good.Nums : request.Num;
         if (good == null || good.Down)
         {
             Warn(replies, "该商品已下架");
@@ -171,6 +167,11 @@ public partial class GameServer
         if (good.Limit && good.Nums < num)
         {
             Warn(replies, "商品数量不足");
+            return;
+        }
+        if (FreeCell(account) < 0 && account.Items.Find(b => b.ItemId == good.ItemDetail.ItemId && b.GeneralID == 0) == null)
+        {
+            Warn(replies, "背包已满");
             return;
         }
         int cost = (good.__isset.sale_consume ? good.Sale_consume : good.Consume) * num;
@@ -188,7 +189,7 @@ public partial class GameServer
         {
             return;
         }
-        PutInBag(account, replies, good.ItemDetail, request.Type == STORE_BUY_BACK ? good.Nums : num);
+        PutInBag(account, replies, good.ItemDetail, num);
         if (request.Type == STORE_BUY_BACK)
         {
             account.Sold.Remove(good);
@@ -234,19 +235,19 @@ public partial class GameServer
         return good;
     }
 
-    /// <summary>Goods into the player's bag: a stack of the same item grows, else a new stack.</summary>
+    /// <summary>Goods into the bag the items' part keeps: a stack of the same item grows, else a new stack in a free cell.</summary>
     private void PutInBag(Account account, List<KeyValuePair<byte, TBase>> replies, ItemDetailResponse item, int num)
     {
-        BagResponse bag = account.Bought.Find(b => b.ItemId == item.ItemId);
+        BagResponse bag = account.Items.Find(b => b.ItemId == item.ItemId && b.GeneralID == 0);
         if (bag == null)
         {
             bag = new BagResponse();
-            bag.InstanceID = nextBagInstance++;
+            bag.InstanceID = item.InstanceID = nextItemInstance++;
             bag.ItemId = item.ItemId;
             bag.ItemDetail = item;
             bag.Type = item.Type;
-            bag.Index = (short)account.Bought.Count;
-            account.Bought.Add(bag);
+            bag.Index = FreeCell(account);
+            account.Items.Add(bag);
         }
         bag.Nums += num;
         Add(replies, Protocol.ResType_BagUpdate, bag);
