@@ -21,6 +21,8 @@ public partial class GameServer
         public Dictionary<int, PlayerFightResponse> Fights = new Dictionary<int, PlayerFightResponse>();
         /// <summary>The hero dungeon's bosses beaten since its last reset.</summary>
         public HashSet<int> BeatenBosses = new HashSet<int>();
+        /// <summary>The tollgate's stages passed (a count: they are passed in order).</summary>
+        public int TollgatesPassed;
     }
 
     private const int MaxRounds = 20;
@@ -56,6 +58,9 @@ public partial class GameServer
                 break;
             case 42:
                 AnswerHeroDungeon((BossDungeonRequest)request, account, replies);
+                break;
+            case 67:
+                AnswerTollgate((ThroughDungeonRequest)request, account, replies);
                 break;
         }
     }
@@ -325,5 +330,76 @@ public partial class GameServer
         boss.DungeonGeneralModelResponse = model;
         boss.IsLocked = !open;
         return boss;
+    }
+
+    // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
+
+    private const int TollgateDungeonId = 20000;
+    private const int TollgateMapId = 1;
+    private static readonly GeneralResponse[] tollgateGenerals =
+    {
+        Enemy(3001, "卞喜", 4, 1, 200, 60, 20),
+        Enemy(3002, "孔秀", 4, 2, 400, 90, 40),
+        Enemy(3003, "韩福", 4, 3, 800, 140, 60),
+        Enemy(3004, "王植", 4, 4, 1600, 220, 100),
+        Enemy(3005, "秦琪", 4, 5, 3200, 320, 150),
+    };
+
+    private void AnswerTollgate(ThroughDungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (request.Type)
+        {
+            case 1:
+                ThroughDungeonGeneralListResponse list = new ThroughDungeonGeneralListResponse();
+                list.DungeonId = TollgateDungeonId;
+                list.CurrentDungeonMapId = TollgateMapId;
+                list.CurrentDungeonMapName = "过五关";
+                list.DropItem = "斩将可得铜钱";
+                list.ThroughDungeonGeneralResponseList = new List<ThroughDungeonGeneralResponse>();
+                for (int i = 0; i < tollgateGenerals.Length; i++)
+                {
+                    list.ThroughDungeonGeneralResponseList.Add(Tollgate(account, i));
+                }
+                list.CurrentCheckPointsNum = Math.Min(account.TollgatesPassed, tollgateGenerals.Length - 1) + 1;
+                list.NotPassCheckPointsNum = list.CurrentCheckPointsNum;
+                Add(replies, Protocol.ResType_ThroughDungeonGeneralList, list);
+                break;
+            case 2:
+                int index = Array.FindIndex(tollgateGenerals, g => g.General_id == request.General_id);
+                if (index != account.TollgatesPassed)
+                {
+                    Warn(replies, index < account.TollgatesPassed ? "此关已过" : "请先通过前面的关卡");
+                    return;
+                }
+                GeneralResponse general = tollgateGenerals[index];
+                PlayerFightResponse fight = Fight(account, general.Name, new List<GeneralResponse> { general });
+                fight.General_id = general.General_id;
+                fight.Leader_id = EnemyObjectId(0);
+                if (fight.IsSucc)
+                {
+                    account.TollgatesPassed++;
+                    fight.Money = 50 * general.Level;
+                    account.Player.Money += fight.Money;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                SendFight(replies, fight);
+                if (fight.IsSucc)
+                {
+                    Add(replies, Protocol.ResType_ThroughDungeonGeneral, Tollgate(account, index));
+                }
+                break;
+        }
+    }
+
+    /// <summary>A stage as the tollgate shows it: its general, fought while not passed.</summary>
+    private static ThroughDungeonGeneralResponse Tollgate(Account account, int index)
+    {
+        ThroughDungeonGeneralResponse stage = new ThroughDungeonGeneralResponse();
+        stage.General_id = tollgateGenerals[index].General_id;
+        stage.GeneralName = tollgateGenerals[index].Name;
+        stage.CheckPointsNum = index + 1;
+        stage.ImageID = tollgateGenerals[index].Image;
+        stage.IsCanFight = index >= account.TollgatesPassed;
+        return stage;
     }
 }

@@ -267,19 +267,24 @@ namespace UnityEngine
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
                 else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
-            if (type == typeof(GameObject)) return g;
+            if (type == typeof(GameObject)) { ExtraLines(extras, s); return g; }
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
-            // the other scripts take the "." and ".." lines for their fields
+            ExtraLines(extras, s);
+            return script;
+        }
+
+        // The other scripts of a child (or row template) take the "." and ".." lines and the value lines for their fields.
+        static void ExtraLines(List<Component> extras, Spec s)
+        {
             foreach (Component extra in extras)
                 foreach (string line in s.sub)
                 {
                     string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
-                    if (f != null) Ref(extra, f, p);
+                    FieldInfo f = p.Length >= 3 && p[1] == "=" ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                    if (f != null && !Ref(extra, f, p) && !typeof(Object).IsAssignableFrom(f.FieldType)) f.SetValue(extra, Values(p, f.FieldType));
                 }
-            return script;
         }
     }
 

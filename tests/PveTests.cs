@@ -1,0 +1,79 @@
+using UnityEngine;
+using Xunit;
+
+// Team battle, multiplayer rooms, tollgate, bloody battle, legion replay and boss fight (jobs 48-51,
+// 53, 54) through the host, as the user types them from the main city.
+[Collection("SocketClient")]
+public class PveTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public PveTests(GameFixture game)
+	{
+		this.game = game;
+		if (Host.Find("AnnouncementViewer2(Clone)") != null)
+		{
+			game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		}
+	}
+
+	private void WaitFor(string path)
+	{
+		Assert.True(Host.RunUntil(() => Host.Find(path) != null, 10f), path + GameFixture.Screen());
+	}
+
+	/// <summary>Opens the challenge hub (the function menu's 挑战 row) and picks its row.</summary>
+	private void Challenge(string name)
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList");
+		Transform table = Host.Find("FunctionListViewScript2(Clone)/table").transform;
+		int row = 0;
+		for (int i = 0; i < table.childCount; i++)
+		{
+			if (table.GetChild(i).GetComponent<UIButtonEventScript>().keyEvent == 60090)
+			{
+				row = i + 1;
+			}
+		}
+		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#" + row);
+		Transform grid = Host.Find("ChallengleViewScript(Clone)/grid").transform;
+		for (int i = 0; i < grid.childCount; i++)
+		{
+			if (grid.GetChild(i).GetComponent<ChallengeListItem>().labelName.text == name)
+			{
+				row = i + 1;
+			}
+		}
+		game.Run("click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#" + row);
+	}
+
+	[Fact]
+	public void TheTollgateFightsItsGeneralsInOrderAndAPassedOneGivesMoney()
+	{
+		Challenge("过关斩将");
+		const string view = "TollgateViewScript(Clone)";
+		WaitFor(view + "/grid/Tollgale3004/labelName");
+		Assert.Equal("过五关", game.Text(view + "/tollGateName"));
+		Assert.Equal("孔秀", game.Text(view + "/grid/Tollgale3002/labelName"));
+		int passed = game.Text(view + "/tollGateProgressRate") == "本关进度:卞喜" ? 0 : 1;
+
+		// a general further on, once the hero stands at the current one: the server's warning
+		Assert.True(Host.RunUntil(() => Host.Find(view).GetComponent<TollgateViewScript>().IsCanFight, 5f));
+		game.Run("click " + view + "/grid/Tollgale3004/OnTollFight");
+		Assert.True("请先通过前面的关卡" == game.Dialog(), GameFixture.Screen());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the current one: the fight, its result, then the next general is the current one
+		string stage = passed == 0 ? "3001" : "3002";
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("click " + view + "/grid/Tollgale" + stage + "/OnTollFight");
+		WaitFor("FightQueueScript(Clone)/targetLabel");
+		Assert.Equal(passed == 0 ? "卞喜" : "孔秀", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultOperationScript(Clone)");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		Assert.Equal(passed == 0 ? "本关进度:孔秀" : "本关进度:韩福", game.Text(view + "/tollGateProgressRate"));
+		Assert.Equal((int.Parse(money) + 50 * (passed + 1)).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + view + "/OnBack");
+	}
+}
