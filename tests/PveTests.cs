@@ -76,4 +76,52 @@ public class PveTests : IClassFixture<GameFixture>
 		Assert.Equal((int.Parse(money) + 50 * (passed + 1)).ToString(), game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click " + view + "/OnBack");
 	}
+
+	/// <summary>From the bloody battle's menu: the stage's fight screen (the player's formation against
+	/// its three squads), its fight button, the fight's result, and back on the menu.</summary>
+	private void FightBloodyStage()
+	{
+		game.Run("click Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)#1/OnActive");
+		WaitFor("Pve3FightView(Clone)/enemyCells2/labelName");
+		Assert.Equal("刘备", game.Text("Pve3FightView(Clone)/attackerCells/cells0/Pve3FightGeneralItem(Clone)/labelName"));
+		Assert.Equal("吕布", game.Text("Pve3FightView(Clone)/enemyCells2/labelName"));
+		game.Run("click Pve3FightView(Clone)/buttons3");
+		WaitFor("FightQueueScript(Clone)/targetLabel");
+		Assert.Equal("华雄", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultOperationScript(Clone)");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		WaitFor("Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)#1/labelProgress");
+	}
+
+	[Fact]
+	public void TheBloodyBattleFightsAStageSquadBySquadAndItsResetIsOnceADay()
+	{
+		Challenge("血战");
+		const string menu = "Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)";
+		WaitFor(menu + "#2/labelLockDesc");
+		Assert.Equal("虎牢关", game.Text(menu + "#1/labelName"));
+		Assert.Equal("0/3", game.Text(menu + "#1/labelProgress"));
+		Assert.Equal("通关虎牢关后开启", game.Text(menu + "#2/labelLockDesc"));
+
+		// the first squad beaten: money, and the stage's progress on the menu
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		FightBloodyStage();
+		Assert.Equal("1/3", game.Text(menu + "#1/labelProgress"));
+		Assert.Equal((int.Parse(money) + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// the reset takes its gold and brings the squads back; a second one the same day is refused
+		const string view = "Pve3FightView(Clone)";
+		string gold = game.Text("MainUI(Clone)/labelGold");
+		game.Run("click " + menu + "#1/OnActive", "click " + view + "/buttons1");
+		Assert.Equal((int.Parse(gold) - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + view + "/OnBack");
+		Challenge("血战");
+		Assert.Equal("0/3", game.Text(menu + "#1/labelProgress"));
+		FightBloodyStage();
+		game.Run("click " + menu + "#1/OnActive", "click " + view + "/buttons1");
+		Assert.Equal("今日重置次数已用完", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click " + view + "/OnBack");
+		Assert.Null(Host.Find(view));
+	}
 }

@@ -23,6 +23,10 @@ public partial class GameServer
         public HashSet<int> BeatenBosses = new HashSet<int>();
         /// <summary>The tollgate's stages passed (a count: they are passed in order).</summary>
         public int TollgatesPassed;
+        /// <summary>The bloody battle's squads beaten, by stage (they are beaten in order).</summary>
+        public Dictionary<int, int> BloodySquadsBeaten = new Dictionary<int, int>();
+        /// <summary>The bloody battle's stage resets made (one a day).</summary>
+        public int BloodyResets;
     }
 
     private const int MaxRounds = 20;
@@ -61,6 +65,9 @@ public partial class GameServer
                 break;
             case 67:
                 AnswerTollgate((ThroughDungeonRequest)request, account, replies);
+                break;
+            case 88:
+                AnswerBloodyBattle((BloodyBattleRequest)request, account, replies);
                 break;
         }
     }
@@ -401,5 +408,168 @@ public partial class GameServer
         stage.ImageID = tollgateGenerals[index].Image;
         stage.IsCanFight = index >= account.TollgatesPassed;
         return stage;
+    }
+
+    // Job 51: the bloody battle, stages of three squads fought in order; a stage opens when the one
+    // before it is passed.
+
+    private static readonly string[] bloodyStageNames = { "虎牢关", "长坂坡" };
+    private static readonly GeneralResponse[][] bloodySquads =
+    {
+        new[] { Enemy(5101, "华雄", 4, 2, 300, 80, 20), Enemy(5102, "李肃", 1, 2, 300, 80, 20) },
+        new[] { Enemy(5103, "胡轸", 4, 3, 600, 120, 40) },
+        new[] { Enemy(5104, "吕布", 4, 5, 5000, 400, 200) },
+        new[] { Enemy(5201, "夏侯恩", 4, 4, 800, 150, 60) },
+        new[] { Enemy(5202, "晏明", 4, 4, 900, 160, 60) },
+        new[] { Enemy(5203, "曹洪", 4, 6, 6000, 450, 220) },
+    };
+    private const int BloodyStageBase = 5001;
+    private const int BloodyResetGold = 10;
+    private const int BloodyResetsADay = 1;
+
+    private void AnswerBloodyBattle(BloodyBattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int stage = request.DungeonId - BloodyStageBase;
+        switch (request.ReqType)
+        {
+            case 1:
+                BloodyBattleResponse menu = new BloodyBattleResponse();
+                menu.RespType = 1;
+                menu.BloodyBattleCheckpointResponse = new List<BloodyBattleCheckpointResponse>();
+                for (int i = 0; i < bloodyStageNames.Length; i++)
+                {
+                    menu.BloodyBattleCheckpointResponse.Add(BloodyStage(account, i));
+                }
+                menu.ReciveAllAward = false;
+                Add(replies, Protocol.ResType_BloodyBattle, menu);
+                break;
+            case 4:
+                if (stage < 0 || stage >= bloodyStageNames.Length || !BloodyStage(account, stage).Canfight)
+                {
+                    Warn(replies, "该关卡暂不能挑战");
+                    return;
+                }
+                Add(replies, Protocol.ResType_BloodyBattle, BloodyFight(account, stage));
+                break;
+            case 5:
+                int squad = request.Dungeon_general_id - 1;
+                if (stage < 0 || stage >= bloodyStageNames.Length || squad != BloodyBeaten(account, stage))
+                {
+                    Warn(replies, "请先击败前面的敌军");
+                    return;
+                }
+                GeneralResponse[] enemies = bloodySquads[stage * 3 + squad];
+                PlayerFightResponse fight = Fight(account, enemies[0].Name, new List<GeneralResponse>(enemies));
+                fight.IsLast = squad == 2;
+                if (fight.IsSucc)
+                {
+                    account.BloodySquadsBeaten[stage] = squad + 1;
+                    fight.Money = 100 * (squad + 1);
+                    account.Player.Money += fight.Money;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                SendFight(replies, fight);
+                // the menu with the stage's progress, opened when the player comes back from the fight
+                goto case 1;
+            case 8:
+                if (stage < 0 || stage >= bloodyStageNames.Length || BloodyBeaten(account, stage) == 0)
+                {
+                    Warn(replies, "无需重置");
+                    return;
+                }
+                if (account.BloodyResets >= BloodyResetsADay)
+                {
+                    Warn(replies, "今日重置次数已用完");
+                    return;
+                }
+                if (!Pay(account, replies, BloodyResetGold, 0))
+                {
+                    return;
+                }
+                account.BloodyResets++;
+                account.BloodySquadsBeaten[stage] = 0;
+                // the squads come back on the fight screen
+                BloodyBattleResponse reset = BloodyFight(account, stage);
+                reset.RespType = 3;
+                Add(replies, Protocol.ResType_BloodyBattle, reset);
+                break;
+        }
+    }
+
+    private static int BloodyBeaten(Account account, int stage)
+    {
+        int beaten;
+        account.BloodySquadsBeaten.TryGetValue(stage, out beaten);
+        return beaten;
+    }
+
+    /// <summary>A stage as the menu shows it: locked (its unlock text) until the one before is passed.</summary>
+    private static BloodyBattleCheckpointResponse BloodyStage(Account account, int stage)
+    {
+        BloodyBattleCheckpointResponse point = new BloodyBattleCheckpointResponse();
+        point.DungeonId = BloodyStageBase + stage;
+        point.Image = point.DungeonId;
+        point.CheckpointName = bloodyStageNames[stage];
+        point.Progress_num = BloodyBeaten(account, stage);
+        point.Max_num = 3;
+        point.StarLevel = point.Progress_num;
+        point.HasAward = false;
+        bool open = stage == 0 || BloodyBeaten(account, stage - 1) == 3;
+        if (!open)
+        {
+            point.Unlock_desc = "通关" + bloodyStageNames[stage - 1] + "后开启";
+        }
+        point.Canfight = open && point.Progress_num < point.Max_num;
+        return point;
+    }
+
+    /// <summary>The stage's fight screen: the player's formation against the three squads (a beaten
+    /// one dead).</summary>
+    private static BloodyBattleResponse BloodyFight(Account account, int stage)
+    {
+        BloodyBattleResponse fight = new BloodyBattleResponse();
+        fight.RespType = 2;
+        fight.CheckPointName = bloodyStageNames[stage];
+        fight.PlayerEmbattleList = new List<BloodyBattleEmbattleResponse>();
+        foreach (GeneralResponse g in account.Generals)
+        {
+            if (g.Cell < 9)
+            {
+                fight.PlayerEmbattleList.Add(BloodyGeneral(g, g.General_instance_id, false));
+            }
+        }
+        fight.MonsterEmbattleList = new List<BloodyBattleEmbattleListResponse>();
+        for (int squad = 0; squad < 3; squad++)
+        {
+            BloodyBattleEmbattleListResponse list = new BloodyBattleEmbattleListResponse();
+            GeneralResponse[] enemies = bloodySquads[stage * 3 + squad];
+            list.General_name = enemies[0].Name;
+            list.GeneralDesc = squad == 2 ? enemies[0].Name + "在此，谁敢一战！" : "";
+            list.DungeonId = BloodyStageBase + stage;
+            list.DungeonMapID = list.DungeonId;
+            list.Dungeon_general_id = squad + 1;
+            list.MonsterEmbattleResponseList = new List<BloodyBattleEmbattleResponse>();
+            for (int i = 0; i < enemies.Length; i++)
+            {
+                list.MonsterEmbattleResponseList.Add(BloodyGeneral(enemies[i], EnemyObjectId(i), squad < BloodyBeaten(account, stage)));
+            }
+            fight.MonsterEmbattleList.Add(list);
+        }
+        return fight;
+    }
+
+    private static BloodyBattleEmbattleResponse BloodyGeneral(GeneralResponse g, int objectId, bool dead)
+    {
+        BloodyBattleEmbattleResponse e = new BloodyBattleEmbattleResponse();
+        e.ObjectID = objectId;
+        e.InstanceId = g.General_instance_id;
+        e.General_name = g.Name;
+        e.Icon = g.Icon;
+        e.MaxHp = g.AdvProp.MaxHp;
+        e.Hp = dead ? 0 : e.MaxHp;
+        e.Dead = dead;
+        e.Site_id = g.Cell;
+        e.Trait = 0;
+        return e;
     }
 }

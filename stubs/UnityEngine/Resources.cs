@@ -15,7 +15,9 @@
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here; "field GameObject Class2 ..."
-//                      keeps it in the tree, its scripts filled as here
+//                      keeps it in the tree, its scripts filled as here (a field of type Object with
+//                      classes is a row template too)
+//   child0.line        a line for element 0 of array field "child" alone, after the "child.line" lines
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
@@ -184,7 +186,7 @@ namespace UnityEngine
                         Type et = ft.GetElementType();
                         if (!Fillable(et)) n = 0;
                         Array a = Array.CreateInstance(et, n);
-                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, s), i);
+                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, Element(s, specs, f.Name + i)), i);
                         f.SetValue(script, a);
                     }
                     else if (ft.IsGenericType)
@@ -194,6 +196,7 @@ namespace UnityEngine
                         if (Fillable(et)) for (int i = 0; i < n; i++) l.Add(Fill(script.gameObject, f.Name + i, et, s));
                         f.SetValue(script, l);
                     }
+                    else if (ft == typeof(Object) && s != null && s.cls != null) f.SetValue(script, Fill(script.gameObject, f.Name, typeof(GameObject), s));
                     else if (Fillable(ft) && (s == null || s.count != 0 || s.cls != null || s.values != null || s.sub.Count > 0)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
@@ -202,6 +205,18 @@ namespace UnityEngine
                 Type first = child.Value.used || child.Value.cls == null ? null : TypeFinder.ByName(child.Value.cls[0], typeof(Component));
                 if (first != null) Fill(script.gameObject, child.Key, first, child.Value);
             }
+        }
+
+        // An array element's spec: the array's lines, then the element's own ("field0.line").
+        static Spec Element(Spec s, Dictionary<string, Spec> specs, string name)
+        {
+            Spec e;
+            if (!specs.TryGetValue(name, out e)) return s;
+            e.used = true;
+            Spec m = new Spec { count = s.count, cls = s.cls, values = s.values };
+            m.sub.AddRange(s.sub);
+            m.sub.AddRange(e.sub);
+            return m;
         }
 
         // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
