@@ -69,8 +69,8 @@ public class CityTests : IClassFixture<GameFixture>
 		// the fifth entry: the challenge hub
 		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#5");
 		Assert.Null(Host.Find("FunctionListViewScript2(Clone)"));
-		Assert.Equal("血战", game.Text("ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)/labelName"));
-		Assert.Equal(3, Host.Find("ChallengleViewScript(Clone)/grid").transform.childCount);
+		Assert.Equal("血战", game.Text("ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#3/labelName"));
+		Assert.Equal(4, Host.Find("ChallengleViewScript(Clone)/grid").transform.childCount);
 		game.Run("click ChallengleViewScript(Clone)/OnBack");
 	}
 

@@ -124,4 +124,48 @@ public class PveTests : IClassFixture<GameFixture>
 		game.Run("click MessageViewScript(Clone)/OnClose", "click " + view + "/OnBack");
 		Assert.Null(Host.Find(view));
 	}
+
+	[Fact]
+	public void AMultiplayerRoomIsOpenedFoughtByItsCaptainLeftAndAnotherJoined()
+	{
+		Challenge("多人副本");
+		const string dungeon = "PropleDungeonListScript(Clone)/grid/PropleDungeonInfoScript(Clone)";
+		WaitFor(dungeon + "#2/labelDungeonName");
+		Assert.Equal("黄巾会战", game.Text(dungeon + "#1/labelDungeonName"));
+
+		// the player's room for the dungeon, beside a stand-in's; a stand-in player joins it
+		game.Run("click " + dungeon + "#1/OnSelection");
+		const string rooms = "PeopleVierScript(Clone)/gridDungeonList/PropleListItemScript(Clone)";
+		const string team = "PeopleVierScript(Clone)/teamList/listInfo";
+		WaitFor(team + "1/labelName");
+		Assert.Equal("队长：张飞", game.Text(rooms + "#1/labelDuiZhang"));
+		Assert.Equal("黄巾会战", game.Text(rooms + "#2/labelDungeonName"));
+		Assert.Equal("人数：2 / 3", game.Text(rooms + "#2/labelPlayerNum"));
+		Assert.Equal("关平", game.Text(team + "1/labelName"));
+		Assert.Equal("退出", game.Text(team + "0/labelButton"));
+
+		// joining another room while in one: the server's warning
+		game.Run("click " + rooms + "#1/OnPressTaskOperation");
+		Assert.Equal("你已在队伍中，请先退出", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the captain starts the fight
+		game.Run("click PeopleVierScript(Clone)/teamList/OnFight");
+		WaitFor("FightQueueScript(Clone)/targetLabel");
+		Assert.Equal("黄巾会战", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultOperationScript(Clone)");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		WaitFor(team + "0/labelButton");
+
+		// leaving closes the room; then the stand-in's room takes the player
+		game.Run("click " + team + "0/objButton");
+		Assert.Null(Host.Find(rooms + "#2"));
+		Assert.Equal("?等待加入", game.Text(team + "1/labelName"));
+		game.Run("click " + rooms + "/OnPressTaskOperation");
+		Assert.Equal("人数：3 / 3", game.Text(rooms + "/labelPlayerNum"));
+		Assert.Equal("张飞", game.Text(team + "0/labelName"));
+		Assert.Equal("退出", game.Text(team + "1/labelButton"));
+		game.Run("click PeopleVierScript(Clone)/OnBack");
+	}
 }

@@ -27,6 +27,10 @@ public partial class GameServer
         public Dictionary<int, int> BloodySquadsBeaten = new Dictionary<int, int>();
         /// <summary>The bloody battle's stage resets made (one a day).</summary>
         public int BloodyResets;
+        /// <summary>The multiplayer room the player is in (its own or a stand-in's), null when none;
+        /// its members, the player among them.</summary>
+        public PersonsDungeonResponse Room;
+        public List<PersonsDungeonPlayersResponse> RoomPlayers;
     }
 
     private const int MaxRounds = 20;
@@ -65,6 +69,9 @@ public partial class GameServer
                 break;
             case 67:
                 AnswerTollgate((ThroughDungeonRequest)request, account, replies);
+                break;
+            case 61:
+                AnswerRooms((PersonsDungeonRequest)request, account, replies);
                 break;
             case 88:
                 AnswerBloodyBattle((BloodyBattleRequest)request, account, replies);
@@ -571,5 +578,175 @@ public partial class GameServer
         e.Site_id = g.Cell;
         e.Trait = 0;
         return e;
+    }
+
+    // Job 49: the multiplayer rooms: the player opens a room for a dungeon (a stand-in player joins
+    // it) or joins a stand-in's room; the captain starts the room's fight.
+
+    private static readonly string[] roomDungeons = { "黄巾会战", "司隶会战" };
+    private static readonly GeneralResponse[][] roomEnemies =
+    {
+        new[] { Enemy(6101, "程远志", 4, 3, 500, 100, 30), Enemy(6102, "邓茂", 1, 3, 500, 100, 30) },
+        new[] { Enemy(6201, "李傕", 4, 6, 2000, 250, 100), Enemy(6202, "郭汜", 1, 6, 2000, 250, 100) },
+    };
+    private const int RoomTotal = 3;
+    private const int RoomHelperId = 90011;
+    private const string RoomHelperName = "关平";
+
+    private void AnswerRooms(PersonsDungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PersonsDungeonResponse room = account.Room;
+        int me = account.Player.User_id;
+        switch (request.Type)
+        {
+            case 0:
+                DungeonWarListResponse dungeons = new DungeonWarListResponse();
+                dungeons.ListDungeonWar = new List<DungeonWarResponse>();
+                for (int i = 0; i < roomDungeons.Length; i++)
+                {
+                    DungeonWarResponse d = new DungeonWarResponse();
+                    d.Dungeon_id = i + 1;
+                    d.Dungeon_name = roomDungeons[i];
+                    dungeons.ListDungeonWar.Add(d);
+                }
+                Add(replies, Protocol.ResType_DungeonWarList, dungeons);
+                break;
+            case 1:
+                if (room != null)
+                {
+                    Warn(replies, "你已在队伍中，请先退出");
+                    return;
+                }
+                if (request.Dungeon_id < 1 || request.Dungeon_id > roomDungeons.Length)
+                {
+                    Warn(replies, "副本不存在");
+                    return;
+                }
+                account.Room = NewRoom(me, request.Dungeon_id, account.Player.UserName, 2);
+                account.Room.Is_contain_oneself = true;
+                account.RoomPlayers = new List<PersonsDungeonPlayersResponse> { RoomPlayer(me, account.Player.UserName, account.Player.PlayerLevel), RoomPlayer(RoomHelperId, RoomHelperName, 10) };
+                PersonsDungeonListResponse rooms = new PersonsDungeonListResponse();
+                rooms.Is_activity = true;
+                rooms.ListPersonsDungeon = new List<PersonsDungeonResponse> { OthersRoom(), account.Room };
+                Add(replies, Protocol.ResType_PersonsDungeonListResponse, rooms);
+                Add(replies, Protocol.ResType_PersonsDungeonPlayersListResponse, RoomTeam(account, me));
+                break;
+            case 2:
+                if (room != null)
+                {
+                    Warn(replies, "你已在队伍中，请先退出");
+                    return;
+                }
+                PersonsDungeonResponse others = OthersRoom();
+                if (request.Instance_id != others.Dungeon_instance_id)
+                {
+                    Warn(replies, "队伍已解散");
+                    return;
+                }
+                others.Number++;
+                others.Is_contain_oneself = true;
+                account.Room = others;
+                account.RoomPlayers = new List<PersonsDungeonPlayersResponse> { RoomPlayer(90012, "张飞", 20), RoomPlayer(me, account.Player.UserName, account.Player.PlayerLevel) };
+                Add(replies, Protocol.ResType_PersonsDungeonPlayersListResponse, RoomTeam(account, 90012));
+                Add(replies, Protocol.ResType_PersonsDungeonResponse, others);
+                break;
+            case 3:
+            case 4:
+            case 8:
+                if (room == null || room.Dungeon_instance_id != request.Instance_id)
+                {
+                    return;
+                }
+                if (request.Type == 4 && request.User_id != me)
+                {
+                    // the captain sends a member away
+                    account.RoomPlayers.RemoveAll(m => m.User_id == request.User_id);
+                    room.Number = account.RoomPlayers.Count;
+                    Add(replies, Protocol.ResType_PersonsDungeonPlayersResponse, RoomPlayer(request.User_id, "", 0));
+                    Add(replies, Protocol.ResType_PersonsDungeonUpdateNumberResponse, RoomNumber(room));
+                    return;
+                }
+                account.Room = null;
+                if (room.Dungeon_instance_id == me)
+                {
+                    PersonsDungeonDeleteResponse deleted = new PersonsDungeonDeleteResponse();
+                    deleted.Dungeon_instance_id = me;
+                    Add(replies, Protocol.ResType_PersonsDungeonDeleteResponse, deleted);
+                }
+                else
+                {
+                    room.Number--;
+                    room.Is_contain_oneself = false;
+                    Add(replies, Protocol.ResType_PersonsDungeonResponse, room);
+                }
+                break;
+            case 5:
+                if (room == null || room.Dungeon_instance_id != me)
+                {
+                    Warn(replies, "只有队长才能开战");
+                    return;
+                }
+                if (account.RoomPlayers.Count < 2)
+                {
+                    Warn(replies, "队伍人数不足");
+                    return;
+                }
+                PlayerFightResponse fight = Fight(account, room.Dungeon_name, new List<GeneralResponse>(roomEnemies[room.Dungeon_id - 1]));
+                if (fight.IsSucc)
+                {
+                    fight.Money = room.Money;
+                    account.Player.Money += fight.Money;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                SendFight(replies, fight);
+                break;
+        }
+    }
+
+    private static PersonsDungeonResponse NewRoom(int captainId, int dungeonId, string captain, int number)
+    {
+        PersonsDungeonResponse room = new PersonsDungeonResponse();
+        room.Dungeon_instance_id = captainId;
+        room.Dungeon_id = dungeonId;
+        room.Dungeon_name = roomDungeons[dungeonId - 1];
+        room.User_name = captain;
+        room.Money = 200 * dungeonId;
+        room.Total_number = RoomTotal;
+        room.Number = number;
+        room.Is_contain_oneself = false;
+        return room;
+    }
+
+    /// <summary>The stand-in's open room (its captain and one member).</summary>
+    private static PersonsDungeonResponse OthersRoom()
+    {
+        return NewRoom(90012, 2, "张飞", 2);
+    }
+
+    private static PersonsDungeonPlayersResponse RoomPlayer(int userId, string name, int level)
+    {
+        PersonsDungeonPlayersResponse player = new PersonsDungeonPlayersResponse();
+        player.User_id = userId;
+        player.User_name = name;
+        player.Level = level;
+        return player;
+    }
+
+    private static PersonsDungeonPlayersListResponse RoomTeam(Account account, int captainId)
+    {
+        PersonsDungeonPlayersListResponse team = new PersonsDungeonPlayersListResponse();
+        team.User_id = captainId;
+        team.Dungeon_instance_id = account.Room.Dungeon_instance_id;
+        team.Dungeon_id = account.Room.Dungeon_id;
+        team.ListPlayer = account.RoomPlayers;
+        return team;
+    }
+
+    private static PersonsDungeonUpdateNumberResponse RoomNumber(PersonsDungeonResponse room)
+    {
+        PersonsDungeonUpdateNumberResponse number = new PersonsDungeonUpdateNumberResponse();
+        number.Dungeon_instance_id = room.Dungeon_instance_id;
+        number.Number = room.Number;
+        return number;
     }
 }
