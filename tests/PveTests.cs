@@ -55,25 +55,24 @@ public class PveTests : IClassFixture<GameFixture>
 		WaitFor(view + "/grid/Tollgale3004/labelName");
 		Assert.Equal("过五关", game.Text(view + "/tollGateName"));
 		Assert.Equal("孔秀", game.Text(view + "/grid/Tollgale3002/labelName"));
-		int passed = game.Text(view + "/tollGateProgressRate") == "本关进度:卞喜" ? 0 : 1;
+		Assert.Equal("本关进度:卞喜", game.Text(view + "/tollGateProgressRate"));
 
 		// a general further on, once the hero stands at the current one: the server's warning
 		Assert.True(Host.RunUntil(() => Host.Find(view).GetComponent<TollgateViewScript>().IsCanFight, 5f));
 		game.Run("click " + view + "/grid/Tollgale3004/OnTollFight");
-		Assert.True("请先通过前面的关卡" == game.Dialog(), GameFixture.Screen());
+		Assert.Equal("请先通过前面的关卡", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
 		// the current one: the fight, its result, then the next general is the current one
-		string stage = passed == 0 ? "3001" : "3002";
 		string money = game.Text("MainUI(Clone)/labelMoney");
-		game.Run("click " + view + "/grid/Tollgale" + stage + "/OnTollFight");
+		game.Run("click " + view + "/grid/Tollgale3001/OnTollFight");
 		WaitFor("FightQueueScript(Clone)/targetLabel");
-		Assert.Equal(passed == 0 ? "卞喜" : "孔秀", game.Text("FightQueueScript(Clone)/targetLabel"));
+		Assert.Equal("卞喜", game.Text("FightQueueScript(Clone)/targetLabel"));
 		game.Run("click FightQueueScript(Clone)/OnResult");
 		WaitFor("FightResultOperationScript(Clone)");
 		game.Run("click FightResultOperationScript(Clone)/OnBack");
-		Assert.Equal(passed == 0 ? "本关进度:孔秀" : "本关进度:韩福", game.Text(view + "/tollGateProgressRate"));
-		Assert.Equal((int.Parse(money) + 50 * (passed + 1)).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Equal("本关进度:孔秀", game.Text(view + "/tollGateProgressRate"));
+		Assert.Equal((int.Parse(money) + 50).ToString(), game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click " + view + "/OnBack");
 	}
 
