@@ -21,6 +21,16 @@ public partial class GameServer
         public Dictionary<int, PlayerFightResponse> Fights = new Dictionary<int, PlayerFightResponse>();
         /// <summary>The hero dungeon's bosses beaten since its last reset.</summary>
         public HashSet<int> BeatenBosses = new HashSet<int>();
+        /// <summary>The tollgate's stages passed (a count: they are passed in order).</summary>
+        public int TollgatesPassed;
+        /// <summary>The bloody battle's squads beaten, by stage (they are beaten in order).</summary>
+        public Dictionary<int, int> BloodySquadsBeaten = new Dictionary<int, int>();
+        /// <summary>The bloody battle's stage resets made (one a day).</summary>
+        public int BloodyResets;
+        /// <summary>The multiplayer room the player is in (its own or a stand-in's), null when none;
+        /// its members, the player among them.</summary>
+        public PersonsDungeonResponse Room;
+        public List<PersonsDungeonPlayersResponse> RoomPlayers;
     }
 
     private const int MaxRounds = 20;
@@ -56,6 +66,15 @@ public partial class GameServer
                 break;
             case 42:
                 AnswerHeroDungeon((BossDungeonRequest)request, account, replies);
+                break;
+            case 67:
+                AnswerTollgate((ThroughDungeonRequest)request, account, replies);
+                break;
+            case 61:
+                AnswerRooms((PersonsDungeonRequest)request, account, replies);
+                break;
+            case 88:
+                AnswerBloodyBattle((BloodyBattleRequest)request, account, replies);
                 break;
         }
     }
@@ -325,5 +344,409 @@ public partial class GameServer
         boss.DungeonGeneralModelResponse = model;
         boss.IsLocked = !open;
         return boss;
+    }
+
+    // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
+
+    private const int TollgateDungeonId = 20000;
+    private const int TollgateMapId = 1;
+    private static readonly GeneralResponse[] tollgateGenerals =
+    {
+        Enemy(3001, "卞喜", 4, 1, 200, 60, 20),
+        Enemy(3002, "孔秀", 4, 2, 400, 90, 40),
+        Enemy(3003, "韩福", 4, 3, 800, 140, 60),
+        Enemy(3004, "王植", 4, 4, 1600, 220, 100),
+        Enemy(3005, "秦琪", 4, 5, 3200, 320, 150),
+    };
+
+    private void AnswerTollgate(ThroughDungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (request.Type)
+        {
+            case 1:
+                ThroughDungeonGeneralListResponse list = new ThroughDungeonGeneralListResponse();
+                list.DungeonId = TollgateDungeonId;
+                list.CurrentDungeonMapId = TollgateMapId;
+                list.CurrentDungeonMapName = "过五关";
+                list.DropItem = "斩将可得铜钱";
+                list.ThroughDungeonGeneralResponseList = new List<ThroughDungeonGeneralResponse>();
+                for (int i = 0; i < tollgateGenerals.Length; i++)
+                {
+                    list.ThroughDungeonGeneralResponseList.Add(Tollgate(account, i));
+                }
+                list.CurrentCheckPointsNum = Math.Min(account.TollgatesPassed, tollgateGenerals.Length - 1) + 1;
+                list.NotPassCheckPointsNum = list.CurrentCheckPointsNum;
+                Add(replies, Protocol.ResType_ThroughDungeonGeneralList, list);
+                break;
+            case 2:
+                int index = Array.FindIndex(tollgateGenerals, g => g.General_id == request.General_id);
+                if (index != account.TollgatesPassed)
+                {
+                    Warn(replies, index < account.TollgatesPassed ? "此关已过" : "请先通过前面的关卡");
+                    return;
+                }
+                GeneralResponse general = tollgateGenerals[index];
+                PlayerFightResponse fight = Fight(account, general.Name, new List<GeneralResponse> { general });
+                fight.General_id = general.General_id;
+                fight.Leader_id = EnemyObjectId(0);
+                if (fight.IsSucc)
+                {
+                    account.TollgatesPassed++;
+                    fight.Money = 50 * general.Level;
+                    account.Player.Money += fight.Money;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                SendFight(replies, fight);
+                if (fight.IsSucc)
+                {
+                    Add(replies, Protocol.ResType_ThroughDungeonGeneral, Tollgate(account, index));
+                }
+                break;
+        }
+    }
+
+    /// <summary>A stage as the tollgate shows it: its general, fought while not passed.</summary>
+    private static ThroughDungeonGeneralResponse Tollgate(Account account, int index)
+    {
+        ThroughDungeonGeneralResponse stage = new ThroughDungeonGeneralResponse();
+        stage.General_id = tollgateGenerals[index].General_id;
+        stage.GeneralName = tollgateGenerals[index].Name;
+        stage.CheckPointsNum = index + 1;
+        stage.ImageID = tollgateGenerals[index].Image;
+        stage.IsCanFight = index >= account.TollgatesPassed;
+        return stage;
+    }
+
+    // Job 51: the bloody battle, stages of three squads fought in order; a stage opens when the one
+    // before it is passed.
+
+    private static readonly string[] bloodyStageNames = { "虎牢关", "长坂坡" };
+    private static readonly GeneralResponse[][] bloodySquads =
+    {
+        new[] { Enemy(5101, "华雄", 4, 2, 300, 80, 20), Enemy(5102, "李肃", 1, 2, 300, 80, 20) },
+        new[] { Enemy(5103, "胡轸", 4, 3, 600, 120, 40) },
+        new[] { Enemy(5104, "吕布", 4, 5, 5000, 400, 200) },
+        new[] { Enemy(5201, "夏侯恩", 4, 4, 800, 150, 60) },
+        new[] { Enemy(5202, "晏明", 4, 4, 900, 160, 60) },
+        new[] { Enemy(5203, "曹洪", 4, 6, 6000, 450, 220) },
+    };
+    private const int BloodyStageBase = 5001;
+    private const int BloodyResetGold = 10;
+    private const int BloodyResetsADay = 1;
+
+    private void AnswerBloodyBattle(BloodyBattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int stage = request.DungeonId - BloodyStageBase;
+        switch (request.ReqType)
+        {
+            case 1:
+                BloodyBattleResponse menu = new BloodyBattleResponse();
+                menu.RespType = 1;
+                menu.BloodyBattleCheckpointResponse = new List<BloodyBattleCheckpointResponse>();
+                for (int i = 0; i < bloodyStageNames.Length; i++)
+                {
+                    menu.BloodyBattleCheckpointResponse.Add(BloodyStage(account, i));
+                }
+                menu.ReciveAllAward = false;
+                Add(replies, Protocol.ResType_BloodyBattle, menu);
+                break;
+            case 4:
+                if (stage < 0 || stage >= bloodyStageNames.Length || !BloodyStage(account, stage).Canfight)
+                {
+                    Warn(replies, "该关卡暂不能挑战");
+                    return;
+                }
+                Add(replies, Protocol.ResType_BloodyBattle, BloodyFight(account, stage));
+                break;
+            case 5:
+                int squad = request.Dungeon_general_id - 1;
+                if (stage < 0 || stage >= bloodyStageNames.Length || squad != BloodyBeaten(account, stage))
+                {
+                    Warn(replies, "请先击败前面的敌军");
+                    return;
+                }
+                GeneralResponse[] enemies = bloodySquads[stage * 3 + squad];
+                PlayerFightResponse fight = Fight(account, enemies[0].Name, new List<GeneralResponse>(enemies));
+                fight.IsLast = squad == 2;
+                if (fight.IsSucc)
+                {
+                    account.BloodySquadsBeaten[stage] = squad + 1;
+                    fight.Money = 100 * (squad + 1);
+                    account.Player.Money += fight.Money;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                SendFight(replies, fight);
+                // the menu with the stage's progress, opened when the player comes back from the fight
+                goto case 1;
+            case 8:
+                if (stage < 0 || stage >= bloodyStageNames.Length || BloodyBeaten(account, stage) == 0)
+                {
+                    Warn(replies, "无需重置");
+                    return;
+                }
+                if (account.BloodyResets >= BloodyResetsADay)
+                {
+                    Warn(replies, "今日重置次数已用完");
+                    return;
+                }
+                if (!Pay(account, replies, BloodyResetGold, 0))
+                {
+                    return;
+                }
+                account.BloodyResets++;
+                account.BloodySquadsBeaten[stage] = 0;
+                // the squads come back on the fight screen
+                BloodyBattleResponse reset = BloodyFight(account, stage);
+                reset.RespType = 3;
+                Add(replies, Protocol.ResType_BloodyBattle, reset);
+                break;
+        }
+    }
+
+    private static int BloodyBeaten(Account account, int stage)
+    {
+        int beaten;
+        account.BloodySquadsBeaten.TryGetValue(stage, out beaten);
+        return beaten;
+    }
+
+    /// <summary>A stage as the menu shows it: locked (its unlock text) until the one before is passed.</summary>
+    private static BloodyBattleCheckpointResponse BloodyStage(Account account, int stage)
+    {
+        BloodyBattleCheckpointResponse point = new BloodyBattleCheckpointResponse();
+        point.DungeonId = BloodyStageBase + stage;
+        point.Image = point.DungeonId;
+        point.CheckpointName = bloodyStageNames[stage];
+        point.Progress_num = BloodyBeaten(account, stage);
+        point.Max_num = 3;
+        point.StarLevel = point.Progress_num;
+        point.HasAward = false;
+        bool open = stage == 0 || BloodyBeaten(account, stage - 1) == 3;
+        if (!open)
+        {
+            point.Unlock_desc = "通关" + bloodyStageNames[stage - 1] + "后开启";
+        }
+        point.Canfight = open && point.Progress_num < point.Max_num;
+        return point;
+    }
+
+    /// <summary>The stage's fight screen: the player's formation against the three squads (a beaten
+    /// one dead).</summary>
+    private static BloodyBattleResponse BloodyFight(Account account, int stage)
+    {
+        BloodyBattleResponse fight = new BloodyBattleResponse();
+        fight.RespType = 2;
+        fight.CheckPointName = bloodyStageNames[stage];
+        fight.PlayerEmbattleList = new List<BloodyBattleEmbattleResponse>();
+        foreach (GeneralResponse g in account.Generals)
+        {
+            if (g.Cell < 9)
+            {
+                fight.PlayerEmbattleList.Add(BloodyGeneral(g, g.General_instance_id, false));
+            }
+        }
+        fight.MonsterEmbattleList = new List<BloodyBattleEmbattleListResponse>();
+        for (int squad = 0; squad < 3; squad++)
+        {
+            BloodyBattleEmbattleListResponse list = new BloodyBattleEmbattleListResponse();
+            GeneralResponse[] enemies = bloodySquads[stage * 3 + squad];
+            list.General_name = enemies[0].Name;
+            list.GeneralDesc = squad == 2 ? enemies[0].Name + "在此，谁敢一战！" : "";
+            list.DungeonId = BloodyStageBase + stage;
+            list.DungeonMapID = list.DungeonId;
+            list.Dungeon_general_id = squad + 1;
+            list.MonsterEmbattleResponseList = new List<BloodyBattleEmbattleResponse>();
+            for (int i = 0; i < enemies.Length; i++)
+            {
+                list.MonsterEmbattleResponseList.Add(BloodyGeneral(enemies[i], EnemyObjectId(i), squad < BloodyBeaten(account, stage)));
+            }
+            fight.MonsterEmbattleList.Add(list);
+        }
+        return fight;
+    }
+
+    private static BloodyBattleEmbattleResponse BloodyGeneral(GeneralResponse g, int objectId, bool dead)
+    {
+        BloodyBattleEmbattleResponse e = new BloodyBattleEmbattleResponse();
+        e.ObjectID = objectId;
+        e.InstanceId = g.General_instance_id;
+        e.General_name = g.Name;
+        e.Icon = g.Icon;
+        e.MaxHp = g.AdvProp.MaxHp;
+        e.Hp = dead ? 0 : e.MaxHp;
+        e.Dead = dead;
+        e.Site_id = g.Cell;
+        e.Trait = 0;
+        return e;
+    }
+
+    // Job 49: the multiplayer rooms: the player opens a room for a dungeon (a stand-in player joins
+    // it) or joins a stand-in's room; the captain starts the room's fight.
+
+    private static readonly string[] roomDungeons = { "黄巾会战", "司隶会战" };
+    private static readonly GeneralResponse[][] roomEnemies =
+    {
+        new[] { Enemy(6101, "程远志", 4, 3, 500, 100, 30), Enemy(6102, "邓茂", 1, 3, 500, 100, 30) },
+        new[] { Enemy(6201, "李傕", 4, 6, 2000, 250, 100), Enemy(6202, "郭汜", 1, 6, 2000, 250, 100) },
+    };
+    private const int RoomTotal = 3;
+    private const int RoomHelperId = 90011;
+    private const string RoomHelperName = "关平";
+
+    private void AnswerRooms(PersonsDungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PersonsDungeonResponse room = account.Room;
+        int me = account.Player.User_id;
+        switch (request.Type)
+        {
+            case 0:
+                DungeonWarListResponse dungeons = new DungeonWarListResponse();
+                dungeons.ListDungeonWar = new List<DungeonWarResponse>();
+                for (int i = 0; i < roomDungeons.Length; i++)
+                {
+                    DungeonWarResponse d = new DungeonWarResponse();
+                    d.Dungeon_id = i + 1;
+                    d.Dungeon_name = roomDungeons[i];
+                    dungeons.ListDungeonWar.Add(d);
+                }
+                Add(replies, Protocol.ResType_DungeonWarList, dungeons);
+                break;
+            case 1:
+                if (room != null)
+                {
+                    Warn(replies, "你已在队伍中，请先退出");
+                    return;
+                }
+                if (request.Dungeon_id < 1 || request.Dungeon_id > roomDungeons.Length)
+                {
+                    Warn(replies, "副本不存在");
+                    return;
+                }
+                account.Room = NewRoom(me, request.Dungeon_id, account.Player.UserName, 2);
+                account.Room.Is_contain_oneself = true;
+                account.RoomPlayers = new List<PersonsDungeonPlayersResponse> { RoomPlayer(me, account.Player.UserName, account.Player.PlayerLevel), RoomPlayer(RoomHelperId, RoomHelperName, 10) };
+                PersonsDungeonListResponse rooms = new PersonsDungeonListResponse();
+                rooms.Is_activity = true;
+                rooms.ListPersonsDungeon = new List<PersonsDungeonResponse> { OthersRoom(), account.Room };
+                Add(replies, Protocol.ResType_PersonsDungeonListResponse, rooms);
+                Add(replies, Protocol.ResType_PersonsDungeonPlayersListResponse, RoomTeam(account, me));
+                break;
+            case 2:
+                if (room != null)
+                {
+                    Warn(replies, "你已在队伍中，请先退出");
+                    return;
+                }
+                PersonsDungeonResponse others = OthersRoom();
+                if (request.Instance_id != others.Dungeon_instance_id)
+                {
+                    Warn(replies, "队伍已解散");
+                    return;
+                }
+                others.Number++;
+                others.Is_contain_oneself = true;
+                account.Room = others;
+                account.RoomPlayers = new List<PersonsDungeonPlayersResponse> { RoomPlayer(90012, "张飞", 20), RoomPlayer(me, account.Player.UserName, account.Player.PlayerLevel) };
+                Add(replies, Protocol.ResType_PersonsDungeonPlayersListResponse, RoomTeam(account, 90012));
+                Add(replies, Protocol.ResType_PersonsDungeonResponse, others);
+                break;
+            case 3:
+            case 4:
+            case 8:
+                if (room == null || room.Dungeon_instance_id != request.Instance_id)
+                {
+                    return;
+                }
+                if (request.Type == 4 && request.User_id != me)
+                {
+                    // the captain sends a member away
+                    account.RoomPlayers.RemoveAll(m => m.User_id == request.User_id);
+                    room.Number = account.RoomPlayers.Count;
+                    Add(replies, Protocol.ResType_PersonsDungeonPlayersResponse, RoomPlayer(request.User_id, "", 0));
+                    Add(replies, Protocol.ResType_PersonsDungeonUpdateNumberResponse, RoomNumber(room));
+                    return;
+                }
+                account.Room = null;
+                if (room.Dungeon_instance_id == me)
+                {
+                    PersonsDungeonDeleteResponse deleted = new PersonsDungeonDeleteResponse();
+                    deleted.Dungeon_instance_id = me;
+                    Add(replies, Protocol.ResType_PersonsDungeonDeleteResponse, deleted);
+                }
+                else
+                {
+                    room.Number--;
+                    room.Is_contain_oneself = false;
+                    Add(replies, Protocol.ResType_PersonsDungeonResponse, room);
+                }
+                break;
+            case 5:
+                if (room == null || room.Dungeon_instance_id != me)
+                {
+                    Warn(replies, "只有队长才能开战");
+                    return;
+                }
+                if (account.RoomPlayers.Count < 2)
+                {
+                    Warn(replies, "队伍人数不足");
+                    return;
+                }
+                PlayerFightResponse fight = Fight(account, room.Dungeon_name, new List<GeneralResponse>(roomEnemies[room.Dungeon_id - 1]));
+                if (fight.IsSucc)
+                {
+                    fight.Money = room.Money;
+                    account.Player.Money += fight.Money;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                SendFight(replies, fight);
+                break;
+        }
+    }
+
+    private static PersonsDungeonResponse NewRoom(int captainId, int dungeonId, string captain, int number)
+    {
+        PersonsDungeonResponse room = new PersonsDungeonResponse();
+        room.Dungeon_instance_id = captainId;
+        room.Dungeon_id = dungeonId;
+        room.Dungeon_name = roomDungeons[dungeonId - 1];
+        room.User_name = captain;
+        room.Money = 200 * dungeonId;
+        room.Total_number = RoomTotal;
+        room.Number = number;
+        room.Is_contain_oneself = false;
+        return room;
+    }
+
+    /// <summary>The stand-in's open room (its captain and one member).</summary>
+    private static PersonsDungeonResponse OthersRoom()
+    {
+        return NewRoom(90012, 2, "张飞", 2);
+    }
+
+    private static PersonsDungeonPlayersResponse RoomPlayer(int userId, string name, int level)
+    {
+        PersonsDungeonPlayersResponse player = new PersonsDungeonPlayersResponse();
+        player.User_id = userId;
+        player.User_name = name;
+        player.Level = level;
+        return player;
+    }
+
+    private static PersonsDungeonPlayersListResponse RoomTeam(Account account, int captainId)
+    {
+        PersonsDungeonPlayersListResponse team = new PersonsDungeonPlayersListResponse();
+        team.User_id = captainId;
+        team.Dungeon_instance_id = account.Room.Dungeon_instance_id;
+        team.Dungeon_id = account.Room.Dungeon_id;
+        team.ListPlayer = account.RoomPlayers;
+        return team;
+    }
+
+    private static PersonsDungeonUpdateNumberResponse RoomNumber(PersonsDungeonResponse room)
+    {
+        PersonsDungeonUpdateNumberResponse number = new PersonsDungeonUpdateNumberResponse();
+        number.Dungeon_instance_id = room.Dungeon_instance_id;
+        number.Number = room.Number;
+        return number;
     }
 }
