@@ -99,7 +99,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheEnhanceScreenShowsTheBagsEquipmentWithItsCostAndTheMarketLevelItNeeds()
+	public void TheEnhanceLevelsTheSwordUpForMoneyUntilTheStorehouseLevelStopsIt()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons1",
 			"click IntensifyViewScript(Clone)/ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-zzz");
@@ -114,7 +114,14 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("Lv.0", game.Text("IntensifyViewScript(Clone)/propertyView/labelLevel"));
 		Assert.Equal("100", game.Text("IntensifyViewScript(Clone)/propertyView/labelConst"));
 		Assert.Equal("+5", game.Text("IntensifyViewScript(Clone)/propertyView/addition0"));
-		// the client's own check: the market (building 7) must be above the item's level
+
+		// enhanced for its cost: one level up, the next cost shown, the money paid
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click IntensifyViewScript(Clone)/buttonIntensify");
+		Assert.True(Host.RunUntil(() => game.Text("IntensifyViewScript(Clone)/propertyView/labelLevel") == "Lv.1", 5f), GameFixture.Screen());
+		Assert.Equal("200", game.Text("IntensifyViewScript(Clone)/propertyView/labelConst"));
+		Assert.Equal((money - 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		// the client's own check: building 7 (level 1) must be above the item's level now 1
 		Assert.Equal("西市等级不足", game.Text("IntensifyViewScript(Clone)/labelLimit"));
 
 		game.Run("click FrameWorkViewScript(Clone)/OnBack");

@@ -9,7 +9,7 @@ using Thrift.Protocol;
 public partial class GameServer
 {
     // the buildings a new city has (their names in Config/Building.txt); 官府 (type 1) caps the others' level
-    private static readonly string[] BuildingNames = { "官府", "民居", "兵营", "校场", "医馆", "市场" };
+    private static readonly string[] BuildingNames = { "官府", "民居", "兵营", "校场", "医馆", "市场", "仓库" };
     private const int CollectMoney = 500;
     private const int CollectGold = 10;
     private const int ConscriptNumber = 100;
