@@ -219,4 +219,30 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void TheOrdnanceGoesOnTheGeneralAndBackAndTheExclusiveOneNotOnAPlainCell()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
+		string view = "WeiPaiPackageViewScript(Clone)/";
+		Assert.Equal("刘备", game.Text(view + "labelName"));
+		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
+
+		// onto the general's third cell, then back into the bag's last cell
+		game.Run("drag " + view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body2");
+		Assert.Equal("绿牌", game.Text(view + "tranBody/body2/WeiPaiItemInfoScript(Clone)/labelName"));
+		Assert.Null(Host.Find(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)"));
+		game.Run("drag " + view + "tranBody/body2/WeiPaiItemInfoScript(Clone) " + view + "tranPackage/pack0");
+		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
+		Assert.Null(Host.Find(view + "tranBody/body2/WeiPaiItemInfoScript(Clone)"));
+
+		// the general's own ordnance on a plain cell: the client's check keeps it in the bag
+		game.Run("drag " + view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body0");
+		Assert.Equal("此处不能放专属卦象", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.NotNull(Host.Find(view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone)"));
+
+		game.Run("click " + view + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
 }

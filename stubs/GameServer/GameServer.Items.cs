@@ -88,6 +88,10 @@ public partial class GameServer
         if (account.Items == null)
         {
             account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(20002, 1, 1), NewItem(30001, 5, 2), NewItem(30002, 10, 3) };
+            // in the ordnance bag: a green one, and one for the first general alone
+            account.Ordnance.Add(NewOrdnance(account, 1, 0, 0));
+            account.Ordnance.Add(NewOrdnance(account, 4, 1, 0));
+            account.Ordnance[1].OrdnanceDetail.Exclusive_general = new List<int> { account.Generals[0].General_id };
         }
         switch (type)
         {
@@ -405,9 +409,14 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
-    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold.</summary>
+    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved.</summary>
     private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type == 2)
+        {
+            MoveOrdnance(request, account, replies);
+            return;
+        }
         if (request.Type == 1)
         {
             OrdnanceBagResponse sold = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType == 1);
@@ -447,22 +456,8 @@ public partial class GameServer
         {
             account.Merchants[index + 1] = true;
         }
-        OrdnanceDetailResponse detail = new OrdnanceDetailResponse();
-        detail.InstanceId = nextItemInstance++;
-        detail.Name = ordnanceNames[index];
-        detail.Level = 1;
-        detail.Trait = (byte)(index + 1);
-        detail.IconId = 71001 + index;
-        detail.Description = "";
-        detail.Price = 500 * (index + 1);
-        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (index + 1) } };
-        OrdnanceBagResponse bought = new OrdnanceBagResponse();
-        bought.InstanceId = detail.InstanceId;
-        bought.UserId = account.Player.User_id;
-        bought.OrdnanceId = 71001 + index;
-        bought.Index = (short)account.Ordnance.Count;
-        bought.ContainerType = 1;
-        bought.OrdnanceDetail = detail;
+        OrdnanceBagResponse bought = NewOrdnance(account, index, (short)account.Ordnance.FindAll(o => o.ContainerType == 1).Count, 1);
+        OrdnanceDetailResponse detail = bought.OrdnanceDetail;
         account.Ordnance.Add(bought);
         OrdnanceBagResponse added = new OrdnanceBagResponse();
         added.InstanceId = bought.InstanceId;
@@ -480,6 +475,57 @@ public partial class GameServer
             }
         }
         Add(replies, Protocol.ResType_AddOrdnanceBag, added);
+    }
+
+    /// <summary>An ordnance of a merchant's kind in that cell of that container (1 the merchants' list,
+    /// 0 the bag, 2 a general's body).</summary>
+    private OrdnanceBagResponse NewOrdnance(Account account, int kind, short index, byte container)
+    {
+        OrdnanceDetailResponse detail = new OrdnanceDetailResponse();
+        detail.InstanceId = nextItemInstance++;
+        detail.Name = ordnanceNames[kind];
+        detail.Level = 1;
+        detail.Trait = (byte)(kind + 1);
+        detail.IconId = 71001 + kind;
+        detail.Description = "";
+        detail.Price = 500 * (kind + 1);
+        detail.Upgrade_exp = 100;
+        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (kind + 1) } };
+        OrdnanceBagResponse ordnance = new OrdnanceBagResponse();
+        ordnance.InstanceId = detail.InstanceId;
+        ordnance.UserId = account.Player.User_id;
+        ordnance.OrdnanceId = 71001 + kind;
+        ordnance.Index = index;
+        ordnance.ContainerType = container;
+        ordnance.OrdnanceDetail = detail;
+        return ordnance;
+    }
+
+    /// <summary>Type 2: an ordnance of the bag or a general moved to an empty cell of the bag or of
+    /// the general asked (an occupied cell warns).</summary>
+    private void MoveOrdnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        OrdnanceBagResponse moved = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType != 1);
+        int owner = request.ContainerType == 2 ? request.GeneralId : 0;
+        if (moved == null || (owner != 0 && account.Generals.Find(g => g.General_id == owner) == null))
+        {
+            Warn(replies, "伟牌不存在");
+            return;
+        }
+        if (account.Ordnance.Exists(o => o.ContainerType == request.ContainerType && o.GeneralId == owner && o.Index == request.Index))
+        {
+            Warn(replies, "该位置已有伟牌");
+            return;
+        }
+        DeletePlayerOrdnanceResponse deleted = new DeletePlayerOrdnanceResponse();
+        deleted.ContainerType = moved.ContainerType;
+        deleted.Index = moved.Index;
+        deleted.InstanceId = moved.InstanceId;
+        Add(replies, Protocol.ResType_DelPlayerOrdnance, deleted);
+        moved.ContainerType = request.ContainerType;
+        moved.GeneralId = owner;
+        moved.Index = request.Index;
+        Add(replies, Protocol.ResType_AddOrdnanceBag, moved);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
