@@ -245,4 +245,35 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
+
+	[Fact]
+	public void TheExclusiveOrdnanceTrainsForGoldDoublesOnceAndLevelsUpWhenCollected()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1",
+			"click WeiPaiPackageViewScript(Clone)/tranPackage/pack1/WeiPaiItemInfoScript(Clone)/OnPressWeiPaiItem");
+		string view = "ExclusiveOrdnanceViewScript(Clone)/";
+		Assert.Equal("橙牌", game.Text(view + "labelTitle"));
+		Assert.Equal("LV[ffffff]1[ff5000](0 / 100)", game.Text(view + "labelOrdnanceLv"));
+		Assert.Equal("培养（3）", game.Text(view + "labelPeiYangNum"));
+
+		// trained, then doubled, each for its gold
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + view + "buttonPaiYang", "click " + view + "buttonFanBei");
+		Assert.Equal("+100(2倍)", game.Text(view + "labelAddExp"));
+		Assert.Equal("培养（2）", game.Text(view + "labelPeiYangNum"));
+		Assert.Equal((gold - 20).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		// no doubling left today: the server's warning
+		game.Run("click " + view + "buttonFanBei");
+		Assert.Equal("今日翻倍次数已用完", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// collected: a level up, in the bag too
+		game.Run("click " + view + "buttonLingQu");
+		Assert.True(Host.RunUntil(() => game.Text(view + "labelOrdnanceLv") == "LV[ffffff]2[ff5000](0 / 100)", 5f), GameFixture.Screen());
+		Assert.Equal("Lv.2", game.Text("WeiPaiPackageViewScript(Clone)/tranPackage/pack1/WeiPaiItemInfoScript(Clone)/labelLv"));
+
+		game.Run("click " + view + "OnBack", "click WeiPaiPackageViewScript(Clone)/OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ExclusiveOrdnanceViewScript(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
 }

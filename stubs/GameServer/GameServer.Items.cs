@@ -26,6 +26,8 @@ public partial class GameServer
         /// <summary>The ordnance bought from the merchants, and which merchants are met (the first always).</summary>
         public List<OrdnanceBagResponse> Ordnance = new List<OrdnanceBagResponse>();
         public bool[] Merchants = { true, false, false, false, false };
+        /// <summary>The exclusive ordnance's training: the multiple waiting to be collected, the trainings and doublings left.</summary>
+        public int TrainMultiple, TrainNum = 3, DoubleNum = 1;
         /// <summary>The bag's open cells.</summary>
         public int OpenCells = 8;
     }
@@ -417,6 +419,11 @@ public partial class GameServer
             MoveOrdnance(request, account, replies);
             return;
         }
+        if (request.Type >= 11 && request.Type <= 13)
+        {
+            Train(request, account, replies);
+            return;
+        }
         if (request.Type == 1)
         {
             OrdnanceBagResponse sold = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType == 1);
@@ -526,6 +533,67 @@ public partial class GameServer
         moved.GeneralId = owner;
         moved.Index = request.Index;
         Add(replies, Protocol.ResType_AddOrdnanceBag, moved);
+    }
+
+    private const int TRAIN_GOLD = 10, TRAIN_EXP = 50;
+
+    /// <summary>The exclusive ordnance's training. Type 11: its state; 13: trained for gold (the
+    /// first time a training, then a doubling of the multiple); 12: the multiple's experience
+    /// collected, a level up for each Upgrade_exp.</summary>
+    private void Train(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        OrdnanceBagResponse ordnance = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.OrdnanceDetail.Exclusive_general != null);
+        if (ordnance == null)
+        {
+            Warn(replies, "这不是专属伟牌");
+            return;
+        }
+        ExclusiveOrdnanceTrainResponse train = new ExclusiveOrdnanceTrainResponse();
+        if (request.Type == 13)
+        {
+            if (account.TrainMultiple == 0 ? account.TrainNum == 0 : account.DoubleNum == 0)
+            {
+                Warn(replies, account.TrainMultiple == 0 ? "今日培养次数已用完" : "今日翻倍次数已用完");
+                return;
+            }
+            if (!Pay(account, replies, TRAIN_GOLD, 0))
+            {
+                return;
+            }
+            if (account.TrainMultiple == 0)
+            {
+                account.TrainNum--;
+                account.TrainMultiple = 1;
+            }
+            else
+            {
+                account.DoubleNum--;
+                account.TrainMultiple *= 2;
+            }
+        }
+        else if (request.Type == 12)
+        {
+            if (account.TrainMultiple == 0)
+            {
+                Warn(replies, "没有可领取的经验");
+                return;
+            }
+            ordnance.Exp += TRAIN_EXP * account.TrainMultiple;
+            for (; ordnance.Exp >= ordnance.OrdnanceDetail.Upgrade_exp; ordnance.OrdnanceDetail.Level++)
+            {
+                ordnance.Exp -= ordnance.OrdnanceDetail.Upgrade_exp;
+            }
+            account.TrainMultiple = 0;
+            Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
+            train.Type = 1;
+        }
+        train.Multiple = account.TrainMultiple;
+        train.Exp = TRAIN_EXP * account.TrainMultiple;
+        train.Gold = TRAIN_GOLD;
+        train.Train_num = account.TrainNum;
+        train.Double_num = account.DoubleNum;
+        train.OrdnanceDetail = ordnance.OrdnanceDetail;
+        Add(replies, Protocol.ResType_ExclusiveOrdnanceTrainResponse, train);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
