@@ -221,7 +221,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheOrdnanceGoesOnTheGeneralAndBackAndTheExclusiveOneNotOnAPlainCell()
+	public void TheOrdnanceGoesOnTheGeneralAndBackAbsorbsAnotherAndTheExclusiveOneNotOnAPlainCell()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
 		string view = "WeiPaiPackageViewScript(Clone)/";
@@ -240,6 +240,13 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("drag " + view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body0");
 		Assert.Equal("此处不能放专属卦象", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.NotNull(Host.Find(view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone)"));
+
+		// the white one dropped on the green one: asked, then absorbed
+		game.Run("drag " + view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone) " + view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)");
+		Assert.Equal("[[31ff31]绿牌[-]] 将吞噬[[ffffff]白牌[-]],获得20经验", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => Host.Find(view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone)") == null, 5f), GameFixture.Screen());
+		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
 
 		game.Run("click " + view + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));

@@ -90,10 +90,11 @@ public partial class GameServer
         if (account.Items == null)
         {
             account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(20002, 1, 1), NewItem(30001, 5, 2), NewItem(30002, 10, 3) };
-            // in the ordnance bag: a green one, and one for the first general alone
+            // in the ordnance bag: a green one, one for the first general alone, a white one
             account.Ordnance.Add(NewOrdnance(account, 1, 0, 0));
             account.Ordnance.Add(NewOrdnance(account, 4, 1, 0));
             account.Ordnance[1].OrdnanceDetail.Exclusive_general = new List<int> { account.Generals[0].General_id };
+            account.Ordnance.Add(NewOrdnance(account, 0, 2, 0));
         }
         switch (type)
         {
@@ -497,6 +498,7 @@ public partial class GameServer
         detail.Description = "";
         detail.Price = 500 * (kind + 1);
         detail.Upgrade_exp = 100;
+        detail.Initial_exp = 20 * (kind + 1);
         detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (kind + 1) } };
         OrdnanceBagResponse ordnance = new OrdnanceBagResponse();
         ordnance.InstanceId = detail.InstanceId;
@@ -508,8 +510,9 @@ public partial class GameServer
         return ordnance;
     }
 
-    /// <summary>Type 2: an ordnance of the bag or a general moved to an empty cell of the bag or of
-    /// the general asked (an occupied cell warns).</summary>
+    /// <summary>Type 2: an ordnance of the bag or a general moved to a cell of the bag or of the
+    /// general asked; where another one is, the higher trait (the moved one on a tie) absorbs the
+    /// other's experience and its own of start, a level up for each Upgrade_exp.</summary>
     private void MoveOrdnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         OrdnanceBagResponse moved = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType != 1);
@@ -519,20 +522,41 @@ public partial class GameServer
             Warn(replies, "伟牌不存在");
             return;
         }
-        if (account.Ordnance.Exists(o => o.ContainerType == request.ContainerType && o.GeneralId == owner && o.Index == request.Index))
+        OrdnanceBagResponse there = account.Ordnance.Find(o => o != moved && o.ContainerType == request.ContainerType && o.GeneralId == owner && o.Index == request.Index);
+        if (there != null && (there.OrdnanceDetail.Exclusive_general == null) != (moved.OrdnanceDetail.Exclusive_general == null))
         {
-            Warn(replies, "该位置已有伟牌");
+            Warn(replies, "专属卦象只能吞噬专属卦象");
             return;
         }
+        OrdnanceBagResponse survivor = there != null && there.OrdnanceDetail.Trait > moved.OrdnanceDetail.Trait ? there : moved;
+        OrdnanceBagResponse absorbed = survivor == moved ? there : moved;
+        OrdnanceDeleted(replies, moved);
+        if (absorbed != null)
+        {
+            account.Ordnance.Remove(absorbed);
+            survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
+            for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
+            {
+                survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
+            }
+        }
+        if (survivor == moved && there != null)
+        {
+            OrdnanceDeleted(replies, there);
+        }
+        survivor.ContainerType = request.ContainerType;
+        survivor.GeneralId = owner;
+        survivor.Index = request.Index;
+        Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
+    }
+
+    private static void OrdnanceDeleted(List<KeyValuePair<byte, TBase>> replies, OrdnanceBagResponse ordnance)
+    {
         DeletePlayerOrdnanceResponse deleted = new DeletePlayerOrdnanceResponse();
-        deleted.ContainerType = moved.ContainerType;
-        deleted.Index = moved.Index;
-        deleted.InstanceId = moved.InstanceId;
+        deleted.ContainerType = ordnance.ContainerType;
+        deleted.Index = ordnance.Index;
+        deleted.InstanceId = ordnance.InstanceId;
         Add(replies, Protocol.ResType_DelPlayerOrdnance, deleted);
-        moved.ContainerType = request.ContainerType;
-        moved.GeneralId = owner;
-        moved.Index = request.Index;
-        Add(replies, Protocol.ResType_AddOrdnanceBag, moved);
     }
 
     private const int TRAIN_GOLD = 10, TRAIN_EXP = 50;
