@@ -99,7 +99,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheEnhanceScreenShowsTheBagsEquipmentWithItsCostAndTheMarketLevelItNeeds()
+	public void TheEnhanceLevelsTheSwordUpForMoneyUntilTheStorehouseLevelStopsIt()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons1",
 			"click IntensifyViewScript(Clone)/ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-zzz");
@@ -114,7 +114,14 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("Lv.0", game.Text("IntensifyViewScript(Clone)/propertyView/labelLevel"));
 		Assert.Equal("100", game.Text("IntensifyViewScript(Clone)/propertyView/labelConst"));
 		Assert.Equal("+5", game.Text("IntensifyViewScript(Clone)/propertyView/addition0"));
-		// the client's own check: the market (building 7) must be above the item's level
+
+		// enhanced for its cost: one level up, the next cost shown, the money paid
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click IntensifyViewScript(Clone)/buttonIntensify");
+		Assert.True(Host.RunUntil(() => game.Text("IntensifyViewScript(Clone)/propertyView/labelLevel") == "Lv.1", 5f), GameFixture.Screen());
+		Assert.Equal("200", game.Text("IntensifyViewScript(Clone)/propertyView/labelConst"));
+		Assert.Equal((money - 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		// the client's own check: building 7 (level 1) must be above the item's level now 1
 		Assert.Equal("西市等级不足", game.Text("IntensifyViewScript(Clone)/labelLimit"));
 
 		game.Run("click FrameWorkViewScript(Clone)/OnBack");
@@ -210,6 +217,70 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click " + view + "weipaiShangren4/OnPressWeiPai");
 		Assert.Equal("这位商人不在", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheOrdnanceGoesOnTheGeneralAndBackAbsorbsAnotherAndTheExclusiveOneNotOnAPlainCell()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
+		string view = "WeiPaiPackageViewScript(Clone)/";
+		Assert.Equal("刘备", game.Text(view + "labelName"));
+		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
+
+		// onto the general's third cell, then back into the bag's last cell
+		game.Run("drag " + view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body2");
+		Assert.Equal("绿牌", game.Text(view + "tranBody/body2/WeiPaiItemInfoScript(Clone)/labelName"));
+		Assert.Null(Host.Find(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)"));
+		game.Run("drag " + view + "tranBody/body2/WeiPaiItemInfoScript(Clone) " + view + "tranPackage/pack0");
+		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
+		Assert.Null(Host.Find(view + "tranBody/body2/WeiPaiItemInfoScript(Clone)"));
+
+		// the general's own ordnance on a plain cell: the client's check keeps it in the bag
+		game.Run("drag " + view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body0");
+		Assert.Equal("此处不能放专属卦象", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.NotNull(Host.Find(view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone)"));
+
+		// the white one dropped on the green one: asked, then absorbed
+		game.Run("drag " + view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone) " + view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)");
+		Assert.Equal("[[31ff31]绿牌[-]] 将吞噬[[ffffff]白牌[-]],获得20经验", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => Host.Find(view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone)") == null, 5f), GameFixture.Screen());
+		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
+
+		game.Run("click " + view + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheExclusiveOrdnanceTrainsForGoldDoublesOnceAndLevelsUpWhenCollected()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1",
+			"click WeiPaiPackageViewScript(Clone)/tranPackage/pack1/WeiPaiItemInfoScript(Clone)/OnPressWeiPaiItem");
+		string view = "ExclusiveOrdnanceViewScript(Clone)/";
+		Assert.Equal("橙牌", game.Text(view + "labelTitle"));
+		Assert.Equal("LV[ffffff]1[ff5000](0 / 100)", game.Text(view + "labelOrdnanceLv"));
+		Assert.Equal("培养（3）", game.Text(view + "labelPeiYangNum"));
+
+		// trained, then doubled, each for its gold
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + view + "buttonPaiYang", "click " + view + "buttonFanBei");
+		Assert.Equal("+100(2倍)", game.Text(view + "labelAddExp"));
+		Assert.Equal("培养（2）", game.Text(view + "labelPeiYangNum"));
+		Assert.Equal((gold - 20).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		// no doubling left today: the server's warning
+		game.Run("click " + view + "buttonFanBei");
+		Assert.Equal("今日翻倍次数已用完", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// collected: a level up, in the bag too
+		game.Run("click " + view + "buttonLingQu");
+		Assert.True(Host.RunUntil(() => game.Text(view + "labelOrdnanceLv") == "LV[ffffff]2[ff5000](0 / 100)", 5f), GameFixture.Screen());
+		Assert.Equal("Lv.2", game.Text("WeiPaiPackageViewScript(Clone)/tranPackage/pack1/WeiPaiItemInfoScript(Clone)/labelLv"));
+
+		game.Run("click " + view + "OnBack", "click WeiPaiPackageViewScript(Clone)/OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ExclusiveOrdnanceViewScript(Clone)"));
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 }

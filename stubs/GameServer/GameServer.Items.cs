@@ -26,6 +26,8 @@ public partial class GameServer
         /// <summary>The ordnance bought from the merchants, and which merchants are met (the first always).</summary>
         public List<OrdnanceBagResponse> Ordnance = new List<OrdnanceBagResponse>();
         public bool[] Merchants = { true, false, false, false, false };
+        /// <summary>The exclusive ordnance's training: the multiple waiting to be collected, the trainings and doublings left.</summary>
+        public int TrainMultiple, TrainNum = 3, DoubleNum = 1;
         /// <summary>The bag's open cells.</summary>
         public int OpenCells = 8;
     }
@@ -88,6 +90,11 @@ public partial class GameServer
         if (account.Items == null)
         {
             account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(20002, 1, 1), NewItem(30001, 5, 2), NewItem(30002, 10, 3) };
+            // in the ordnance bag: a green one, one for the first general alone, a white one
+            account.Ordnance.Add(NewOrdnance(account, 1, 0, 0));
+            account.Ordnance.Add(NewOrdnance(account, 4, 1, 0));
+            account.Ordnance[1].OrdnanceDetail.Exclusive_general = new List<int> { account.Generals[0].General_id };
+            account.Ordnance.Add(NewOrdnance(account, 0, 2, 0));
         }
         switch (type)
         {
@@ -405,9 +412,19 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
-    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold.</summary>
+    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved.</summary>
     private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type == 2)
+        {
+            MoveOrdnance(request, account, replies);
+            return;
+        }
+        if (request.Type >= 11 && request.Type <= 13)
+        {
+            Train(request, account, replies);
+            return;
+        }
         if (request.Type == 1)
         {
             OrdnanceBagResponse sold = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType == 1);
@@ -447,22 +464,8 @@ public partial class GameServer
         {
             account.Merchants[index + 1] = true;
         }
-        OrdnanceDetailResponse detail = new OrdnanceDetailResponse();
-        detail.InstanceId = nextItemInstance++;
-        detail.Name = ordnanceNames[index];
-        detail.Level = 1;
-        detail.Trait = (byte)(index + 1);
-        detail.IconId = 71001 + index;
-        detail.Description = "";
-        detail.Price = 500 * (index + 1);
-        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (index + 1) } };
-        OrdnanceBagResponse bought = new OrdnanceBagResponse();
-        bought.InstanceId = detail.InstanceId;
-        bought.UserId = account.Player.User_id;
-        bought.OrdnanceId = 71001 + index;
-        bought.Index = (short)account.Ordnance.Count;
-        bought.ContainerType = 1;
-        bought.OrdnanceDetail = detail;
+        OrdnanceBagResponse bought = NewOrdnance(account, index, (short)account.Ordnance.FindAll(o => o.ContainerType == 1).Count, 1);
+        OrdnanceDetailResponse detail = bought.OrdnanceDetail;
         account.Ordnance.Add(bought);
         OrdnanceBagResponse added = new OrdnanceBagResponse();
         added.InstanceId = bought.InstanceId;
@@ -480,6 +483,141 @@ public partial class GameServer
             }
         }
         Add(replies, Protocol.ResType_AddOrdnanceBag, added);
+    }
+
+    /// <summary>An ordnance of a merchant's kind in that cell of that container (1 the merchants' list,
+    /// 0 the bag, 2 a general's body).</summary>
+    private OrdnanceBagResponse NewOrdnance(Account account, int kind, short index, byte container)
+    {
+        OrdnanceDetailResponse detail = new OrdnanceDetailResponse();
+        detail.InstanceId = nextItemInstance++;
+        detail.Name = ordnanceNames[kind];
+        detail.Level = 1;
+        detail.Trait = (byte)(kind + 1);
+        detail.IconId = 71001 + kind;
+        detail.Description = "";
+        detail.Price = 500 * (kind + 1);
+        detail.Upgrade_exp = 100;
+        detail.Initial_exp = 20 * (kind + 1);
+        detail.AttributeMap = new Dictionary<byte, int> { { ATTR_ATTACK, 10 * (kind + 1) } };
+        OrdnanceBagResponse ordnance = new OrdnanceBagResponse();
+        ordnance.InstanceId = detail.InstanceId;
+        ordnance.UserId = account.Player.User_id;
+        ordnance.OrdnanceId = 71001 + kind;
+        ordnance.Index = index;
+        ordnance.ContainerType = container;
+        ordnance.OrdnanceDetail = detail;
+        return ordnance;
+    }
+
+    /// <summary>Type 2: an ordnance of the bag or a general moved to a cell of the bag or of the
+    /// general asked; where another one is, the higher trait (the moved one on a tie) absorbs the
+    /// other's experience and its own of start, a level up for each Upgrade_exp.</summary>
+    private void MoveOrdnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        OrdnanceBagResponse moved = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.ContainerType != 1);
+        int owner = request.ContainerType == 2 ? request.GeneralId : 0;
+        if (moved == null || (owner != 0 && account.Generals.Find(g => g.General_id == owner) == null))
+        {
+            Warn(replies, "伟牌不存在");
+            return;
+        }
+        OrdnanceBagResponse there = account.Ordnance.Find(o => o != moved && o.ContainerType == request.ContainerType && o.GeneralId == owner && o.Index == request.Index);
+        if (there != null && (there.OrdnanceDetail.Exclusive_general == null) != (moved.OrdnanceDetail.Exclusive_general == null))
+        {
+            Warn(replies, "专属卦象只能吞噬专属卦象");
+            return;
+        }
+        OrdnanceBagResponse survivor = there != null && there.OrdnanceDetail.Trait > moved.OrdnanceDetail.Trait ? there : moved;
+        OrdnanceBagResponse absorbed = survivor == moved ? there : moved;
+        OrdnanceDeleted(replies, moved);
+        if (absorbed != null)
+        {
+            account.Ordnance.Remove(absorbed);
+            survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
+            for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
+            {
+                survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
+            }
+        }
+        if (survivor == moved && there != null)
+        {
+            OrdnanceDeleted(replies, there);
+        }
+        survivor.ContainerType = request.ContainerType;
+        survivor.GeneralId = owner;
+        survivor.Index = request.Index;
+        Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
+    }
+
+    private static void OrdnanceDeleted(List<KeyValuePair<byte, TBase>> replies, OrdnanceBagResponse ordnance)
+    {
+        DeletePlayerOrdnanceResponse deleted = new DeletePlayerOrdnanceResponse();
+        deleted.ContainerType = ordnance.ContainerType;
+        deleted.Index = ordnance.Index;
+        deleted.InstanceId = ordnance.InstanceId;
+        Add(replies, Protocol.ResType_DelPlayerOrdnance, deleted);
+    }
+
+    private const int TRAIN_GOLD = 10, TRAIN_EXP = 50;
+
+    /// <summary>The exclusive ordnance's training. Type 11: its state; 13: trained for gold (the
+    /// first time a training, then a doubling of the multiple); 12: the multiple's experience
+    /// collected, a level up for each Upgrade_exp.</summary>
+    private void Train(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        OrdnanceBagResponse ordnance = account.Ordnance.Find(o => o.InstanceId == request.InstanceId && o.OrdnanceDetail.Exclusive_general != null);
+        if (ordnance == null)
+        {
+            Warn(replies, "这不是专属伟牌");
+            return;
+        }
+        ExclusiveOrdnanceTrainResponse train = new ExclusiveOrdnanceTrainResponse();
+        if (request.Type == 13)
+        {
+            if (account.TrainMultiple == 0 ? account.TrainNum == 0 : account.DoubleNum == 0)
+            {
+                Warn(replies, account.TrainMultiple == 0 ? "今日培养次数已用完" : "今日翻倍次数已用完");
+                return;
+            }
+            if (!Pay(account, replies, TRAIN_GOLD, 0))
+            {
+                return;
+            }
+            if (account.TrainMultiple == 0)
+            {
+                account.TrainNum--;
+                account.TrainMultiple = 1;
+            }
+            else
+            {
+                account.DoubleNum--;
+                account.TrainMultiple *= 2;
+            }
+        }
+        else if (request.Type == 12)
+        {
+            if (account.TrainMultiple == 0)
+            {
+                Warn(replies, "没有可领取的经验");
+                return;
+            }
+            ordnance.Exp += TRAIN_EXP * account.TrainMultiple;
+            for (; ordnance.Exp >= ordnance.OrdnanceDetail.Upgrade_exp; ordnance.OrdnanceDetail.Level++)
+            {
+                ordnance.Exp -= ordnance.OrdnanceDetail.Upgrade_exp;
+            }
+            account.TrainMultiple = 0;
+            Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
+            train.Type = 1;
+        }
+        train.Multiple = account.TrainMultiple;
+        train.Exp = TRAIN_EXP * account.TrainMultiple;
+        train.Gold = TRAIN_GOLD;
+        train.Train_num = account.TrainNum;
+        train.Double_num = account.DoubleNum;
+        train.OrdnanceDetail = ordnance.OrdnanceDetail;
+        Add(replies, Protocol.ResType_ExclusiveOrdnanceTrainResponse, train);
     }
 
     private void SendBag(Account account, int owner, List<KeyValuePair<byte, TBase>> replies)
