@@ -11,17 +11,42 @@ public class TasksTests : IClassFixture<GameFixture>
 		this.game = game;
 	}
 
-	/// <summary>The main city's button of a function table entry (its place follows the table's order).</summary>
-	private static string Button(int keyEvent)
+	/// <summary>Opens a function table entry as the user does: its main-city button (its place follows the
+	/// table's order), else its row of the function menu.</summary>
+	private void Open(int keyEvent)
 	{
-		foreach (UIButtonEventScript button in Host.Find("MainUI(Clone)").GetComponentsInChildren<UIButtonEventScript>())
+		string button = Button("MainUI(Clone)", keyEvent);
+		if (button == null)
 		{
-			if (button.keyEvent == keyEvent && button.transform.parent.name == "MainUI(Clone)")
+			game.Run("click MainViewScript(Clone)/OnFunctionList");
+			button = Button("FunctionListViewScript2(Clone)/table", keyEvent);
+		}
+		game.Run("click " + (button ?? "no button " + keyEvent));
+	}
+
+	/// <summary>The path of the parent's child button of the function event, numbered where rows share its name.</summary>
+	private static string Button(string parent, int keyEvent)
+	{
+		UnityEngine.Transform t = Host.Find(parent).transform;
+		for (int i = 0; i < t.childCount; i++)
+		{
+			UnityEngine.GameObject go = t.GetChild(i).gameObject;
+			UIButtonEventScript button = go.GetComponent<UIButtonEventScript>();
+			if (go.activeSelf && button != null && button.keyEvent == keyEvent)
 			{
-				return "MainUI(Clone)/" + button.name;
+				int before = 0, same = 0;
+				for (int j = 0; j < t.childCount; j++)
+				{
+					if (t.GetChild(j).name == go.name && t.GetChild(j).gameObject.activeSelf)
+					{
+						same++;
+						before += j < i ? 1 : 0;
+					}
+				}
+				return parent + "/" + go.name + (same > 1 ? "#" + (before + 1) : "");
 			}
 		}
-		return "MainUI(Clone)/no button " + keyEvent;
+		return null;
 	}
 
 	[Fact]
@@ -41,7 +66,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheActivityListJoinsTheDailyActiveness()
 	{
-		game.Run("click " + Button(80001));
+		Open(80001);
 		Assert.Contains("世界BOSS", GameFixture.Screen());
 		Assert.Equal("每日活跃", game.Text("ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/labelActiveName"));
 		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend");
@@ -55,7 +80,8 @@ public class TasksTests : IClassFixture<GameFixture>
 	public void SigningInCountsOpensBoxesAndDoesTheQuestButTwiceADayIsRefused()
 	{
 		// no points yet: no activeness box opens; the row leads to the sign-in screen
-		game.Run("click " + Button(80001), "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+		Open(80001);
+		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
 			"click DialySceneView(Clone)/OnLingJiang");
 		Assert.Equal("活跃度不足", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose", "click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive");
@@ -81,7 +107,8 @@ public class TasksTests : IClassFixture<GameFixture>
 		game.Run("click QianDaoItemDetailViewScript(Clone)/OnBack", "click QianDaoViewScript(Clone)/OnBack");
 
 		// the sign-in's 20 points open the first activeness box
-		game.Run("click " + Button(80001), "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+		Open(80001);
+		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
 			"click DialySceneView(Clone)/OnLingJiang");
 		Assert.Equal("20", game.Text("DialySceneView(Clone)/labelActivityData"));
 		Assert.Equal("已领取", game.Text("DialySceneView(Clone)/transBox0/labelType"));
@@ -92,13 +119,13 @@ public class TasksTests : IClassFixture<GameFixture>
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click MainUI(Clone)/OnTask");
 		Assert.Equal((gold + 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
-		Assert.Equal("招贤纳士", game.Text("MainUI(Clone)/labelTaskName"));
+		Assert.Equal("升级官府到2级", game.Text("MainUI(Clone)/labelTaskName"));
 	}
 
 	[Fact]
 	public void TheAwardCentreClaimsAnAwardOnceAndItsGoldIsAdded()
 	{
-		game.Run("click " + Button(90001));
+		Open(90001);
 		Assert.Equal("新手礼包", game.Text("UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)/labelButtonName"));
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click UI Root/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)");
@@ -114,19 +141,22 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void AnActivationCodeGivesItsGoldOnceAndAnUnknownOneIsRefused()
 	{
-		game.Run("click " + Button(80128), "input SerialNumberViewScript(Clone)/labelSerialNumber nosuchcode",
+		Open(80128);
+		game.Run("input SerialNumberViewScript(Clone)/labelSerialNumber nosuchcode",
 			"click SerialNumberViewScript(Clone)/OnAccept");
 		Assert.Equal("激活码无效", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
-		game.Run("click " + Button(80128), "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+		Open(80128);
+		game.Run("input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
 			"click SerialNumberViewScript(Clone)/OnAccept");
 		Assert.Equal("兑换成功, 获得元宝50", game.Dialog());
 		Assert.Equal((gold + 50).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
-		game.Run("click " + Button(80128), "input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
+		Open(80128);
+		game.Run("input SerialNumberViewScript(Clone)/labelSerialNumber xinshou2026",
 			"click SerialNumberViewScript(Clone)/OnAccept");
 		Assert.Equal("该激活码已使用", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
@@ -135,12 +165,13 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void HuaRongDaoPassesAGuardAndInvitingWantsGold()
 	{
-		game.Run("click " + Button(80026));
+		Open(80026);
 		Assert.Equal("当前难度：1级", game.Text("HuaRongDaoViewScript(Clone)/labelNanDu"));
 		Assert.Equal("当前上阵武将：5", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
 
 		// the general's fighting capacity passes a level-1 guard: one fewer left when the screen comes back
-		game.Run("click HuaRongDaoViewScript(Clone)/OnTollFight", "click HuaRongDaoViewScript(Clone)/OnBack", "click " + Button(80026));
+		game.Run("click HuaRongDaoViewScript(Clone)/OnTollFight", "click HuaRongDaoViewScript(Clone)/OnBack");
+		Open(80026);
 		Assert.Equal("当前上阵武将：4", game.Text("HuaRongDaoViewScript(Clone)/labelGeneralNum"));
 
 		game.Run("click HuaRongDaoViewScript(Clone)/OnBarrierOperating");
@@ -151,7 +182,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheLuckyWheelGivesTheMoneyOfTheSectorItStopsOnOnceADay()
 	{
-		game.Run("click " + Button(80051));
+		Open(80051);
 		Assert.Equal("铜钱800", game.Text("TurntableAwardScript(Clone)/labelAwards7"));
 		Assert.Equal("0 / 1", game.Text("TurntableAwardScript(Clone)/labelAwardNum"));
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
@@ -169,7 +200,8 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void SpecialEventsHandADoneOneInAndNotOneInProgress()
 	{
-		game.Run("click " + Button(90003), "click WonderfulActivityViewScript(Clone)/grid/0/OnSelectActive");
+		Open(90003);
+		game.Run("click WonderfulActivityViewScript(Clone)/grid/0/OnSelectActive");
 		Assert.Equal("登录有礼", game.Text("WonderfulActivityViewScript(Clone)/labelActivityTitle"));
 		Assert.Equal("冲级达人", game.Text("WonderfulActivityViewScript(Clone)/grid/1/labelActivityName"));
 		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
@@ -188,7 +220,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheDiceRollComputedByTheServerGivesItsAwardAndRollingAgainWantsGold()
 	{
-		game.Run("click " + Button(80050));
+		Open(80050);
 		Assert.Equal("3", game.Text("TouZiViewScript(Clone)/labelTouCiShu"));
 		game.Run("click TouZiViewScript(Clone)/OnReleaseTouZi");
 		Assert.True(Host.RunUntil(() => (game.Text("TouZiViewScript(Clone)/labelJiangLi1") ?? "").StartsWith("铜钱+"), 10f), GameFixture.Screen());
@@ -209,7 +241,7 @@ public class TasksTests : IClassFixture<GameFixture>
 	[Fact]
 	public void ThePrizeWheelSpinsForMoneyThenWantsGoldAndRanksThePrize()
 	{
-		game.Run("click " + Button(80053));
+		Open(80053);
 		Assert.Equal("铜钱+4000", game.Text("TurntableViewScript(Clone)/rewardNames7"));
 		Assert.Equal("1", game.Text("TurntableViewScript(Clone)/labelMoneyNum"));
 		Assert.Contains("赵云", game.Text("TurntableViewScript(Clone)/labelRank"));

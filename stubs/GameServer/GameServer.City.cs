@@ -132,7 +132,7 @@ public partial class GameServer
         Add(replies, Protocol.ResType_Construct, building);
         if (type == 1)
         {
-            Add(replies, Protocol.ResType_QuestNotify, CityQuest(account));
+            QuestDone(account, QUEST_GUANFU, replies);
         }
     }
 
@@ -280,21 +280,12 @@ public partial class GameServer
         Add(replies, Protocol.ResType_CureWater, w);
     }
 
-    // what the main city's HUD shows after entering the game
+    // what the main city's HUD shows after entering the game (its quest tracker and award list come from the tasks area)
     private void EnterCity(Account account, List<KeyValuePair<byte, TBase>> replies)
     {
-        Add(replies, Protocol.ResType_QuestNotify, CityQuest(account));
         CDTimeListResponse cds = new CDTimeListResponse();
         cds.CdTimeList = new List<CDTimeResponse> { CdTime(Param.CD_TYPE_BUILD_5, "修建", "空闲"), CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收") };
         Add(replies, Protocol.ResType_CdTime_List, cds);
-        AwardMenuResponse award = new AwardMenuResponse();
-        award.Award_type = 1;
-        award.Icon = 1;
-        award.Award_name = "每日奖励";
-        award.Opration_id = 90001;
-        AwardMenuListResponse awards = new AwardMenuListResponse();
-        awards.AwardMenuList = new List<AwardMenuResponse> { award };
-        Add(replies, Protocol.ResType_AwardMenuList, awards);
         // the function opened last: the challenge hub (the top bar's last button)
         OprationNotifyResponse opration = new OprationNotifyResponse();
         opration.Opration_id = 60090;
@@ -314,16 +305,5 @@ public partial class GameServer
         chat.ChatType = 1;
         chat.Content = "欢迎来到" + account.Player.ServerName;
         Add(replies, Protocol.ResType_Chat, chat);
-    }
-
-    // the quest tracker's quest: the 官府 to level 2, done (state 2) once it is there
-    private static QuestNotifyResponse CityQuest(Account account)
-    {
-        QuestNotifyResponse quest = new QuestNotifyResponse();
-        quest.QuestID = 1;
-        quest.QuestType = 1;
-        quest.QuestName = "升级官府到2级";
-        quest.QuestState = (byte)(Building(account, 1).Level >= 2 ? 2 : 1);
-        return quest;
     }
 }

@@ -10,6 +10,8 @@ using Thrift.Protocol;
 public partial class GameServer
 {
     private const int QUEST_SIGN = 101;
+    /// <summary>The main quest the city's 官府 at level 2 does (GameServer.City.cs).</summary>
+    private const int QUEST_GUANFU = 1;
     private const int RAPID_QUEST_GOLD = 500;
 
     private partial class Account
@@ -42,6 +44,7 @@ public partial class GameServer
         if (account.Quests == null)
         {
             account.Quests = new List<QuestResponse> {
+                NewQuest(QUEST_GUANFU, 0, 1, "升级官府到2级", "官府升到2级", "0", 2000, 0),
                 NewQuest(QUEST_SIGN, 0, 1, "每日签到", "签到一次", "80044", 0, 10),
                 NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0),
                 NewQuest(801, 8, 2, "登录有礼", "活动期间登录游戏即可领取", "0", 0, 30),
