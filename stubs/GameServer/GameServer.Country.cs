@@ -1,5 +1,6 @@
 // Stand-in for the game's server, country: the part of GameServer (see GameServer.cs) that answers
-// the requests of the country and clan (jobs 70-79).
+// the requests of the country and clan (jobs 70-79). It keeps the three countries (their treasury,
+// proclamation and officers, a few rows each) and the player's place in one.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;
@@ -8,7 +9,581 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    // ClanRequest.ReqType: 0 the country screen, 1 join, 2 worship, 3 proclamation, 4/5 appoint the
+    // queen/chancellor, 6 donate, 7 change country, 8 the election, 9 vote, 10 stand for election.
+    // 11/12 the contribution rankings (TopTypeResponse.Type 13: the country's, 14: the player's).
+    private const byte CLAN_SHOW = 0, CLAN_JOIN = 1, CLAN_WORSHIP = 2, CLAN_NOTICE = 3, CLAN_DONATE = 6, CLAN_CHANGE = 7;
+    private const byte CLAN_RANKING = 11, CLAN_MY_RANKING = 12, CLAN_ELECTION = 8, CLAN_VOTE = 9;
+
+    /// <summary>What changing country costs (gold).</summary>
+    private const int CHANGE_GOLD = 500;
+
+    private static readonly string[] CountryNames = { "魏国", "蜀国", "吴国" };
+
+    private sealed class Country
+    {
+        public ClanResponse Clan;
+        /// <summary>The candidates of its election (ClanOfficerResponse rows with their votes).</summary>
+        public List<ClanOfficerResponse> Candidates;
+        /// <summary>Its officer seats (ClanRankingDetailResponse rows, Ranking 1 the highest; User_id 0 vacant).</summary>
+        public List<ClanRankingDetailResponse> Seats;
+        /// <summary>Its technologies (ClanKnowledgeResponse.Type 1 to 4).</summary>
+        public List<ClanKnowledgeResponse> Technologies;
+        /// <summary>The members' contributions: name and contribution (the player joins them).</summary>
+        public List<KeyValuePair<string, int>> Members;
+    }
+
+    /// <summary>The country store's goods (StoreRequest list type 9, paid with contribution, Consume_type 3):
+    /// instance id, item id, name, price.</summary>
+    private static readonly object[][] CountryGoods =
+    {
+        new object[] { 901, 2101, "国家令牌", 10 },
+        new object[] { 902, 2102, "虎符", 5000 },
+    };
+
+    /// <summary>Today's country war: attacker, defender, and its three battles (time, ClanFightTableResponse.State:
+    /// 0 on now, 1 the attacker won, 2 the defender, 3 a draw).</summary>
+    private const int WarAttacker = 1, WarDefender = 2;
+    private static readonly object[][] WarBattles =
+    {
+        new object[] { "19:00-19:30", (byte)1 },
+        new object[] { "19:30-20:00", (byte)2 },
+        new object[] { "20:00-20:30", (byte)3 },
+    };
+
+    private List<Country> countries;
+
+    private partial class Account
+    {
+        /// <summary>The player's country (0: none yet), its contribution, and whether it worshipped today.</summary>
+        public int Clan;
+        public int Contribute;
+        public bool Worshipped;
+        /// <summary>Whether it voted in this election.</summary>
+        public bool Voted;
+    }
+
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (countries == null)
+        {
+            countries = new List<Country>();
+            for (int i = 0; i < CountryNames.Length; i++)
+            {
+                countries.Add(NewCountry(i + 1));
+            }
+        }
+        switch (type)
+        {
+            case 92:
+                Clan((ClanRequest)request, account, replies);
+                break;
+            case 59:
+                CountryStore((StoreRequest)request, account, replies);
+                break;
+            case 45:
+                if (((ActivityRequest)request).Type == 6)
+                {
+                    WarNotice(account, replies);
+                }
+                break;
+            case 96:
+                War((ClanFightRequest)request, account, replies);
+                break;
+            case 93:
+                Arena((ClanRankingRequest)request, account, replies);
+                break;
+            case 94:
+                Research((ClanKnowledgeRequest)request, account, replies);
+                break;
+        }
+    }
+
+    private Country NewCountry(int id)
+    {
+        ClanResponse clan = new ClanResponse();
+        clan.Clan_id = id;
+        clan.Clan_name = CountryNames[id - 1];
+        clan.Treasury_money = 50000 * id;
+        clan.Worship_num = 10 * id;
+        clan.Notice = CountryNames[id - 1] + "子民，同心协力，共图大业！";
+        clan.Icon = id;
+        clan.Rule_days = 3 + id;
+        clan.OfficerList = new List<ClanOfficerResponse>
+        {
+            Officer(0, "国王", (int)Others[id - 1][0], (string)Others[id - 1][1], (int)Others[id - 1][3]),
+            Officer(1, "王后", 0, "", 0),
+            Officer(2, "丞相", (int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1], 1),
+            Officer(3, "大将军", 0, "", 0),
+            Officer(3, "骠骑将军", 0, "", 0),
+        };
+        Country country = new Country();
+        country.Clan = clan;
+        country.Candidates = new List<ClanOfficerResponse>
+        {
+            Candidate((int)Others[id - 1][0], (string)Others[id - 1][1], 12 * id, 20, "愿与诸位共图霸业！"),
+            Candidate((int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1], 7 * id, 30, "选我，国库充盈！"),
+        };
+        country.Seats = new List<ClanRankingDetailResponse>
+        {
+            Seat(id, 1, "大司马", "每日俸禄：银币3000", (int)Others[id - 1][0], (string)Others[id - 1][1]),
+            Seat(id, 2, "卫将军", "每日俸禄：银币2000", (int)Others[id % Others.Length][0], (string)Others[id % Others.Length][1]),
+            Seat(id, 3, "偏将军", "每日俸禄：银币1000", 0, "虚位以待"),
+        };
+        country.Technologies = new List<ClanKnowledgeResponse>
+        {
+            Technology(1, "农业", "粮食产量+5%", 2, 1, 10000),
+            Technology(2, "兵法", "武将攻击+3%", 5, 1, 20000),
+            Technology(3, "城防", "城防+10%", 0, 1, 500000),
+            Technology(4, "商业", "银币产量+5%", 0, 0, 30000),
+        };
+        country.Members = new List<KeyValuePair<string, int>>
+        {
+            new KeyValuePair<string, int>((string)Others[id - 1][1], 800 * id),
+            new KeyValuePair<string, int>((string)Others[id % Others.Length][1], 300 * id),
+        };
+        return country;
+    }
+
+    private static ClanOfficerResponse Officer(byte place, string office, int userId, string name, int sex)
+    {
+        ClanOfficerResponse officer = new ClanOfficerResponse();
+        officer.ReqType = place;
+        officer.Officer_name = office;
+        officer.Officer_name2 = "";
+        officer.User_id = userId;
+        officer.User_name = userId == 0 ? "虚位以待" : name;
+        officer.Sex = sex;
+        officer.Manifesto = "";
+        return officer;
+    }
+
+    private void Clan(ClanRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Country chosen = request.Clan_id >= 1 && request.Clan_id <= countries.Count ? countries[request.Clan_id - 1] : null;
+        switch (request.ReqType)
+        {
+            case CLAN_SHOW:
+                if (account.Clan == 0)
+                {
+                    ClanInviteListResponse invite = new ClanInviteListResponse();
+                    invite.ListClan = new List<ClanInviteResponse>();
+                    foreach (Country c in countries)
+                    {
+                        ClanInviteResponse row = new ClanInviteResponse();
+                        row.Clan_id = c.Clan.Clan_id;
+                        row.Award = "加入" + c.Clan.Clan_name + "奖励：银币" + 1000 * c.Clan.Clan_id;
+                        row.Recommend = c.Clan.Clan_id == countries.Count ? 1 : 0;
+                        invite.ListClan.Add(row);
+                    }
+                    Add(replies, Protocol.ResType_ClanInviteList, invite);
+                    return;
+                }
+                break;
+            case CLAN_JOIN:
+            case CLAN_CHANGE:
+                if (chosen == null || chosen.Clan.Clan_id == account.Clan)
+                {
+                    Warn(replies, chosen == null ? "该国家不存在" : "你已是该国子民");
+                    return;
+                }
+                if (request.ReqType == CLAN_JOIN && account.Clan != 0)
+                {
+                    Warn(replies, "你已加入国家");
+                    return;
+                }
+                if (request.ReqType == CLAN_CHANGE && !Pay(account, replies, CHANGE_GOLD, 0))
+                {
+                    return;
+                }
+                if (request.ReqType == CLAN_JOIN)
+                {
+                    account.Player.Money += 1000 * chosen.Clan.Clan_id;
+                    Changed(replies, Property.money, account.Player.Money);
+                }
+                account.Clan = chosen.Clan.Clan_id;
+                account.Player.Clan = account.Clan;
+                account.Contribute = 0;
+                Changed(replies, Property.clan, account.Clan);
+                Changed(replies, Property.contribute, 0);
+                break;
+            case CLAN_WORSHIP:
+                if (account.Clan == 0 || account.Worshipped)
+                {
+                    Warn(replies, account.Clan == 0 ? "请先加入国家" : "今日已膜拜");
+                    return;
+                }
+                account.Worshipped = true;
+                Country mine = countries[account.Clan - 1];
+                mine.Clan.Worship_num++;
+                Add(replies, Protocol.ResType_ClanRes, mine.Clan);
+                return;
+            case CLAN_NOTICE:
+            case CLAN_NOTICE + 1:
+            case CLAN_NOTICE + 2:
+                Warn(replies, "国王才能进行此操作!");
+                return;
+            case CLAN_DONATE:
+                Donate(request, account, replies);
+                return;
+            case CLAN_ELECTION:
+            case CLAN_VOTE:
+                Vote(request, account, replies);
+                return;
+            case CLAN_RANKING:
+            case CLAN_MY_RANKING:
+                Ranking(request.ReqType, account, replies);
+                return;
+            default:
+                return;
+        }
+        ClanListResponse list = new ClanListResponse();
+        list.ClanList = countries.ConvertAll(c => c.Clan);
+        list.VoteMsg = "官员选举：每周日20点";
+        list.IsWorship = account.Worshipped;
+        list.IsNotice = false;
+        Add(replies, Protocol.ResType_ClanList, list);
+    }
+
+    /// <summary>A donation to the treasury: 100 money or a tenth of a gold make one contribution.</summary>
+    private void Donate(ClanRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0 || request.Donate_money < 0 || request.Donate_gold < 0 || request.Donate_money + request.Donate_gold == 0)
+        {
+            Warn(replies, account.Clan == 0 ? "请先加入国家" : "请选择捐献数额");
+            return;
+        }
+        if (!Pay(account, replies, request.Donate_gold, request.Donate_money))
+        {
+            return;
+        }
+        Country mine = countries[account.Clan - 1];
+        mine.Clan.Treasury_money += request.Donate_money + request.Donate_gold * 100;
+        account.Contribute += request.Donate_money / 100 + request.Donate_gold * 10;
+        Changed(replies, Property.contribute, account.Contribute);
+        Add(replies, Protocol.ResType_ClanRes, mine.Clan);
+        Warn(replies, "捐献成功，贡献+" + (request.Donate_money / 100 + request.Donate_gold * 10));
+    }
+
+    /// <summary>The contribution rankings of the player's country: all of it, or where the player stands.</summary>
+    private void Ranking(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        List<KeyValuePair<string, int>> members = new List<KeyValuePair<string, int>>(countries[account.Clan - 1].Members);
+        members.Add(new KeyValuePair<string, int>(account.Player.UserName, account.Contribute));
+        members.Sort((a, b) => b.Value.CompareTo(a.Value));
+        TopTypeResponse top = new TopTypeResponse();
+        top.Type = (byte)(type + 2);
+        top.Type_name = type == CLAN_RANKING ? "贡献榜排名" : "个人贡献榜";
+        top.Type_value = "贡献";
+        top.Top = new List<TopPlayerResponse>();
+        for (int i = 0; i < members.Count; i++)
+        {
+            if (type == CLAN_MY_RANKING && members[i].Key != account.Player.UserName)
+            {
+                continue;
+            }
+            TopPlayerResponse row = new TopPlayerResponse();
+            row.Top_id = i + 1;
+            row.User_name = members[i].Key;
+            row.Top_name = members[i].Value.ToString();
+            top.Top.Add(row);
+        }
+        Add(replies, Protocol.ResType_TopType, top);
+    }
+
+    private static ClanKnowledgeResponse Technology(int type, string name, string intro, int level, int open, int consume)
+    {
+        ClanKnowledgeResponse t = new ClanKnowledgeResponse();
+        t.Id = type;
+        t.Type = type;
+        t.Name = name;
+        t.PropertyIntro = intro;
+        t.Lvl = level;
+        t.NextLvl = level + 1;
+        t.MaxLvl = 5;
+        t.OptOpen = open;
+        t.Consume = consume;
+        t.Icon = type;
+        t.SysUpgradeTime = 30;
+        t.CurUpgradeTime = -1;
+        t.Treasury_money_speed = 0;
+        t.Gold_speed = 10;
+        return t;
+    }
+
+    /// <summary>Request 94 by its ReqType: 0 the list, 1 invest (a level, from the treasury), 2 develop
+    /// (a level past the top, 30 minutes), 3 speed the development up (gold).</summary>
+    private void Research(ClanKnowledgeRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        Country mine = countries[account.Clan - 1];
+        ClanKnowledgeResponse t = mine.Technologies.Find(k => k.Type == request.KnowLedgeType);
+        if (request.ReqType == 0)
+        {
+            PlayerClanKnowledgeResponse list = new PlayerClanKnowledgeResponse();
+            list.ClanKnowledgeResponseList = mine.Technologies;
+            list.SpeedUseTime = 30 * 60;
+            Add(replies, Protocol.ResType_PlayerClanKnowledgeList, list);
+            return;
+        }
+        if (t == null || t.OptOpen == 0)
+        {
+            Warn(replies, "该科技尚未开放");
+            return;
+        }
+        if (request.ReqType == 1 || request.ReqType == 2)
+        {
+            if (request.ReqType == 1 ? t.Lvl >= t.MaxLvl : t.Lvl < t.MaxLvl || t.CurUpgradeTime != -1)
+            {
+                Warn(replies, request.ReqType == 1 ? "该科技已满级" : "该科技不能研发");
+                return;
+            }
+            if (mine.Clan.Treasury_money < t.Consume)
+            {
+                Warn(replies, "国库资源不足");
+                return;
+            }
+            mine.Clan.Treasury_money -= t.Consume;
+            if (request.ReqType == 1)
+            {
+                t.Lvl++;
+                t.NextLvl = t.Lvl + 1;
+                ClanKnowledgeUpgradeResponse upgrade = new ClanKnowledgeUpgradeResponse();
+                upgrade.ClanKnowledge = t;
+                Add(replies, Protocol.ResType_PlayerClanKnowledgeUpgrade, upgrade);
+            }
+            else
+            {
+                t.CurUpgradeTime = t.SysUpgradeTime * 60;
+                ClanKnowledgeRDResponse develop = new ClanKnowledgeRDResponse();
+                develop.ClanKnowledge = t;
+                Add(replies, Protocol.ResType_PlayerClanKnowledgeRandomDevelop, develop);
+            }
+            Add(replies, Protocol.ResType_ClanRes, mine.Clan);
+            return;
+        }
+        if (request.ReqType == 3)
+        {
+            if (t.CurUpgradeTime <= 0)
+            {
+                Warn(replies, "该科技不在研发中");
+                return;
+            }
+            if (!Pay(account, replies, t.Gold_speed, 0))
+            {
+                return;
+            }
+            t.CurUpgradeTime = System.Math.Max(0, t.CurUpgradeTime - 30 * 60);
+            ClanKnowledgeSpeedResponse speed = new ClanKnowledgeSpeedResponse();
+            speed.ClanKnowledgeResponseList = mine.Technologies;
+            speed.ClanKnowledge = t;
+            Add(replies, Protocol.ResType_PlayerClanKnowledgeDevelopSpeed, speed);
+        }
+    }
+
+    /// <summary>Request 59 of the country store (the shop's part answers the other stores): the list
+    /// (type 9) and a purchase (type 2) of its goods.</summary>
+    private void CountryStore(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        object[] row = System.Array.Find(CountryGoods, g => (int)g[0] == request.InstanceID);
+        if (request.Type != 9 && (request.Type != 2 || row == null))
+        {
+            return;
+        }
+        if (request.Type == 9)
+        {
+            StoreListResponse list = new StoreListResponse();
+            list.List_type = 9;
+            list.ListStore = new List<StoreResponse>(System.Array.ConvertAll(CountryGoods, CountryGood));
+            Add(replies, Protocol.ResType_StoreListResponse, list);
+            return;
+        }
+        StoreResponse good = CountryGood(row);
+        if (request.Num < 1 || account.Clan == 0 || account.Contribute < good.Consume * request.Num)
+        {
+            Warn(replies, request.Num < 1 ? "请选择购买数量" : account.Clan == 0 ? "请先加入国家" : "贡献不足");
+            return;
+        }
+        account.Contribute -= good.Consume * request.Num;
+        Changed(replies, Property.contribute, account.Contribute);
+        PutInBag(account, replies, good.ItemDetail, request.Num);
+        Add(replies, Protocol.ResType_StoreUsingResponse, good);
+    }
+
+    private static StoreResponse CountryGood(object[] row)
+    {
+        ItemDetailResponse item = new ItemDetailResponse();
+        item.ItemId = (int)row[1];
+        item.InstanceID = (int)row[1];
+        item.GoodsName = (string)row[2];
+        item.IconID = (int)row[1];
+        item.Type = 2;
+        item.Description = (string)row[2] + "，国家商店出售的物品。";
+        item.Price = (int)row[3];
+        StoreResponse good = new StoreResponse();
+        good.InstanceID = (int)row[0];
+        good.ItemDetail = item;
+        good.Consume_type = 3;
+        good.Consume = (int)row[3];
+        return good;
+    }
+
+    private static ClanOfficerResponse Candidate(int userId, string name, int votes, int award, string manifesto)
+    {
+        ClanOfficerResponse c = Officer(0, "国王", userId, name, 1);
+        c.Vote_num = votes;
+        c.Vote_contribute = award;
+        c.Contribute = votes * 100;
+        c.Manifesto = manifesto;
+        c.Image = 1;
+        return c;
+    }
+
+    /// <summary>The election of the player's country (8), and a vote (9, Clan_id the candidate's user id),
+    /// which earns the voter the candidate's contribution award.</summary>
+    private void Vote(ClanRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        Country mine = countries[account.Clan - 1];
+        if (request.ReqType == CLAN_VOTE)
+        {
+            ClanOfficerResponse c = mine.Candidates.Find(o => o.User_id == request.Clan_id);
+            if (c == null || account.Voted)
+            {
+                Warn(replies, c == null ? "该候选人不存在" : "你已投过票");
+                return;
+            }
+            account.Voted = true;
+            c.Vote_num++;
+            account.Contribute += c.Vote_contribute;
+            Changed(replies, Property.contribute, account.Contribute);
+        }
+        ClanVoteListResponse list = new ClanVoteListResponse();
+        list.OfficerList = new List<ClanOfficerResponse>(mine.Candidates);
+        list.IsVote = account.Voted;
+        Add(replies, Protocol.ResType_ClanVoteList, list);
+    }
+
+    private static ClanRankingDetailResponse Seat(int clanId, int ranking, string office, string salary, int userId, string name)
+    {
+        ClanRankingDetailResponse seat = new ClanRankingDetailResponse();
+        seat.Clan_id = clanId;
+        seat.Ranking = ranking;
+        seat.Clan_ranking_id = clanId * 100 + ranking;
+        seat.Clan_ranking_name = office;
+        seat.Salary = salary;
+        seat.User_id = userId;
+        seat.Name = name;
+        seat.Image = 1;
+        return seat;
+    }
+
+    /// <summary>Request 93 by its Type: 0 a country's officer seats, 2 one seat, 1 take it: a vacant seat is
+    /// the player's at once, a held one through a fight with its holder (the player's old seat is left vacant).</summary>
+    private void Arena(ClanRankingRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Country country = request.Clan_id >= 1 && request.Clan_id <= countries.Count ? countries[request.Clan_id - 1] : null;
+        ClanRankingDetailResponse seat = country == null ? null : country.Seats.Find(r => r.Clan_ranking_id == request.Clan_ranking_id);
+        if (country == null || (request.Type != 0 && seat == null))
+        {
+            Warn(replies, "该官职不存在");
+            return;
+        }
+        ClanRankingListResponse list = new ClanRankingListResponse();
+        list.Clan_id = country.Clan.Clan_id;
+        if (request.Type == 2)
+        {
+            Add(replies, Protocol.ResType_ClanRankingDetail, seat);
+            return;
+        }
+        if (request.Type == 1)
+        {
+            if (account.Clan != country.Clan.Clan_id || seat.User_id == account.Player.User_id)
+            {
+                Warn(replies, account.Clan != country.Clan.Clan_id ? "只能挑战本国官职" : "你已担任该官职");
+                return;
+            }
+            if (seat.User_id != 0)
+            {
+                GeneralResponse holder = Enemy(3000 + seat.Ranking, seat.Name, 4, (short)(40 - 10 * seat.Ranking), 6000 / seat.Ranking, 400 / seat.Ranking, 150 / seat.Ranking);
+                PlayerFightResponse fight = Fight(account, seat.Name, new List<GeneralResponse> { holder });
+                SendFight(replies, fight);
+                if (!fight.IsSucc)
+                {
+                    return;
+                }
+            }
+            foreach (ClanRankingDetailResponse old in country.Seats)
+            {
+                if (old.User_id == account.Player.User_id)
+                {
+                    old.User_id = 0;
+                    old.Name = "虚位以待";
+                }
+            }
+            seat.User_id = account.Player.User_id;
+            seat.Name = account.Player.UserName;
+            Changed(replies, Property.clan_ranking_id, seat.Clan_ranking_id);
+        }
+        ClanRankingDetailResponse mine = country.Seats.Find(r => r.User_id == account.Player.User_id);
+        list.Award_msg = mine == null ? "你当前没有官职" : "你当前的官职：" + mine.Clan_ranking_name + "，" + mine.Salary;
+        list.ListRanking = country.Seats;
+        Add(replies, Protocol.ResType_ClanRankingList, list);
+    }
+
+    /// <summary>Request 45 (6): the notice of today's war, its battles and their outcome.</summary>
+    private void WarNotice(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Clan == 0)
+        {
+            Warn(replies, "请先加入国家");
+            return;
+        }
+        ClanFightEnterInterfaceResponse notice = new ClanFightEnterInterfaceResponse();
+        notice.AttackClan = WarAttacker;
+        notice.DefendClan = WarDefender;
+        notice.ClanFightDesc = CountryNames[WarAttacker - 1] + "进攻" + CountryNames[WarDefender - 1] + "，每晚三场战役";
+        notice.ButtonDesc = "进入国战";
+        notice.ClanFightTableResponseList = new List<ClanFightTableResponse>();
+        for (int i = 0; i < WarBattles.Length; i++)
+        {
+            ClanFightTableResponse battle = new ClanFightTableResponse();
+            battle.FightIndex = i + 1;
+            battle.FightTime = (string)WarBattles[i][0];
+            battle.State = (byte)WarBattles[i][1];
+            notice.ClanFightTableResponseList.Add(battle);
+        }
+        Add(replies, Protocol.ResType_ClanFightEnterInterface, notice);
+    }
+
+    /// <summary>Request 96: entering the war (0) needs a battle on now and a country at war.</summary>
+    private void War(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.ReqType != 0)
+        {
+            return;
+        }
+        if (account.Clan != WarAttacker && account.Clan != WarDefender)
+        {
+            Warn(replies, "你的国家今日没有国战");
+            return;
+        }
+        if (System.Array.Find(WarBattles, b => (byte)b[1] == 0) == null)
+        {
+            Warn(replies, "今日国战已结束");
+        }
     }
 }
