@@ -36,6 +36,7 @@ public class LoginTests
 	[Fact]
 	public void TheLoginScreenLogsInARegisteredAccountAndShowsTheWarningForAWrongPassword()
 	{
+		GameFixture.NewProcess();
 		GameServer server = new GameServer(0, 0);
 		try
 		{
@@ -76,6 +77,7 @@ public class LoginTests
 	[Fact]
 	public void ANewAccountCreatesItsPlayerAndEntersTheMainCity()
 	{
+		GameFixture.NewProcess();
 		GameServer server = new GameServer(0, 0);
 		try
 		{
@@ -120,6 +122,7 @@ public class LoginTests
 	[Fact]
 	public void QuickStartMakesAnAccountThatTheClientSavesAndEntersTheGameWithIt()
 	{
+		GameFixture.NewProcess();
 		GameServer server = new GameServer(0, 0);
 		try
 		{
