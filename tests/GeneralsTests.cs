@@ -216,4 +216,27 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.NotNull(Host.Find("ChallengleViewScript(Clone)"));
 		game.Run("click ChallengleViewScript(Clone)/OnBack", "click " + trial + "/OnBack");
 	}
+
+	[Fact]
+	public void AnInheritancePassesTheGiversPointsOnToTheGeneralChosen()
+	{
+		// from the bag, its general gives; without a receiver chosen, the server's warning
+		game.Run("click MainUI(Clone)/bottomButtons0", "click PackageViewScript(Clone)/ChuanCheng");
+		const string inherit = "InheritanceViewScript(Clone)";
+		game.Run("click " + inherit + "/buttonInheritance");
+		Assert.Equal("请先选择被传承武将", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// a receiver chosen: its power before and after (40% of the giver's) ...
+		game.Run("click " + inherit + "/ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-a");
+		Assert.Equal("40%", game.Text(inherit + "/labelSider"));
+		int before = int.Parse(game.Text(inherit + "/iGeneralB/labelGeneralAttributs_old1"));
+		int after = int.Parse(game.Text(inherit + "/iGeneralB/labelGeneralAttributs_new1"));
+		Assert.Equal(before + int.Parse(game.Text(inherit + "/iGeneralA/labelGeneralAttributs_old1")) * 40 / 100, after);
+
+		// ... which it has once inherited
+		game.Run("click " + inherit + "/buttonInheritance");
+		Assert.Equal("" + after, game.Text(inherit + "/iGeneralB/labelGeneralAttributs_old1"));
+		game.Run("click " + inherit + "/OnBack");
+	}
 }

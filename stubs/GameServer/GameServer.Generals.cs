@@ -86,10 +86,78 @@ public partial class GameServer
             case 70:
                 Recruit((PlayerRecruitGeneralRequest)request, account, replies);
                 break;
+            case 81:
+                Inherit((InheritRequest)request, account, replies);
+                break;
             case 84:
                 Investiture((InvestitureRequest)request, account, replies);
                 break;
         }
+    }
+
+    /// <summary>Inheritance: the share of the giver's points a normal inheritance passes on (a perfect one
+    /// passes all of them for gold).</summary>
+    private const int InheritRatio = 40, InheritGold = 20;
+
+    /// <summary>A general's level, points and trial, and after receiving the given share of the giver's
+    /// (the giver itself goes back to level 1).</summary>
+    private static GeneralInheritAttributeResponse Inherited(GeneralResponse general, GeneralResponse giver, int ratio)
+    {
+        GeneralInheritAttributeResponse a = new GeneralInheritAttributeResponse();
+        a.Level = giver == null ? general.Level : giver == general ? 1 : System.Math.Max(general.Level, giver.Level);
+        int share = giver == null || giver == general ? 0 : ratio;
+        a.Power = general.BaseProp.Power + (giver == null ? 0 : giver.BaseProp.Power) * share / 100;
+        a.Skill = general.BaseProp.Skill + (giver == null ? 0 : giver.BaseProp.Skill) * share / 100;
+        a.Magic = general.BaseProp.Magic + (giver == null ? 0 : giver.BaseProp.Magic) * share / 100;
+        a.Peirasmos = general.GeneralPeirasmos.Peirasmos_name;
+        return a;
+    }
+
+    private static GeneralInheritResponse InheritRow(GeneralResponse general, GeneralResponse giver)
+    {
+        GeneralInheritResponse row = new GeneralInheritResponse();
+        row.General_id = general.General_id;
+        row.BeforeInherit = Inherited(general, null, 0);
+        row.LatteInherit = Inherited(general, giver, InheritRatio);
+        row.PerfectLatteInherit = Inherited(general, giver, 100);
+        return row;
+    }
+
+    /// <summary>Request 81: type 1 shows the giver (and the receiver) before and after; type 2 carries the
+    /// inheritance out (mode 1: perfect, for gold).</summary>
+    private void Inherit(InheritRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse giver = FindGeneral(account, request.General_id);
+        GeneralResponse taker = request.Be_general_id == request.General_id ? null : FindGeneral(account, request.Be_general_id);
+        if (giver == null || request.Type == 2 && taker == null)
+        {
+            Warn(replies, giver == null ? "没有这个武将" : "请先选择被传承武将");
+            return;
+        }
+        if (request.Type == 2 && request.Inherit_type == 1 && !Pay(account, replies, InheritGold, 0))
+        {
+            return;
+        }
+        InheritResponse answer = new InheritResponse();
+        answer.Type = request.Type;
+        answer.Ratio = InheritRatio;
+        answer.InheritGeneral = InheritRow(giver, giver);
+        if (taker != null)
+        {
+            answer.BeInheritGeneral = InheritRow(taker, giver);
+        }
+        if (request.Type == 2)
+        {
+            GeneralInheritAttributeResponse after = request.Inherit_type == 1 ? answer.BeInheritGeneral.PerfectLatteInherit : answer.BeInheritGeneral.LatteInherit;
+            taker.Level = (short)after.Level;
+            taker.BaseProp.Power = after.Power;
+            taker.BaseProp.Skill = after.Skill;
+            taker.BaseProp.Magic = after.Magic;
+            giver.Level = 1;
+            Add(replies, Protocol.ResType_General, giver);
+            Add(replies, Protocol.ResType_General, taker);
+        }
+        Add(replies, Protocol.ResType_InheritResponse, answer);
     }
 
     /// <summary>The generals the recruit screen draws from; a recruit's price in silver; a new list's
