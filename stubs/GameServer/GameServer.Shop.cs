@@ -12,6 +12,8 @@ public partial class GameServer
     // shop's list, 5 and up the shop's menus (json ShopMenuConfig); 2 buys goods, 3 buys back.
     // StoreResponse.Consume_type: 0 money, 1 gold, 2 secret-technique fragments.
     private const int STORE_BUY = 2, STORE_BUY_BACK = 3, LIST_BUY_BACK = 1, LIST_CHEATS = 4;
+    // the secret skills screen's books (json Rule's miJi), bought there by instance id and listed nowhere
+    private const int LIST_SECRET_BOOKS = -1;
 
     /// <summary>The goods offered: list type, instance id, item id, name, item type (1: bought one at
     /// a time), consume type, price, sale price (0: none), stock (0: no limit).</summary>
@@ -21,6 +23,15 @@ public partial class GameServer
         new object[] { 5, 102, 2002, "经验丹", 2, 1, 20, 15, 20 },
         new object[] { 7, 103, 2003, "强化石", 2, 0, 1000, 0, 0 },
         new object[] { LIST_CHEATS, 401, 3001, "孙子兵法", 1, 2, 5, 0, 1 },
+        new object[] { LIST_SECRET_BOOKS, 1, 30101, "武力秘笈上", 2, 2, 100, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 2, 30102, "武力秘笈中", 2, 2, 200, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 3, 30103, "武力秘笈下", 2, 2, 300, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 4, 30201, "绝技秘笈上", 2, 2, 100, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 5, 30202, "绝技秘笈中", 2, 2, 200, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 6, 30203, "绝技秘笈下", 2, 2, 300, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 7, 30301, "智谋秘笈上", 2, 2, 100, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 8, 30302, "智谋秘笈中", 2, 2, 200, 0, 0 },
+        new object[] { LIST_SECRET_BOOKS, 9, 30303, "智谋秘笈下", 2, 2, 300, 0, 0 },
     };
 
     private partial class Account
