@@ -179,4 +179,27 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click GeneralStarSynthesisViewer(Clone)/OnBack");
 		Assert.Null(game.Text("synthesisInfo/labelSynthesisTip"));
 	}
+
+	[Fact]
+	public void TheSecretSkillsShowTheGeneralsPotentialsAndExchangeABookForFragments()
+	{
+		// from the formation's investiture tab: the general's points against their potentials, the books
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#7",
+			"click MatrixViewScript(Clone)/ComponentParents1/FrameWorkViewScript(Clone)/navipanes3", "click InvestitureViewSript(Clone)/buttonToMi");
+		const string secret = "MJViewScript(Clone)";
+		Assert.Equal("0 / 30", game.Text(secret + "/MJResponse/attribute0"));
+		Assert.Equal("兑换", game.Text(secret + "/mIIs/labelStates0"));
+
+		// the second book asks for a dungeon a new player has not passed: the client's tip
+		game.Run("click " + secret + "/mIIs/slot2");
+		Assert.Equal("您必须挑战完第二章才能兑换武力秘笈中", game.Text("MoveUpAlphaTip(Clone)/label"));
+
+		// the first one on the keyboard, two of them: their price in fragments, which a new player lacks
+		game.Run("click " + secret + "/mIIs/slot1", "click KeyboardViewScript(Clone)/key3");
+		Assert.Equal("兑换[29ff30]2[-]武力秘笈上\n需要[29ff30]200[-]秘笈残页", game.Text("KeyboardViewScript(Clone)/labelInfo"));
+		game.Run("click KeyboardViewScript(Clone)/key12");
+		Assert.Equal("秘笈残卷不足", game.Dialog());
+		CloseDialog();
+		game.Run("click " + secret + "/OnBack", "click InvestitureViewSript(Clone)/OnBack");
+	}
 }
