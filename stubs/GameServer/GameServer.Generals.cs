@@ -53,6 +53,9 @@ public partial class GameServer
             case 84:
                 Investiture((InvestitureRequest)request, account, replies);
                 break;
+            case 70:
+                FirstPick((PlayerRecruitGeneralRequest)request, account, replies);
+                break;
         }
     }
 

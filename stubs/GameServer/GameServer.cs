@@ -169,9 +169,8 @@ public partial class GameServer
         if (type == 6)
         {
             EnterGameResponse enter = new EnterGameResponse();
-            // the last guide step done: the stand-in runs no guide, so every role is past the first
-            // step (entering at Config.FIRST_GUIDE would open the create-player screen again)
-            enter.Opration_id = Config.FIRST_GUIDE + 1;
+            // the last guide step done (Config.FIRST_GUIDE for a new role: the client starts the guide)
+            enter.Opration_id = account.GuideStep;
             enter.Ui_id = 0;
             enter.Player = account.Player;
             Add(replies, Protocol.ResType_Play_Me, enter);
@@ -193,6 +192,7 @@ public partial class GameServer
         AnswerSocial(type, request, account, replies);
         AnswerTasks(type, request, account, replies);
         AnswerShop(type, request, account, replies);
+        AnswerGuide(type, request, account, replies);
     }
 
     private void Login(LoginRequest request, ref Account account, List<KeyValuePair<byte, TBase>> replies)

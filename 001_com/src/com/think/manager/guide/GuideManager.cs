@@ -1,8 +1,9 @@
 // The game's own novice guide (missing from the first commit), written from its callers. It holds
 // the controls that carry a guide mark (GuideNotify) and their states, which the server (icon list)
 // and the screens set, and walks the guide steps of the "Guide" table (a JSON list of GuideItem,
-// optional): after step Id comes the step whose PreOperationId is Id, shown on the control whose
-// function id is its OperationId. A step that ends is reported to the server when IsSave is 1 and
+// optional): after step Id comes the step whose PreOperationId is Id: a dialog or story (types 5, 6,
+// 8, 12) shows in the guide scene, another goes to the first-pick scene open under its OperationId
+// (SixSecView), else to the control whose function id is its OperationId. A step that ends is reported to the server when IsSave is 1 and
 // told to the HandleGuideListeners.
 using System.Collections.Generic;
 using LitJson;
@@ -22,6 +23,8 @@ namespace com.think.manager.guide
 		}
 
 		private const byte STATE_USABLE = 2;
+		/// <summary>The guide scene (GuideSceneViewScript) that shows dialog and story steps.</summary>
+		private const int GUIDE_SCENE = 80135;
 
 		private List<GuideItem> steps = new List<GuideItem> ();
 		private readonly List<GuideNotify> notifies = new List<GuideNotify> ();
@@ -234,6 +237,15 @@ namespace com.think.manager.guide
 				return;
 			}
 			current = step;
+			if (step.Type == 5 || step.Type == 6 || step.Type == 8 || step.Type == 12) {
+				SceneManager.Instance.loadScene<GuideSceneViewScript> (GUIDE_SCENE).GuideItem = step;
+				return;
+			}
+			SixSecView pick = SceneManager.Instance.getSceneViewer<SixSecView> (step.OperationId);
+			if (pick != null) {
+				pick.GuideItem = step;
+				return;
+			}
 			GuideNotify notify = findNotify (step.OperationId);
 			if (notify != null) {
 				notify.setGuideItem (step);
