@@ -5,11 +5,21 @@ using UnityEngine;
 using Xunit;
 
 // The game started once for a test class: the server stand-in on loopback, the host from the splash
-// screen, a new account registered, its player created and the main city open, typed as the README says.
+// screen, a new account registered, its player created, the opening guide walked (the first general
+// picked) and the main city open, typed as the README says.
 // A test class takes it with IClassFixture<GameFixture> and [Collection("SocketClient")].
 public class GameFixture : IDisposable
 {
 	public readonly GameServer Server;
+
+	/// <summary>A new player's opening guide, typed as the README says: its dialog, the first general
+	/// picked (赵云), the dialog that opens the main city and the 官府's screen, that screen closed.</summary>
+	public static readonly string[] GuideLines = {
+		"click GuideComponentView(Clone)/OnNext",
+		"click SixSecView(Clone)/generals1/OnActive",
+		"click SixSecGeneralInfomation(Clone)/OnChoice",
+		"click GuideComponentView(Clone)/OnNext",
+		"click BuildInfoViewScript(Clone)/OnBack" };
 
 	public GameFixture()
 	{
@@ -23,6 +33,7 @@ public class GameFixture : IDisposable
 			"click RegristrationScript(Clone)/OnRegistration",
 			"click ServerScript(Clone)/OnToGame",
 			"click CreatePlayerViewScript(Clone)/OnCreatePlayer");
+		Run(GuideLines);
 		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
 		Host.Settle();
 	}

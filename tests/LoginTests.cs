@@ -16,6 +16,18 @@ public class LoginTests
 		return w.ToString();
 	}
 
+	/// <summary>A new player's opening guide, typed as the README says (GameFixture.GuideLines).</summary>
+	private static void Guide()
+	{
+		foreach (string line in GameFixture.GuideLines)
+		{
+			StringWriter said = new StringWriter();
+			Assert.True(Host.Execute(line, said));
+			Assert.True(said.ToString() == "", line + ": " + said + Screen());
+			Host.Settle();
+		}
+	}
+
 	private static void Register(int port, string name, string password)
 	{
 		using (TcpClient c = new TcpClient("127.0.0.1", port))
@@ -98,6 +110,7 @@ public class LoginTests
 			}
 			string name = Host.Find("CreatePlayerViewScript(Clone)/labelName").GetComponent<UILabel>().text;
 			Assert.Null(Host.Click("CreatePlayerViewScript(Clone)/OnCreatePlayer"));
+			Guide();
 
 			// the main city shows the player and the resources the server gave it
 			Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
@@ -132,6 +145,7 @@ public class LoginTests
 			Assert.Null(Host.Click("ServerScript(Clone)/OnToGame"));
 			Host.Settle();
 			Assert.Null(Host.Click("CreatePlayerViewScript(Clone)/OnCreatePlayer"));
+			Guide();
 			Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelPlayerName") != null, 10f), Screen());
 		}
 		finally

@@ -537,11 +537,12 @@ public static class Utils
 
                 GameObject tempGeneral = null;
                 int num = 0;
-                if (!generalIcons.TryGetValue(iconName, out tempGeneral))
+                // An atlas that went with a closed game scene (a new login) is made again.
+                if (!generalIcons.TryGetValue(iconName, out tempGeneral) || tempGeneral == null)
                 {
                     tempGeneral = UnityEngine.Object.Instantiate(iconRoot) as GameObject;
                     tempGeneral.name = "general" + iconName;
-                    generalIcons.Add(iconName, tempGeneral);
+                    generalIcons[iconName] = tempGeneral;
                     tempGeneral.transform.parent = SceneManager.Instance.cachedComponentParent;
                 }
                 // The count rises only when the sprite had no atlas before, so re-skinning a
@@ -588,11 +589,12 @@ public static class Utils
                 UnityEngine.Object iconRoot = Resources.Load("Look/look2-atlas");
 
                 GameObject tempGeneral = null;
-                if (!generalIcons.TryGetValue(iconName, out tempGeneral))
+                // An atlas that went with a closed game scene (a new login) is made again.
+                if (!generalIcons.TryGetValue(iconName, out tempGeneral) || tempGeneral == null)
                 {
                     tempGeneral = UnityEngine.Object.Instantiate(iconRoot) as GameObject;
                     tempGeneral.name = "general" + iconName;
-                    generalIcons.Add(iconName, tempGeneral);
+                    generalIcons[iconName] = tempGeneral;
                     tempGeneral.transform.parent = SceneManager.Instance.cachedComponentParent;
                 }
                 

@@ -27,12 +27,8 @@ public partial class GameServer
             Warn(replies, "该引导已完成");
             return;
         }
+        // saved, nothing to answer: the client walks on by itself
         account.GuideStep = step.Opration_id;
-        // the step's mark is usable from now on
-        IconResponse icon = new IconResponse();
-        icon.Operation_id = step.Opration_id;
-        icon.State = 2;
-        Add(replies, Protocol.ResType_Icon, icon);
     }
 
     /// <summary>The generals of the first pick (json SixSecond), by id.</summary>
