@@ -89,6 +89,7 @@ public class StartTests : IClassFixture<GameFixture>
 		game.Run("click ServerViewScript(Clone)/tableNew/ServerItemInfoScript(Clone)/OnSend");
 		string name = game.Text("CreatePlayerViewScript(Clone)/labelName");
 		game.Run("click CreatePlayerViewScript(Clone)/OnCreatePlayer");
+		game.Run(GameFixture.GuideLines);
 		WaitFor("MainUI(Clone)/labelPlayerName");
 		Assert.Equal(name, game.Text("MainUI(Clone)/labelPlayerName"));
 		Assert.Null(Host.Find("ServerViewScript(Clone)"));

@@ -140,6 +140,7 @@ public class ResponseParser : MonoBehaviour
                     }
                     else
                     {
+                        GameCache.IsFirstRole = false;
                         SceneManager.Instance.defaultSceneId = me_response.Ui_id;
                         if (SceneManager.Instance.defaultSceneId == 0)
                             SceneManager.Instance.defaultSceneId = SceneId.MainViewer;

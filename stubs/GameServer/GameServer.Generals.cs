@@ -84,13 +84,15 @@ public partial class GameServer
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
             case 70:
+                if (((PlayerRecruitGeneralRequest)request).Type == 8)
+                {
+                    FirstPick((PlayerRecruitGeneralRequest)request, account, replies);
+                    break;
+                }
                 Recruit((PlayerRecruitGeneralRequest)request, account, replies);
                 break;
             case 84:
                 Investiture((InvestitureRequest)request, account, replies);
-                break;
-            case 70:
-                FirstPick((PlayerRecruitGeneralRequest)request, account, replies);
                 break;
         }
     }

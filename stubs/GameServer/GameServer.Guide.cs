@@ -11,8 +11,15 @@ public partial class GameServer
 {
     private partial class Account
     {
-        /// <summary>The last guide step done (Config.FIRST_GUIDE until the first).</summary>
-        public int GuideStep = Config.FIRST_GUIDE;
+        /// <summary>Each role's last guide step done, by user id (none: Config.FIRST_GUIDE).</summary>
+        public Dictionary<int, int> GuideSteps = new Dictionary<int, int>();
+
+        /// <summary>The last guide step of the role playing now.</summary>
+        public int GuideStep
+        {
+            get { int step; return GuideSteps.TryGetValue(Player.User_id, out step) ? step : Config.FIRST_GUIDE; }
+            set { GuideSteps[Player.User_id] = value; }
+        }
     }
 
     private void AnswerGuide(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -38,10 +45,6 @@ public partial class GameServer
     private void FirstPick(PlayerRecruitGeneralRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         string name;
-        if (request.Type != 8)
-        {
-            return;
-        }
         if (!FirstPicks.TryGetValue(request.General_id, out name))
         {
             Warn(replies, "没有这个武将");
