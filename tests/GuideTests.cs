@@ -104,9 +104,9 @@ public class GuideTests : IDisposable
 		Assert.Equal("赵云愿随主公左右。请到主城升级官府。", Text(Dialog));
 		Run(GameFixture.GuideLines[3], GameFixture.GuideLines[4]);
 		Assert.Equal("100", Text("MainUI(Clone)/labelGold"));
-		// he is among the generals out of the formation
-		Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)");
-		Assert.Contains(Host.Find("GeneralsListScript(Clone)/grid").GetComponentsInChildren<UILabel>(), l => l.text == "赵云");
+		// he is among the player's generals (the bag's list)
+		Run("click MainUI(Clone)/bottomButtons0");
+		Assert.Contains(Host.Find("PackageViewScript(Clone)/ComponentParents1/GeneralsListScript(Clone)/grid").GetComponentsInChildren<UILabel>(), l => l.text == "赵云");
 	}
 
 	public void Dispose()
