@@ -1,6 +1,8 @@
 // Stand-in for the game's server, PvP: the part of GameServer (see GameServer.cs) that answers
-// the requests of the arena, leaderboards, viewing a player and tournaments (jobs 63-69).
+// the requests of the arena, leaderboards, viewing a player and tournaments (jobs 63-69). The other
+// players are the rows kept in GameServer.Social.cs (Others) and the players of the other accounts.
 using System.Collections.Generic;
+using System.Linq;
 using com.think.data.cache.player;
 using com.think.io;
 using com.think.messages;
@@ -8,7 +10,450 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    /// <summary>The leaderboards (TopRequest.Type): 1 by level, 2 by fighting power.</summary>
+    private static readonly string[] TopNames = { "等级榜", "战力榜" };
+
+    /// <summary>Players of the arena's lower ranks kept here besides Others: id, name, level, icon.</summary>
+    private static readonly object[][] ArenaOthers =
+    {
+        new object[] { 90101, "孟获", 5, 1 },
+        new object[] { 90102, "华雄", 1, 1 },
+    };
+
+    /// <summary>The arena's ranks: player ids, the first is rank 1; a player joins at the end.</summary>
+    private List<int> ladder;
+
+    /// <summary>Challenges a day, and the gold of one more.</summary>
+    private const int Challenges = 5;
+    private const int ChallengeGold = 10;
+
+    /// <summary>The kings war's past champions (Fight_times: the war's number), and its title.</summary>
+    private static readonly object[][] KingsHistory = { new object[] { 1, "关羽" }, new object[] { 2, "赵云" } };
+    private const string KingsTitle = "第3届王者争霸";
+    private static readonly string[] KingsRounds = { "16强", "8强", "4强", "决赛" };
+
+    private partial class Account
+    {
+        /// <summary>The arena's fights: the last ones, the newest last.</summary>
+        public List<RankingFightLogResponse> ArenaLog;
+        /// <summary>The kings war once the player signed up: its players, the strongest first (the
+        /// others are signed up already, so the war starts with the round of 8); the bet made on it.</summary>
+        public List<Rival> Kings;
+        public BetMsgResponse KingsBet;
+        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up.</summary>
+        public PlayerFightResponse KingsFight;
+    }
+
+    /// <summary>A player as the PvP screens see it: one of Others or an account's player.</summary>
+    private class Rival
+    {
+        public int Id;
+        public string Name;
+        public int Level;
+        public int Icon;
+        public List<GeneralResponse> Generals;
+
+        public int Fighting
+        {
+            get
+            {
+                int sum = 0;
+                Generals.ForEach(g => sum += g.General_fighting_capacity);
+                return sum;
+            }
+        }
+    }
+
     private void AnswerPvp(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (ladder == null)
+        {
+            ladder = new List<int>();
+            System.Array.ForEach(Others, row => ladder.Add((int)row[0]));
+            System.Array.ForEach(ArenaOthers, row => ladder.Add((int)row[0]));
+        }
+        if (!ladder.Contains(account.Player.User_id))
+        {
+            ladder.Add(account.Player.User_id);
+            account.Player.Challenge_num = Challenges;
+            account.ArenaLog = new List<RankingFightLogResponse>();
+        }
+        account.Player.Ranking_id = ladder.IndexOf(account.Player.User_id) + 1;
+        switch (type)
+        {
+            case 40:
+                Arena((RankingRequest)request, account, replies);
+                break;
+            case 80:
+                KingsWar((KingsFightRequest)request, account, replies);
+                break;
+            case 83:
+                Top(((TopRequest)request).Type, account, replies);
+                break;
+            case 72:
+                QueryPlayer((QueryPlayerDetailRequest)request, account, replies);
+                break;
+        }
+    }
+
+    /// <summary>The players of the account's server and the rows kept here, the strongest first.</summary>
+    private List<Rival> Rivals(Account account)
+    {
+        List<Rival> rivals = new List<Rival>();
+        foreach (object[] row in Others)
+        {
+            rivals.Add(OtherRival(account, (int)row[0], (string)row[1], (int)row[2], (int)row[3], 1003));
+        }
+        foreach (object[] row in ArenaOthers)
+        {
+            rivals.Add(OtherRival(account, (int)row[0], (string)row[1], (int)row[2], (int)row[3], 1004));
+        }
+        foreach (Account a in accounts.Values)
+        {
+            PlayerResponse p;
+            if (a.Roles.TryGetValue(account.ServerId, out p) && a.Generals != null)
+            {
+                rivals.Add(new Rival { Id = p.User_id, Name = p.UserName, Level = p.PlayerLevel, Icon = p.Icon, Generals = a.Generals });
+            }
+        }
+        return rivals.OrderByDescending(r => r.Fighting).ToList();
+    }
+
+    /// <summary>A player kept here: one general of his name in the formation's first cell, its numbers
+    /// those of a new general times the player's level.</summary>
+    private Rival OtherRival(Account account, int id, string name, int level, int icon, int generalId)
+    {
+        GeneralResponse g = NewGeneral(account, generalId, name, 0);
+        g.Level = (short)level;
+        g.AdvProp.MaxHp *= level;
+        g.AdvProp.PhysicsAttack *= level;
+        g.AdvProp.PhysicsDefense *= level;
+        g.General_fighting_capacity = g.AdvProp.MaxHp / 10 + g.AdvProp.PhysicsAttack + g.AdvProp.PhysicsDefense;
+        return new Rival { Id = id, Name = name, Level = level, Icon = icon, Generals = new List<GeneralResponse> { g } };
+    }
+
+    /// <summary>Request 83: type 0 lists the boards, a board's type its players.</summary>
+    private void Top(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (type == 0)
+        {
+            TopResponse boards = new TopResponse();
+            boards.Top = new List<TopTypeResponse>();
+            for (int i = 0; i < TopNames.Length; i++)
+            {
+                TopTypeResponse board = new TopTypeResponse();
+                board.Type = (byte)(i + 1);
+                board.Type_name = TopNames[i];
+                board.Type_value = i == 0 ? "等级" : "战力";
+                boards.Top.Add(board);
+            }
+            Add(replies, Protocol.ResType_Top, boards);
+            return;
+        }
+        if (type > TopNames.Length)
+        {
+            Warn(replies, "该排行榜尚未开放");
+            return;
+        }
+        List<Rival> rivals = Rivals(account);
+        if (type == 1)
+        {
+            rivals = rivals.OrderByDescending(r => r.Level).ToList();
+        }
+        TopTypeResponse top = new TopTypeResponse();
+        top.Type = type;
+        top.Type_name = TopNames[type - 1];
+        top.Type_value = type == 1 ? "等级" : "战力";
+        top.Top = new List<TopPlayerResponse>();
+        foreach (Rival r in rivals)
+        {
+            TopPlayerResponse row = new TopPlayerResponse();
+            row.Top_id = top.Top.Count + 1;
+            row.User_id = r.Id;
+            row.User_name = r.Name;
+            row.Top_name = type == 1 ? r.Level.ToString() : r.Fighting.ToString();
+            top.Top.Add(row);
+        }
+        Add(replies, Protocol.ResType_TopType, top);
+    }
+
+    /// <summary>Request 72: type 0 the player and his generals, 1 a general's equipment, 2 his item bag.</summary>
+    private void QueryPlayer(QueryPlayerDetailRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<Rival> rivals = Rivals(account);
+        Rival rival = rivals.Find(r => r.Id == request.User_id);
+        if (rival == null)
+        {
+            Warn(replies, "该玩家不存在");
+            return;
+        }
+        if (request.Type == 0)
+        {
+            QueryPlayerDetailResponse detail = new QueryPlayerDetailResponse();
+            detail.User_id = rival.Id;
+            detail.Name = rival.Name;
+            detail.Level = rival.Level;
+            detail.Guanzhi = "无";
+            detail.Ranking = rivals.IndexOf(rival) + 1;
+            detail.Fighting = rival.Fighting;
+            detail.Friend_size = 0;
+            foreach (Account a in accounts.Values)
+            {
+                detail.Friend_size += a.Friends != null && a.Friends.Contains(rival.Id) ? 1 : 0;
+            }
+            detail.Icon = rival.Icon;
+            detail.GeneralList = rival.Generals.ConvertAll(g =>
+            {
+                QueryPlayerGeneralDetailResponse one = new QueryPlayerGeneralDetailResponse();
+                one.GeneralId = g.General_id;
+                one.User_id = rival.Id;
+                one.General = g;
+                return one;
+            });
+            Add(replies, Protocol.ResType_QueryPlayerDetail, detail);
+            return;
+        }
+        GeneralResponse general = rival.Generals.Find(g => g.General_id == request.GeneralId);
+        if (general == null || request.Type > 2)
+        {
+            Warn(replies, general == null ? "没有这个武将" : "暂无数据");
+            return;
+        }
+        QueryPlayerGeneralDetailResponse part = new QueryPlayerGeneralDetailResponse();
+        part.GeneralId = general.General_id;
+        part.User_id = rival.Id;
+        if (request.Type == 1)
+        {
+            part.EquipmentOnBody = new List<BagResponse>();
+        }
+        else
+        {
+            part.PlayerOrdnanceBag = new List<OrdnanceBagResponse>();
+        }
+        Add(replies, Protocol.ResType_QueryPlayerGeneralDetail, part);
+    }
+
+    /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (a fight,
+    /// job 52: a winner takes the loser's rank), 2 one more challenge for gold, 4 the heroes' list.</summary>
+    private void Arena(RankingRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PlayerResponse p = account.Player;
+        List<Rival> rivals = Rivals(account);
+        if (request.Type == 1)
+        {
+            int target = ladder.IndexOf(request.Target_user_id);
+            Rival rival = rivals.Find(r => r.Id == request.Target_user_id);
+            if (rival == null || target < 0 || target >= ladder.IndexOf(p.User_id) || p.Challenge_num <= 0)
+            {
+                Warn(replies, rival == null || target < 0 ? "该玩家不存在" : p.Challenge_num <= 0 ? "今日挑战次数已用完" : "只能挑战排名在你之前的玩家");
+                return;
+            }
+            PlayerFightResponse fight = Fight(account, rival.Name, rival.Generals.FindAll(g => g.Cell < 9));
+            bool won = fight.IsSucc;
+            if (won)
+            {
+                ladder[ladder.IndexOf(p.User_id)] = rival.Id;
+                ladder[target] = p.User_id;
+                p.Ranking_id = target + 1;
+            }
+            RankingFightLogResponse log = new RankingFightLogResponse();
+            log.Fight_id = fight.Id;
+            log.Type = 0;
+            log.IsSuccess = won;
+            log.Target_name = rival.Name;
+            account.ArenaLog.Add(log);
+            p.Challenge_num--;
+            Changed(replies, Property.challenge_num, p.Challenge_num);
+            Changed(replies, Property.ranking_id, p.Ranking_id);
+        }
+        else if (request.Type == 2)
+        {
+            if (!Pay(account, replies, ChallengeGold, 0))
+            {
+                return;
+            }
+            p.Challenge_num++;
+            Changed(replies, Property.challenge_num, p.Challenge_num);
+        }
+        else if (request.Type != 0 && request.Type != 4)
+        {
+            return;
+        }
+        List<PlayerInfoResponse> list = new List<PlayerInfoResponse>();
+        int from = request.Type == 4 ? 0 : System.Math.Max(0, p.Ranking_id - 5);
+        for (int i = from; i < ladder.Count && i < from + (request.Type == 4 ? 10 : 5); i++)
+        {
+            Rival r = rivals.Find(x => x.Id == ladder[i]);
+            PlayerInfoResponse info = new PlayerInfoResponse();
+            info.User_id = r.Id;
+            info.Name = r.Name;
+            info.Lvl = r.Level;
+            info.Icon = r.Icon;
+            info.Official = r.Level >= 20 ? "将军" : "校尉";
+            info.Ranking_id = i + 1;
+            info.Award_money = 10000 / (i + 1);
+            info.Award_prestige = 1000 / (i + 1);
+            list.Add(info);
+        }
+        if (request.Type == 4)
+        {
+            HeroRankingResponse heroes = new HeroRankingResponse();
+            heroes.PlayerList = list;
+            Add(replies, Protocol.ResType_HeroRanking, heroes);
+            return;
+        }
+        RankingResponse arena = new RankingResponse();
+        arena.Ranking_id = p.Ranking_id;
+        arena.Rewards_time = 3600;
+        arena.Award_money = 10000 / p.Ranking_id;
+        arena.Award_prestige = 1000 / p.Ranking_id;
+        arena.Award_msg = "";
+        arena.PlayerList = list;
+        arena.RankingFightList = new List<RankingFightLogResponse>(account.ArenaLog);
+        Add(replies, Protocol.ResType_RankingResponse, arena);
+        if (request.Type == 1)
+        {
+            SendFight(replies, account.Fights[account.ArenaLog[account.ArenaLog.Count - 1].Fight_id]);
+        }
+    }
+
+    /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
+    /// a round's fights, 6 the bet (money 0: what is bet), 9 the champions, 13 the player's fights.
+    /// A round's fights pair the strongest with the weakest; the stronger side wins (the player's: his fight).</summary>
+    private void KingsWar(KingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        KingsFightResponse war = new KingsFightResponse();
+        war.Kings_fight_type = 0;
+        war.Title = KingsTitle;
+        war.ResType = request.ReqType;
+        if (request.ReqType == 9)
+        {
+            war.KingsList = new List<KingsResponse>();
+            foreach (object[] row in KingsHistory)
+            {
+                KingsResponse king = new KingsResponse();
+                king.Fight_times = (int)row[0];
+                king.User_name = (string)row[1];
+                war.KingsList.Add(king);
+            }
+            Add(replies, Protocol.ResType_KingsFightResponse, war);
+            return;
+        }
+        if (request.ReqType == 1)
+        {
+            if (account.Kings != null)
+            {
+                Warn(replies, "你已报名");
+                return;
+            }
+            List<Rival> rivals = Rivals(account);
+            account.Kings = rivals.FindAll(r => r.Id != account.Player.User_id).Take(7).ToList();
+            account.Kings.Add(rivals.Find(r => r.Id == account.Player.User_id));
+            account.Kings = account.Kings.OrderByDescending(r => r.Fighting).ToList();
+            int me = account.Kings.FindIndex(r => r.Id == account.Player.User_id);
+            if (account.Kings.Count - 1 - me != me)
+            {
+                Rival foe = account.Kings[account.Kings.Count - 1 - me];
+                account.KingsFight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
+            }
+            war.Fight_propress = 2;
+            Add(replies, Protocol.ResType_KingsFightResponse, war);
+            // the field is full: the round of 8 begins
+            KingsFightResponse round = new KingsFightResponse();
+            round.Kings_fight_type = 0;
+            round.Title = KingsTitle;
+            round.Fight_propress = 4;
+            round.KingsList = account.Kings.ConvertAll(r => { KingsResponse k = new KingsResponse(); k.User_name = r.Name; return k; });
+            Add(replies, Protocol.ResType_KingsFightResponse, round);
+            return;
+        }
+        if (account.Kings == null)
+        {
+            Warn(replies, "请先报名王者争霸");
+            return;
+        }
+        List<KingsFightLogResponse> fights = KingsFights(account, request.ReqType == 13 || request.ReqType == 6 ? 3 : request.ReqType);
+        if (request.ReqType == 6)
+        {
+            KingsFightLogResponse first = fights.Find(f => f.User_name != account.Player.UserName && f.Target_name != account.Player.UserName);
+            if (account.KingsBet == null)
+            {
+                account.KingsBet = new BetMsgResponse();
+                account.KingsBet.Fight_id = first.Fight_id;
+                account.KingsBet.User_id = account.Kings.Find(r => r.Name == first.User_name).Id;
+                account.KingsBet.User_name = first.User_name;
+                account.KingsBet.Target_id = account.Kings.Find(r => r.Name == first.Target_name).Id;
+                account.KingsBet.Target_name = first.Target_name;
+            }
+            BetMsgResponse bet = account.KingsBet;
+            if (request.Bet_money > 0)
+            {
+                if (bet.Bet_user_id != 0 || request.Against_id != bet.Fight_id || request.Bet_user_id != bet.User_id && request.Bet_user_id != bet.Target_id)
+                {
+                    Warn(replies, bet.Bet_user_id != 0 ? "本场已押注" : "该场比赛不能押注");
+                    return;
+                }
+                if (!Pay(account, replies, 0, request.Bet_money))
+                {
+                    return;
+                }
+                bet.Bet_user_id = request.Bet_user_id;
+                bet.Bet_money = request.Bet_money;
+            }
+            Add(replies, Protocol.ResType_BetKing, bet);
+            return;
+        }
+        if (request.ReqType == 13)
+        {
+            fights = fights.FindAll(f => f.User_name == account.Player.UserName || f.Target_name == account.Player.UserName);
+        }
+        else if (request.ReqType < 2 || request.ReqType > 5)
+        {
+            return;
+        }
+        war.KingsFightLogList = fights;
+        Add(replies, Protocol.ResType_KingsFightResponse, war);
+    }
+
+    /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players; the round of 8 is fought,
+    /// the next one gets ready (State 0), the final waits.</summary>
+    private static List<KingsFightLogResponse> KingsFights(Account account, int round)
+    {
+        List<KingsFightLogResponse> fights = new List<KingsFightLogResponse>();
+        List<Rival> field = new List<Rival>(account.Kings);
+        if (round > 4)
+        {
+            return fights;
+        }
+        for (int r = 3; r <= round && field.Count > 1; r++)
+        {
+            List<Rival> winners = new List<Rival>();
+            fights.Clear();
+            for (int i = 0; i < field.Count / 2 + field.Count % 2; i++)
+            {
+                Rival a = field[i];
+                Rival b = field.Count - 1 - i > i ? field[field.Count - 1 - i] : null;
+                if (b == null)
+                {
+                    winners.Add(a);
+                    continue;
+                }
+                KingsFightLogResponse fight = new KingsFightLogResponse();
+                fight.Fight_id = r * 100 + i + 1;
+                fight.Fight_name = KingsRounds[r - 2] + "第" + (i + 1) + "场";
+                fight.User_name = a.Name;
+                fight.Target_name = b.Name;
+                fight.State = r == 3 ? 1 : 0;
+                fights.Add(fight);
+                bool mine = r == 3 && (a.Id == account.Player.User_id || b.Id == account.Player.User_id);
+                if (mine)
+                {
+                    fight.Fight_id = account.KingsFight.Id;
+                }
+                winners.Add(mine ? (account.KingsFight.IsSucc == (a.Id == account.Player.User_id) ? a : b) : a.Fighting >= b.Fighting ? a : b);
+            }
+            field = winners;
+        }
+        return fights;
     }
 }

@@ -15,13 +15,16 @@
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here; "field GameObject Class2 ..."
-//                      keeps it in the tree, its scripts filled as here
+//                      keeps it in the tree, its scripts filled as here (a field of type Object with
+//                      classes is a row template too)
+//   child0.line        a line for element 0 of array field "child" alone, after the "child.line" lines
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
 //                      these scripts, its fields set by "name.line" lines (a button and its keyEvent);
 //                      under a Transform field ("field.name Class1 ..."), a child of that field's object
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
+//   arr.field = v0 v1  in the children of an array field, a single value field takes its element's value
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -185,7 +188,9 @@ namespace UnityEngine
                         Type et = ft.GetElementType();
                         if (!Fillable(et)) n = 0;
                         Array a = Array.CreateInstance(et, n);
-                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, s), i);
+                        int keep = nth;
+                        for (int i = 0; i < n; i++) { nth = i; a.SetValue(Fill(script.gameObject, f.Name + i, et, Element(s, specs, f.Name + i)), i); }
+                        nth = keep;
                         f.SetValue(script, a);
                     }
                     else if (ft.IsGenericType)
@@ -195,6 +200,7 @@ namespace UnityEngine
                         if (Fillable(et)) for (int i = 0; i < n; i++) l.Add(Fill(script.gameObject, f.Name + i, et, s));
                         f.SetValue(script, l);
                     }
+                    else if (ft == typeof(Object) && s != null && s.cls != null) f.SetValue(script, Fill(script.gameObject, f.Name, typeof(GameObject), s));
                     else if (Fillable(ft) && (s == null || s.count != 0 || s.cls != null || s.values != null || s.sub.Count > 0)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
@@ -203,6 +209,18 @@ namespace UnityEngine
                 Type first = child.Value.used || child.Value.cls == null ? null : TypeFinder.ByName(child.Value.cls[0], typeof(Component));
                 if (first != null) Fill(script.gameObject, child.Key, first, child.Value);
             }
+        }
+
+        // An array element's spec: the array's lines, then the element's own ("field0.line").
+        static Spec Element(Spec s, Dictionary<string, Spec> specs, string name)
+        {
+            Spec e;
+            if (!specs.TryGetValue(name, out e)) return s;
+            e.used = true;
+            Spec m = new Spec { count = s.count, cls = s.cls, values = s.values };
+            m.sub.AddRange(s.sub);
+            m.sub.AddRange(e.sub);
+            return m;
         }
 
         // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
@@ -230,8 +248,12 @@ namespace UnityEngine
             Array a = Array.CreateInstance(et, p.Length - 2);
             for (int i = 2; i < p.Length; i++)
                 a.SetValue(et.IsEnum ? Enum.Parse(et, p[i]) : Convert.ChangeType(p[i], et, CultureInfo.InvariantCulture), i - 2);
-            return ft.IsArray ? a : a.GetValue(0);
+            return ft.IsArray ? a : a.GetValue(Math.Min(nth, a.Length - 1));
         }
+
+        // The element of an array field being filled: a single value field of its children given
+        // several values takes the element's own ("buttons.keyEvent = 1 2 3").
+        [ThreadStatic] static int nth;
 
         static bool Fillable(Type t)
         {
@@ -268,7 +290,7 @@ namespace UnityEngine
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
                 else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
-            if (type == typeof(GameObject)) return g;
+            if (type == typeof(GameObject)) { ExtraLines(extras, s); return g; }
             // a Transform field's own children: "field.name Class1 ..." lines
             if (type == typeof(Transform) && s != null)
                 foreach (string[] p in s.sub.Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)))
@@ -276,15 +298,20 @@ namespace UnityEngine
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
-            // the other scripts take the "." and ".." lines for their fields
+            ExtraLines(extras, s);
+            return script;
+        }
+
+        // The other scripts of a child (or row template) take the "." and ".." lines and the value lines for their fields.
+        static void ExtraLines(List<Component> extras, Spec s)
+        {
             foreach (Component extra in extras)
                 foreach (string line in s.sub)
                 {
                     string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
-                    if (f != null) Ref(extra, f, p);
+                    FieldInfo f = p.Length >= 3 && p[1] == "=" ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                    if (f != null && !Ref(extra, f, p) && !typeof(Object).IsAssignableFrom(f.FieldType)) f.SetValue(extra, Values(p, f.FieldType));
                 }
-            return script;
         }
     }
 

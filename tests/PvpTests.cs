@@ -1,0 +1,174 @@
+using UnityEngine;
+using Xunit;
+
+// The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
+// game: the arena, leaderboards, viewing a player, the kings war.
+[Collection("SocketClient")]
+public class PvpTests : IClassFixture<GameFixture>
+{
+	private const string Board = "StandingViewScript(Clone)/gridRankListDetail/StandingRankDetailItem(Clone)#";
+	private readonly GameFixture game;
+
+	public PvpTests(GameFixture game)
+	{
+		this.game = game;
+		if (Host.Find("AnnouncementViewer2(Clone)") != null)
+		{
+			game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		}
+	}
+
+	/// <summary>Opens the function menu and clicks its entry of the function table's event (its place follows the table).</summary>
+	private void Function(int keyEvent)
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList");
+		Transform table = Host.Find("FunctionListViewScript2(Clone)/table").transform;
+		for (int i = 0; i < table.childCount; i++)
+		{
+			if (table.GetChild(i).GetComponent<UIButtonEventScript>().keyEvent == keyEvent)
+			{
+				game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#" + (i + 1));
+				return;
+			}
+		}
+		Assert.Fail("no function " + keyEvent + GameFixture.Screen());
+	}
+
+	[Fact]
+	public void ArenaShowsTheRanksAroundThePlayerAndAChallengeMovesHim()
+	{
+		const string arena = "ArenaViewScript(Clone)/";
+		game.Run("click MainViewScript(Clone)/OnBiWu");
+		// the new player joins last (rank 7): the five ranks up to his
+		Assert.Equal("7", game.Text(arena + "labelPlayerRank"));
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
+		Assert.Equal("张飞", game.Text(arena + "grid/9997/labelName"));
+		Assert.Equal("华雄", game.Text(arena + "grid/9994/labelName"));
+		Assert.Equal("7", game.Text(arena + "grid/9993/labelRank"));
+
+		// himself: the script's own check
+		game.Run("click " + arena + "grid/9993/OnPressFight");
+		Assert.Equal("不能挑战自己", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
+
+		// 华雄 (rank 6) is no stronger: a challenge used, the fight (job 52) won, and the heroes' list
+		// has the player in his place
+		game.Run("click " + arena + "grid/9994/OnPressFight");
+		Assert.Equal("4", game.Text(arena + "labelPlayerFightNum"));
+		Assert.Equal("华雄", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+		game.Run("click " + arena + "OnHeroesList");
+		Assert.Equal("华雄", game.Text("ArenaHeroesScript(Clone)/grid/HeroesInfoScript(Clone)#7/labelName"));
+		Assert.Equal("6", game.Text("ArenaHeroesScript(Clone)/grid/HeroesInfoScript(Clone)#6/labelRank"));
+		game.Run("click ArenaHeroesScript(Clone)/OnBack");
+
+		// one more challenge for 10 gold
+		game.Run("click " + arena + "OnNum");
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
+		Assert.Equal("90", game.Text(arena + "labelPlayerGold"));
+
+		// a rival's generals
+		game.Run("click " + arena + "grid/9997/OnPressGeneralInfo");
+		Assert.Equal("张飞", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
+		game.Run("click PlayerViewer(Clone)/OnBack", "click " + arena + "OnBack");
+	}
+
+	[Fact]
+	public void LeaderboardsListTheBoardsAndABoardItsPlayers()
+	{
+		Function(80047);
+		Assert.Equal("等级榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#1/labelRankName"));
+		Assert.Equal("战力榜", game.Text("StandingViewScript(Clone)/gridRank/StandingItem(Clone)#2/labelRankName"));
+
+		// by level: the highest first, the new player (level 1) sixth (before 华雄, level 1 and weaker)
+		game.Run("click StandingItem(Clone)#1/checkBox");
+		Assert.Equal("等级", game.Text("StandingViewScript(Clone)/labelRank"));
+		Assert.Equal("关羽", game.Text(Board + "1/labelRanks2"));
+		Assert.Equal("40", game.Text(Board + "1/labelRanks1"));
+		Assert.Equal("7", game.Text(Board + "7/labelRanks0"));
+		Assert.Equal("1", game.Text(Board + "6/labelRanks1"));
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(Board + "6/labelRanks2"));
+
+		// by fighting power: the numbers go down the board
+		game.Run("click StandingItem(Clone)#2/checkBox");
+		Assert.Equal("战力", game.Text("StandingViewScript(Clone)/labelRank"));
+		Assert.True(int.Parse(game.Text(Board + "1/labelRanks1")) >= int.Parse(game.Text(Board + "2/labelRanks1")));
+
+		// the player's own row opens no view of him (the script's own check)
+		game.Run("click StandingItem(Clone)#1/checkBox", "click " + Board + "6/OnSelection");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		game.Run("click StandingViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("StandingViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void APlayerOfTheLeaderboardIsViewedAndFollowed()
+	{
+		Function(80047);
+		game.Run("click StandingItem(Clone)#1/checkBox");
+		// 赵云 (second by level) is followed already: the button says so and sends nothing
+		game.Run("click " + Board + "2/OnSelection");
+		Assert.Equal("赵云", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
+		Assert.Equal("Lv.30", game.Text("PlayerViewer(Clone)/info/labelPlayerLevel"));
+		Assert.Equal("赵云", game.Text("PlayerViewer(Clone)/grid/GeneralListItem-0/labelName"));
+		Assert.Equal("Lv.30", game.Text("PlayerViewer(Clone)/detail/generalAttribute/labelLevel"));
+		Assert.Equal("已关注", game.Text("PlayerViewer(Clone)/info/labelGuanZhu"));
+		game.Run("click PlayerViewer(Clone)/OnBack");
+
+		// 貂蝉 (third) is not: following her turns the button
+		game.Run("click " + Board + "3/OnSelection");
+		Assert.Equal("貂蝉", game.Text("PlayerViewer(Clone)/labelPlayerName"));
+		Assert.NotEqual("已关注", game.Text("PlayerViewer(Clone)/info/labelGuanZhu"));
+		game.Run("click PlayerViewer(Clone)/info/buttonGuanzhu");
+		Assert.Equal("已关注", game.Text("PlayerViewer(Clone)/info/labelGuanZhu"));
+		game.Run("click PlayerViewer(Clone)/OnBack", "click StandingViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		Assert.Null(Host.Find("StandingViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void KingsWarSignUpRoundsBetAndHistory()
+	{
+		Function(80033);
+		game.Run("click KingSignUpViewScript(Clone)/buttonSignUp");
+		Assert.Equal("已报名", game.Text("KingSignUpViewScript(Clone)/labelState"));
+		// the field is full: the round of 8, the strongest first, the player among them
+		Assert.Equal("8强", game.Text("KingWarRankViewScript(Clone)/labelRound"));
+		Assert.StartsWith("关羽\n赵云", game.Text("KingWarRankViewScript(Clone)/labelPlayers"));
+		Assert.Contains(game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarRankViewScript(Clone)/labelPlayers"));
+
+		// the round's fights, then the next round's (the stronger side went through)
+		game.Run("click KingWarRankViewScript(Clone)/buttonInfo");
+		Assert.StartsWith("8强第1场 关羽 VS 华雄", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
+		game.Run("click KingWarInfoViewScript(Clone)/tab4");
+		Assert.StartsWith("4强第1场 关羽 VS 张飞", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
+		game.Run("click KingWarInfoViewScript(Clone)/OnBack");
+
+		// the player's own fight (with 赵云, 8400 against his 280), played again (job 52)
+		game.Run("click KingWarRankViewScript(Clone)/buttonFightLog");
+		Assert.Equal("赵云 VS " + game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/LabelDuiShou"));
+		game.Run("click KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/buttonCheckFight");
+		Assert.Equal("赵云", game.Text("FightQueueScript(Clone)/targetLabel"));
+		Assert.Equal("8400", game.Text("FightQueueScript(Clone)/labelFightCapacity_Enemy"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		game.Run("click KingWarFightLogViewScript(Clone)/OnBack");
+
+		// a bet: more silver than the player has is refused, then 500 on 关羽 are taken
+		game.Run("click KingWarRankViewScript(Clone)/buttonBet");
+		Assert.Equal("未押注", game.Text("KingWarBetViewScript(Clone)/labelBet"));
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("input KingWarBetViewScript(Clone)/inputMoney 99999999", "click KingWarBetViewScript(Clone)/buttonBet1");
+		Assert.Equal("银币不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		game.Run("input KingWarBetViewScript(Clone)/inputMoney 500", "click KingWarBetViewScript(Clone)/buttonBet1");
+		Assert.Equal("已押注关羽：500", game.Text("KingWarBetViewScript(Clone)/labelBet"));
+		Assert.Equal(long.Parse(money) - 500, long.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		game.Run("click KingWarBetViewScript(Clone)/OnBack");
+
+		game.Run("click KingWarRankViewScript(Clone)/buttonHistory");
+		Assert.Equal("2:赵云\n1:关羽", game.Text("KingHistoryViewScript(Clone)/labelHistory"));
+		game.Run("click KingHistoryViewScript(Clone)/OnBack", "click KingWarRankViewScript(Clone)/OnBack", "click KingSignUpViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("KingSignUpViewScript(Clone)"));
+	}
+}
