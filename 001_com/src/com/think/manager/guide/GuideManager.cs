@@ -3,8 +3,8 @@
 // and the screens set, and walks the guide steps of the "Guide" table (a JSON list of GuideItem,
 // optional): after step Id comes the step whose PreOperationId is Id: a dialog or story (types 5, 6,
 // 8, 12) shows in the guide scene, another goes to the first-pick scene open under its OperationId
-// (SixSecView), else to the control whose function id is its OperationId. A step that ends is reported to the server when IsSave is 1 and
-// told to the HandleGuideListeners.
+// (SixSecView), else to the control whose function id is its OperationId. A step that ends is
+// reported to the server when IsSave is 1 and told to the HandleGuideListeners.
 using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
