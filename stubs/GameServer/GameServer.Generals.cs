@@ -84,6 +84,11 @@ public partial class GameServer
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
             case 70:
+                if (((PlayerRecruitGeneralRequest)request).Type == 8)
+                {
+                    FirstPick((PlayerRecruitGeneralRequest)request, account, replies);
+                    break;
+                }
                 Recruit((PlayerRecruitGeneralRequest)request, account, replies);
                 break;
             case 81:
