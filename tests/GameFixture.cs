@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using com.think.io;
 using UnityEngine;
 using Xunit;
@@ -14,7 +13,6 @@ public class GameFixture : IDisposable
 
 	public GameFixture()
 	{
-		NewProcess();
 		Server = new GameServer(0, 0);
 		Host.Setup("127.0.0.1", Server.LoginPort, Directory.CreateTempSubdirectory("game-test-").FullName);
 		Application.LoadLevel("Splash");
@@ -27,31 +25,6 @@ public class GameFixture : IDisposable
 			"click CreatePlayerViewScript(Clone)/OnCreatePlayer");
 		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
 		Host.Settle();
-	}
-
-	/// <summary>The game's static state as a new process has it: every class of the game's scripts
-	/// gets its static fields back to their first values (the scripts keep their caches in statics, and
-	/// the test classes run one game each in one process).</summary>
-	public static void NewProcess()
-	{
-		foreach (Type type in typeof(GameCache).Assembly.GetTypes())
-		{
-			if (type.ContainsGenericParameters)
-			{
-				continue;
-			}
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-			{
-				if (!field.IsLiteral && !field.IsInitOnly)
-				{
-					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-				}
-			}
-			if (type.TypeInitializer != null)
-			{
-				type.TypeInitializer.Invoke(null, null);
-			}
-		}
 	}
 
 	/// <summary>Types the lines one by one, as the host's user would; each must be taken without a word.</summary>

@@ -8,7 +8,78 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    // The conquest map's regions (map ids 1-10); a region below the player's map id is his and
+    // yields its money once a day. Regions held by other players: map id, holder, banner.
+    private const int Regions = 10;
+    private const int RegionMoney = 500;
+    private static readonly int[] HeldRegions = { 3 };
+    private static readonly string[] HeldBanners = { "董" };
+
+    private partial class Account
+    {
+        /// <summary>The regions collected today.</summary>
+        public HashSet<int> Collected = new HashSet<int>();
+    }
+
     private void AnswerWorld(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        switch (type)
+        {
+            case 65:
+                Collect((WorldCollectRequest)request, account, replies);
+                break;
+        }
+    }
+
+    /// <summary>Collect type 3: every region's state; 0: a region's yield; 2: a locked region.</summary>
+    private void Collect(WorldCollectRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        WorldCollectListResponse list = new WorldCollectListResponse();
+        list.CollectType = request.CollectType;
+        list.WorldCollectList = new List<WorldCollectResponse>();
+        if (request.CollectType == 3)
+        {
+            for (int id = 1; id <= Regions; id++)
+            {
+                list.WorldCollectList.Add(Region(account, id));
+            }
+        }
+        else if (request.CollectType == 0)
+        {
+            WorldCollectResponse region = Region(account, request.MapID);
+            if (region.Money == 0)
+            {
+                Warn(replies, "该地区没有可采集的资源");
+                return;
+            }
+            account.Collected.Add(request.MapID);
+            account.Player.Money += region.Money;
+            Changed(replies, Property.money, account.Player.Money);
+            list.WorldCollectList.Add(region);
+        }
+        else
+        {
+            Warn(replies, "该地区尚未解锁");
+            return;
+        }
+        Add(replies, Protocol.ResType_WorldCollectList, list);
+    }
+
+    private static WorldCollectResponse Region(Account account, int id)
+    {
+        WorldCollectResponse region = new WorldCollectResponse();
+        region.MapID = id;
+        int held = System.Array.IndexOf(HeldRegions, id);
+        if (held >= 0)
+        {
+            region.User_id = 1;
+            region.Banner_name = HeldBanners[held];
+            region.Banner_icon = 1;
+        }
+        else if (id < account.Player.Map_id && !account.Collected.Contains(id))
+        {
+            region.Money = RegionMoney;
+        }
+        return region;
     }
 }

@@ -17,6 +17,7 @@
 //                      keeps it in the tree, its scripts filled as here
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
+//   child3.line        such a line for the fourth child of array field "child" alone
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
 //                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
@@ -180,7 +181,7 @@ namespace UnityEngine
                         Type et = ft.GetElementType();
                         if (!Fillable(et)) n = 0;
                         Array a = Array.CreateInstance(et, n);
-                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, s), i);
+                        for (int i = 0; i < n; i++) a.SetValue(Fill(script.gameObject, f.Name + i, et, Nth(s, specs, f.Name + i)), i);
                         f.SetValue(script, a);
                     }
                     else if (ft.IsGenericType)
@@ -198,6 +199,17 @@ namespace UnityEngine
                 Type first = child.Value.used || child.Value.cls == null ? null : TypeFinder.ByName(child.Value.cls[0], typeof(Component));
                 if (first != null) Fill(script.gameObject, child.Key, first, child.Value);
             }
+        }
+
+        // An array's child "field<i>" also takes the "field<i>.line" lines (after the "field.line" ones).
+        static Spec Nth(Spec s, Dictionary<string, Spec> specs, string name)
+        {
+            Spec own;
+            if (!specs.TryGetValue(name, out own)) return s;
+            Spec m = new Spec { count = s.count, cls = s.cls, values = s.values };
+            m.sub.AddRange(s.sub);
+            m.sub.AddRange(own.sub);
+            return m;
         }
 
         // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
@@ -267,13 +279,13 @@ namespace UnityEngine
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
-            // the other scripts take the "." and ".." lines for their fields
+            // the other scripts take the "." and ".." lines for their fields, and "field = value" lines for value fields the first has not
             foreach (Component extra in extras)
                 foreach (string line in s.sub)
                 {
                     string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
-                    if (f != null) Ref(extra, f, p);
+                    if (f != null && !Ref(extra, f, p) && p[1] == "=" && !typeof(Object).IsAssignableFrom(f.FieldType) && script.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) f.SetValue(extra, Values(p, f.FieldType));
                 }
             return script;
         }

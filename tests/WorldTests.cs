@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+
+// The world's jobs (55-62) through the host as the user types them, against the server stand-in:
+// the game started once for the class, in the main city with a new player.
+[Collection("SocketClient")]
+public class WorldTests : IClassFixture<GameFixture>
+{
+	private const string Map = "ConquerMapViewScript(Clone)/";
+	private readonly GameFixture game;
+
+	public WorldTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	[Fact]
+	public void TheConquestMapShowsTheHeldRegionsAndALockedStrongholdItsPreview()
+	{
+		game.Run("click MainViewScript(Clone)/OnWord");
+		// the regions' state from the stand-in: the third is held by another player
+		Assert.Equal("董", game.Text(Map + "conquerMaps2/banner/labelBannerName"));
+		Assert.Null(game.Text(Map + "conquerMaps1/banner/labelBannerName"));
+		// the second region is locked and has a stronghold: its preview, no entering yet
+		game.Run("click " + Map + "conquerMaps1");
+		Assert.Equal("虎牢关", game.Text("NewConquerMapViewScript(Clone)/labelTitle"));
+		Assert.Equal("吕布", game.Text("NewConquerMapViewScript(Clone)/labelPlayerName"));
+		Assert.Equal("铜钱+5000", game.Text("NewConquerMapViewScript(Clone)/objResourse"));
+		Assert.Null(Host.Find("NewConquerMapViewScript(Clone)/buttonEvent"));
+		game.Run("click NewConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("NewConquerMapViewScript(Clone)"));
+		game.Run("click " + Map + "OnBack");
+		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
+	}
+}
