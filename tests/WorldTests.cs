@@ -32,4 +32,27 @@ public class WorldTests : IClassFixture<GameFixture>
 		game.Run("click " + Map + "OnBack");
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
+
+	/// <summary>The challenge hub (fifth entry of the function menu), its first row: plunder players.</summary>
+	private void OpenPlunder()
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#5",
+			"click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#1");
+	}
+
+	[Fact]
+	public void PlunderFromTheChallengeHubShowsTheBannerAndKeepsTheSlogan()
+	{
+		const string Entrance = "PlunderEntranceViewer(Clone)";
+		OpenPlunder();
+		Assert.Equal("黄龙旗", game.Text(Entrance + "/banner/labelBannerName"));
+		Assert.Equal("0 / 100", game.Text(Entrance + "/banner/labelBannerIntegration"));
+		game.Run("input " + Entrance + " 勇往直前", "click " + Entrance + "/OnBack");
+		Assert.Null(Host.Find(Entrance));
+		// opened again, the slogan is the one the server kept
+		OpenPlunder();
+		Assert.Equal("勇往直前", Host.Find(Entrance).GetComponent<UILabel>().text);
+		game.Run("click " + Entrance + "/OnBack");
+		Assert.Null(Host.Find(Entrance));
+	}
 }

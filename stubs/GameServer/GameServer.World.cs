@@ -15,10 +15,20 @@ public partial class GameServer
     private static readonly int[] HeldRegions = { 3 };
     private static readonly string[] HeldBanners = { "董" };
 
+    // The plunder banners, one level each: name, flag, the plunder score that raises it to the next.
+    private static readonly string[] BannerNames = { "黄龙旗", "青龙旗" };
+    private static readonly int[] BannerScores = { 100, 300 };
+
     private partial class Account
     {
         /// <summary>The regions collected today.</summary>
         public HashSet<int> Collected = new HashSet<int>();
+        /// <summary>The plunder banner's level (a place in BannerNames), its slogan, the plunders' log
+        /// and the money they brought.</summary>
+        public int Banner;
+        public string Slogan = "";
+        public List<string> PlunderLog = new List<string>();
+        public int PlunderMoney;
     }
 
     private void AnswerWorld(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -27,6 +37,12 @@ public partial class GameServer
         {
             case 65:
                 Collect((WorldCollectRequest)request, account, replies);
+                break;
+            case 87:
+                if (request is NewPlunderRequest)
+                {
+                    Plunder((NewPlunderRequest)request, account, replies);
+                }
                 break;
         }
     }
@@ -81,5 +97,41 @@ public partial class GameServer
             region.Money = RegionMoney;
         }
         return region;
+    }
+
+    /// <summary>Plunder type 0: the player's banner, gains, log and slogan; 1: a new slogan.</summary>
+    private void Plunder(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (request.Type)
+        {
+            case 0:
+                break;
+            case 1:
+                account.Slogan = request.Slogan;
+                break;
+            default:
+                return;
+        }
+        NewPlunderResponse entrance = new NewPlunderResponse();
+        entrance.Banner = Banner(account.Banner);
+        if (account.Banner + 1 < BannerNames.Length)
+        {
+            entrance.Next_banner = Banner(account.Banner + 1);
+        }
+        entrance.Money = account.PlunderMoney;
+        entrance.Plunder_log = account.PlunderLog;
+        entrance.Slogan = account.Slogan;
+        Add(replies, Protocol.ResType_NewPlunder, entrance);
+    }
+
+    private static BannerResponse Banner(int level)
+    {
+        BannerResponse banner = new BannerResponse();
+        banner.Banner_name = BannerNames[level];
+        banner.Banner_flag = BannerNames[level].Substring(0, 1);
+        banner.Banner_icon = level + 1;
+        banner.Upgrade_score = BannerScores[level];
+        banner.AttributeMap = new Dictionary<byte, int>();
+        return banner;
     }
 }

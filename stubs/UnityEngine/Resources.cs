@@ -275,19 +275,24 @@ namespace UnityEngine
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
                 else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
-            if (type == typeof(GameObject)) return g;
+            if (type == typeof(GameObject)) { if (extras.Count > 0) Extras(g.GetComponent(first), extras, s.sub); return g; }
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
-            // the other scripts take the "." and ".." lines for their fields, and "field = value" lines for value fields the first has not
+            Extras(script, extras, s == null ? new List<string>() : s.sub);
+            return script;
+        }
+
+        // The other scripts take the "." and ".." lines for their fields, and "field = value" lines for value fields the first has not.
+        static void Extras(Component script, List<Component> extras, List<string> sub)
+        {
             foreach (Component extra in extras)
-                foreach (string line in s.sub)
+                foreach (string line in sub)
                 {
                     string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
                     if (f != null && !Ref(extra, f, p) && p[1] == "=" && !typeof(Object).IsAssignableFrom(f.FieldType) && script.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) f.SetValue(extra, Values(p, f.FieldType));
                 }
-            return script;
         }
     }
 
