@@ -55,4 +55,23 @@ public class WorldTests : IClassFixture<GameFixture>
 		game.Run("click " + Entrance + "/OnBack");
 		Assert.Null(Host.Find(Entrance));
 	}
+
+	[Fact]
+	public void PlunderShowsAPlayerToPlunderWithHisRegionsAndTheNextOne()
+	{
+		const string View = "PlunderMapView(Clone)/";
+		OpenPlunder();
+		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration");
+		Assert.Equal("张飞", game.Text(View + "enemy/labelName"));
+		Assert.Equal("800", game.Text(View + "enemy/labelForce"));
+		// his regions from the third: money on the third, another player's banner on the fourth
+		Assert.Equal("10084", Host.Find(View + "mapGroups0/mapItems2/flag/spriteCollectionFlag").GetComponent<UISprite>().spriteName);
+		Assert.Equal("董", game.Text(View + "mapGroups0/mapItems3/banner/labelBannerName"));
+		// the next player, once the clouds have passed
+		game.Run("click " + View + "OnNext");
+		Assert.True(Host.RunUntil(() => game.Text(View + "enemy/labelName") == "马超", 5f), GameFixture.Screen());
+		Assert.Equal("LV[FFFFFF]15", game.Text(View + "enemy/labelLevel"));
+		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("PlunderMapView(Clone)"));
+	}
 }

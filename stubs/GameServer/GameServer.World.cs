@@ -19,6 +19,13 @@ public partial class GameServer
     private static readonly string[] BannerNames = { "黄龙旗", "青龙旗" };
     private static readonly int[] BannerScores = { 100, 300 };
 
+    // The players to plunder: id, name, level, fighting capacity; each holds regions 3 to 5 of his
+    // map, the first yielding money, the second held by another player's banner, the third food.
+    private static readonly int[] TargetIds = { 20001, 20002, 20003 };
+    private static readonly string[] TargetNames = { "张飞", "马超", "黄忠" };
+    private static readonly int[] TargetLevels = { 12, 15, 20 };
+    private static readonly int[] TargetFighting = { 800, 1500, 3000 };
+
     private partial class Account
     {
         /// <summary>The regions collected today.</summary>
@@ -99,7 +106,8 @@ public partial class GameServer
         return region;
     }
 
-    /// <summary>Plunder type 0: the player's banner, gains, log and slogan; 1: a new slogan.</summary>
+    /// <summary>Plunder type 0: the player's banner, gains, log and slogan; 1: a new slogan; 2: the
+    /// player to plunder after the one given (the first after none).</summary>
     private void Plunder(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         switch (request.Type)
@@ -109,6 +117,9 @@ public partial class GameServer
             case 1:
                 account.Slogan = request.Slogan;
                 break;
+            case 2:
+                Add(replies, Protocol.ResType_NewPlunderPlayer, Target((System.Array.IndexOf(TargetIds, request.User_id) + 1) % TargetIds.Length));
+                return;
             default:
                 return;
         }
@@ -133,5 +144,38 @@ public partial class GameServer
         banner.Upgrade_score = BannerScores[level];
         banner.AttributeMap = new Dictionary<byte, int>();
         return banner;
+    }
+
+    private static NewPlunderPlayerResponse Target(int index)
+    {
+        NewPlunderPlayerResponse target = new NewPlunderPlayerResponse();
+        target.User_id = TargetIds[index];
+        target.Name = TargetNames[index];
+        target.Level = TargetLevels[index];
+        target.Fighting = TargetFighting[index];
+        target.Image = index + 1;
+        target.Banner_icon = index + 1;
+        target.DungeonPlunder = new List<WorldCollectResponse>();
+        for (int id = 3; id <= 5; id++)
+        {
+            WorldCollectResponse region = new WorldCollectResponse();
+            region.MapID = id;
+            if (id == 3)
+            {
+                region.Money = 100 * TargetLevels[index];
+            }
+            else if (id == 4)
+            {
+                region.User_id = 1;
+                region.Banner_name = HeldBanners[0];
+                region.Banner_icon = 1;
+            }
+            else
+            {
+                region.Food = 50 * TargetLevels[index];
+            }
+            target.DungeonPlunder.Add(region);
+        }
+        return target;
     }
 }
