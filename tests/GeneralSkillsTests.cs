@@ -45,10 +45,10 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		string level = game.Text("KnowledgeViewScript(Clone)/labelLevels0");
 		int n = int.Parse(level.Substring(3, level.IndexOf('/') - 3));
 
-		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades0");
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrade1");
 		Assert.Equal("Lv." + (n + 1) + "/10", game.Text("KnowledgeViewScript(Clone)/labelLevels0"));
 
-		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrades2");
+		game.Run("click KnowledgeViewScript(Clone)/buttonUpgrade3");
 		Assert.Equal("政绩值不足", game.Dialog());
 		Assert.Equal("Lv.1/10", game.Text("KnowledgeViewScript(Clone)/labelLevels2"));
 		CloseDialog();
@@ -75,6 +75,15 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click StrategyViewScript(Clone)/stragtes1/OnLevelUp");
 		Assert.Equal("知识点不够，无法升级", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("1级", game.Text("StrategyViewScript(Clone)/stragtes1/labelLv"));
+
+		// knowledge bought with all the tokens (20, five knowledge each), then none are left to buy with
+		game.Run("click StrategyViewScript(Clone)/buttonToken");
+		Assert.Equal("花费[e2e2e2]20[-]军令，购买[71c800]100[-]知识", game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
+		game.Run("click TechniqueBuyViewScript(Clone)/OnBuy");
+		Assert.Equal((technique - 30 + 100).ToString(), game.Text("StrategyViewScript(Clone)/labelTechnique"));
+		game.Run("click StrategyViewScript(Clone)/buttonToken");
+		Assert.Equal("军令不足，无法兑换", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(game.Text("TechniqueBuyViewScript(Clone)/labelInfo"));
 		game.Run("click StrategyViewScript(Clone)/OnBack");
 		Assert.Null(game.Text("StrategyViewScript(Clone)/labelTechnique"));
 	}
@@ -99,19 +108,29 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void AnInvitedAdviserGoesToFightInPlaceOfTheOneWhoFought()
+	public void AnAdviserIsInvitedForHisSilverAndGoesToFight()
 	{
 		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)";
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
-		Assert.Equal("庞统", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
-		string fought = row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"";
-		string fighting = row + "/labelName \"庞统\"\n" + row + "/button/labelButtonName \"出战\"";
-		Assert.DoesNotContain(fought, GameFixture.Screen());
-		Assert.Contains(fighting, GameFixture.Screen());
+		Assert.Equal("司马懿", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+		Assert.Equal("邀请", game.Text("gridAdvisers/Adviser3Item(Clone)/button/labelButtonName"));
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 
 		game.Run("click gridAdvisers/Adviser3Item(Clone)/button");
-		Assert.Contains(fought, GameFixture.Screen());
-		Assert.DoesNotContain(fighting, GameFixture.Screen());
+		Assert.Equal("司马懿", game.Text("AdviserInfomationView(Clone)/labelName"));
+		Assert.Equal("银币5000", game.Text("AdviserInfomationView(Clone)/tableCondition/AdviserConditionItem(Clone)/label"));
+
+		game.Run("click AdviserInfomationView(Clone)/buttonGet");
+		Assert.Null(game.Text("AdviserInfomationView(Clone)/labelName"));
+		Assert.Equal("司马懿", game.Text("AdviserShowView(Clone)/labelName"));
+		Assert.Equal((money - 5000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Contains(row + "/labelName \"徐庶\"\n" + row + " click:", GameFixture.Screen());
+
+		// the invited one fights: he loses his button, the one who fought gets it back
+		game.Run("click AdviserShowView(Clone)/OnToFight");
+		Assert.Null(game.Text("AdviserShowView(Clone)/labelName"));
+		Assert.Contains(row + "/labelName \"徐庶\"\n" + row + "/button/labelButtonName \"出战\"", GameFixture.Screen());
+		Assert.DoesNotContain(row + "/labelName \"司马懿\"\n" + row + "/button", GameFixture.Screen());
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
 	}

@@ -16,6 +16,12 @@ public partial class GameServer
         /// <summary>Retrains so far, and the last retrain's new points (power, skill, magic) not yet kept.</summary>
         public int Retrains;
         public int[] Retrained;
+        /// <summary>The recruit screen's candidates, the one turned up (0: none), how many were drawn, the
+        /// player's jade and general souls.</summary>
+        public List<GeneralResponse> Candidates;
+        public int Picked, Draws, Jade, Souls;
+        /// <summary>The player's feats (trials take them).</summary>
+        public int Feats;
         /// <summary>The training sites (request 35).</summary>
         public List<PlayerTrainResponse> TrainSites;
     }
@@ -32,13 +38,40 @@ public partial class GameServer
                 GeneralListResponse generals = new GeneralListResponse();
                 generals.GeneralList = account.Generals;
                 Add(replies, Protocol.ResType_GeneralList, generals);
+                // the recruit screen's numbers, among the player's own (the client keeps only those it had on entering)
+                if (account.Player.AttributeList == null)
+                {
+                    account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
+                }
+                if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.recruitGeneralSize))
+                {
+                    foreach (Property property in new[] { Property.recruitGeneralSize, Property.recruit_money, Property.general_soul })
+                    {
+                        UpdatePlayerAttributeResponse number = new UpdatePlayerAttributeResponse();
+                        number.Attribute_id = (byte)property;
+                        number.Attribute_value = property == Property.recruitGeneralSize ? RecruitTeam : property == Property.recruit_money ? account.Jade : account.Souls;
+                        account.Player.AttributeList.Add(number);
+                    }
+                }
                 break;
             case 26:
                 RecruitGeneralRequest recruit = (RecruitGeneralRequest)request;
+                if (recruit.IsRecruit)
+                {
+                    Exchange(recruit.General_id, account, replies);
+                    break;
+                }
+                GeneralResponse dismissed = FindGeneral(account, recruit.General_id);
+                if (dismissed == null || dismissed.Cell < 9 || account.Generals.Count == 1)
+                {
+                    Warn(replies, dismissed == null ? "没有这个武将" : "上阵的武将不能解雇");
+                    break;
+                }
+                account.Generals.Remove(dismissed);
                 RecruitGeneralResponse recruited = new RecruitGeneralResponse();
                 recruited.General_id = recruit.General_id;
-                recruited.IsRecruit = recruit.IsRecruit;
-                recruited.IsSuccess = false;
+                recruited.IsRecruit = false;
+                recruited.IsSuccess = true;
                 Add(replies, Protocol.ResType_RecruitGeneral, recruited);
                 break;
             case 29:
@@ -50,10 +83,148 @@ public partial class GameServer
             case 35:
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
+            case 70:
+                Recruit((PlayerRecruitGeneralRequest)request, account, replies);
+                break;
             case 84:
                 Investiture((InvestitureRequest)request, account, replies);
                 break;
         }
+    }
+
+    /// <summary>The generals the recruit screen draws from; a recruit's price in silver; a new list's
+    /// price in jade or gold; how many generals a player may have.</summary>
+    private static readonly string[] Recruits = { "张飞", "赵云", "马超", "黄忠", "诸葛亮", "庞统", "魏延" };
+    private const int RecruitPrice = 1000, RecruitJade = 10, RecruitGold = 5, RecruitTeam = 5;
+
+    /// <summary>The generals offered for general souls (the exchange screen), and their price.</summary>
+    private static readonly string[] Exchanges = { "吕布", "貂蝉", "典韦" };
+    private const int ExchangeSouls = 10, DismissSouls = 10;
+
+    /// <summary>The exchange screen's generals, each with its price among its attributes.</summary>
+    private List<GeneralResponse> ExchangeList(Account account)
+    {
+        List<GeneralResponse> list = new List<GeneralResponse>();
+        for (int i = 0; i < Exchanges.Length; i++)
+        {
+            GeneralResponse offer = NewGeneral(account, 3001 + i, Exchanges[i], 255);
+            UpdateGeneralAttributeResponse price = new UpdateGeneralAttributeResponse();
+            price.General_id = offer.General_id;
+            price.Attribute_id = (byte)com.think.data.cache.general.GeneralAttributeType.exchangePrice;
+            price.Attribute_value = ExchangeSouls;
+            offer.AttributeList.Add(price);
+            list.Add(offer);
+        }
+        return list;
+    }
+
+    /// <summary>A general of the exchange screen joins the player for its general souls.</summary>
+    private void Exchange(int generalId, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse offer = ExchangeList(account).Find(g => g.General_id == generalId);
+        if (offer == null || FindGeneral(account, generalId) != null || account.Generals.Count >= RecruitTeam || account.Souls < ExchangeSouls)
+        {
+            Warn(replies, offer == null ? "没有这个武将" : FindGeneral(account, generalId) != null ? "已有这个武将" : account.Generals.Count >= RecruitTeam ? "武将数量已满" : "将魂不足");
+            return;
+        }
+        account.Souls -= ExchangeSouls;
+        Changed(replies, Property.general_soul, account.Souls);
+        account.Generals.Add(offer);
+        RecruitGeneralResponse joined = new RecruitGeneralResponse();
+        joined.General_id = offer.General_id;
+        joined.IsRecruit = true;
+        joined.IsSuccess = true;
+        joined.General = offer;
+        Add(replies, Protocol.ResType_RecruitGeneral, joined);
+    }
+
+    /// <summary>Request 70: type 0 the candidates, 1 new candidates (use type 1 jade, 2 gold), 2 the
+    /// card turned up, 3 it joins the player for its price, 4 it is sent away (for general souls), 5 the exchange
+    /// screen's generals, 6 one of them joins for general souls.</summary>
+    private void Recruit(PlayerRecruitGeneralRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Type >= 5)
+        {
+            if (request.Type == 6)
+            {
+                Exchange(request.General_id, account, replies);
+                return;
+            }
+            PlayerRecruitGeneralResponse offers = new PlayerRecruitGeneralResponse();
+            offers.Type = request.Type;
+            offers.GeneralList = ExchangeList(account);
+            Add(replies, Protocol.ResType_PlayerRecruitGeneral, offers);
+            return;
+        }
+        if (account.Candidates == null || request.Type == 1)
+        {
+            if (request.Type == 1 && request.Use_type == 1 && account.Jade < RecruitJade)
+            {
+                Warn(replies, "玉石不足");
+                return;
+            }
+            if (request.Type == 1 && request.Use_type != 1 && !Pay(account, replies, RecruitGold, 0))
+            {
+                return;
+            }
+            account.Jade -= request.Type == 1 && request.Use_type == 1 ? RecruitJade : 0;
+            account.Candidates = new List<GeneralResponse>();
+            for (int i = 0; i < 5; i++)
+            {
+                int kind = (account.Draws++ % Recruits.Length);
+                GeneralResponse candidate = NewGeneral(account, 2001 + kind, Recruits[kind], 255);
+                candidate.Recruit_price = RecruitPrice;
+                account.Candidates.Add(candidate);
+            }
+            account.Picked = 0;
+        }
+        GeneralResponse picked = account.Candidates.Find(g => g.General_id == account.Picked);
+        if (request.Type == 2 && picked == null)
+        {
+            picked = account.Candidates[account.Draws % account.Candidates.Count];
+            account.Picked = picked.General_id;
+        }
+        else if (request.Type == 3 || request.Type == 4)
+        {
+            if (picked == null || picked.General_id != request.General_id)
+            {
+                Warn(replies, "请先点将");
+                return;
+            }
+            if (request.Type == 3 && (account.Generals.Count >= RecruitTeam || !Pay(account, replies, 0, picked.Recruit_price)))
+            {
+                if (account.Generals.Count >= RecruitTeam)
+                {
+                    Warn(replies, "武将数量已满");
+                }
+                return;
+            }
+            account.Candidates.Remove(picked);
+            if (request.Type == 4)
+            {
+                account.Souls += DismissSouls;
+                Changed(replies, Property.general_soul, account.Souls);
+            }
+            if (request.Type == 3)
+            {
+                account.Generals.Add(picked);
+                RecruitGeneralResponse joined = new RecruitGeneralResponse();
+                joined.General_id = picked.General_id;
+                joined.IsRecruit = true;
+                joined.IsSuccess = true;
+                joined.General = picked;
+                Add(replies, Protocol.ResType_RecruitGeneral, joined);
+            }
+        }
+        PlayerRecruitGeneralResponse answer = new PlayerRecruitGeneralResponse();
+        answer.Type = request.Type;
+        answer.GeneralList = account.Candidates;
+        answer.Recruit_state = request.Type >= 3 ? 2 : account.Picked != 0 ? 1 : 0;
+        answer.GeneralId = account.Picked;
+        answer.Refresh_consume = RecruitJade;
+        answer.Refresh_gold = RecruitGold;
+        Changed(replies, Property.recruit_money, account.Jade);
+        Add(replies, Protocol.ResType_PlayerRecruitGeneral, answer);
     }
 
     /// <summary>The investiture ranks; the next one asks for 25 plus 10 a rank of the general's
@@ -241,9 +412,44 @@ public partial class GameServer
         return account.Generals.Find(g => g.General_id == generalId);
     }
 
-    /// <summary>Request 29: type 0 asks for the formation, type 1 puts a general in a cell (255: out of it).</summary>
+    /// <summary>The trials a general passes one after the other, and the feats each asks for.</summary>
+    private static readonly string[] Trials = { "未试炼", "初级试炼", "中级试炼", "高级试炼" };
+    private const int TrialFeats = 10;
+
+    /// <summary>A general's trial: the one passed and the next (none after the last).</summary>
+    private static GeneralPeirasmosResponse Trial(int generalId, int passed)
+    {
+        GeneralPeirasmosResponse trial = new GeneralPeirasmosResponse();
+        trial.General_id = generalId;
+        trial.Peirasmos_id = passed;
+        trial.Peirasmos_name = Trials[passed];
+        trial.Add_hp = passed * 100;
+        trial.IsUpgrade = passed + 1 < Trials.Length;
+        trial.Next_peirasmos_name = trial.IsUpgrade ? Trials[passed + 1] : "";
+        trial.Next_add_hp = trial.IsUpgrade ? (passed + 1) * 100 : 0;
+        trial.Consume_feat = TrialFeats;
+        return trial;
+    }
+
+    /// <summary>Request 29: type 0 asks for the formation, type 1 puts a general in a cell (255: out of
+    /// it), type 2 the general passes its next trial for feats.</summary>
     private void Embattle(PlayerEmbattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type == 2)
+        {
+            GeneralResponse tried = FindGeneral(account, request.General_id);
+            if (tried == null || !tried.GeneralPeirasmos.IsUpgrade || account.Feats < TrialFeats)
+            {
+                Warn(replies, tried == null ? "没有这个武将" : !tried.GeneralPeirasmos.IsUpgrade ? "已完成全部试炼" : "功勋不足");
+                return;
+            }
+            account.Feats -= TrialFeats;
+            Changed(replies, Property.feat, account.Feats);
+            tried.GeneralPeirasmos = Trial(tried.General_id, tried.GeneralPeirasmos.Peirasmos_id + 1);
+            tried.AdvProp.MaxHp += 100;
+            Add(replies, Protocol.ResType_General, tried);
+            return;
+        }
         if (request.Type == 1)
         {
             GeneralResponse general = FindGeneral(account, request.General_id);
@@ -313,6 +519,7 @@ public partial class GameServer
         general.TacticsName = "";
         general.Tactics_intro = "";
         general.AttributeList = new List<UpdateGeneralAttributeResponse>();
+        general.GeneralPeirasmos = Trial(generalId, 0);
         return general;
     }
 
@@ -320,6 +527,8 @@ public partial class GameServer
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        // a new player's knowledge value (knowledge), knowledge points (strategies) and dragon souls
+        // (unique skills), set before entering sends the player
         if (!account.Player.__isset.knowledge_value)
         {
             account.Player.Knowledge_value = 100;
@@ -497,7 +706,7 @@ public partial class GameServer
     {
         if (account.Advisers == null)
         {
-            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(3, "司马懿", 0, 5000), Adviser(4, "诸葛亮", 0, 50000), Adviser(2, "庞统", 1, 0) };
+            account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(2, "庞统", 1, 0), Adviser(4, "诸葛亮", 0, 50000), Adviser(3, "司马懿", 0, 5000) };
         }
         ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
         if (request.Type != 0 && a == null)

@@ -1,6 +1,7 @@
 // Stand-in for the game's server, tasks: the part of GameServer (see GameServer.cs) that answers
 // the requests of quests, activities and awards (jobs 85-95).
 using System.Collections.Generic;
+using System.Linq;
 using com.think.data.cache.player;
 using com.think.io;
 using com.think.messages;
@@ -28,6 +29,12 @@ public partial class GameServer
         public int PeachLevel = 1, PeachLeft = 5, PeachInvited;
         /// <summary>Lucky wheel: the spins of the day.</summary>
         public int WheelSpins;
+        /// <summary>Dice: the rolls left today, the points of the roll not yet collected, the merit won.</summary>
+        public int DiceRolls = 3, Feat;
+        public List<int> DicePoints = new List<int>();
+        /// <summary>Prize wheel: the money spins left today, and what the player won on it.</summary>
+        public int PlateMoneySpins = 1;
+        public List<TurnplateRankingResponse> PlateWins = new List<TurnplateRankingResponse>();
     }
 
     private void AnswerTasks(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -36,12 +43,25 @@ public partial class GameServer
         {
             account.Quests = new List<QuestResponse> {
                 NewQuest(QUEST_SIGN, 0, 1, "每日签到", "签到一次", "80044", 0, 10),
-                NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0) };
+                NewQuest(102, 0, 1, "招贤纳士", "招募一名武将", "0", 1000, 0),
+                NewQuest(801, 8, 2, "登录有礼", "活动期间登录游戏即可领取", "0", 0, 30),
+                NewQuest(802, 8, 1, "冲级达人", "主公等级达到10级", "0", 5000, 0) };
             account.Awards = new List<AwardMenuResponse> { NewAward(1, "每日奖励"), NewAward(2, "新手礼包") };
         }
         switch (type)
         {
             case 6:
+                // the dice's and the prize wheel's numbers are among the player's extra attributes on entering
+                if (account.Player.AttributeList == null)
+                {
+                    account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
+                }
+                account.Player.AttributeList.RemoveAll(a => a.Attribute_id >= (byte)Property.feat && a.Attribute_id <= (byte)Property.gold_turnplate_num);
+                account.Player.AttributeList.Add(Attribute(Property.roll_num, account.DiceRolls));
+                account.Player.AttributeList.Add(Attribute(Property.roll_refresh_num, 0));
+                account.Player.AttributeList.Add(Attribute(Property.feat, account.Feat));
+                account.Player.AttributeList.Add(Attribute(Property.moeny_turnplate_num, account.PlateMoneySpins));
+                account.Player.AttributeList.Add(Attribute(Property.gold_turnplate_num, 0));
                 NotifyQuest(account, replies);
                 AwardMenuListResponse awards = new AwardMenuListResponse();
                 awards.AwardMenuList = account.Awards;
@@ -52,6 +72,12 @@ public partial class GameServer
                 break;
             case 76:
                 PickPeach(((PickPeachRequest)request).Type, account, replies);
+                break;
+            case 75:
+                RollDice(((RollDiceRequest)request).Type, account, replies);
+                break;
+            case 78:
+                Turnplate(((TurnplateRequest)request).Type, account, replies);
                 break;
             case 91:
                 SpinWheel(((TurntableRequest)request).ReqType, account, replies);
@@ -475,7 +501,7 @@ public partial class GameServer
     }
 
     private const int WHEEL_SPINS = 1;
-    private static readonly System.Random wheel = new System.Random();
+    private static readonly System.Random luck = new System.Random();
 
     // TurntableRequest.ReqType: 0 the wheel, 1 a spin: one of the 8 sectors, sector k gives 100k money
     private static void SpinWheel(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -490,7 +516,7 @@ public partial class GameServer
                 return;
             }
             account.WheelSpins++;
-            answer.Resualt = wheel.Next(1, 9);
+            answer.Resualt = luck.Next(1, 9);
             account.Player.Money += 100 * answer.Resualt;
             Changed(replies, Property.money, account.Player.Money);
         }
@@ -505,5 +531,163 @@ public partial class GameServer
         answer.Times = account.WheelSpins;
         answer.MaxTimes = WHEEL_SPINS;
         Add(replies, Protocol.ResType_TurntableAward, answer);
+    }
+
+    private const int DICE_REROLL_GOLD = 500;
+
+    // RollDiceRequest.Type: 0 the state, 1 roll six dice, 2 collect the roll's award, 3 roll again
+    // those below six for gold. A die's point is 0-5 (5: a six); the award is 100 money and 10 merit a point.
+    private static void RollDice(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<int> points = account.DicePoints;
+        switch (type)
+        {
+            case 1:
+                if (account.DiceRolls == 0 || points.Count > 0)
+                {
+                    Warn(replies, "今日掷骰次数已用完");
+                    return;
+                }
+                account.DiceRolls--;
+                for (int i = 0; i < 6; i++)
+                {
+                    points.Add(luck.Next(0, 6));
+                }
+                break;
+            case 2:
+                if (points.Count == 0)
+                {
+                    Warn(replies, "请先掷骰子");
+                    return;
+                }
+                int sum = points.Sum() + points.Count;
+                account.Player.Money += 100 * sum;
+                account.Feat += 10 * sum;
+                Changed(replies, Property.money, account.Player.Money);
+                Changed(replies, Property.feat, account.Feat);
+                points.Clear();
+                break;
+            case 3:
+                if (points.Count == 0 || !Pay(account, replies, DICE_REROLL_GOLD, 0))
+                {
+                    return;
+                }
+                for (int i = 0; i < points.Count; i++)
+                {
+                    points[i] = points[i] == 5 ? 5 : luck.Next(0, 6);
+                }
+                break;
+        }
+        Changed(replies, Property.roll_num, account.DiceRolls);
+        Changed(replies, Property.roll_refresh_num, 0);
+        Changed(replies, Property.feat, account.Feat);
+        RollDiceResponse dice = new RollDiceResponse();
+        dice.RollPoints = new List<int>(points);
+        dice.Consume_gold = DICE_REROLL_GOLD;
+        if (points.Count > 0)
+        {
+            int sum = points.Sum() + points.Count;
+            dice.Award = new List<ResourceResponse> { DiceAward(1, 100 * sum), DiceAward(12, 10 * sum) };
+        }
+        Add(replies, Protocol.ResType_RollDice, dice);
+    }
+
+    private static UpdatePlayerAttributeResponse Attribute(Property property, int value)
+    {
+        UpdatePlayerAttributeResponse attribute = new UpdatePlayerAttributeResponse();
+        attribute.Attribute_id = (byte)property;
+        attribute.Attribute_value = value;
+        return attribute;
+    }
+
+    private static ResourceResponse DiceAward(byte type, int num)
+    {
+        ResourceResponse award = new ResourceResponse();
+        award.Type = type;
+        award.Num = num;
+        award.Resource = "";
+        return award;
+    }
+
+    private const int PLATE_MONEY = 1000, PLATE_GOLD = 300;
+    private int plateMoneyPond = 100000;
+
+    // TurnplateRequest.Type: 0 the wheel, 1 and 2 its two rankings, 3 a spin (money while the day's
+    // money spins last, else gold): sector k (0-7) gives 500(k+1) money
+    private void Turnplate(byte type, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (type == 1 || type == 2)
+        {
+            Add(replies, Protocol.ResType_Turnplate_Ranking, PlateRanking(type, account));
+            return;
+        }
+        TurnplateResponse plate = new TurnplateResponse();
+        if (type == 3)
+        {
+            bool byMoney = account.PlateMoneySpins > 0;
+            if (!Pay(account, replies, byMoney ? 0 : PLATE_GOLD, byMoney ? PLATE_MONEY : 0))
+            {
+                return;
+            }
+            if (byMoney)
+            {
+                account.PlateMoneySpins--;
+                plateMoneyPond += PLATE_MONEY;
+                Changed(replies, Property.moeny_turnplate_num, account.PlateMoneySpins);
+            }
+            plate.Id = luck.Next(0, 8);
+            int won = 500 * (plate.Id + 1);
+            account.Player.Money += won;
+            Changed(replies, Property.money, account.Player.Money);
+            TurnplateRankingResponse win = new TurnplateRankingResponse();
+            win.Ranking_id = account.PlateWins.Count + 1;
+            win.Name = account.Player.UserName;
+            win.Num = won;
+            win.Award_type = "铜钱";
+            account.PlateWins.Add(win);
+        }
+        else
+        {
+            plate.Money_consume = PLATE_MONEY;
+            plate.Gold_consume = PLATE_GOLD;
+            plate.Award = new List<TurnplateResourceResponse>();
+            for (int k = 0; k < 8; k++)
+            {
+                TurnplateResourceResponse sector = new TurnplateResourceResponse();
+                sector.Type = 1;
+                sector.Icon = k + 1;
+                sector.Num = 500 * (k + 1);
+                sector.Resource = "";
+                plate.Award.Add(sector);
+            }
+            plate.Turnplate_ranking = PlateRanking(0, account);
+        }
+        plate.Moeny_pond = plateMoneyPond;
+        plate.Gold_pond = 5000;
+        Add(replies, Protocol.ResType_Turnplate, plate);
+    }
+
+    /// <summary>The wheel's rankings: 0 the latest gold winners, 1 the gold ranking, 2 the player's prizes.</summary>
+    private static TurnplateRankingListResponse PlateRanking(byte type, Account account)
+    {
+        TurnplateRankingListResponse ranking = new TurnplateRankingListResponse();
+        ranking.Ranking_type = type;
+        ranking.Ranking_list = new List<TurnplateRankingResponse>();
+        if (type == 2)
+        {
+            ranking.Ranking_list.AddRange(account.PlateWins);
+            return ranking;
+        }
+        string[] names = { "赵云", "马超", "黄忠" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            TurnplateRankingResponse r = new TurnplateRankingResponse();
+            r.Ranking_id = i + 1;
+            r.Name = names[i];
+            r.Num = 3000 - 1000 * i;
+            r.Award_type = "元宝";
+            ranking.Ranking_list.Add(r);
+        }
+        return ranking;
     }
 }
