@@ -20,7 +20,7 @@
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   child3.line        such a line for the fourth child of array field "child" alone
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
-//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent)
+//                      these scripts, its fields set by "name.line" lines (a button and its keyEvent);
 //                      under a Transform field ("field.name Class1 ..."), a child of that field's object
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
