@@ -33,11 +33,10 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 
-	/// <summary>The challenge hub (fifth entry of the function menu), its first row: plunder players.</summary>
+	/// <summary>The challenge hub (the top bar's last button, the function opened last), its first row: plunder players.</summary>
 	private void OpenPlunder()
 	{
-		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#5",
-			"click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#1");
+		game.Run("click MainUI(Clone)/topButtons4", "click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#1");
 	}
 
 	[Fact]
