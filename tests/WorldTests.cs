@@ -73,4 +73,57 @@ public class WorldTests : IClassFixture<GameFixture>
 		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
 		Assert.Null(Host.Find("PlunderMapView(Clone)"));
 	}
+
+	/// <summary>The challenge hub's fourth row: the state treasury.</summary>
+	private void OpenTreasury()
+	{
+		game.Run("click MainUI(Clone)/topButtons4", "click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#4");
+	}
+
+	[Fact]
+	public void TheTreasuryGivesEachResourceOnceAndThenWaits()
+	{
+		const string Row = "GuoKuViewer(Clone)/gridResource/GuoKuItemView(Clone)";
+		OpenTreasury();
+		Assert.Equal("铜钱", game.Text(Row + "#1/labelResourceName"));
+		Assert.Equal("3000", game.Text(Row + "#1/labelResourceSum"));
+		Assert.Equal("[ffffff]可领取", game.Text(Row + "#1/labelCDTime"));
+		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Row + "#1/OnGather");
+		Assert.Equal(money + 3000, int.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		// taken: the rows wait for the next time; taking it again is the client's own refusal
+		Assert.NotEqual("[ffffff]可领取", game.Text(Row + "#1/labelCDTime"));
+		Assert.Equal("[ffffff]可领取", game.Text(Row + "#2/labelCDTime"));
+		game.Run("click " + Row + "#1/OnGather");
+		Assert.Equal(money + 3000, int.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		game.Run("click GuoKuViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("GuoKuViewer(Clone)"));
+	}
+
+	[Fact]
+	public void ARaidFromTheTreasuryFightsAPlayerForHisResourceAndTheNextWaits()
+	{
+		OpenTreasury();
+		game.Run("click GuoKuViewer(Clone)/gridResource/GuoKuItemView(Clone)#2/OnAttack");
+		Assert.Equal("粮食", game.Text("PlunderViewer(Clone)/labelResourceType"));
+		Assert.Equal("张飞", game.Text("PlunderViewer(Clone)/players0/labelName"));
+		Assert.Equal("600", game.Text("PlunderViewer(Clone)/players0/labelResourceSum"));
+		game.Run("click PlunderViewer(Clone)/players0/OnPlunder");
+		Assert.True(Host.RunUntil(() => game.Text("FightQueueScript(Clone)/targetLabel") == "张飞", 10f), GameFixture.Screen());
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightVictory/labelItem0") == "600", 10f), GameFixture.Screen());
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		// the next raid waits: the client's own message; once it has passed, a refresh brings other players
+		game.Run("click PlunderViewer(Clone)/OnFresh");
+		Assert.Equal("攻击时间未到", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		Assert.True(Host.RunUntil(() => game.Text("PlunderViewer(Clone)/labelCDTime") == "00:00", 15f), GameFixture.Screen());
+		game.Run("click PlunderViewer(Clone)/OnFresh");
+		Assert.True(Host.RunUntil(() => game.Text("PlunderViewer(Clone)/players0/labelName") == "马超", 5f), GameFixture.Screen());
+		// its way back is the conquest map (whose own way back leads to it again)
+		game.Run("click GuoKuViewer(Clone)/OnBack", "click PlunderViewer(Clone)/OnBack");
+		Assert.NotNull(Host.Find("ConquerMapViewScript(Clone)"));
+		game.Run("click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("GuoKuViewer(Clone)"));
+	}
 }

@@ -26,8 +26,21 @@ public partial class GameServer
     private static readonly int[] TargetLevels = { 12, 15, 20 };
     private static readonly int[] TargetFighting = { 800, 1500, 3000 };
 
+    // The state treasury's resources (GuoKuItemView.R's types): type, amount a day, texture, icon, name.
+    private static readonly byte[] TreasuryTypes = { 1, 2 };
+    private static readonly int[] TreasuryAmounts = { 3000, 2000 };
+    private static readonly int[] TreasuryTextures = { 10033, 10034 };
+    private static readonly int[] TreasuryIcons = { 10084, 10077 };
+    private static readonly string[] TreasuryNames = { "铜钱", "粮食" };
+    private const int TreasuryWait = 3600;
+    private const byte RaidCdType = 13;
+    private const int RaidWait = 10;
+
     private partial class Account
     {
+        /// <summary>The treasury's resources taken today, by type; the raid targets' first row.</summary>
+        public HashSet<byte> TreasuryTaken = new HashSet<byte>();
+        public int RaidFirst;
         /// <summary>The regions collected today.</summary>
         public HashSet<int> Collected = new HashSet<int>();
         /// <summary>The plunder banner's level (a place in BannerNames), its slogan, the plunders' log
@@ -44,6 +57,9 @@ public partial class GameServer
         {
             case 65:
                 Collect((WorldCollectRequest)request, account, replies);
+                break;
+            case 66:
+                Treasury((PlayerTreasuryRequest)request, account, replies);
                 break;
             case 87:
                 if (request is NewPlunderRequest)
@@ -176,6 +192,100 @@ public partial class GameServer
             }
             target.DungeonPlunder.Add(region);
         }
+        return target;
+    }
+
+    /// <summary>Treasury type 0: its resources; 2: a resource taken; 1 and 4 (refresh): the players to
+    /// raid for a resource; 3: a raid on one of them (a fight, his resource when won).</summary>
+    private void Treasury(PlayerTreasuryRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int kind = System.Array.IndexOf(TreasuryTypes, request.Resource_type);
+        switch (request.Type)
+        {
+            case 0:
+                break;
+            case 2:
+                if (kind < 0 || !account.TreasuryTaken.Add(request.Resource_type))
+                {
+                    Warn(replies, "今日已领取");
+                    return;
+                }
+                account.Player.Money += kind == 0 ? TreasuryAmounts[kind] : 0;
+                account.Player.PlayerResources.Food += kind == 1 ? TreasuryAmounts[kind] : 0;
+                Changed(replies, Property.money, account.Player.Money);
+                Changed(replies, Property.food, account.Player.PlayerResources.Food);
+                break;
+            case 1:
+            case 4:
+                account.RaidFirst += request.Type == 4 ? 1 : 0;
+                PlayerTreasuryResponse raid = new PlayerTreasuryResponse();
+                raid.PlayerList = new List<PlunderPlayerResponse>();
+                for (int i = 0; i < TargetIds.Length; i++)
+                {
+                    raid.PlayerList.Add(RaidTarget((account.RaidFirst + i) % TargetIds.Length, request.Resource_type));
+                }
+                Add(replies, Protocol.ResType_PlayerTreasury, raid);
+                return;
+            case 3:
+                int target = System.Array.IndexOf(TargetIds, request.User_id);
+                if (target < 0 || kind < 0)
+                {
+                    Warn(replies, "该玩家不存在");
+                    return;
+                }
+                PlunderPlayerResponse raided = RaidTarget(target, request.Resource_type);
+                List<GeneralResponse> enemies = new List<GeneralResponse>();
+                enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
+                PlayerFightResponse fight = Fight(account, TargetNames[target], enemies);
+                if (fight.IsSucc)
+                {
+                    fight.Money = kind == 0 ? raided.Resource_num : 0;
+                    fight.Food = kind == 1 ? raided.Resource_num : 0;
+                    account.Player.Money += fight.Money;
+                    account.Player.PlayerResources.Food += fight.Food;
+                    Changed(replies, Property.money, account.Player.Money);
+                    Changed(replies, Property.food, account.Player.PlayerResources.Food);
+                }
+                SendFight(replies, fight);
+                // the next raid waits a little (the client's CD type 13)
+                CDTimeResponse wait = new CDTimeResponse();
+                wait.Id = RaidCdType;
+                wait.Type = RaidCdType;
+                wait.Name = "掠夺";
+                wait.CdTime = RaidWait;
+                Add(replies, Protocol.ResType_CdTime, wait);
+                return;
+            default:
+                return;
+        }
+        TreasuryResponse treasury = new TreasuryResponse();
+        treasury.Obtain_Time = account.TreasuryTaken.Count > 0 ? TreasuryWait : 0;
+        treasury.ListResource = new List<TreasuryResourceResponse>();
+        treasury.Plunder_log = new List<string>();
+        for (int i = 0; i < TreasuryTypes.Length; i++)
+        {
+            TreasuryResourceResponse resource = new TreasuryResourceResponse();
+            resource.Resource_type = TreasuryTypes[i];
+            resource.Resource_num = TreasuryAmounts[i];
+            resource.Is_receive = account.TreasuryTaken.Contains(TreasuryTypes[i]) ? 0 : 1;
+            resource.Id1 = TreasuryTextures[i];
+            resource.Id2 = TreasuryIcons[i];
+            resource.Id3 = TreasuryNames[i];
+            treasury.ListResource.Add(resource);
+        }
+        Add(replies, Protocol.ResType_Treasury, treasury);
+    }
+
+    private static PlunderPlayerResponse RaidTarget(int index, byte resourceType)
+    {
+        PlunderPlayerResponse target = new PlunderPlayerResponse();
+        target.User_id = TargetIds[index];
+        target.Name = TargetNames[index];
+        target.Level = TargetLevels[index];
+        target.Icon = index + 1;
+        target.Fighting_capacity = TargetFighting[index];
+        target.Resource_type = resourceType;
+        target.Resource_num = 50 * TargetLevels[index];
         return target;
     }
 }
