@@ -33,6 +33,17 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 
+	[Fact]
+	public void CollectingFromTheFunctionMenuWithNoRegionTakenIsRefused()
+	{
+		// the function menu's third row: collect every region's yield (request 65 type 1)
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#3");
+		Assert.Equal("没有可采集的资源", game.Dialog());
+		Assert.Equal(money, game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
+
 	/// <summary>The challenge hub (the top bar's last button, the function opened last), its first row: plunder players.</summary>
 	private void OpenPlunder()
 	{

@@ -14,6 +14,7 @@ public partial class GameServer
     private const int RegionMoney = 500;
     private static readonly int[] HeldRegions = { 3 };
     private static readonly string[] HeldBanners = { "董" };
+    private static readonly string[] CountyLords = { "曹操", "刘表", "袁绍", "孙权" };
 
     // The plunder banners, one level each: name, flag, the plunder score that raises it to the next.
     private static readonly string[] BannerNames = { "黄龙旗", "青龙旗" };
@@ -70,7 +71,8 @@ public partial class GameServer
         }
     }
 
-    /// <summary>Collect type 3: every region's state; 0: a region's yield; 2: a locked region.</summary>
+    /// <summary>Collect type 3: every region's state; 0: a region's yield, 1: all regions'; 2: a locked
+    /// region's introduction (its lord, its yield).</summary>
     private void Collect(WorldCollectRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         WorldCollectListResponse list = new WorldCollectListResponse();
@@ -83,22 +85,42 @@ public partial class GameServer
                 list.WorldCollectList.Add(Region(account, id));
             }
         }
-        else if (request.CollectType == 0)
+        else if (request.CollectType == 0 || request.CollectType == 1)
         {
-            WorldCollectResponse region = Region(account, request.MapID);
-            if (region.Money == 0)
+            // 0: one region's yield; 1: every region's
+            for (int id = 1; id <= Regions; id++)
             {
-                Warn(replies, "该地区没有可采集的资源");
+                WorldCollectResponse region = Region(account, id);
+                if (region.Money > 0 && (request.CollectType == 1 || id == request.MapID))
+                {
+                    list.WorldCollectList.Add(region);
+                    account.Collected.Add(id);
+                    account.Player.Money += region.Money;
+                }
+            }
+            if (list.WorldCollectList.Count == 0)
+            {
+                Warn(replies, "没有可采集的资源");
                 return;
             }
-            account.Collected.Add(request.MapID);
-            account.Player.Money += region.Money;
             Changed(replies, Property.money, account.Player.Money);
-            list.WorldCollectList.Add(region);
         }
         else
         {
-            Warn(replies, "该地区尚未解锁");
+            // 2: a region not yet taken, its introduction
+            WorldMapInfluenceResponse county = new WorldMapInfluenceResponse();
+            county.MapID = request.MapID;
+            county.Map_influence = CountyLords[request.MapID % CountyLords.Length];
+            county.Influence_info = "占领后每日产出铜钱" + RegionMoney;
+            county.Icon = request.MapID;
+            county.Image = request.MapID;
+            county.Resource = new ResourceListResponse();
+            county.Resource.ListResponse = new List<ResourceResponse>();
+            ResourceResponse reward = new ResourceResponse();
+            reward.Type = 1;
+            reward.Num = RegionMoney;
+            county.Resource.ListResponse.Add(reward);
+            Add(replies, Protocol.ResType_WorldMapInfluence, county);
             return;
         }
         Add(replies, Protocol.ResType_WorldCollectList, list);
