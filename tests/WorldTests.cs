@@ -77,12 +77,55 @@ public class WorldTests : IClassFixture<GameFixture>
 		// his regions from the third: money on the third, another player's banner on the fourth
 		Assert.Equal("10084", Host.Find(View + "mapGroups0/mapItems2/flag/spriteCollectionFlag").GetComponent<UISprite>().spriteName);
 		Assert.Equal("董", game.Text(View + "mapGroups0/mapItems3/banner/labelBannerName"));
-		// the next player, once the clouds have passed
+		// his third region won in a fight; holding it for gold costs more than the player has
+		WinRegion(View + "mapGroups0/mapItems2", "铜钱");
+		Assert.Equal("(120元宝)", game.Text("FightPlunder(Clone)/labelGold"));
+		game.Run("click FightPlunder(Clone)/buttonCoerce");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		// once the plunder's wait has passed, the next player, after the clouds
+		WaitPlunder(View);
 		game.Run("click " + View + "OnNext");
 		Assert.True(Host.RunUntil(() => game.Text(View + "enemy/labelName") == "马超", 5f), GameFixture.Screen());
 		Assert.Equal("LV[FFFFFF]15", game.Text(View + "enemy/labelLevel"));
 		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
 		Assert.Null(Host.Find("PlunderMapView(Clone)"));
+	}
+
+	[Fact]
+	public void APlunderedRegionHeldForItsSoulsBearsThePlayersBanner()
+	{
+		const string View = "PlunderMapView(Clone)/";
+		OpenPlunder();
+		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration");
+		Assert.Equal("张飞", game.Text(View + "enemy/labelName"));
+		WinRegion(View + "mapGroups0/mapItems4", "粮食");
+		Assert.Equal("12将魂", game.Text("FightPlunder(Clone)/labelJianghun1"));
+		game.Run("click FightPlunder(Clone)/buttonGarrison");
+		Assert.True(Host.RunUntil(() => game.Text(View + "labelCdTime") == "已占领", 10f), GameFixture.Screen());
+		Assert.Null(Host.Find(View + "mapGroups0/mapItems4/flag/spriteCollectionFlag"));
+		WaitPlunder(View);
+		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		// the entrance tells of it
+		OpenPlunder();
+		Assert.Equal("你掠夺了张飞的青州", game.Text("PlunderEntranceViewer(Clone)/plunderInfo/labelPlunderDetail"));
+		game.Run("click PlunderEntranceViewer(Clone)/OnBack");
+	}
+
+	/// <summary>A fight for the region, won, its result, then the choice to hold it.</summary>
+	private void WinRegion(string region, string resource)
+	{
+		game.Run("click " + region);
+		Assert.True(Host.RunUntil(() => game.Text("FightQueueScript(Clone)/targetLabel") != null, 10f), GameFixture.Screen());
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightVictory/labenItemName0") == resource, 10f), GameFixture.Screen());
+		game.Run("click FightResultItem(Clone)/buttonBack");
+	}
+
+	/// <summary>Waits out the plunder's wait (a raid or plunder of this or the next test needs it passed).</summary>
+	private void WaitPlunder(string view)
+	{
+		Assert.True(Host.RunUntil(() => game.Text(view + "labelPlunderCd") == "00:00", 15f), GameFixture.Screen());
 	}
 
 	/// <summary>The challenge hub's fourth row: the state treasury.</summary>

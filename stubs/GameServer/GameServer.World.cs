@@ -50,6 +50,9 @@ public partial class GameServer
         public string Slogan = "";
         public List<string> PlunderLog = new List<string>();
         public int PlunderMoney;
+        /// <summary>The region (map id) held in each plunder target's map, by target (the souls it brings
+        /// go to Souls, GameServer.Generals.cs).</summary>
+        public Dictionary<int, int> Occupied = new Dictionary<int, int>();
     }
 
     private void AnswerWorld(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -145,7 +148,8 @@ public partial class GameServer
     }
 
     /// <summary>Plunder type 0: the player's banner, gains, log and slogan; 1: a new slogan; 2: the
-    /// player to plunder after the one given (the first after none).</summary>
+    /// player to plunder after the one given (the first after none); 11: a fight for one of his
+    /// regions; 4 and 5: the won region held (5 for gold, more souls).</summary>
     private void Plunder(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         switch (request.Type)
@@ -156,7 +160,14 @@ public partial class GameServer
                 account.Slogan = request.Slogan;
                 break;
             case 2:
-                Add(replies, Protocol.ResType_NewPlunderPlayer, Target((System.Array.IndexOf(TargetIds, request.User_id) + 1) % TargetIds.Length));
+                Add(replies, Protocol.ResType_NewPlunderPlayer, Target(account, (System.Array.IndexOf(TargetIds, request.User_id) + 1) % TargetIds.Length));
+                return;
+            case 11:
+                PlunderFight(request, account, replies);
+                return;
+            case 4:
+            case 5:
+                Garrison(request, account, replies);
                 return;
             default:
                 return;
@@ -184,7 +195,70 @@ public partial class GameServer
         return banner;
     }
 
-    private static NewPlunderPlayerResponse Target(int index)
+    /// <summary>A fight with the target for his region: won, its yield and the choice to hold it
+    /// (PlunderGarrison); the next plunder waits as a raid does.</summary>
+    private void PlunderFight(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int target = System.Array.IndexOf(TargetIds, request.User_id);
+        WorldCollectResponse region = target < 0 ? null : Target(account, target).DungeonPlunder.Find(r => r.MapID == request.MapId);
+        if (region == null || region.User_id != 0)
+        {
+            Warn(replies, "该地区不可掠夺");
+            return;
+        }
+        List<GeneralResponse> enemies = new List<GeneralResponse>();
+        enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
+        PlayerFightResponse fight = Fight(account, TargetNames[target], enemies);
+        if (fight.IsSucc)
+        {
+            fight.Money = region.Money;
+            fight.Food = region.Food;
+            account.PlunderMoney += region.Money;
+            account.Player.Money += region.Money;
+            account.Player.PlayerResources.Food += region.Food;
+            Changed(replies, Property.money, account.Player.Money);
+            Changed(replies, Property.food, account.Player.PlayerResources.Food);
+            account.PlunderLog.Add("你掠夺了" + TargetNames[target] + "的" + Param.countyIntroduceName[request.MapId - 1]);
+            fight.PlunderGarrison = new PlunderGarrisonResponse();
+            fight.PlunderGarrison.MapId = request.MapId;
+            fight.PlunderGarrison.User_id = request.User_id;
+            fight.PlunderGarrison.General_soul = TargetLevels[target];
+            fight.PlunderGarrison.Coerce_general_soul = 2 * TargetLevels[target];
+            fight.PlunderGarrison.Consume_gold = 10 * TargetLevels[target];
+        }
+        SendFight(replies, fight);
+        CDTimeResponse wait = new CDTimeResponse();
+        wait.Id = RaidCdType;
+        wait.Type = RaidCdType;
+        wait.Name = "掠夺";
+        wait.CdTime = RaidWait;
+        Add(replies, Protocol.ResType_CdTime, wait);
+    }
+
+    /// <summary>The won region held under the player's banner, for its souls (type 5: twice, for gold).</summary>
+    private void Garrison(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int target = System.Array.IndexOf(TargetIds, request.User_id);
+        if (target < 0)
+        {
+            Warn(replies, "该玩家不存在");
+            return;
+        }
+        if (request.Type == 5 && !Pay(account, replies, 10 * TargetLevels[target], 0))
+        {
+            return;
+        }
+        account.Occupied[target] = request.MapId;
+        account.Souls += (request.Type == 5 ? 2 : 1) * TargetLevels[target];
+        Changed(replies, Property.general_soul, account.Souls);
+        Changed(replies, Property.banner_icon, account.Banner + 1);
+        UpdatePlayerAttributeResponse banner = new UpdatePlayerAttributeResponse();
+        banner.Attribute_id = (byte)Property.banner_name;
+        banner.Attribute_str = BannerNames[account.Banner].Substring(0, 1);
+        Add(replies, Protocol.ResType_UpdatePlayerAttribute, banner);
+    }
+
+    private NewPlunderPlayerResponse Target(Account account, int index)
     {
         NewPlunderPlayerResponse target = new NewPlunderPlayerResponse();
         target.User_id = TargetIds[index];
@@ -198,7 +272,14 @@ public partial class GameServer
         {
             WorldCollectResponse region = new WorldCollectResponse();
             region.MapID = id;
-            if (id == 3)
+            int held;
+            if (account.Occupied.TryGetValue(index, out held) && held == id)
+            {
+                region.User_id = account.Player.User_id;
+                region.Banner_name = BannerNames[account.Banner].Substring(0, 1);
+                region.Banner_icon = account.Banner + 1;
+            }
+            else if (id == 3)
             {
                 region.Money = 100 * TargetLevels[index];
             }
