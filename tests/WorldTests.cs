@@ -57,6 +57,12 @@ public class WorldTests : IClassFixture<GameFixture>
 		OpenPlunder();
 		Assert.Equal("黄龙旗", game.Text(Entrance + "/banner/labelBannerName"));
 		Assert.Equal("0 / 100", game.Text(Entrance + "/banner/labelBannerIntegration"));
+		// the banner's details: this one and the next
+		game.Run("click " + Entrance + "/banner/buttonBanner");
+		Assert.Equal("黄龙旗", game.Text("PlunderBannerVierew(Clone)/labelBannerName"));
+		Assert.Equal("青龙旗", game.Text("PlunderBannerVierew(Clone)/labelBannerNameNext"));
+		game.Run("click PlunderBannerVierew(Clone)/OnBack");
+		Assert.Null(Host.Find("PlunderBannerVierew(Clone)"));
 		game.Run("input " + Entrance + " 勇往直前", "click " + Entrance + "/OnBack");
 		Assert.Null(Host.Find(Entrance));
 		// opened again, the slogan is the one the server kept
