@@ -280,7 +280,7 @@ namespace UnityEngine
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);
                 else if (type == typeof(GameObject) && g.transform.parentT != null) FillFields(g.AddComponent(TypeFinder.ByName(c, typeof(Component))), s.sub);
                 else extras.Add(g.AddComponent(TypeFinder.ByName(c, typeof(Component))));
-            if (type == typeof(GameObject)) { if (extras.Count > 0) Extras(g.GetComponent(first), extras, s.sub); return g; }
+            if (type == typeof(GameObject)) { if (extras.Count > 0) Extras(g.GetComponent(first), extras, s.sub, false); return g; }
             // a Transform field's own children: "field.name Class1 ..." lines
             if (type == typeof(Transform) && s != null)
                 foreach (string[] p in s.sub.Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)))
@@ -288,19 +288,19 @@ namespace UnityEngine
             if (type == typeof(Transform)) return g.transform;
             Component script = g.AddComponent(first != null && type.IsAssignableFrom(first) ? first : type);
             if (s != null && (cls != null || s.sub.Count > 0)) FillFields(script, s.sub);
-            Extras(script, extras, s == null ? new List<string>() : s.sub);
+            Extras(script, extras, s == null ? new List<string>() : s.sub, true);
             return script;
         }
 
-        // The other scripts take the "." and ".." lines for their fields, and "field = value" lines for value fields the first has not.
-        static void Extras(Component script, List<Component> extras, List<string> sub)
+        // The other scripts take the "." and ".." lines for their fields (refs: not on a row template), and "field = value" lines for value fields the first has not.
+        static void Extras(Component script, List<Component> extras, List<string> sub, bool refs)
         {
             foreach (Component extra in extras)
                 foreach (string line in sub)
                 {
                     string[] p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     FieldInfo f = p.Length == 3 ? extra.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
-                    if (f != null && !Ref(extra, f, p) && p[1] == "=" && !typeof(Object).IsAssignableFrom(f.FieldType) && script.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) f.SetValue(extra, Values(p, f.FieldType));
+                    if (f != null && !(refs && Ref(extra, f, p)) && p[1] == "=" && p[2] != "." && p[2] != ".." && !typeof(Object).IsAssignableFrom(f.FieldType) && script.GetType().GetField(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) f.SetValue(extra, Values(p, f.FieldType));
                 }
         }
     }
