@@ -1,0 +1,273 @@
+using UnityEngine;
+using Xunit;
+
+// The country jobs (70-79) through the host as the user types them, from the main city of the
+// class's game: the country screen, its affairs, technology, store, election, officer arena and war.
+[Collection("SocketClient")]
+public class CountryTests : IClassFixture<GameFixture>
+{
+	private const string Detail = "CountryViewer(Clone)/transCountry/CountryDetail(Clone)";
+	private const string Info = Detail + "/panelCountry/CountryInfo(Clone)";
+
+	private readonly GameFixture game;
+
+	public CountryTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>Opens the country screen from the function list (前往攻城, the fifth entry); a player of
+	/// no country yet is offered the three and joins 魏国, the first.</summary>
+	private void OpenCountry()
+	{
+		if (Host.Find("AnnouncementViewer2(Clone)") != null)
+		{
+			game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		}
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#5");
+		if (Host.Find("CountryEntranceView(Clone)") != null)
+		{
+			Assert.Equal("[3]", "[" + Host.Find("CountryEntranceView(Clone)/spriteBanners0").GetComponent<UISprite>().spriteName + "]");
+			game.Run("click CountryEntranceView(Clone)/buttonCountry1", "click CountryEntranceView(Clone)/OnAccept");
+			Assert.True(Host.RunUntil(() => Host.Find(Info + "/labelCountryData") != null, 5f), GameFixture.Screen());
+			Host.Settle();
+			Assert.Equal("魏国", game.Text("MainUI(Clone)/labelGJ"));
+		}
+		Assert.True(Host.RunUntil(() => Host.Find(Info + "/labelCountryData") != null, 5f), GameFixture.Screen());
+		if (Host.Find("CountryAnnouncementViewer(Clone)") != null)
+		{
+			// the proclamation shows the first time the player's own country shows
+			Assert.Equal("魏国子民，同心协力，共图大业！", game.Text("CountryAnnouncementViewer(Clone)/labelAnnouncement"));
+			game.Run("click CountryAnnouncementViewer(Clone)/OnBack");
+		}
+	}
+
+	private void CloseCountry()
+	{
+		game.Run("click CountryViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("CountryViewer(Clone)"));
+	}
+
+	[Fact]
+	public void TheCountryScreenShowsTheCourtTakesAWorshipAndRefusesAChangeWithoutTheGold()
+	{
+		OpenCountry();
+		Assert.Equal("国战", game.Text(Detail + "/labelFightName"));
+		Assert.Equal("赵云", game.Text(Info + "/playerGuoWang/labelName1"));
+		Assert.Equal("国王", game.Text(Info + "/playerGuoWang/labelName2"));
+		Assert.Equal("貂蝉", game.Text(Info + "/playerChengXiang/labelName1"));
+		Assert.Equal("官员选举：每周日20点", game.Text(Detail + "/mElectiontimelbl"));
+
+		// worship the king: he answers, and the button is gone
+		Assert.True(Host.Find(Detail + "/functionButtons2").activeSelf);
+		game.Run("click " + Detail + "/functionButtons2");
+		Assert.NotNull(game.Text(Info + "/playerGuoWang/GeneralTalk(Clone)/labelTalk"));
+		Assert.Null(Host.Find(Detail + "/functionButtons2"));
+
+		// the next country: another court, its button offers the change, which costs more gold than a new player has
+		game.Run("click " + Detail + "/buttonNext");
+		Assert.True(Host.RunUntil(() => game.Text(Info + "/playerGuoWang/labelName1") == "貂蝉", 5f), GameFixture.Screen());
+		Assert.Equal("转国", game.Text(Detail + "/labelFightName"));
+		game.Run("click " + Detail + "/functionButtons0");
+		Assert.Equal("你确定要转投蜀国吗？转国会清空你的贡献！", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		Assert.Equal("魏国", game.Text("MainUI(Clone)/labelGJ"));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void AffairsShowTheProclamationAndTheRankingsAndTakeADonation()
+	{
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons3");
+		Assert.Equal("魏国子民，同心协力，共图大业！", game.Text("CountryAffairsViewer(Clone)/CountryAnnouncement(Clone)/labelAnnouncement"));
+		Assert.Equal("册封王后", game.Text("CountryAffairsViewer(Clone)/countryButtons0/labelButtonName"));
+		string treasury = game.Text("CountryAffairsViewer(Clone)/labelCountryResourse/target");
+
+		// the decrees are the king's: the script's own check
+		game.Run("click CountryAffairsViewer(Clone)/countryButtons0");
+		Assert.Equal("国王才能进行此操作!", game.Text("MoveUpAlphaTip(Clone)/label"));
+
+		// the country's contribution ranking, the player among the members
+		game.Run("click CountryAffairsViewer(Clone)/navipaneItems3");
+		Assert.True(Host.RunUntil(() => game.Text("CountryContribution(Clone)/grid/StandingRankDetailItem(Clone)#3/labelRanks0") == "3", 5f), GameFixture.Screen());
+		Assert.Equal("赵云", game.Text("CountryContribution(Clone)/grid/StandingRankDetailItem(Clone)#1/labelRanks2"));
+		Assert.Equal("捐献铜钱", game.Text("CountryAffairsViewer(Clone)/countryButtons0/labelButtonName"));
+
+		// a donation of 1000 money: the treasury and the player's contribution grow
+		string contribution = game.Text("CountryAffairsViewer(Clone)/playerResourse/labelPlayerResourse/target");
+		game.Run("click CountryAffairsViewer(Clone)/countryButtons0");
+		Assert.Equal("捐献1000铜钱", game.Text("CountryDonationViewer(Clone)/labelButtonMoneys0"));
+		Assert.Equal("贡献+10", game.Text("CountryDonationViewer(Clone)/labelPrices0"));
+		long money = long.Parse(game.Text("CountryDonationViewer(Clone)/labelMoney"));
+		game.Run("click CountryDonationViewer(Clone)/buttonDonation1");
+		Assert.Equal("捐献成功，贡献+10", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		Assert.Equal((money - 1000).ToString(), game.Text("CountryDonationViewer(Clone)/labelMoney"));
+		Assert.Equal((long.Parse(treasury) + 1000).ToString(), game.Text("CountryAffairsViewer(Clone)/labelCountryResourse/target"));
+		Assert.Equal((int.Parse(contribution) + 10).ToString(), game.Text("CountryAffairsViewer(Clone)/playerResourse/labelPlayerResourse/target"));
+		game.Run("click CountryDonationViewer(Clone)/OnBack");
+
+		// all the gold, 100, then 10 more than the player has left
+		game.Run("click CountryAffairsViewer(Clone)/countryButtons1", "click CountryDonationViewer(Clone)/buttonDonation3");
+		Assert.Equal("捐献成功，贡献+1000", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryDonationViewer(Clone)/buttonDonation1");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryDonationViewer(Clone)/OnBack", "click CountryAffairsViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("CountryAffairsViewer(Clone)"));
+		CloseCountry();
+	}
+
+	/// <summary>The lit stars of a technology row.</summary>
+	private static int Stars(string row)
+	{
+		int lit = 0;
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject star = Host.Find(row + "/technologyStar/stars" + i);
+			lit += star != null && star.GetComponent<UISprite>().spriteName == "10210" ? 1 : 0;
+		}
+		return lit;
+	}
+
+	[Fact]
+	public void TechnologyTakesAnInvestmentAndADevelopmentFromTheTreasuryAndRefusesOneBeyondIt()
+	{
+		const string Rows = "CountryTechnology(Clone)/grid/CountryTechnologyItem(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons3", "click CountryAffairsViewer(Clone)/navipaneItems2");
+		Assert.True(Host.RunUntil(() => game.Text(Rows + "#4/labelTechnologyName") == "商业", 5f), GameFixture.Screen());
+		Assert.Equal("农业", game.Text(Rows + "#1/labelTechnologyName"));
+		Assert.Equal("注资", game.Text(Rows + "#1/buttonPress/labelBtnBG"));
+		Assert.Equal("研发", game.Text(Rows + "#2/buttonPress/labelBtnBG"));
+		Assert.Null(Host.Find(Rows + "#4/buttonPress"));
+		long treasury = long.Parse(game.Text("CountryAffairsViewer(Clone)/labelCountryResourse/target"));
+
+		// an investment: a level more, its price off the treasury
+		int stars = Stars(Rows + "#1");
+		game.Run("click " + Rows + "#1/buttonPress");
+		Assert.Equal("你需要消耗[FFC000]10000[-]国库资源，确定吗？", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.Equal(stars + 1, Stars(Rows + "#1"));
+		Assert.Equal((treasury - 10000).ToString(), game.Text("CountryAffairsViewer(Clone)/labelCountryResourse/target"));
+
+		// a development at the top level: it runs for 30 minutes, which gold may speed up
+		game.Run("click " + Rows + "#2/buttonPress", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("加速", game.Text(Rows + "#2/buttonPress/labelBtnBG"));
+		Assert.Matches("^(30:00|29:5[0-9])$", game.Text(Rows + "#2/labelTechnologyTime"));
+
+		// the city wall costs more than the treasury holds
+		game.Run("click " + Rows + "#3/buttonPress", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("国库资源不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryAffairsViewer(Clone)/OnBack");
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheCountryStoreSellsForContributionAndRefusesWhatTheContributionDoesNotCover()
+	{
+		const string Rows = "CountryStore(Clone)/grid/CountryStoreItem(Clone)";
+		const string Contribution = "CountryAffairsViewer(Clone)/playerResourse/labelPlayerResourse/target";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons3", "click CountryAffairsViewer(Clone)/navipaneItems1");
+		Assert.True(Host.RunUntil(() => game.Text(Rows + "#2/labelName") == "虎符", 5f), GameFixture.Screen());
+		Assert.Equal("国家令牌", game.Text(Rows + "#1/labelName"));
+		Assert.Equal("10", game.Text(Rows + "#1/labelNowMoney"));
+		Assert.Equal("5000", game.Text(Rows + "#2/labelNowMoney"));
+
+		// 5000 contribution is more than the player has
+		game.Run("click " + Rows + "#2/buttonBuy");
+		Assert.Equal("购买虎符", game.Text("ShopNumBuyPanelScript(Clone)/mShopTitle"));
+		game.Run("click ShopNumBuyPanelScript(Clone)/mBuy1");
+		Assert.Equal("贡献不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// a donation earns 10, which buys one token
+		game.Run("click CountryAffairsViewer(Clone)/countryButtons0", "click CountryDonationViewer(Clone)/buttonDonation1",
+			"click MessageViewScript(Clone)/OnBack", "click CountryDonationViewer(Clone)/OnBack");
+		int contribution = int.Parse(game.Text(Contribution));
+		game.Run("click " + Rows + "#1/buttonBuy", "click ShopNumBuyPanelScript(Clone)/mBuy1");
+		Assert.Null(game.Dialog());
+		Assert.Equal((contribution - 10).ToString(), game.Text(Contribution));
+		game.Run("click CountryAffairsViewer(Clone)/OnBack");
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheElectionTakesOneVoteAndItsAward()
+	{
+		const string Rows = "CountryElectionViewer(Clone)/grid/CountryElectionPlayer(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons4");
+		Assert.Equal("魏王选举", game.Text("CountryElectionViewer(Clone)/labelTitle"));
+		Assert.Equal("赵云", game.Text(Rows + "#1/labelPlayerName"));
+		Assert.Equal("选我可获得30贡献", game.Text(Rows + "#2/labelAward"));
+		Assert.Equal("选我，国库充盈！", game.Text(Rows + "#2/labelDeclaration"));
+		Assert.Equal("投票", game.Text(Rows + "#2/buttonVote/labelButtonName"));
+		int votes = int.Parse(game.Text(Rows + "#2/labelPlayerVote/target"));
+
+		// one vote: the candidate's count grows, and every button says it is cast
+		game.Run("click " + Rows + "#2/buttonVote");
+		Assert.Equal((votes + 1).ToString(), game.Text(Rows + "#2/labelPlayerVote/target"));
+		Assert.Equal("已投票", game.Text(Rows + "#1/buttonVote/labelButtonName"));
+
+		// a second one is not sent (the script's own check)
+		game.Run("click " + Rows + "#1/buttonVote");
+		Assert.Equal("12", game.Text(Rows + "#1/labelPlayerVote/target"));
+		game.Run("click CountryElectionViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("CountryElectionViewer(Clone)"));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheOfficerArenaSeatsThePlayerInAVacantOfficeAndPutsAHeldOneToAFight()
+	{
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons1");
+		Assert.Equal("你当前没有官职", game.Text("OfficerArenaViewer(Clone)/labelSelfOfficeerInfo"));
+
+		// the lowest office is vacant: the player moves in
+		game.Run("click OfficerArenaViewer(Clone)/transOffice/office3");
+		Assert.Equal("虚位以待", game.Text("OfficerArenaPlayerViewer(Clone)/labelPlayerName"));
+		Assert.Equal("入驻", game.Text("OfficerArenaPlayerViewer(Clone)/buttonChallenge/labelButtonName"));
+		game.Run("click OfficerArenaPlayerViewer(Clone)/buttonChallenge");
+		Assert.Null(Host.Find("OfficerArenaPlayerViewer(Clone)"));
+		Assert.Equal("你当前的官职：偏将军，每日俸禄：银币1000", game.Text("OfficerArenaViewer(Clone)/labelSelfOfficeerInfo"));
+
+		// the highest is 赵云's: a fight that a new player's generals lose, the office stays his
+		game.Run("click OfficerArenaViewer(Clone)/transOffice/office1");
+		Assert.Equal("赵云", game.Text("OfficerArenaPlayerViewer(Clone)/labelPlayerName"));
+		Assert.Equal("挑战", game.Text("OfficerArenaPlayerViewer(Clone)/buttonChallenge/labelButtonName"));
+		game.Run("click OfficerArenaPlayerViewer(Clone)/buttonChallenge");
+		Assert.Equal("赵云", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+		Assert.Equal("你当前的官职：偏将军，每日俸禄：银币1000", game.Text("OfficerArenaViewer(Clone)/labelSelfOfficeerInfo"));
+		game.Run("click OfficerArenaViewer(Clone)/OnBack");
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheWarNoticeShowsTodaysBattlesAndRefusesEntryAfterTheLast()
+	{
+		const string Notice = "CountryFightNoticeViewer(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons0");
+		Assert.Equal("魏国进攻蜀国，每晚三场战役", game.Text(Notice + "/labelFightNotice"));
+		Assert.Equal("19:00-19:30", game.Text(Notice + "/fightInfos0/labelInfo"));
+		Assert.Equal("胜方：", game.Text(Notice + "/fightInfos0/labelInfo2"));
+		Assert.Equal("10", Host.Find(Notice + "/fightInfos0/spriteCountryBanner").GetComponent<UISprite>().spriteName);
+		Assert.Equal("08", Host.Find(Notice + "/fightInfos1/spriteCountryBanner").GetComponent<UISprite>().spriteName);
+		Assert.Equal("战平", game.Text(Notice + "/fightInfos2/labelInfo2"));
+		Assert.Equal("进入国战", game.Text(Notice + "/labelButton"));
+
+		// the last battle is fought: no entry today
+		game.Run("click " + Notice + "/buttonInput");
+		Assert.Equal("今日国战已结束", game.Dialog());
+		Assert.Null(Host.Find(Notice));
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		CloseCountry();
+	}
+}

@@ -1,0 +1,170 @@
+using UnityEngine;
+using Xunit;
+
+// Team battle, multiplayer rooms, tollgate, bloody battle, legion replay and boss fight (jobs 48-51,
+// 53, 54) through the host, as the user types them from the main city.
+[Collection("SocketClient")]
+public class PveTests : IClassFixture<GameFixture>
+{
+	private readonly GameFixture game;
+
+	public PveTests(GameFixture game)
+	{
+		this.game = game;
+		if (Host.Find("AnnouncementViewer2(Clone)") != null)
+		{
+			game.Run("click AnnouncementViewer2(Clone)/OnBack");
+		}
+	}
+
+	private void WaitFor(string path)
+	{
+		Assert.True(Host.RunUntil(() => Host.Find(path) != null, 10f), path + GameFixture.Screen());
+	}
+
+	/// <summary>Opens the challenge hub (the function menu's 挑战 row) and picks its row.</summary>
+	private void Challenge(string name)
+	{
+		game.Run("click MainViewScript(Clone)/OnFunctionList");
+		Transform table = Host.Find("FunctionListViewScript2(Clone)/table").transform;
+		int row = 0;
+		for (int i = 0; i < table.childCount; i++)
+		{
+			if (table.GetChild(i).GetComponent<UIButtonEventScript>().keyEvent == 60090)
+			{
+				row = i + 1;
+			}
+		}
+		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#" + row);
+		Transform grid = Host.Find("ChallengleViewScript(Clone)/grid").transform;
+		for (int i = 0; i < grid.childCount; i++)
+		{
+			if (grid.GetChild(i).GetComponent<ChallengeListItem>().labelName.text == name)
+			{
+				row = i + 1;
+			}
+		}
+		game.Run("click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#" + row);
+	}
+
+	[Fact]
+	public void TheTollgateFightsItsGeneralsInOrderAndAPassedOneGivesMoney()
+	{
+		Challenge("过关斩将");
+		const string view = "TollgateViewScript(Clone)";
+		WaitFor(view + "/grid/Tollgale3004/labelName");
+		Assert.Equal("过五关", game.Text(view + "/tollGateName"));
+		Assert.Equal("孔秀", game.Text(view + "/grid/Tollgale3002/labelName"));
+		Assert.Equal("本关进度:卞喜", game.Text(view + "/tollGateProgressRate"));
+
+		// a general further on, once the hero stands at the current one: the server's warning
+		Assert.True(Host.RunUntil(() => Host.Find(view).GetComponent<TollgateViewScript>().IsCanFight, 5f));
+		game.Run("click " + view + "/grid/Tollgale3004/OnTollFight");
+		Assert.Equal("请先通过前面的关卡", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the current one: the fight, its result, then the next general is the current one
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("click " + view + "/grid/Tollgale3001/OnTollFight");
+		WaitFor("FightQueueScript(Clone)/targetLabel");
+		Assert.Equal("卞喜", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultOperationScript(Clone)");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		Assert.Equal("本关进度:孔秀", game.Text(view + "/tollGateProgressRate"));
+		Assert.Equal((int.Parse(money) + 50).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + view + "/OnBack");
+	}
+
+	/// <summary>From the bloody battle's menu: the stage's fight screen (the player's formation against
+	/// its three squads), its fight button, the fight's result, and back on the menu.</summary>
+	private void FightBloodyStage()
+	{
+		game.Run("click Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)#1/OnActive");
+		WaitFor("Pve3FightView(Clone)/enemyCells2/labelName");
+		Assert.Equal("刘备", game.Text("Pve3FightView(Clone)/attackerCells/cells0/Pve3FightGeneralItem(Clone)/labelName"));
+		Assert.Equal("吕布", game.Text("Pve3FightView(Clone)/enemyCells2/labelName"));
+		game.Run("click Pve3FightView(Clone)/buttons3");
+		WaitFor("FightQueueScript(Clone)/targetLabel");
+		Assert.Equal("华雄", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultOperationScript(Clone)");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		WaitFor("Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)#1/labelProgress");
+	}
+
+	[Fact]
+	public void TheBloodyBattleFightsAStageSquadBySquadAndItsResetIsOnceADay()
+	{
+		Challenge("血战");
+		const string menu = "Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)";
+		WaitFor(menu + "#2/labelLockDesc");
+		Assert.Equal("虎牢关", game.Text(menu + "#1/labelName"));
+		Assert.Equal("0/3", game.Text(menu + "#1/labelProgress"));
+		Assert.Equal("通关虎牢关后开启", game.Text(menu + "#2/labelLockDesc"));
+
+		// the first squad beaten: money, and the stage's progress on the menu
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		FightBloodyStage();
+		Assert.Equal("1/3", game.Text(menu + "#1/labelProgress"));
+		Assert.Equal((int.Parse(money) + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// the reset takes its gold and brings the squads back; a second one the same day is refused
+		const string view = "Pve3FightView(Clone)";
+		string gold = game.Text("MainUI(Clone)/labelGold");
+		game.Run("click " + menu + "#1/OnActive", "click " + view + "/buttons1");
+		Assert.Equal((int.Parse(gold) - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + view + "/OnBack");
+		Challenge("血战");
+		Assert.Equal("0/3", game.Text(menu + "#1/labelProgress"));
+		FightBloodyStage();
+		game.Run("click " + menu + "#1/OnActive", "click " + view + "/buttons1");
+		Assert.Equal("今日重置次数已用完", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click " + view + "/OnBack");
+		Assert.Null(Host.Find(view));
+	}
+
+	[Fact]
+	public void AMultiplayerRoomIsOpenedFoughtByItsCaptainLeftAndAnotherJoined()
+	{
+		Challenge("多人副本");
+		const string dungeon = "PropleDungeonListScript(Clone)/grid/PropleDungeonInfoScript(Clone)";
+		WaitFor(dungeon + "#2/labelDungeonName");
+		Assert.Equal("黄巾会战", game.Text(dungeon + "#1/labelDungeonName"));
+
+		// the player's room for the dungeon, beside a stand-in's; a stand-in player joins it
+		game.Run("click " + dungeon + "#1/OnSelection");
+		const string rooms = "PeopleVierScript(Clone)/gridDungeonList/PropleListItemScript(Clone)";
+		const string team = "PeopleVierScript(Clone)/teamList/listInfo";
+		WaitFor(team + "1/labelName");
+		Assert.Equal("队长：张飞", game.Text(rooms + "#1/labelDuiZhang"));
+		Assert.Equal("黄巾会战", game.Text(rooms + "#2/labelDungeonName"));
+		Assert.Equal("人数：2 / 3", game.Text(rooms + "#2/labelPlayerNum"));
+		Assert.Equal("关平", game.Text(team + "1/labelName"));
+		Assert.Equal("退出", game.Text(team + "0/labelButton"));
+
+		// joining another room while in one: the server's warning
+		game.Run("click " + rooms + "#1/OnPressTaskOperation");
+		Assert.Equal("你已在队伍中，请先退出", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the captain starts the fight
+		game.Run("click PeopleVierScript(Clone)/teamList/OnFight");
+		WaitFor("FightQueueScript(Clone)/targetLabel");
+		Assert.Equal("黄巾会战", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultOperationScript(Clone)");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		WaitFor(team + "0/labelButton");
+
+		// leaving closes the room; then the stand-in's room takes the player
+		game.Run("click " + team + "0/objButton");
+		Assert.Null(Host.Find(rooms + "#2"));
+		Assert.Equal("?等待加入", game.Text(team + "1/labelName"));
+		game.Run("click " + rooms + "/OnPressTaskOperation");
+		Assert.Equal("人数：3 / 3", game.Text(rooms + "/labelPlayerNum"));
+		Assert.Equal("张飞", game.Text(team + "0/labelName"));
+		Assert.Equal("退出", game.Text(team + "1/labelButton"));
+		game.Run("click PeopleVierScript(Clone)/OnBack");
+	}
+}
