@@ -134,10 +134,10 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => game.Text(view + "labelPlunderCd") == "00:00", 15f), GameFixture.Screen());
 	}
 
-	/// <summary>The challenge hub's fourth row: the state treasury.</summary>
+	/// <summary>The challenge hub's fifth row: the state treasury.</summary>
 	private void OpenTreasury()
 	{
-		game.Run("click MainUI(Clone)/topButtons4", "click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#4");
+		game.Run("click MainUI(Clone)/topButtons4", "click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#5");
 	}
 
 	[Fact]
