@@ -70,7 +70,7 @@ public class CityTests : IClassFixture<GameFixture>
 		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#6");
 		Assert.Null(Host.Find("FunctionListViewScript2(Clone)"));
 		Assert.Equal("血战", game.Text("ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#3/labelName"));
-		Assert.Equal(4, Host.Find("ChallengleViewScript(Clone)/grid").transform.childCount);
+		Assert.Equal(5, Host.Find("ChallengleViewScript(Clone)/grid").transform.childCount);
 		game.Run("click ChallengleViewScript(Clone)/OnBack");
 	}
 
