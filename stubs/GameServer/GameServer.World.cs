@@ -8,7 +8,387 @@ using Thrift.Protocol;
 
 public partial class GameServer
 {
+    // The conquest map's regions (map ids 1-10); a region below the player's map id is his and
+    // yields its money once a day. Regions held by other players: map id, holder, banner.
+    private const int Regions = 10;
+    private const int RegionMoney = 500;
+    private static readonly int[] HeldRegions = { 3 };
+    private static readonly string[] HeldBanners = { "董" };
+    private static readonly string[] CountyLords = { "曹操", "刘表", "袁绍", "孙权" };
+
+    // The plunder banners, one level each: name, flag, the plunder score that raises it to the next.
+    private static readonly string[] BannerNames = { "黄龙旗", "青龙旗" };
+    private static readonly int[] BannerScores = { 100, 300 };
+
+    // The players to plunder: id, name, level, fighting capacity; each holds regions 3 to 5 of his
+    // map, the first yielding money, the second held by another player's banner, the third food.
+    private static readonly int[] TargetIds = { 20001, 20002, 20003 };
+    private static readonly string[] TargetNames = { "张飞", "马超", "黄忠" };
+    private static readonly int[] TargetLevels = { 12, 15, 20 };
+    private static readonly int[] TargetFighting = { 800, 1500, 3000 };
+
+    // The state treasury's resources (GuoKuItemView.R's types): type, amount a day, texture, icon, name.
+    private static readonly byte[] TreasuryTypes = { 1, 2 };
+    private static readonly int[] TreasuryAmounts = { 3000, 2000 };
+    private static readonly int[] TreasuryTextures = { 10033, 10034 };
+    private static readonly int[] TreasuryIcons = { 10084, 10077 };
+    private static readonly string[] TreasuryNames = { "铜钱", "粮食" };
+    private const int TreasuryWait = 3600;
+    private const byte RaidCdType = 13;
+    private const int RaidWait = 10;
+
+    private partial class Account
+    {
+        /// <summary>The treasury's resources taken today, by type; the raid targets' first row.</summary>
+        public HashSet<byte> TreasuryTaken = new HashSet<byte>();
+        public int RaidFirst;
+        /// <summary>The regions collected today.</summary>
+        public HashSet<int> Collected = new HashSet<int>();
+        /// <summary>The plunder banner's level (a place in BannerNames), its slogan, the plunders' log
+        /// and the money they brought.</summary>
+        public int Banner;
+        public string Slogan = "";
+        public List<string> PlunderLog = new List<string>();
+        public int PlunderMoney;
+        /// <summary>The region (map id) held in each plunder target's map, by target (the souls it brings
+        /// go to Souls, GameServer.Generals.cs).</summary>
+        public Dictionary<int, int> Occupied = new Dictionary<int, int>();
+    }
+
     private void AnswerWorld(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        switch (type)
+        {
+            case 65:
+                Collect((WorldCollectRequest)request, account, replies);
+                break;
+            case 66:
+                Treasury((PlayerTreasuryRequest)request, account, replies);
+                break;
+            case 87:
+                if (request is NewPlunderRequest)
+                {
+                    Plunder((NewPlunderRequest)request, account, replies);
+                }
+                break;
+        }
+    }
+
+    /// <summary>Collect type 3: every region's state; 0: a region's yield, 1: all regions'; 2: a locked
+    /// region's introduction (its lord, its yield).</summary>
+    private void Collect(WorldCollectRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        WorldCollectListResponse list = new WorldCollectListResponse();
+        list.CollectType = request.CollectType;
+        list.WorldCollectList = new List<WorldCollectResponse>();
+        if (request.CollectType == 3)
+        {
+            for (int id = 1; id <= Regions; id++)
+            {
+                list.WorldCollectList.Add(Region(account, id));
+            }
+        }
+        else if (request.CollectType == 0 || request.CollectType == 1)
+        {
+            // 0: one region's yield; 1: every region's
+            for (int id = 1; id <= Regions; id++)
+            {
+                WorldCollectResponse region = Region(account, id);
+                if (region.Money > 0 && (request.CollectType == 1 || id == request.MapID))
+                {
+                    list.WorldCollectList.Add(region);
+                    account.Collected.Add(id);
+                    account.Player.Money += region.Money;
+                }
+            }
+            if (list.WorldCollectList.Count == 0)
+            {
+                Warn(replies, "没有可采集的资源");
+                return;
+            }
+            Changed(replies, Property.money, account.Player.Money);
+        }
+        else
+        {
+            // 2: a region not yet taken, its introduction
+            WorldMapInfluenceResponse county = new WorldMapInfluenceResponse();
+            county.MapID = request.MapID;
+            county.Map_influence = CountyLords[request.MapID % CountyLords.Length];
+            county.Influence_info = "占领后每日产出铜钱" + RegionMoney;
+            county.Icon = request.MapID;
+            county.Image = request.MapID;
+            county.Resource = new ResourceListResponse();
+            county.Resource.ListResponse = new List<ResourceResponse>();
+            ResourceResponse reward = new ResourceResponse();
+            reward.Type = 1;
+            reward.Num = RegionMoney;
+            county.Resource.ListResponse.Add(reward);
+            Add(replies, Protocol.ResType_WorldMapInfluence, county);
+            return;
+        }
+        Add(replies, Protocol.ResType_WorldCollectList, list);
+    }
+
+    private static WorldCollectResponse Region(Account account, int id)
+    {
+        WorldCollectResponse region = new WorldCollectResponse();
+        region.MapID = id;
+        int held = System.Array.IndexOf(HeldRegions, id);
+        if (held >= 0)
+        {
+            region.User_id = 1;
+            region.Banner_name = HeldBanners[held];
+            region.Banner_icon = 1;
+        }
+        else if (id < account.Player.Map_id && !account.Collected.Contains(id))
+        {
+            region.Money = RegionMoney;
+        }
+        return region;
+    }
+
+    /// <summary>Plunder type 0: the player's banner, gains, log and slogan; 1: a new slogan; 2: the
+    /// player to plunder after the one given (the first after none); 11: a fight for one of his
+    /// regions; 4 and 5: the won region held (5 for gold, more souls).</summary>
+    private void Plunder(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (request.Type)
+        {
+            case 0:
+                break;
+            case 1:
+                account.Slogan = request.Slogan;
+                break;
+            case 2:
+                Add(replies, Protocol.ResType_NewPlunderPlayer, Target(account, (System.Array.IndexOf(TargetIds, request.User_id) + 1) % TargetIds.Length));
+                return;
+            case 11:
+                PlunderFight(request, account, replies);
+                return;
+            case 4:
+            case 5:
+                Garrison(request, account, replies);
+                return;
+            default:
+                return;
+        }
+        NewPlunderResponse entrance = new NewPlunderResponse();
+        entrance.Banner = Banner(account.Banner);
+        if (account.Banner + 1 < BannerNames.Length)
+        {
+            entrance.Next_banner = Banner(account.Banner + 1);
+        }
+        entrance.Money = account.PlunderMoney;
+        entrance.Plunder_log = account.PlunderLog;
+        entrance.Slogan = account.Slogan;
+        Add(replies, Protocol.ResType_NewPlunder, entrance);
+    }
+
+    private static BannerResponse Banner(int level)
+    {
+        BannerResponse banner = new BannerResponse();
+        banner.Banner_name = BannerNames[level];
+        banner.Banner_flag = BannerNames[level].Substring(0, 1);
+        banner.Banner_icon = level + 1;
+        banner.Upgrade_score = BannerScores[level];
+        banner.AttributeMap = new Dictionary<byte, int>();
+        return banner;
+    }
+
+    /// <summary>A fight with the target for his region: won, its yield and the choice to hold it
+    /// (PlunderGarrison); the next plunder waits as a raid does.</summary>
+    private void PlunderFight(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int target = System.Array.IndexOf(TargetIds, request.User_id);
+        WorldCollectResponse region = target < 0 ? null : Target(account, target).DungeonPlunder.Find(r => r.MapID == request.MapId);
+        if (region == null || region.User_id != 0)
+        {
+            Warn(replies, "该地区不可掠夺");
+            return;
+        }
+        List<GeneralResponse> enemies = new List<GeneralResponse>();
+        enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
+        PlayerFightResponse fight = Fight(account, TargetNames[target], enemies);
+        if (fight.IsSucc)
+        {
+            fight.Money = region.Money;
+            fight.Food = region.Food;
+            account.PlunderMoney += region.Money;
+            account.Player.Money += region.Money;
+            account.Player.PlayerResources.Food += region.Food;
+            Changed(replies, Property.money, account.Player.Money);
+            Changed(replies, Property.food, account.Player.PlayerResources.Food);
+            account.PlunderLog.Add("你掠夺了" + TargetNames[target] + "的" + Param.countyIntroduceName[request.MapId - 1]);
+            fight.PlunderGarrison = new PlunderGarrisonResponse();
+            fight.PlunderGarrison.MapId = request.MapId;
+            fight.PlunderGarrison.User_id = request.User_id;
+            fight.PlunderGarrison.General_soul = TargetLevels[target];
+            fight.PlunderGarrison.Coerce_general_soul = 2 * TargetLevels[target];
+            fight.PlunderGarrison.Consume_gold = 10 * TargetLevels[target];
+        }
+        SendFight(replies, fight);
+        CDTimeResponse wait = new CDTimeResponse();
+        wait.Id = RaidCdType;
+        wait.Type = RaidCdType;
+        wait.Name = "掠夺";
+        wait.CdTime = RaidWait;
+        Add(replies, Protocol.ResType_CdTime, wait);
+    }
+
+    /// <summary>The won region held under the player's banner, for its souls (type 5: twice, for gold).</summary>
+    private void Garrison(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int target = System.Array.IndexOf(TargetIds, request.User_id);
+        if (target < 0)
+        {
+            Warn(replies, "该玩家不存在");
+            return;
+        }
+        if (request.Type == 5 && !Pay(account, replies, 10 * TargetLevels[target], 0))
+        {
+            return;
+        }
+        account.Occupied[target] = request.MapId;
+        account.Souls += (request.Type == 5 ? 2 : 1) * TargetLevels[target];
+        Changed(replies, Property.general_soul, account.Souls);
+        Changed(replies, Property.banner_icon, account.Banner + 1);
+        UpdatePlayerAttributeResponse banner = new UpdatePlayerAttributeResponse();
+        banner.Attribute_id = (byte)Property.banner_name;
+        banner.Attribute_str = BannerNames[account.Banner].Substring(0, 1);
+        Add(replies, Protocol.ResType_UpdatePlayerAttribute, banner);
+    }
+
+    private NewPlunderPlayerResponse Target(Account account, int index)
+    {
+        NewPlunderPlayerResponse target = new NewPlunderPlayerResponse();
+        target.User_id = TargetIds[index];
+        target.Name = TargetNames[index];
+        target.Level = TargetLevels[index];
+        target.Fighting = TargetFighting[index];
+        target.Image = index + 1;
+        target.Banner_icon = index + 1;
+        target.DungeonPlunder = new List<WorldCollectResponse>();
+        for (int id = 3; id <= 5; id++)
+        {
+            WorldCollectResponse region = new WorldCollectResponse();
+            region.MapID = id;
+            int held;
+            if (account.Occupied.TryGetValue(index, out held) && held == id)
+            {
+                region.User_id = account.Player.User_id;
+                region.Banner_name = BannerNames[account.Banner].Substring(0, 1);
+                region.Banner_icon = account.Banner + 1;
+            }
+            else if (id == 3)
+            {
+                region.Money = 100 * TargetLevels[index];
+            }
+            else if (id == 4)
+            {
+                region.User_id = 1;
+                region.Banner_name = HeldBanners[0];
+                region.Banner_icon = 1;
+            }
+            else
+            {
+                region.Food = 50 * TargetLevels[index];
+            }
+            target.DungeonPlunder.Add(region);
+        }
+        return target;
+    }
+
+    /// <summary>Treasury type 0: its resources; 2: a resource taken; 1 and 4 (refresh): the players to
+    /// raid for a resource; 3: a raid on one of them (a fight, his resource when won).</summary>
+    private void Treasury(PlayerTreasuryRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int kind = System.Array.IndexOf(TreasuryTypes, request.Resource_type);
+        switch (request.Type)
+        {
+            case 0:
+                break;
+            case 2:
+                if (kind < 0 || !account.TreasuryTaken.Add(request.Resource_type))
+                {
+                    Warn(replies, "今日已领取");
+                    return;
+                }
+                account.Player.Money += kind == 0 ? TreasuryAmounts[kind] : 0;
+                account.Player.PlayerResources.Food += kind == 1 ? TreasuryAmounts[kind] : 0;
+                Changed(replies, Property.money, account.Player.Money);
+                Changed(replies, Property.food, account.Player.PlayerResources.Food);
+                break;
+            case 1:
+            case 4:
+                account.RaidFirst += request.Type == 4 ? 1 : 0;
+                PlayerTreasuryResponse raid = new PlayerTreasuryResponse();
+                raid.PlayerList = new List<PlunderPlayerResponse>();
+                for (int i = 0; i < TargetIds.Length; i++)
+                {
+                    raid.PlayerList.Add(RaidTarget((account.RaidFirst + i) % TargetIds.Length, request.Resource_type));
+                }
+                Add(replies, Protocol.ResType_PlayerTreasury, raid);
+                return;
+            case 3:
+                int target = System.Array.IndexOf(TargetIds, request.User_id);
+                if (target < 0 || kind < 0)
+                {
+                    Warn(replies, "该玩家不存在");
+                    return;
+                }
+                PlunderPlayerResponse raided = RaidTarget(target, request.Resource_type);
+                List<GeneralResponse> enemies = new List<GeneralResponse>();
+                enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
+                PlayerFightResponse fight = Fight(account, TargetNames[target], enemies);
+                if (fight.IsSucc)
+                {
+                    fight.Money = kind == 0 ? raided.Resource_num : 0;
+                    fight.Food = kind == 1 ? raided.Resource_num : 0;
+                    account.Player.Money += fight.Money;
+                    account.Player.PlayerResources.Food += fight.Food;
+                    Changed(replies, Property.money, account.Player.Money);
+                    Changed(replies, Property.food, account.Player.PlayerResources.Food);
+                }
+                SendFight(replies, fight);
+                // the next raid waits a little (the client's CD type 13)
+                CDTimeResponse wait = new CDTimeResponse();
+                wait.Id = RaidCdType;
+                wait.Type = RaidCdType;
+                wait.Name = "掠夺";
+                wait.CdTime = RaidWait;
+                Add(replies, Protocol.ResType_CdTime, wait);
+                return;
+            default:
+                return;
+        }
+        TreasuryResponse treasury = new TreasuryResponse();
+        treasury.Obtain_Time = account.TreasuryTaken.Count > 0 ? TreasuryWait : 0;
+        treasury.ListResource = new List<TreasuryResourceResponse>();
+        treasury.Plunder_log = new List<string>();
+        for (int i = 0; i < TreasuryTypes.Length; i++)
+        {
+            TreasuryResourceResponse resource = new TreasuryResourceResponse();
+            resource.Resource_type = TreasuryTypes[i];
+            resource.Resource_num = TreasuryAmounts[i];
+            resource.Is_receive = account.TreasuryTaken.Contains(TreasuryTypes[i]) ? 0 : 1;
+            resource.Id1 = TreasuryTextures[i];
+            resource.Id2 = TreasuryIcons[i];
+            resource.Id3 = TreasuryNames[i];
+            treasury.ListResource.Add(resource);
+        }
+        Add(replies, Protocol.ResType_Treasury, treasury);
+    }
+
+    private static PlunderPlayerResponse RaidTarget(int index, byte resourceType)
+    {
+        PlunderPlayerResponse target = new PlunderPlayerResponse();
+        target.User_id = TargetIds[index];
+        target.Name = TargetNames[index];
+        target.Level = TargetLevels[index];
+        target.Icon = index + 1;
+        target.Fighting_capacity = TargetFighting[index];
+        target.Resource_type = resourceType;
+        target.Resource_num = 50 * TargetLevels[index];
+        return target;
     }
 }

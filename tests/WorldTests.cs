@@ -1,0 +1,189 @@
+using UnityEngine;
+using Xunit;
+
+// The world's jobs (55-62) through the host as the user types them, against the server stand-in:
+// the game started once for the class, in the main city with a new player.
+[Collection("SocketClient")]
+public class WorldTests : IClassFixture<GameFixture>
+{
+	private const string Map = "ConquerMapViewScript(Clone)/";
+	private readonly GameFixture game;
+
+	public WorldTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	[Fact]
+	public void TheConquestMapShowsTheHeldRegionsAndALockedStrongholdItsPreview()
+	{
+		game.Run("click MainViewScript(Clone)/OnWord");
+		// the regions' state from the stand-in: the third is held by another player
+		Assert.Equal("董", game.Text(Map + "conquerMaps2/banner/labelBannerName"));
+		Assert.Null(game.Text(Map + "conquerMaps1/banner/labelBannerName"));
+		// the second region is locked and has a stronghold: its preview, no entering yet
+		game.Run("click " + Map + "conquerMaps1");
+		Assert.Equal("虎牢关", game.Text("NewConquerMapViewScript(Clone)/labelTitle"));
+		Assert.Equal("吕布", game.Text("NewConquerMapViewScript(Clone)/labelPlayerName"));
+		Assert.Equal("铜钱+5000", game.Text("NewConquerMapViewScript(Clone)/objResourse"));
+		Assert.Null(Host.Find("NewConquerMapViewScript(Clone)/buttonEvent"));
+		game.Run("click NewConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("NewConquerMapViewScript(Clone)"));
+		game.Run("click " + Map + "OnBack");
+		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void CollectingFromTheFunctionMenuWithNoRegionTakenIsRefused()
+	{
+		// the function menu's third row: collect every region's yield (request 65 type 1)
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#3");
+		Assert.Equal("没有可采集的资源", game.Dialog());
+		Assert.Equal(money, game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+	}
+
+	/// <summary>The challenge hub (the top bar's last button, the function opened last), its first row: plunder players.</summary>
+	private void OpenPlunder()
+	{
+		game.Run("click MainUI(Clone)/topButtons4", "click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#1");
+	}
+
+	[Fact]
+	public void PlunderFromTheChallengeHubShowsTheBannerAndKeepsTheSlogan()
+	{
+		const string Entrance = "PlunderEntranceViewer(Clone)";
+		OpenPlunder();
+		Assert.Equal("黄龙旗", game.Text(Entrance + "/banner/labelBannerName"));
+		Assert.Equal("0 / 100", game.Text(Entrance + "/banner/labelBannerIntegration"));
+		// the banner's details: this one and the next
+		game.Run("click " + Entrance + "/banner/buttonBanner");
+		Assert.Equal("黄龙旗", game.Text("PlunderBannerVierew(Clone)/labelBannerName"));
+		Assert.Equal("青龙旗", game.Text("PlunderBannerVierew(Clone)/labelBannerNameNext"));
+		game.Run("click PlunderBannerVierew(Clone)/OnBack");
+		Assert.Null(Host.Find("PlunderBannerVierew(Clone)"));
+		game.Run("input " + Entrance + " 勇往直前", "click " + Entrance + "/OnBack");
+		Assert.Null(Host.Find(Entrance));
+		// opened again, the slogan is the one the server kept
+		OpenPlunder();
+		Assert.Equal("勇往直前", Host.Find(Entrance).GetComponent<UILabel>().text);
+		game.Run("click " + Entrance + "/OnBack");
+		Assert.Null(Host.Find(Entrance));
+	}
+
+	[Fact]
+	public void PlunderShowsAPlayerToPlunderWithHisRegionsAndTheNextOne()
+	{
+		const string View = "PlunderMapView(Clone)/";
+		OpenPlunder();
+		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration");
+		Assert.Equal("张飞", game.Text(View + "enemy/labelName"));
+		Assert.Equal("800", game.Text(View + "enemy/labelForce"));
+		// his regions from the third: money on the third, another player's banner on the fourth
+		Assert.Equal("10084", Host.Find(View + "mapGroups0/mapItems2/flag/spriteCollectionFlag").GetComponent<UISprite>().spriteName);
+		Assert.Equal("董", game.Text(View + "mapGroups0/mapItems3/banner/labelBannerName"));
+		// his third region won in a fight; holding it for gold costs more than the player has
+		WinRegion(View + "mapGroups0/mapItems2", "铜钱");
+		Assert.Equal("(120元宝)", game.Text("FightPlunder(Clone)/labelGold"));
+		game.Run("click FightPlunder(Clone)/buttonCoerce");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		// once the plunder's wait has passed, the next player, after the clouds
+		WaitPlunder(View);
+		game.Run("click " + View + "OnNext");
+		Assert.True(Host.RunUntil(() => game.Text(View + "enemy/labelName") == "马超", 5f), GameFixture.Screen());
+		Assert.Equal("LV[FFFFFF]15", game.Text(View + "enemy/labelLevel"));
+		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("PlunderMapView(Clone)"));
+	}
+
+	[Fact]
+	public void APlunderedRegionHeldForItsSoulsBearsThePlayersBanner()
+	{
+		const string View = "PlunderMapView(Clone)/";
+		OpenPlunder();
+		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration");
+		Assert.Equal("张飞", game.Text(View + "enemy/labelName"));
+		WinRegion(View + "mapGroups0/mapItems4", "粮食");
+		Assert.Equal("12将魂", game.Text("FightPlunder(Clone)/labelJianghun1"));
+		game.Run("click FightPlunder(Clone)/buttonGarrison");
+		Assert.True(Host.RunUntil(() => game.Text(View + "labelCdTime") == "已占领", 10f), GameFixture.Screen());
+		Assert.Null(Host.Find(View + "mapGroups0/mapItems4/flag/spriteCollectionFlag"));
+		WaitPlunder(View);
+		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		// the entrance tells of it
+		OpenPlunder();
+		Assert.Equal("你掠夺了张飞的青州", game.Text("PlunderEntranceViewer(Clone)/plunderInfo/labelPlunderDetail"));
+		game.Run("click PlunderEntranceViewer(Clone)/OnBack");
+	}
+
+	/// <summary>A fight for the region, won, its result, then the choice to hold it.</summary>
+	private void WinRegion(string region, string resource)
+	{
+		game.Run("click " + region);
+		Assert.True(Host.RunUntil(() => game.Text("FightQueueScript(Clone)/targetLabel") != null, 10f), GameFixture.Screen());
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightVictory/labenItemName0") == resource, 10f), GameFixture.Screen());
+		game.Run("click FightResultItem(Clone)/buttonBack");
+	}
+
+	/// <summary>Waits out the plunder's wait (a raid or plunder of this or the next test needs it passed).</summary>
+	private void WaitPlunder(string view)
+	{
+		Assert.True(Host.RunUntil(() => game.Text(view + "labelPlunderCd") == "00:00", 15f), GameFixture.Screen());
+	}
+
+	/// <summary>The challenge hub's fifth row: the state treasury.</summary>
+	private void OpenTreasury()
+	{
+		game.Run("click MainUI(Clone)/topButtons4", "click ChallengleViewScript(Clone)/grid/ChallengeListItem(Clone)#5");
+	}
+
+	[Fact]
+	public void TheTreasuryGivesEachResourceOnceAndThenWaits()
+	{
+		const string Row = "GuoKuViewer(Clone)/gridResource/GuoKuItemView(Clone)";
+		OpenTreasury();
+		Assert.Equal("铜钱", game.Text(Row + "#1/labelResourceName"));
+		Assert.Equal("3000", game.Text(Row + "#1/labelResourceSum"));
+		Assert.Equal("[ffffff]可领取", game.Text(Row + "#1/labelCDTime"));
+		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Row + "#1/OnGather");
+		Assert.Equal(money + 3000, int.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		// taken: the rows wait for the next time; taking it again is the client's own refusal
+		Assert.NotEqual("[ffffff]可领取", game.Text(Row + "#1/labelCDTime"));
+		Assert.Equal("[ffffff]可领取", game.Text(Row + "#2/labelCDTime"));
+		game.Run("click " + Row + "#1/OnGather");
+		Assert.Equal(money + 3000, int.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		game.Run("click GuoKuViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("GuoKuViewer(Clone)"));
+	}
+
+	[Fact]
+	public void ARaidFromTheTreasuryFightsAPlayerForHisResourceAndTheNextWaits()
+	{
+		OpenTreasury();
+		game.Run("click GuoKuViewer(Clone)/gridResource/GuoKuItemView(Clone)#2/OnAttack");
+		Assert.Equal("粮食", game.Text("PlunderViewer(Clone)/labelResourceType"));
+		Assert.Equal("张飞", game.Text("PlunderViewer(Clone)/players0/labelName"));
+		Assert.Equal("600", game.Text("PlunderViewer(Clone)/players0/labelResourceSum"));
+		game.Run("click PlunderViewer(Clone)/players0/OnPlunder");
+		Assert.True(Host.RunUntil(() => game.Text("FightQueueScript(Clone)/targetLabel") == "张飞", 10f), GameFixture.Screen());
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightVictory/labelItem0") == "600", 10f), GameFixture.Screen());
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		// the next raid waits: the client's own message; once it has passed, a refresh brings other players
+		game.Run("click PlunderViewer(Clone)/OnFresh");
+		Assert.Equal("攻击时间未到", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		Assert.True(Host.RunUntil(() => game.Text("PlunderViewer(Clone)/labelCDTime") == "00:00", 15f), GameFixture.Screen());
+		game.Run("click PlunderViewer(Clone)/OnFresh");
+		Assert.True(Host.RunUntil(() => game.Text("PlunderViewer(Clone)/players0/labelName") == "马超", 5f), GameFixture.Screen());
+		// its way back is the conquest map (whose own way back leads to it again)
+		game.Run("click GuoKuViewer(Clone)/OnBack", "click PlunderViewer(Clone)/OnBack");
+		Assert.NotNull(Host.Find("ConquerMapViewScript(Clone)"));
+		game.Run("click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("GuoKuViewer(Clone)"));
+	}
+}
