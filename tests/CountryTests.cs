@@ -249,10 +249,26 @@ public class CountryTests : IClassFixture<GameFixture>
 		CloseCountry();
 	}
 
-	[Fact]
-	public void TheWarNoticeShowsTodaysBattlesAndRefusesEntryAfterTheLast()
+	private const string Notice = "CountryFightNoticeViewer(Clone)";
+	private const string Map = "CountryFightMapViewer(Clone)";
+
+	/// <summary>Opens the war map from the country home through the war notice's entry; the player (of
+	/// 魏国, the attacker) enters in its camp, stronghold 1. The map's back button leads to the world map
+	/// (job 55), so the tests leave the map open under the country screen; entering again refreshes it.</summary>
+	private void OpenWarMap()
 	{
-		const string Notice = "CountryFightNoticeViewer(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons0");
+		Assert.Equal("进入国战", game.Text(Notice + "/labelButton"));
+		game.Run("click " + Notice + "/buttonInput");
+		Assert.Null(Host.Find(Notice));
+		Assert.True(Host.RunUntil(() => Host.Find(Map + "/transStronghold/point01/labelPointName") != null, 5f), GameFixture.Screen());
+		Host.Settle();
+	}
+
+	[Fact]
+	public void TheWarNoticeShowsTodaysBattlesAndEntersTheOneOnNow()
+	{
 		OpenCountry();
 		game.Run("click " + Detail + "/functionButtons0");
 		Assert.Equal("魏国进攻蜀国，每晚三场战役", game.Text(Notice + "/labelFightNotice"));
@@ -260,13 +276,35 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Equal("胜方：", game.Text(Notice + "/fightInfos0/labelInfo2"));
 		Assert.Equal("10", Host.Find(Notice + "/fightInfos0/spriteCountryBanner").GetComponent<UISprite>().spriteName);
 		Assert.Equal("08", Host.Find(Notice + "/fightInfos1/spriteCountryBanner").GetComponent<UISprite>().spriteName);
-		Assert.Equal("战平", game.Text(Notice + "/fightInfos2/labelInfo2"));
+		Assert.Equal("20:00-20:30", game.Text(Notice + "/fightInfos2/labelInfo"));
 		Assert.Equal("进入国战", game.Text(Notice + "/labelButton"));
 
-		// the last battle is fought: no entry today
+		// the last battle is on now: the entry opens its map
 		game.Run("click " + Notice + "/buttonInput");
-		Assert.Equal("今日国战已结束", game.Dialog());
-		Assert.Null(Host.Find(Notice));
+		Assert.True(Host.RunUntil(() => Host.Find(Map + "/transStronghold/point01/labelPointName") != null, 5f), GameFixture.Screen());
+		Assert.Equal("魏营1", game.Text(Map + "/transStronghold/point01/labelPointName"));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheWarMapMovesThePlayerAlongARoadAndRefusesAStrongholdNoRoadReaches()
+	{
+		OpenWarMap();
+		Assert.Equal("10", Host.Find(Map + "/FightMain/spriteBanners0").GetComponent<UISprite>().spriteName);
+		Assert.Equal("8", game.Text(Map + "/FightMain/labelFightScore0"));
+		Assert.Equal("24", game.Text(Map + "/FightMain/labelFightScore1"));
+		Assert.Equal("据点2", game.Text(Map + "/transStronghold/point02/labelPointName"));
+
+		// the next stronghold on the road: the player walks there, and stands in it
+		game.Run("click " + Map + "/transStronghold/point02");
+		Assert.NotNull(Host.Find(Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo"));
+		game.Run("click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo");
+		game.Run("click " + Map + "/transStronghold/point02");
+		Assert.Null(Host.Find(Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo"));
+
+		// a stronghold of the far side, that no road of the server's reaches
+		game.Run("click " + Map + "/transStronghold/point14", "click " + Map + "/transStronghold/point14/CountryStrongholdMenu(Clone)/buttonGo");
+		Assert.Equal("不能到达!", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
 		CloseCountry();
 	}

@@ -48,7 +48,16 @@ public partial class GameServer
     {
         new object[] { "19:00-19:30", (byte)1 },
         new object[] { "19:30-20:00", (byte)2 },
-        new object[] { "20:00-20:30", (byte)3 },
+        new object[] { "20:00-20:30", (byte)0 },
+    };
+
+    /// <summary>The war map: its 34 strongholds (the first nine on the attacker's road, the rest the
+    /// defender's), the roads between the first nine (id, point A, point B), and a road's time (s).</summary>
+    private const int WarPoints = 34, WarRoadTime = 1;
+    private static readonly int[][] WarRoads =
+    {
+        new[] { 1, 1, 2 }, new[] { 2, 2, 3 }, new[] { 3, 3, 4 }, new[] { 4, 4, 5 },
+        new[] { 5, 5, 6 }, new[] { 6, 6, 7 }, new[] { 7, 7, 8 }, new[] { 8, 8, 9 },
     };
 
     private List<Country> countries;
@@ -61,6 +70,8 @@ public partial class GameServer
         public bool Worshipped;
         /// <summary>Whether it voted in this election.</summary>
         public bool Voted;
+        /// <summary>Its stronghold on the war map (0: not on the map yet).</summary>
+        public short WarPoint;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -569,21 +580,116 @@ public partial class GameServer
         Add(replies, Protocol.ResType_ClanFightEnterInterface, notice);
     }
 
-    /// <summary>Request 96: entering the war (0) needs a battle on now and a country at war.</summary>
+    /// <summary>Request 96 by its ReqType: 0 entering the war (a battle on now, a country at war): the map;
+    /// 1 a move along a road to the next stronghold; 9 leaving the map.</summary>
     private void War(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
-        if (request.ReqType != 0)
+        if (request.ReqType == 0)
         {
+            if (account.Clan != WarAttacker && account.Clan != WarDefender)
+            {
+                Warn(replies, "你的国家今日没有国战");
+                return;
+            }
+            if (System.Array.Find(WarBattles, b => (byte)b[1] == 0) == null)
+            {
+                Warn(replies, "今日国战已结束");
+                return;
+            }
+            if (account.WarPoint == 0)
+            {
+                account.WarPoint = (short)(account.Clan == WarAttacker ? 1 : WarPoints);
+            }
+            Add(replies, Protocol.ResType_ClanfightMap, WarMap(account));
             return;
         }
-        if (account.Clan != WarAttacker && account.Clan != WarDefender)
+        if (request.ReqType == 1)
         {
-            Warn(replies, "你的国家今日没有国战");
-            return;
+            int[] road = System.Array.Find(WarRoads, r => (r[1] == account.WarPoint && r[2] == request.TargetPointId) || (r[2] == account.WarPoint && r[1] == request.TargetPointId));
+            if (road == null)
+            {
+                Warn(replies, "不能到达!");
+                return;
+            }
+            Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat(account.WarPoint, true), Seat((short)road[0], false), 0));
+            account.WarPoint = request.TargetPointId;
+            Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat((short)road[0], false), Seat(account.WarPoint, true), WarRoadTime));
         }
-        if (System.Array.Find(WarBattles, b => (byte)b[1] == 0) == null)
+    }
+
+    private static ClanFightSeatResponse Seat(short id, bool isPoint)
+    {
+        ClanFightSeatResponse seat = new ClanFightSeatResponse();
+        seat.SeatId = id;
+        seat.IsPoint = isPoint;
+        return seat;
+    }
+
+    /// <summary>A step of the player's move (ClanFightResponse.Type 1): onto the road, or off it onto the point.</summary>
+    private static ClanFightResponse WarMove(Account account, ClanFightSeatResponse from, ClanFightSeatResponse to, int time)
+    {
+        ClanFightPlayerResponse player = new ClanFightPlayerResponse();
+        player.PlayerName = account.Player.UserName;
+        player.Uid = account.Player.User_id;
+        player.Icon = account.Player.Icon;
+        player.Group = account.Clan == WarAttacker ? 1 : 2;
+        player.AlreadyWayTime = time;
+        ClanFightPlayerMoveResponse move = new ClanFightPlayerMoveResponse();
+        move.PlayerResponse = player;
+        move.SourceSeat = from;
+        move.TargetSeat = to;
+        ClanFightResponse step = new ClanFightResponse();
+        step.Type = 1;
+        step.Time_diff = time;
+        step.PlayerMoveResponse = move;
+        return step;
+    }
+
+    private ClanFightMapResponse WarMap(Account account)
+    {
+        ClanFightMapResponse map = new ClanFightMapResponse();
+        map.AttackClanId = WarAttacker;
+        map.DefendClanId = WarDefender;
+        map.AttackRevivePoint = 0;
+        map.DefendRevivePoint = WarPoints - 1;
+        map.Revive_gold = 10;
+        map.Re_type = 0;
+        map.Count_down = 30 * 60;
+        map.ClanFightMapPointList = new List<ClanFightPointResponse>();
+        for (short id = 1; id <= WarPoints; id++)
         {
-            Warn(replies, "今日国战已结束");
+            ClanFightPointResponse point = new ClanFightPointResponse();
+            point.Id = id;
+            point.PointName = (id == 1 ? "魏营" : id == WarPoints ? "蜀营" : "据点") + id;
+            point.Group = id <= 9 ? 1 : 2;
+            point.FunctionTypte = id == 1 ? 1 : id == WarPoints ? 2 : 0;
+            point.Lvl = 1;
+            point.MaxExp = 100;
+            point.PointScoreRate = "每分钟积分+" + id;
+            point.Description = "国战据点";
+            map.ClanFightMapPointList.Add(point);
         }
+        map.ClanFightWayList = new List<ClanFightWaytResponse>();
+        foreach (int[] r in WarRoads)
+        {
+            ClanFightWaytResponse way = new ClanFightWaytResponse();
+            way.Id = r[0];
+            way.PointA = (short)r[1];
+            way.PointB = (short)r[2];
+            way.WayTime = WarRoadTime;
+            way.TwoWay = true;
+            way.WayName = "道路" + r[0];
+            map.ClanFightWayList.Add(way);
+        }
+        ClanFightPlayerSelfResponse self = new ClanFightPlayerSelfResponse();
+        self.ClanFightSeatResponse = Seat(account.WarPoint, true);
+        self.Group = account.Clan == WarAttacker ? 1 : 2;
+        self.Max_hp = 1000;
+        self.Hp = 1000;
+        self.Clan_ranking_id = 1;
+        self.Player_inspire = "鼓舞：攻击+0%";
+        self.Dead_inspire = "死亡鼓舞：0";
+        map.ClanFightPlayerSelfResponse = self;
+        return map;
     }
 }
