@@ -291,8 +291,8 @@ public class CountryTests : IClassFixture<GameFixture>
 	{
 		OpenWarMap();
 		Assert.Equal("10", Host.Find(Map + "/FightMain/spriteBanners0").GetComponent<UISprite>().spriteName);
-		Assert.Equal("8", game.Text(Map + "/FightMain/labelFightScore0"));
-		Assert.Equal("24", game.Text(Map + "/FightMain/labelFightScore1"));
+		Assert.Equal("7", game.Text(Map + "/FightMain/labelFightScore0"));
+		Assert.Equal("25", game.Text(Map + "/FightMain/labelFightScore1"));
 		Assert.Equal("据点2", game.Text(Map + "/transStronghold/point02/labelPointName"));
 
 		// the next stronghold on the road: the player walks there, and stands in it
@@ -305,6 +305,30 @@ public class CountryTests : IClassFixture<GameFixture>
 		// a stronghold of the far side, that no road of the server's reaches
 		game.Run("click " + Map + "/transStronghold/point14", "click " + Map + "/transStronghold/point14/CountryStrongholdMenu(Clone)/buttonGo");
 		Assert.Equal("不能到达!", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheBattleInAStrongholdLinesUpBothSidesAndIsRefusedWhereNoneIsOn()
+	{
+		const string War = "CountryFightWarViewer(Clone)";
+		OpenWarMap();
+		// the enemy's garrison holds stronghold 2: the player walks on to 3, and back into the battle
+		game.Run("click " + Map + "/transStronghold/point03", "click " + Map + "/transStronghold/point03/CountryStrongholdMenu(Clone)/buttonGo");
+		game.Run("click " + Map + "/transStronghold/point02", "click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo");
+		game.Run("click " + Map + "/FightMain/functionButtons2");
+		Assert.Equal("1、蜀军斥候", game.Text(War + "/FightList1/grid/10000/labelPlayerName"));
+		Assert.Equal("2、蜀军校尉", game.Text(War + "/FightList1/grid/10001/labelPlayerName"));
+		Assert.Equal("蜀军斥候", game.Text(War + "/defenceRoot/敌人100001/labelName"));
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(War + "/attackRoot/我方100001/labelName"));
+		Assert.Equal("你前面还有0个人", game.Text(War + "/labelFightTip"));
+		game.Run("click " + War + "/OnBack");
+		Assert.Null(Host.Find(War));
+
+		// the player fell to the second of the garrison and is back in its camp: no battle for it here
+		game.Run("click " + Map + "/FightMain/functionButtons2");
+		Assert.Equal("该据点没有战斗", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
 		CloseCountry();
 	}

@@ -60,6 +60,15 @@ public partial class GameServer
         new[] { 5, 5, 6 }, new[] { 6, 6, 7 }, new[] { 7, 7, 8 }, new[] { 8, 8, 9 },
     };
 
+    /// <summary>The enemy's garrison in stronghold WarFront of the attacker's road, fought one by one.</summary>
+    private const short WarFront = 2, WarReviveTime = 30;
+    private const int WarReviveGold = 10;
+    private static readonly GeneralResponse[] WarGarrison =
+    {
+        Enemy(3101, "蜀军斥候", 4, 5, 300, 60, 10),
+        Enemy(3102, "蜀军校尉", 4, 30, 20000, 900, 300),
+    };
+
     private List<Country> countries;
 
     private partial class Account
@@ -70,8 +79,11 @@ public partial class GameServer
         public bool Worshipped;
         /// <summary>Whether it voted in this election.</summary>
         public bool Voted;
-        /// <summary>Its stronghold on the war map (0: not on the map yet).</summary>
+        /// <summary>Its stronghold on the war map (0: not on the map yet), its hit points there (0: not
+        /// counted yet), and whether it took the stronghold the enemy holds.</summary>
         public short WarPoint;
+        public int WarHp;
+        public bool WarTaken;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -614,6 +626,88 @@ public partial class GameServer
             Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat(account.WarPoint, true), Seat((short)road[0], false), 0));
             account.WarPoint = request.TargetPointId;
             Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat((short)road[0], false), Seat(account.WarPoint, true), WarRoadTime));
+            if (account.WarPoint == WarFront && !account.WarTaken)
+            {
+                Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
+            }
+            return;
+        }
+        if (request.ReqType == 12)
+        {
+            WarBattle(request, account, replies);
+        }
+        if (request.ReqType == 11 && account.WarHp == 0 && Pay(account, replies, WarReviveGold, 0))
+        {
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, 0));
+        }
+    }
+
+    private static ClanFightPlayerResponse WarPlayer(int uid, string name, int group)
+    {
+        ClanFightPlayerResponse player = new ClanFightPlayerResponse();
+        player.Uid = uid;
+        player.PlayerName = name;
+        player.Group = group;
+        return player;
+    }
+
+    /// <summary>Request 12, the battle in the player's stronghold: the two lines (ClanFightResponse2.Type 2),
+    /// then a duel with each of the garrison (Type 1) until the player falls; its hit points are its
+    /// formation's, a duel fought through Fight. All beaten, the stronghold is the attacker's.</summary>
+    private void WarBattle(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.TargetPointId != account.WarPoint || account.WarPoint != WarFront || account.WarTaken)
+        {
+            Warn(replies, "该据点没有战斗");
+            return;
+        }
+        ClanfightPointInsideResponse inside = new ClanfightPointInsideResponse();
+        inside.TargetPointId = WarFront;
+        inside.AttackPlayerList = new List<ClanFightPlayerResponse> { WarPlayer(account.Player.User_id, account.Player.UserName, 1) };
+        inside.DefendPlayerList = new List<ClanFightPlayerResponse>();
+        foreach (GeneralResponse g in WarGarrison)
+        {
+            inside.DefendPlayerList.Add(WarPlayer(g.General_id, g.Name, 2));
+        }
+        ClanFightResponse2 lines = new ClanFightResponse2();
+        lines.Type = 2;
+        lines.ClanfightPointInsideResponse = inside;
+        Add(replies, Protocol.ResType_ClanfightResponse2, lines);
+        int kills = 0;
+        foreach (GeneralResponse g in WarGarrison)
+        {
+            bool won = Fight(account, g.Name, new List<GeneralResponse> { g }).IsSucc;
+            ClanFightSimpleFightDataResponse duel = new ClanFightSimpleFightDataResponse();
+            duel.FightSeat = Seat(WarFront, true);
+            duel.AttackerId = account.Player.User_id;
+            duel.DefendId = g.General_id;
+            duel.DefendIdName = g.Name;
+            duel.Winner = won ? 0 : 1;
+            duel.WinnerKillNum = won ? ++kills : 1;
+            duel.AttackerMaxHp = duel.AttackerStartHp = account.WarHp;
+            account.WarHp = won ? System.Math.Max(1, account.WarHp - g.AdvProp.PhysicsAttack) : 0;
+            duel.AttackerEndHp = account.WarHp;
+            duel.DefendMaxHp = duel.DefendStartHp = g.AdvProp.MaxHp;
+            duel.DefendEndHp = won ? 0 : g.AdvProp.MaxHp;
+            ClanFightResponse2 report = new ClanFightResponse2();
+            report.Type = 1;
+            report.FightResponse = duel;
+            Add(replies, Protocol.ResType_ClanfightResponse2, report);
+            if (!won)
+            {
+                break;
+            }
+        }
+        account.WarTaken = account.WarHp > 0;
+        if (!account.WarTaken)
+        {
+            // fallen: back to the camp, to revive there
+            account.WarPoint = 1;
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, WarReviveTime));
+        }
+        else
+        {
+            Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
         }
     }
 
@@ -652,22 +746,13 @@ public partial class GameServer
         map.DefendClanId = WarDefender;
         map.AttackRevivePoint = 0;
         map.DefendRevivePoint = WarPoints - 1;
-        map.Revive_gold = 10;
+        map.Revive_gold = WarReviveGold;
         map.Re_type = 0;
         map.Count_down = 30 * 60;
         map.ClanFightMapPointList = new List<ClanFightPointResponse>();
         for (short id = 1; id <= WarPoints; id++)
         {
-            ClanFightPointResponse point = new ClanFightPointResponse();
-            point.Id = id;
-            point.PointName = (id == 1 ? "魏营" : id == WarPoints ? "蜀营" : "据点") + id;
-            point.Group = id <= 9 ? 1 : 2;
-            point.FunctionTypte = id == 1 ? 1 : id == WarPoints ? 2 : 0;
-            point.Lvl = 1;
-            point.MaxExp = 100;
-            point.PointScoreRate = "每分钟积分+" + id;
-            point.Description = "国战据点";
-            map.ClanFightMapPointList.Add(point);
+            map.ClanFightMapPointList.Add(WarStronghold(account, id));
         }
         map.ClanFightWayList = new List<ClanFightWaytResponse>();
         foreach (int[] r in WarRoads)
@@ -681,15 +766,42 @@ public partial class GameServer
             way.WayName = "道路" + r[0];
             map.ClanFightWayList.Add(way);
         }
+        map.ClanFightPlayerSelfResponse = WarSelf(account, 0);
+        return map;
+    }
+
+    /// <summary>A stronghold of the war map: whose it is, and whether a battle burns in it.</summary>
+    private static ClanFightPointResponse WarStronghold(Account account, short id)
+    {
+        ClanFightPointResponse point = new ClanFightPointResponse();
+        point.Id = id;
+        point.PointName = (id == 1 ? "魏营" : id == WarPoints ? "蜀营" : "据点") + id;
+        point.Group = id <= 9 && (id != WarFront || account.WarTaken) ? 1 : 2;
+        point.FunctionTypte = id == 1 ? 1 : id == WarPoints ? 2 : 0;
+        point.Lvl = 1;
+        point.MaxExp = 100;
+        point.PointScoreRate = "每分钟积分+" + id;
+        point.Description = "国战据点";
+        point.FireEffect = id == WarFront && !account.WarTaken;
+        return point;
+    }
+
+    /// <summary>The player on the map: its stronghold and hit points, and the seconds before it revives
+    /// (0: alive; a revive now costs WarReviveGold).</summary>
+    private static ClanFightPlayerSelfResponse WarSelf(Account account, short reviveTime)
+    {
+        int maxHp = 0;
+        account.Generals.FindAll(g => g.Cell < 9).ForEach(g => maxHp += g.AdvProp.MaxHp);
+        account.WarHp = reviveTime > 0 ? 0 : account.WarHp == 0 ? maxHp : account.WarHp;
         ClanFightPlayerSelfResponse self = new ClanFightPlayerSelfResponse();
         self.ClanFightSeatResponse = Seat(account.WarPoint, true);
         self.Group = account.Clan == WarAttacker ? 1 : 2;
-        self.Max_hp = 1000;
-        self.Hp = 1000;
+        self.Max_hp = maxHp;
+        self.Hp = account.WarHp;
+        self.ReviveCountdown = reviveTime;
         self.Clan_ranking_id = 1;
         self.Player_inspire = "鼓舞：攻击+0%";
         self.Dead_inspire = "死亡鼓舞：0";
-        map.ClanFightPlayerSelfResponse = self;
-        return map;
+        return self;
     }
 }
