@@ -266,6 +266,21 @@ public class CountryTests : IClassFixture<GameFixture>
 		Host.Settle();
 	}
 
+	/// <summary>Walks the player to the stronghold (of the attacker's road, 1 to 9) unless it stands there.</summary>
+	private void WalkTo(int point)
+	{
+		string stronghold = Map + "/transStronghold/point0" + point;
+		game.Run("click " + stronghold);
+		if (Host.Find(stronghold + "/CountryStrongholdMenu(Clone)/buttonGo") != null)
+		{
+			game.Run("click " + stronghold + "/CountryStrongholdMenu(Clone)/buttonGo");
+		}
+		else
+		{
+			game.Run("click " + stronghold + "/CountryStrongholdMenu(Clone)/OnBack");
+		}
+	}
+
 	[Fact]
 	public void TheWarNoticeShowsTodaysBattlesAndEntersTheOneOnNow()
 	{
@@ -296,6 +311,7 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Equal("据点2", game.Text(Map + "/transStronghold/point02/labelPointName"));
 
 		// the next stronghold on the road: the player walks there, and stands in it
+		WalkTo(1);
 		game.Run("click " + Map + "/transStronghold/point02");
 		Assert.NotNull(Host.Find(Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo"));
 		game.Run("click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo");
@@ -315,8 +331,8 @@ public class CountryTests : IClassFixture<GameFixture>
 		const string War = "CountryFightWarViewer(Clone)";
 		OpenWarMap();
 		// the enemy's garrison holds stronghold 2: the player walks on to 3, and back into the battle
-		game.Run("click " + Map + "/transStronghold/point03", "click " + Map + "/transStronghold/point03/CountryStrongholdMenu(Clone)/buttonGo");
-		game.Run("click " + Map + "/transStronghold/point02", "click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo");
+		WalkTo(3);
+		WalkTo(2);
 		game.Run("click " + Map + "/FightMain/functionButtons2");
 		Assert.Equal("1、蜀军斥候", game.Text(War + "/FightList1/grid/10000/labelPlayerName"));
 		Assert.Equal("2、蜀军校尉", game.Text(War + "/FightList1/grid/10001/labelPlayerName"));
@@ -330,6 +346,26 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click " + Map + "/FightMain/functionButtons2");
 		Assert.Equal("该据点没有战斗", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheWarScoreShowsBothSidesStrongholdsAndTheRewards()
+	{
+		const string Score = "CountryPartScore(Clone)";
+		OpenWarMap();
+		// a step on the map brings the war's score
+		WalkTo(4);
+		WalkTo(3);
+		game.Run("click " + Map + "/FightMain/OnPlayerDetailInfo");
+		Assert.Equal("魏", game.Text(Score + "/labelAttacks0"));
+		Assert.Equal("蜀", game.Text(Score + "/labelDefences0"));
+		Assert.Equal("70", game.Text(Score + "/labelAttacks5"));
+		Assert.Equal("250", game.Text(Score + "/labelDefences5"));
+		Assert.Equal("5000", game.Text(Score + "/labelAwardResourse0"));
+		Assert.Equal("每占领一个据点，每分钟积分+10", game.Text(Score + "/labelZhanDianDetail"));
+		game.Run("click " + Score + "/OnBack");
+		Assert.Null(Host.Find(Score));
 		CloseCountry();
 	}
 }

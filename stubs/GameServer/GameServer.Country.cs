@@ -84,6 +84,8 @@ public partial class GameServer
         public short WarPoint;
         public int WarHp;
         public bool WarTaken;
+        /// <summary>The garrison it beat in this war.</summary>
+        public int WarKills;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -630,6 +632,7 @@ public partial class GameServer
             {
                 Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
             }
+            Add(replies, Protocol.ResType_ClanfightResponse, WarScore(account));
             return;
         }
         if (request.ReqType == 12)
@@ -698,6 +701,8 @@ public partial class GameServer
                 break;
             }
         }
+        account.WarKills += kills;
+        Add(replies, Protocol.ResType_ClanfightResponse, WarScore(account));
         account.WarTaken = account.WarHp > 0;
         if (!account.WarTaken)
         {
@@ -768,6 +773,32 @@ public partial class GameServer
         }
         map.ClanFightPlayerSelfResponse = WarSelf(account, 0);
         return map;
+    }
+
+    /// <summary>The war's score (ClanFightResponse.Type 9): ten a minute for each stronghold a side holds
+    /// (its camp not counted), five contribution for each of the garrison the player beat.</summary>
+    private static ClanFightResponse WarScore(Account account)
+    {
+        int attack = 0;
+        for (short id = 2; id < WarPoints; id++)
+        {
+            attack += WarStronghold(account, id).Group == 1 ? 1 : 0;
+        }
+        ClanfightPartScoreResponse score = new ClanfightPartScoreResponse();
+        score.AttackMaxKillNumName = account.Player.UserName;
+        score.AttackMaxKillNum = account.WarKills;
+        score.DefendMaxKillNumName = WarGarrison[WarGarrison.Length - 1].Name;
+        score.DefendMaxKillNum = 1;
+        score.AttackScore = attack * 10;
+        score.DefendScore = (WarPoints - 2 - attack) * 10;
+        score.AttackContribute = score.Contribute = account.WarKills * 5;
+        score.Win_money = 5000;
+        score.Draw_money = 2000;
+        score.ScoreSource = "每占领一个据点，每分钟积分+10";
+        ClanFightResponse step = new ClanFightResponse();
+        step.Type = 9;
+        step.ClanfightPartScoreResponse = score;
+        return step;
     }
 
     /// <summary>A stronghold of the war map: whose it is, and whether a battle burns in it.</summary>
