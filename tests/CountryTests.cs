@@ -322,6 +322,15 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click " + Map + "/transStronghold/point14", "click " + Map + "/transStronghold/point14/CountryStrongholdMenu(Clone)/buttonGo");
 		Assert.Equal("不能到达!", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// the detail of the stronghold it stands in
+		game.Run("click " + Map + "/transStronghold/point02", "click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/functionButtons1");
+		Assert.Equal("据点2", game.Text("CountryPointDetailViewer(Clone)/labelName"));
+		Assert.Equal("0/100", game.Text("CountryPointDetailViewer(Clone)/labelExp"));
+		Assert.Equal("每分钟积分+2", game.Text("CountryPointDetailViewer(Clone)/labelOther"));
+		Assert.Equal("国战据点", game.Text("CountryPointDetailViewer(Clone)/labelSkillAttribute"));
+		game.Run("click CountryPointDetailViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("CountryPointDetailViewer(Clone)"));
 		CloseCountry();
 	}
 
