@@ -377,4 +377,25 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find(Score));
 		CloseCountry();
 	}
+
+	[Fact]
+	public void TheCampOffersTheSkillsAndRefusesOneBeyondTheMorale()
+	{
+		const string Skills = "CountryFightSkillViewer(Clone)";
+		OpenWarMap();
+		WalkTo(1);
+		game.Run("click " + Map + "/transStronghold/point01", "click " + Map + "/transStronghold/point01/CountryStrongholdMenu(Clone)/functionButtons2");
+		Assert.Equal("20", game.Text(Skills + "/itemGrid/CountryFightSkillItem(Clone)#1/labelFeatureValue"));
+		Assert.Equal("10", game.Text(Skills + "/itemGrid/CountryFightSkillItem(Clone)#2/labelFeatureValue"));
+		game.Run("click " + Skills + "/itemGrid/CountryFightSkillItem(Clone)#1/OnCheckSkill");
+		Assert.Equal("火攻", game.Text(Skills + "/SkillDetail/labelFeatureName"));
+		Assert.Equal("对据点内敌军造成伤害", game.Text(Skills + "/SkillDetail/labelDesc"));
+
+		// the player's side has no morale yet
+		game.Run("click " + Skills + "/itemGrid/CountryFightSkillItem(Clone)#2/OnSelection");
+		Assert.Equal("技能所需士气值不够!", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click " + Skills + "/OnBack");
+		Assert.Null(Host.Find(Skills));
+		CloseCountry();
+	}
 }

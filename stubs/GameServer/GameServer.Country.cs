@@ -639,10 +639,49 @@ public partial class GameServer
         {
             WarBattle(request, account, replies);
         }
+        if (request.ReqType == 4)
+        {
+            WarSkills(request, account, replies);
+        }
         if (request.ReqType == 11 && account.WarHp == 0 && Pay(account, replies, WarReviveGold, 0))
         {
             Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, 0));
         }
+    }
+
+    /// <summary>The war's skills, bought in the camp with morale: id, name, morale, what it does.</summary>
+    private static readonly object[][] WarSkillRows =
+    {
+        new object[] { 1, "火攻", 20, "对据点内敌军造成伤害" },
+        new object[] { 2, "鼓舞", 10, "己方攻击+10%，持续60秒" },
+    };
+
+    /// <summary>Request 4, the camp's skills (ClanFightResponse.Type 7), for a player that stands in its camp.</summary>
+    private void WarSkills(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.TargetPointId != account.WarPoint || request.TargetPointId != (account.Clan == WarAttacker ? 1 : WarPoints))
+        {
+            Warn(replies, "只能在本方大营使用技能");
+            return;
+        }
+        ClanFightPlayerBuffListResponse list = new ClanFightPlayerBuffListResponse();
+        list.BuffList = new List<ClanFightPlayerBuffResponse>();
+        foreach (object[] row in WarSkillRows)
+        {
+            ClanFightPlayerBuffResponse skill = new ClanFightPlayerBuffResponse();
+            skill.Id = (int)row[0];
+            skill.Icon = (int)row[0];
+            skill.BuffName = (string)row[1];
+            skill.Energy = (int)row[2];
+            skill.Detail = (string)row[3];
+            skill.MaxTime = 60;
+            skill.RemainingTime = 0;
+            list.BuffList.Add(skill);
+        }
+        ClanFightResponse skills = new ClanFightResponse();
+        skills.Type = 7;
+        skills.ClanFightPlayerBuffListResponse = list;
+        Add(replies, Protocol.ResType_ClanfightResponse, skills);
     }
 
     private static ClanFightPlayerResponse WarPlayer(int uid, string name, int group)
