@@ -335,14 +335,15 @@ public class CountryTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheBattleInAStrongholdLinesUpBothSidesAndIsRefusedWhereNoneIsOn()
+	public void TheBattleInAStrongholdLinesUpBothSidesAndTheFallenPlayerRevivesForGold()
 	{
 		const string War = "CountryFightWarViewer(Clone)";
 		OpenWarMap();
 		// the enemy's garrison holds stronghold 2: the player walks on to 3, and back into the battle
 		WalkTo(3);
 		WalkTo(2);
-		game.Run("click " + Map + "/FightMain/functionButtons2");
+		// the stronghold it stands in burns: a press on it joins the battle
+		game.Run("click " + Map + "/transStronghold/point02");
 		Assert.Equal("1、蜀军斥候", game.Text(War + "/FightList1/grid/10000/labelPlayerName"));
 		Assert.Equal("2、蜀军校尉", game.Text(War + "/FightList1/grid/10001/labelPlayerName"));
 		Assert.Equal("蜀军斥候", game.Text(War + "/defenceRoot/敌人100001/labelName"));
@@ -351,10 +352,18 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click " + War + "/OnBack");
 		Assert.Null(Host.Find(War));
 
-		// the player fell to the second of the garrison and is back in its camp: no battle for it here
-		game.Run("click " + Map + "/FightMain/functionButtons2");
-		Assert.Equal("该据点没有战斗", game.Dialog());
-		game.Run("click MessageViewScript(Clone)/OnBack");
+		// the player fell to the second of the garrison: it revives in its camp for gold
+		Assert.Equal("蜀军校尉", game.Text("CountryFightResurrection(Clone)/labelKillTip"));
+		// (the other tests of the class may have spent the gold: then the client's own check refuses it)
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click CountryFightResurrection(Clone)/OnResurrection");
+		if (gold < 10)
+		{
+			Assert.Equal("元宝不足！", game.Text("MoveUpAlphaTip(Clone)/label"));
+			game.Run("click CountryFightResurrection(Clone)/OnBack");
+		}
+		Assert.Null(Host.Find("CountryFightResurrection(Clone)"));
+		Assert.Equal((gold < 10 ? gold : gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		CloseCountry();
 	}
 

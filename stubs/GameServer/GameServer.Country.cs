@@ -84,8 +84,9 @@ public partial class GameServer
         public short WarPoint;
         public int WarHp;
         public bool WarTaken;
-        /// <summary>The garrison it beat in this war.</summary>
+        /// <summary>The garrison it beat in this war, and who beat it last (null: alive).</summary>
         public int WarKills;
+        public GeneralResponse WarKiller;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -610,6 +611,7 @@ public partial class GameServer
                 Warn(replies, "今日国战已结束");
                 return;
             }
+            account.WarKiller = null;
             if (account.WarPoint == 0)
             {
                 account.WarPoint = (short)(account.Clan == WarAttacker ? 1 : WarPoints);
@@ -643,8 +645,13 @@ public partial class GameServer
         {
             WarSkills(request, account, replies);
         }
-        if (request.ReqType == 11 && account.WarHp == 0 && Pay(account, replies, WarReviveGold, 0))
+        if (request.ReqType == 13 && account.WarKiller != null)
         {
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarDead(account));
+        }
+        if (request.ReqType == 11 && account.WarKiller != null && Pay(account, replies, WarReviveGold, 0))
+        {
+            account.WarKiller = null;
             Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, 0));
         }
     }
@@ -737,6 +744,7 @@ public partial class GameServer
             Add(replies, Protocol.ResType_ClanfightResponse2, report);
             if (!won)
             {
+                account.WarKiller = g;
                 break;
             }
         }
@@ -747,7 +755,7 @@ public partial class GameServer
         {
             // fallen: back to the camp, to revive there
             account.WarPoint = 1;
-            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, WarReviveTime));
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarDead(account));
         }
         else
         {
@@ -838,6 +846,16 @@ public partial class GameServer
         step.Type = 9;
         step.ClanfightPartScoreResponse = score;
         return step;
+    }
+
+    /// <summary>The fallen player (request 12, and 13 on leaving the battle): who beat it, and its revive time.</summary>
+    private static ClanFightPlayerSelfResponse WarDead(Account account)
+    {
+        ClanFightPlayerSelfResponse self = WarSelf(account, WarReviveTime);
+        self.Killer_name = account.WarKiller.Name;
+        self.Killer_hp = self.Killer_max_hp = account.WarKiller.AdvProp.MaxHp;
+        self.Killer_icon = account.WarKiller.Icon;
+        return self;
     }
 
     /// <summary>A stronghold of the war map: whose it is, and whether a battle burns in it.</summary>
