@@ -249,10 +249,41 @@ public class CountryTests : IClassFixture<GameFixture>
 		CloseCountry();
 	}
 
-	[Fact]
-	public void TheWarNoticeShowsTodaysBattlesAndRefusesEntryAfterTheLast()
+	private const string Notice = "CountryFightNoticeViewer(Clone)";
+	private const string Map = "CountryFightMapViewer(Clone)";
+
+	/// <summary>Opens the war map from the country home through the war notice's entry; the player (of
+	/// 魏国, the attacker) enters in its camp, stronghold 1. The map's back button leads to the world map
+	/// (job 55), so the tests leave the map open under the country screen; entering again refreshes it.</summary>
+	private void OpenWarMap()
 	{
-		const string Notice = "CountryFightNoticeViewer(Clone)";
+		OpenCountry();
+		game.Run("click " + Detail + "/functionButtons0");
+		Assert.Equal("进入国战", game.Text(Notice + "/labelButton"));
+		game.Run("click " + Notice + "/buttonInput");
+		Assert.Null(Host.Find(Notice));
+		Assert.True(Host.RunUntil(() => Host.Find(Map + "/transStronghold/point01/labelPointName") != null, 5f), GameFixture.Screen());
+		Host.Settle();
+	}
+
+	/// <summary>Walks the player to the stronghold (of the attacker's road, 1 to 9) unless it stands there.</summary>
+	private void WalkTo(int point)
+	{
+		string stronghold = Map + "/transStronghold/point0" + point;
+		game.Run("click " + stronghold);
+		if (Host.Find(stronghold + "/CountryStrongholdMenu(Clone)/buttonGo") != null)
+		{
+			game.Run("click " + stronghold + "/CountryStrongholdMenu(Clone)/buttonGo");
+		}
+		else
+		{
+			game.Run("click " + stronghold + "/CountryStrongholdMenu(Clone)/OnBack");
+		}
+	}
+
+	[Fact]
+	public void TheWarNoticeShowsTodaysBattlesAndEntersTheOneOnNow()
+	{
 		OpenCountry();
 		game.Run("click " + Detail + "/functionButtons0");
 		Assert.Equal("魏国进攻蜀国，每晚三场战役", game.Text(Notice + "/labelFightNotice"));
@@ -260,14 +291,120 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Equal("胜方：", game.Text(Notice + "/fightInfos0/labelInfo2"));
 		Assert.Equal("10", Host.Find(Notice + "/fightInfos0/spriteCountryBanner").GetComponent<UISprite>().spriteName);
 		Assert.Equal("08", Host.Find(Notice + "/fightInfos1/spriteCountryBanner").GetComponent<UISprite>().spriteName);
-		Assert.Equal("战平", game.Text(Notice + "/fightInfos2/labelInfo2"));
+		Assert.Equal("20:00-20:30", game.Text(Notice + "/fightInfos2/labelInfo"));
 		Assert.Equal("进入国战", game.Text(Notice + "/labelButton"));
 
-		// the last battle is fought: no entry today
+		// the last battle is on now: the entry opens its map
 		game.Run("click " + Notice + "/buttonInput");
-		Assert.Equal("今日国战已结束", game.Dialog());
-		Assert.Null(Host.Find(Notice));
+		Assert.True(Host.RunUntil(() => Host.Find(Map + "/transStronghold/point01/labelPointName") != null, 5f), GameFixture.Screen());
+		Assert.Equal("魏营1", game.Text(Map + "/transStronghold/point01/labelPointName"));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheWarMapMovesThePlayerAlongARoadAndRefusesAStrongholdNoRoadReaches()
+	{
+		OpenWarMap();
+		Assert.Equal("10", Host.Find(Map + "/FightMain/spriteBanners0").GetComponent<UISprite>().spriteName);
+		Assert.Equal("7", game.Text(Map + "/FightMain/labelFightScore0"));
+		Assert.Equal("25", game.Text(Map + "/FightMain/labelFightScore1"));
+		Assert.Equal("据点2", game.Text(Map + "/transStronghold/point02/labelPointName"));
+
+		// the next stronghold on the road: the player walks there, and stands in it
+		WalkTo(1);
+		game.Run("click " + Map + "/transStronghold/point02");
+		Assert.NotNull(Host.Find(Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo"));
+		game.Run("click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo");
+		game.Run("click " + Map + "/transStronghold/point02");
+		Assert.Null(Host.Find(Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/buttonGo"));
+
+		// a stronghold of the far side, that no road of the server's reaches
+		game.Run("click " + Map + "/transStronghold/point14", "click " + Map + "/transStronghold/point14/CountryStrongholdMenu(Clone)/buttonGo");
+		Assert.Equal("不能到达!", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// the detail of the stronghold it stands in
+		game.Run("click " + Map + "/transStronghold/point02", "click " + Map + "/transStronghold/point02/CountryStrongholdMenu(Clone)/functionButtons1");
+		Assert.Equal("据点2", game.Text("CountryPointDetailViewer(Clone)/labelName"));
+		Assert.Equal("0/100", game.Text("CountryPointDetailViewer(Clone)/labelExp"));
+		Assert.Equal("每分钟积分+2", game.Text("CountryPointDetailViewer(Clone)/labelOther"));
+		Assert.Equal("国战据点", game.Text("CountryPointDetailViewer(Clone)/labelSkillAttribute"));
+		game.Run("click CountryPointDetailViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("CountryPointDetailViewer(Clone)"));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheBattleInAStrongholdLinesUpBothSidesAndTheFallenPlayerRevivesForGold()
+	{
+		const string War = "CountryFightWarViewer(Clone)";
+		OpenWarMap();
+		// the enemy's garrison holds stronghold 2: the player walks on to 3, and back into the battle
+		WalkTo(3);
+		WalkTo(2);
+		// the stronghold it stands in burns: a press on it joins the battle
+		game.Run("click " + Map + "/transStronghold/point02");
+		Assert.Equal("1、蜀军斥候", game.Text(War + "/FightList1/grid/10000/labelPlayerName"));
+		Assert.Equal("2、蜀军校尉", game.Text(War + "/FightList1/grid/10001/labelPlayerName"));
+		Assert.Equal("蜀军斥候", game.Text(War + "/defenceRoot/敌人100001/labelName"));
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(War + "/attackRoot/我方100001/labelName"));
+		Assert.Equal("你前面还有0个人", game.Text(War + "/labelFightTip"));
+		game.Run("click " + War + "/OnBack");
+		Assert.Null(Host.Find(War));
+
+		// the player fell to the second of the garrison: it revives in its camp for gold
+		Assert.Equal("蜀军校尉", game.Text("CountryFightResurrection(Clone)/labelKillTip"));
+		// (the other tests of the class may have spent the gold: then the client's own check refuses it)
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click CountryFightResurrection(Clone)/OnResurrection");
+		if (gold < 10)
+		{
+			Assert.Equal("元宝不足！", game.Text("MoveUpAlphaTip(Clone)/label"));
+			game.Run("click CountryFightResurrection(Clone)/OnBack");
+		}
+		Assert.Null(Host.Find("CountryFightResurrection(Clone)"));
+		Assert.Equal((gold < 10 ? gold : gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheWarScoreShowsBothSidesStrongholdsAndTheRewards()
+	{
+		const string Score = "CountryPartScore(Clone)";
+		OpenWarMap();
+		// a step on the map brings the war's score
+		WalkTo(4);
+		WalkTo(3);
+		game.Run("click " + Map + "/FightMain/OnPlayerDetailInfo");
+		Assert.Equal("魏", game.Text(Score + "/labelAttacks0"));
+		Assert.Equal("蜀", game.Text(Score + "/labelDefences0"));
+		Assert.Equal("70", game.Text(Score + "/labelAttacks5"));
+		Assert.Equal("250", game.Text(Score + "/labelDefences5"));
+		Assert.Equal("5000", game.Text(Score + "/labelAwardResourse0"));
+		Assert.Equal("每占领一个据点，每分钟积分+10", game.Text(Score + "/labelZhanDianDetail"));
+		game.Run("click " + Score + "/OnBack");
+		Assert.Null(Host.Find(Score));
+		CloseCountry();
+	}
+
+	[Fact]
+	public void TheCampOffersTheSkillsAndRefusesOneBeyondTheMorale()
+	{
+		const string Skills = "CountryFightSkillViewer(Clone)";
+		OpenWarMap();
+		WalkTo(1);
+		game.Run("click " + Map + "/transStronghold/point01", "click " + Map + "/transStronghold/point01/CountryStrongholdMenu(Clone)/functionButtons2");
+		Assert.Equal("20", game.Text(Skills + "/itemGrid/CountryFightSkillItem(Clone)#1/labelFeatureValue"));
+		Assert.Equal("10", game.Text(Skills + "/itemGrid/CountryFightSkillItem(Clone)#2/labelFeatureValue"));
+		game.Run("click " + Skills + "/itemGrid/CountryFightSkillItem(Clone)#1/OnCheckSkill");
+		Assert.Equal("火攻", game.Text(Skills + "/SkillDetail/labelFeatureName"));
+		Assert.Equal("对据点内敌军造成伤害", game.Text(Skills + "/SkillDetail/labelDesc"));
+
+		// the player's side has no morale yet
+		game.Run("click " + Skills + "/itemGrid/CountryFightSkillItem(Clone)#2/OnSelection");
+		Assert.Equal("技能所需士气值不够!", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click " + Skills + "/OnBack");
+		Assert.Null(Host.Find(Skills));
 		CloseCountry();
 	}
 }

@@ -48,7 +48,25 @@ public partial class GameServer
     {
         new object[] { "19:00-19:30", (byte)1 },
         new object[] { "19:30-20:00", (byte)2 },
-        new object[] { "20:00-20:30", (byte)3 },
+        new object[] { "20:00-20:30", (byte)0 },
+    };
+
+    /// <summary>The war map: its 34 strongholds (the first nine on the attacker's road, the rest the
+    /// defender's), the roads between the first nine (id, point A, point B), and a road's time (s).</summary>
+    private const int WarPoints = 34, WarRoadTime = 1;
+    private static readonly int[][] WarRoads =
+    {
+        new[] { 1, 1, 2 }, new[] { 2, 2, 3 }, new[] { 3, 3, 4 }, new[] { 4, 4, 5 },
+        new[] { 5, 5, 6 }, new[] { 6, 6, 7 }, new[] { 7, 7, 8 }, new[] { 8, 8, 9 },
+    };
+
+    /// <summary>The enemy's garrison in stronghold WarFront of the attacker's road, fought one by one.</summary>
+    private const short WarFront = 2, WarReviveTime = 30;
+    private const int WarReviveGold = 10;
+    private static readonly GeneralResponse[] WarGarrison =
+    {
+        Enemy(3101, "蜀军斥候", 4, 5, 300, 60, 10),
+        Enemy(3102, "蜀军校尉", 4, 30, 20000, 900, 300),
     };
 
     private List<Country> countries;
@@ -61,6 +79,14 @@ public partial class GameServer
         public bool Worshipped;
         /// <summary>Whether it voted in this election.</summary>
         public bool Voted;
+        /// <summary>Its stronghold on the war map (0: not on the map yet), its hit points there (0: not
+        /// counted yet), and whether it took the stronghold the enemy holds.</summary>
+        public short WarPoint;
+        public int WarHp;
+        public bool WarTaken;
+        /// <summary>The garrison it beat in this war, and who beat it last (null: alive).</summary>
+        public int WarKills;
+        public GeneralResponse WarKiller;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -569,21 +595,301 @@ public partial class GameServer
         Add(replies, Protocol.ResType_ClanFightEnterInterface, notice);
     }
 
-    /// <summary>Request 96: entering the war (0) needs a battle on now and a country at war.</summary>
+    /// <summary>Request 96 by its ReqType: 0 entering the war (a battle on now, a country at war): the map;
+    /// 1 a move along a road to the next stronghold; 9 leaving the map.</summary>
     private void War(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
-        if (request.ReqType != 0)
+        if (request.ReqType == 0)
         {
+            if (account.Clan != WarAttacker && account.Clan != WarDefender)
+            {
+                Warn(replies, "你的国家今日没有国战");
+                return;
+            }
+            if (System.Array.Find(WarBattles, b => (byte)b[1] == 0) == null)
+            {
+                Warn(replies, "今日国战已结束");
+                return;
+            }
+            account.WarKiller = null;
+            if (account.WarPoint == 0)
+            {
+                account.WarPoint = (short)(account.Clan == WarAttacker ? 1 : WarPoints);
+            }
+            Add(replies, Protocol.ResType_ClanfightMap, WarMap(account));
             return;
         }
-        if (account.Clan != WarAttacker && account.Clan != WarDefender)
+        if (request.ReqType == 1)
         {
-            Warn(replies, "你的国家今日没有国战");
+            int[] road = System.Array.Find(WarRoads, r => (r[1] == account.WarPoint && r[2] == request.TargetPointId) || (r[2] == account.WarPoint && r[1] == request.TargetPointId));
+            if (road == null)
+            {
+                Warn(replies, "不能到达!");
+                return;
+            }
+            Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat(account.WarPoint, true), Seat((short)road[0], false), 0));
+            account.WarPoint = request.TargetPointId;
+            Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat((short)road[0], false), Seat(account.WarPoint, true), WarRoadTime));
+            if (account.WarPoint == WarFront && !account.WarTaken)
+            {
+                Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
+            }
+            Add(replies, Protocol.ResType_ClanfightResponse, WarScore(account));
             return;
         }
-        if (System.Array.Find(WarBattles, b => (byte)b[1] == 0) == null)
+        if (request.ReqType == 12)
         {
-            Warn(replies, "今日国战已结束");
+            WarBattle(request, account, replies);
         }
+        if (request.ReqType == 4)
+        {
+            WarSkills(request, account, replies);
+        }
+        if (request.ReqType == 13 && account.WarKiller != null)
+        {
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarDead(account));
+        }
+        if (request.ReqType == 11 && account.WarKiller != null && Pay(account, replies, WarReviveGold, 0))
+        {
+            account.WarKiller = null;
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, 0));
+        }
+    }
+
+    /// <summary>The war's skills, bought in the camp with morale: id, name, morale, what it does.</summary>
+    private static readonly object[][] WarSkillRows =
+    {
+        new object[] { 1, "火攻", 20, "对据点内敌军造成伤害" },
+        new object[] { 2, "鼓舞", 10, "己方攻击+10%，持续60秒" },
+    };
+
+    /// <summary>Request 4, the camp's skills (ClanFightResponse.Type 7), for a player that stands in its camp.</summary>
+    private void WarSkills(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.TargetPointId != account.WarPoint || request.TargetPointId != (account.Clan == WarAttacker ? 1 : WarPoints))
+        {
+            Warn(replies, "只能在本方大营使用技能");
+            return;
+        }
+        ClanFightPlayerBuffListResponse list = new ClanFightPlayerBuffListResponse();
+        list.BuffList = new List<ClanFightPlayerBuffResponse>();
+        foreach (object[] row in WarSkillRows)
+        {
+            ClanFightPlayerBuffResponse skill = new ClanFightPlayerBuffResponse();
+            skill.Id = (int)row[0];
+            skill.Icon = (int)row[0];
+            skill.BuffName = (string)row[1];
+            skill.Energy = (int)row[2];
+            skill.Detail = (string)row[3];
+            skill.MaxTime = 60;
+            skill.RemainingTime = 0;
+            list.BuffList.Add(skill);
+        }
+        ClanFightResponse skills = new ClanFightResponse();
+        skills.Type = 7;
+        skills.ClanFightPlayerBuffListResponse = list;
+        Add(replies, Protocol.ResType_ClanfightResponse, skills);
+    }
+
+    private static ClanFightPlayerResponse WarPlayer(int uid, string name, int group)
+    {
+        ClanFightPlayerResponse player = new ClanFightPlayerResponse();
+        player.Uid = uid;
+        player.PlayerName = name;
+        player.Group = group;
+        return player;
+    }
+
+    /// <summary>Request 12, the battle in the player's stronghold: the two lines (ClanFightResponse2.Type 2),
+    /// then a duel with each of the garrison (Type 1) until the player falls; its hit points are its
+    /// formation's, a duel fought through Fight. All beaten, the stronghold is the attacker's.</summary>
+    private void WarBattle(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.TargetPointId != account.WarPoint || account.WarPoint != WarFront || account.WarTaken)
+        {
+            Warn(replies, "该据点没有战斗");
+            return;
+        }
+        ClanfightPointInsideResponse inside = new ClanfightPointInsideResponse();
+        inside.TargetPointId = WarFront;
+        inside.AttackPlayerList = new List<ClanFightPlayerResponse> { WarPlayer(account.Player.User_id, account.Player.UserName, 1) };
+        inside.DefendPlayerList = new List<ClanFightPlayerResponse>();
+        foreach (GeneralResponse g in WarGarrison)
+        {
+            inside.DefendPlayerList.Add(WarPlayer(g.General_id, g.Name, 2));
+        }
+        ClanFightResponse2 lines = new ClanFightResponse2();
+        lines.Type = 2;
+        lines.ClanfightPointInsideResponse = inside;
+        Add(replies, Protocol.ResType_ClanfightResponse2, lines);
+        int kills = 0;
+        foreach (GeneralResponse g in WarGarrison)
+        {
+            bool won = Fight(account, g.Name, new List<GeneralResponse> { g }).IsSucc;
+            ClanFightSimpleFightDataResponse duel = new ClanFightSimpleFightDataResponse();
+            duel.FightSeat = Seat(WarFront, true);
+            duel.AttackerId = account.Player.User_id;
+            duel.DefendId = g.General_id;
+            duel.DefendIdName = g.Name;
+            duel.Winner = won ? 0 : 1;
+            duel.WinnerKillNum = won ? ++kills : 1;
+            duel.AttackerMaxHp = duel.AttackerStartHp = account.WarHp;
+            account.WarHp = won ? System.Math.Max(1, account.WarHp - g.AdvProp.PhysicsAttack) : 0;
+            duel.AttackerEndHp = account.WarHp;
+            duel.DefendMaxHp = duel.DefendStartHp = g.AdvProp.MaxHp;
+            duel.DefendEndHp = won ? 0 : g.AdvProp.MaxHp;
+            ClanFightResponse2 report = new ClanFightResponse2();
+            report.Type = 1;
+            report.FightResponse = duel;
+            Add(replies, Protocol.ResType_ClanfightResponse2, report);
+            if (!won)
+            {
+                account.WarKiller = g;
+                break;
+            }
+        }
+        account.WarKills += kills;
+        Add(replies, Protocol.ResType_ClanfightResponse, WarScore(account));
+        account.WarTaken = account.WarHp > 0;
+        if (!account.WarTaken)
+        {
+            // fallen: back to the camp, to revive there
+            account.WarPoint = 1;
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarDead(account));
+        }
+        else
+        {
+            Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
+        }
+    }
+
+    private static ClanFightSeatResponse Seat(short id, bool isPoint)
+    {
+        ClanFightSeatResponse seat = new ClanFightSeatResponse();
+        seat.SeatId = id;
+        seat.IsPoint = isPoint;
+        return seat;
+    }
+
+    /// <summary>A step of the player's move (ClanFightResponse.Type 1): onto the road, or off it onto the point.</summary>
+    private static ClanFightResponse WarMove(Account account, ClanFightSeatResponse from, ClanFightSeatResponse to, int time)
+    {
+        ClanFightPlayerResponse player = new ClanFightPlayerResponse();
+        player.PlayerName = account.Player.UserName;
+        player.Uid = account.Player.User_id;
+        player.Icon = account.Player.Icon;
+        player.Group = account.Clan == WarAttacker ? 1 : 2;
+        player.AlreadyWayTime = time;
+        ClanFightPlayerMoveResponse move = new ClanFightPlayerMoveResponse();
+        move.PlayerResponse = player;
+        move.SourceSeat = from;
+        move.TargetSeat = to;
+        ClanFightResponse step = new ClanFightResponse();
+        step.Type = 1;
+        step.Time_diff = time;
+        step.PlayerMoveResponse = move;
+        return step;
+    }
+
+    private ClanFightMapResponse WarMap(Account account)
+    {
+        ClanFightMapResponse map = new ClanFightMapResponse();
+        map.AttackClanId = WarAttacker;
+        map.DefendClanId = WarDefender;
+        map.AttackRevivePoint = 0;
+        map.DefendRevivePoint = WarPoints - 1;
+        map.Revive_gold = WarReviveGold;
+        map.Re_type = 0;
+        map.Count_down = 30 * 60;
+        map.ClanFightMapPointList = new List<ClanFightPointResponse>();
+        for (short id = 1; id <= WarPoints; id++)
+        {
+            map.ClanFightMapPointList.Add(WarStronghold(account, id));
+        }
+        map.ClanFightWayList = new List<ClanFightWaytResponse>();
+        foreach (int[] r in WarRoads)
+        {
+            ClanFightWaytResponse way = new ClanFightWaytResponse();
+            way.Id = r[0];
+            way.PointA = (short)r[1];
+            way.PointB = (short)r[2];
+            way.WayTime = WarRoadTime;
+            way.TwoWay = true;
+            way.WayName = "道路" + r[0];
+            map.ClanFightWayList.Add(way);
+        }
+        map.ClanFightPlayerSelfResponse = WarSelf(account, 0);
+        return map;
+    }
+
+    /// <summary>The war's score (ClanFightResponse.Type 9): ten a minute for each stronghold a side holds
+    /// (its camp not counted), five contribution for each of the garrison the player beat.</summary>
+    private static ClanFightResponse WarScore(Account account)
+    {
+        int attack = 0;
+        for (short id = 2; id < WarPoints; id++)
+        {
+            attack += WarStronghold(account, id).Group == 1 ? 1 : 0;
+        }
+        ClanfightPartScoreResponse score = new ClanfightPartScoreResponse();
+        score.AttackMaxKillNumName = account.Player.UserName;
+        score.AttackMaxKillNum = account.WarKills;
+        score.DefendMaxKillNumName = WarGarrison[WarGarrison.Length - 1].Name;
+        score.DefendMaxKillNum = 1;
+        score.AttackScore = attack * 10;
+        score.DefendScore = (WarPoints - 2 - attack) * 10;
+        score.AttackContribute = score.Contribute = account.WarKills * 5;
+        score.Win_money = 5000;
+        score.Draw_money = 2000;
+        score.ScoreSource = "每占领一个据点，每分钟积分+10";
+        ClanFightResponse step = new ClanFightResponse();
+        step.Type = 9;
+        step.ClanfightPartScoreResponse = score;
+        return step;
+    }
+
+    /// <summary>The fallen player (request 12, and 13 on leaving the battle): who beat it, and its revive time.</summary>
+    private static ClanFightPlayerSelfResponse WarDead(Account account)
+    {
+        ClanFightPlayerSelfResponse self = WarSelf(account, WarReviveTime);
+        self.Killer_name = account.WarKiller.Name;
+        self.Killer_hp = self.Killer_max_hp = account.WarKiller.AdvProp.MaxHp;
+        self.Killer_icon = account.WarKiller.Icon;
+        return self;
+    }
+
+    /// <summary>A stronghold of the war map: whose it is, and whether a battle burns in it.</summary>
+    private static ClanFightPointResponse WarStronghold(Account account, short id)
+    {
+        ClanFightPointResponse point = new ClanFightPointResponse();
+        point.Id = id;
+        point.PointName = (id == 1 ? "魏营" : id == WarPoints ? "蜀营" : "据点") + id;
+        point.Group = id <= 9 && (id != WarFront || account.WarTaken) ? 1 : 2;
+        point.FunctionTypte = id == 1 ? 1 : id == WarPoints ? 2 : 0;
+        point.Lvl = 1;
+        point.MaxExp = 100;
+        point.PointScoreRate = "每分钟积分+" + id;
+        point.Description = "国战据点";
+        point.FireEffect = id == WarFront && !account.WarTaken;
+        return point;
+    }
+
+    /// <summary>The player on the map: its stronghold and hit points, and the seconds before it revives
+    /// (0: alive; a revive now costs WarReviveGold).</summary>
+    private static ClanFightPlayerSelfResponse WarSelf(Account account, short reviveTime)
+    {
+        int maxHp = 0;
+        account.Generals.FindAll(g => g.Cell < 9).ForEach(g => maxHp += g.AdvProp.MaxHp);
+        account.WarHp = reviveTime > 0 ? 0 : account.WarHp == 0 ? maxHp : account.WarHp;
+        ClanFightPlayerSelfResponse self = new ClanFightPlayerSelfResponse();
+        self.ClanFightSeatResponse = Seat(account.WarPoint, true);
+        self.Group = account.Clan == WarAttacker ? 1 : 2;
+        self.Max_hp = maxHp;
+        self.Hp = account.WarHp;
+        self.ReviveCountdown = reviveTime;
+        self.Clan_ranking_id = 1;
+        self.Player_inspire = "鼓舞：攻击+0%";
+        self.Dead_inspire = "死亡鼓舞：0";
+        return self;
     }
 }
