@@ -24,6 +24,8 @@ public class NetworkTests
 	[Fact]
 	public void RequestsLeaveAsFramesAndFramesComeBackAsResponses()
 	{
+		// the scripts' static state as a new process has it (an earlier game may have left the fight map open)
+		GameFixture.NewProcess();
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		QueueCache.instance.Adapter = new ResponseAdapter();
