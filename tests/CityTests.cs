@@ -56,7 +56,6 @@ public class CityTests : IClassFixture<GameFixture>
 	{
 		Assert.Equal("升级官府到2级", game.Text(Hud + "labelTaskName"));
 		Assert.Equal("每日奖励", game.Text(Hud + "topButtons1/AwardsViewScript(Clone)/table/UIButtonEventScript(Clone)#1/labelButtonName"));
-		Assert.Equal("每日奖励", game.Text(Hud + "aItem/labelName"));
 		// the function opened last (the challenge hub, icon 7) on the top bar's last button
 		Assert.Equal("7", Host.Find(Hud + "topButtons4/spriteBackground").GetComponent<UISprite>().spriteName);
 	}

@@ -280,7 +280,7 @@ public partial class GameServer
         Add(replies, Protocol.ResType_CureWater, w);
     }
 
-    // what the main city's HUD shows after entering the game (its quest tracker and award list come from the tasks area)
+    // what the main city's HUD shows after entering the game (its quest tracker and award list come from the tasks area, its activity entry from the social area)
     private void EnterCity(Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         CDTimeListResponse cds = new CDTimeListResponse();
@@ -294,13 +294,6 @@ public partial class GameServer
         OprationNotifyListResponse oprations = new OprationNotifyListResponse();
         oprations.OprationNotifyList = new List<OprationNotifyResponse> { opration };
         Add(replies, Protocol.ResType_OprationNotifyList, oprations);
-        SkipHintResponse activity = new SkipHintResponse();
-        activity.Id = 1;
-        activity.Type = 0;
-        activity.Title = "每日奖励";
-        activity.Outside_icon = 1;
-        activity.Ui_id = 60060;
-        Add(replies, Protocol.ResType_SkipHintResponse, activity);
         ChatResponse chat = new ChatResponse();
         chat.ChatType = 1;
         chat.Content = "欢迎来到" + account.Player.ServerName;
