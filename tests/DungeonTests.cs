@@ -31,9 +31,9 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Equal("刘备", game.Text("FightQueueScript(Clone)/soliderParent/FightSoliderScript(Clone)-0/labelName"));
 		Assert.Equal((tokens - 1) + "/20", game.Text("HerolLevelView(Clone)/labelToken"));
 
-		// the result: won, the rewards and both sides' losses
-		game.Run("click FightQueueScript(Clone)/OnResult");
-		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		// the rounds play out, the beaten enemy falls, and the result opens by itself: won, the rewards and both sides' losses
+		Assert.True(Host.RunUntil(() => Host.Find("FightResultItem(Clone)/fightVictory/labelItem0") != null, 60f), GameFixture.Screen());
+		Assert.Null(Host.Find("FightSoliderScript(Clone)-4"));
 		Assert.Equal("100", game.Text("FightResultItem(Clone)/fightVictory/labelItem0"));
 		Assert.Equal("铜钱", game.Text("FightResultItem(Clone)/fightVictory/labenItemName0"));
 		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/labelLostDefender/labelLostDefender") == "300", 5f), GameFixture.Screen());

@@ -162,13 +162,30 @@ namespace UnityEngine
         public float speed = 1f;
     }
 
-    // Play records the clip as playing (true); nothing moves.
-    public class Animation : Behaviour
+    // Play records the clip as playing (true); nothing moves. The clips' art is not here: a prefab
+    // gives the component's own clip its length and the names of its events ("length = 0.8",
+    // "events = A B"). That clip plays automatically each time the object becomes active (as
+    // playAutomatically does) and, at its end, sends its events to the object and its parents: the
+    // clips here stand on the object they animate, where Unity's may hang on a parent.
+    public class Animation : MonoBehaviour
     {
         readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip;
         public string playing;
+        public bool playAutomatically = true;
+        public float length;
+        public string[] events = new string[0];
+        float played = -1f;
+
+        void OnEnable() { if (playAutomatically && length > 0f) { Play(); played = 0f; } }
+        void Update()
+        {
+            if (played < 0f || (played += Time.deltaTime) < length) return;
+            played = -1f;
+            playing = null;
+            foreach (string e in events) SendMessageUpwards(e, SendMessageOptions.DontRequireReceiver);
+        }
 
         public bool isPlaying { get { return playing != null; } }
         public bool Play() { playing = clip != null ? clip.name : ""; return true; }
