@@ -150,6 +150,10 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => Host.Find("AnnouncementViewer2(Clone)/labelTempContent") != null, 5f), GameFixture.Screen());
 		Assert.Equal("天下大事", game.Text("AnnouncementViewer2(Clone)/labelTitle"));
 		Assert.Equal("今日20点开放攻城战，请各位主公做好准备。", game.Text("AnnouncementViewer2(Clone)/labelTempContent"));
+		// the second tab: the whole server's announcements
+		game.Run("click AnnouncementViewer2(Clone)/annTypeButtons1");
+		Assert.Equal("全服活动", game.Text("AnnouncementViewer2(Clone)/labelTitle"));
+		Assert.Equal("双倍经验", game.Text("AnnouncementViewer2(Clone)/table/AnnouncementItem(Clone)00/labelTitle"));
 		game.Run("click AnnouncementViewer2(Clone)/OnBack");
 		Assert.Null(Host.Find("AnnouncementViewer2(Clone)"));
 	}
