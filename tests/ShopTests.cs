@@ -203,7 +203,8 @@ public class ShopTests : IClassFixture<GameFixture>
 	{
 		AudioSource music = ((UICamera)Object.FindObjectOfType(typeof(UICamera))).GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
-		game.Run("click MainUI(Clone)/bottomButtons2", "click ShopView(Clone)/OnHelp");
+		// the help screen from the main city's helper (HelpMMScript)
+		game.Run("click MainViewScript(Clone)/helpMM/OnHelpMM");
 		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
 		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
 		game.Run("click HelpViewer(Clone)/audio");
@@ -215,7 +216,7 @@ public class ShopTests : IClassFixture<GameFixture>
 		game.Run("click HelpViewer(Clone)/audio");
 		Assert.True(GameCache.playAduio);
 		Assert.True(music.isPlaying);
-		game.Run("click HelpViewer(Clone)/OnBack", "click ShopView(Clone)/OnBack");
-		Assert.Null(Host.Find("ShopView(Clone)"));
+		game.Run("click HelpViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("HelpViewer(Clone)"));
 	}
 }

@@ -6,7 +6,7 @@ public class UISprite : UIWidget
 	public enum Type { Simple, Sliced, Tiled, Filled }
 
 	public UIAtlas atlas;
-	public string spriteName;
+	public string spriteName = "";
 	public Type type = Type.Simple;
 	public float fillAmount = 1f;
 }
