@@ -129,6 +129,7 @@ public class SceneManager : MonoBehaviour, ISceneManager
             viewer.Config = config;
             viewer.SceneId = id;
             viewers.Add(viewer);
+            viewer.setFocus();
         }
         if (id != LOADING_SCENE)
         {
