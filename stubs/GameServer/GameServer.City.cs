@@ -273,9 +273,8 @@ public partial class GameServer
                 Warn(replies, "没有可领取的经验");
                 return;
             }
-            account.Player.Exp += w.Exp;
+            GainExp(account, replies, w.Exp);
             w.Exp = 0;
-            Changed(replies, Property.exp, account.Player.Exp);
         }
         Add(replies, Protocol.ResType_CureWater, w);
     }

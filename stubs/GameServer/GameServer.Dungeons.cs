@@ -298,6 +298,7 @@ public partial class GameServer
                     fight.Exp = 20 * boss.Level;
                     p.Money += fight.Money;
                     Changed(replies, Property.money, p.Money);
+                    GainExp(account, replies, fight.Exp);
                 }
                 SendFight(replies, fight);
                 Add(replies, Protocol.ResType_BossDungeon, HeroBoss(account, index));

@@ -479,8 +479,7 @@ public partial class GameServer
                 Warn(replies, "守将太强, 闯关失败");
                 return;
             }
-            account.Player.Exp += 50 * account.PeachLevel;
-            Changed(replies, Property.exp, account.Player.Exp);
+            GainExp(account, replies, 50 * account.PeachLevel);
             if (--account.PeachLeft == 0)
             {
                 account.PeachLevel++;

@@ -449,6 +449,21 @@ public partial class GameServer
         Add(replies, Protocol.ResType_UpdatePlayerAttribute, update);
     }
 
+    /// <summary>The player's experience grows; each ExpNextLevel reached is a level up (the next one
+    /// asks for 100 more a level), and the client is told the new numbers.</summary>
+    private static void GainExp(Account account, List<KeyValuePair<byte, TBase>> replies, int exp)
+    {
+        PlayerResponse p = account.Player;
+        for (p.Exp += exp; p.Exp >= p.ExpNextLevel; p.ExpNextLevel = 100 * p.PlayerLevel)
+        {
+            p.Exp -= p.ExpNextLevel;
+            p.PlayerLevel++;
+            Changed(replies, Property.playerLevel, p.PlayerLevel);
+        }
+        Changed(replies, Property.expNextLevel, p.ExpNextLevel);
+        Changed(replies, Property.exp, p.Exp);
+    }
+
     private static void Add(List<KeyValuePair<byte, TBase>> replies, byte type, TBase response)
     {
         replies.Add(new KeyValuePair<byte, TBase>(type, response));
