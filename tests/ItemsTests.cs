@@ -99,6 +99,27 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void TheShopOpensTheNewBagWithTheGeneralsWornItemsAndTheirAttributes()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		Wear(20001);
+		game.Run("click PackageViewScript(Clone)/OnShop", "click ShopViewScript(Clone)/OnPackage");
+		string view = "NewPackageViewer(Clone)/";
+		Assert.Equal("刘备", game.Text(view + "generalAttribute/labelName"));
+		Assert.Equal("20001", Sprite(view + "cells0/PackageItemDataViewScript(Clone)/icon"));
+
+		// another general: its own attributes, nothing worn
+		game.Run("click " + view + "ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-a#1");
+		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "关羽", 5f), GameFixture.Screen());
+		Assert.Null(Host.Find(view + "cells0/PackageItemDataViewScript(Clone)"));
+		game.Run("click " + view + "OnGeneralAttribute");
+		Assert.Equal("关羽", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
+
+		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + view + "ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("NewPackageViewer(Clone)"));
+	}
+
+	[Fact]
 	public void TheEnhanceLevelsTheSwordUpForMoneyUntilTheStorehouseLevelStopsIt()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons1",

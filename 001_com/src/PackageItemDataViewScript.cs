@@ -73,7 +73,8 @@ public class PackageItemDataViewScript : DraggableItem, IDroppable
             }
 
             UICheckbox check = this.gameObject.GetComponent<UICheckbox>();
-            check.radioButtonRoot = PackageViewer.gameObject.transform;
+            // The new bag's body cells (NewPackageViewer) set no package view: the cell is the root there.
+            check.radioButtonRoot = PackageViewer != null ? PackageViewer.gameObject.transform : CellViewer.transform;
 
             Utils.SetActive(upgrade.gameObject, CellViewer.ItemType == (byte)EventKey.Package_Equip && response.ItemDetail.IsUpgrade);
         }        
