@@ -115,7 +115,10 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click " + view + "OnGeneralAttribute");
 		Assert.Equal("关羽", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
 
-		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + view + "ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
+		// the first general picked again (the bag screens open on the one picked last)
+		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + view + "ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-0");
+		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "刘备", 5f), GameFixture.Screen());
+		game.Run("click " + view + "ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("NewPackageViewer(Clone)"));
 	}
 
@@ -182,7 +185,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void WashingOpensTheSwordForGoldWashesItsTroughAndShowsTheLevelTheArmourNeeds()
+	public void WashingOpensTheSwordForGoldWashesItsTroughBuysStonesForTheBatchWashAndShowsTheLevelTheArmourNeeds()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons0");
 		Wear(20001);
@@ -203,6 +206,26 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => Host.Find("KaiGuangChengGongViewer(Clone)") == null, 5f), GameFixture.Screen());
 		game.Run("click " + info + "OnXiLian");
 		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
+
+		// the batch wash: no stones yet (the client's tip); in its shop 100 cost more gold than is
+		// left, 10 are bought; ten rows washed, the third kept
+		game.Run("click " + info + "OnXiLianAll");
+		string all = "UpgradeXiLianAllViewer(Clone)/";
+		Assert.Equal("洗练石不足", game.Text(all + "labelTip"));
+		game.Run("click " + all + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList2");
+		Assert.Equal("元宝不足", game.Dialog());
+		gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("购买10个", game.Text("EasyGoodsBuyViewer(Clone)/labelBuyNum1"));
+		game.Run("click MessageViewScript(Clone)/OnBack", "click EasyGoodsBuyViewer(Clone)/buttonBuyList1", "click EasyGoodsBuyViewer(Clone)/OnBack");
+		Assert.Equal("10", game.Text(all + "labelXiLianShi"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + all + "OnXiLianAll");
+		Assert.Equal("[31FF31]物攻+7[-] ", game.Text(all + "grid/UpgradeXiLianAllItem(Clone)#3/labelItems0"));
+		Assert.Equal("0", game.Text(all + "labelXiLianShi"));
+		game.Run("click " + all + "grid/UpgradeXiLianAllItem(Clone)#3/checkBox", "click " + all + "OnXiLianAlllSave");
+		Assert.Equal("物攻+7(20)", game.Text(info + "goXiLian/labelItems0"));
+		game.Run("click " + all + "OnBack");
+		Assert.Null(Host.Find("UpgradeXiLianAllViewer(Clone)"));
 
 		// the armour: the client's own check of the player's level keeps it locked
 		game.Run("click ProductionViewScript(Clone)/equipUpdate/grid/item1");

@@ -30,6 +30,9 @@ public partial class GameServer
         public int TrainMultiple, TrainNum = 3, DoubleNum = 1;
         /// <summary>The bag's open cells.</summary>
         public int OpenCells = 8;
+        /// <summary>The wash stones, and the rows of the last batch wash waiting to be kept.</summary>
+        public int WashStones;
+        public List<List<EquipWashTroughResponse>> BatchRows = new List<List<EquipWashTroughResponse>>();
     }
 
     private int nextItemInstance = 1;
@@ -43,6 +46,7 @@ public partial class GameServer
         new object[] { 20005, "精铁甲", 1, 1, 360, "锻造而成的精铁甲" },
         new object[] { 30001, "钱袋", 0, 0, 10, "使用后获得100铜钱" },
         new object[] { 30002, "强化石", 0, 0, 5, "强化装备的材料" },
+        new object[] { 30003, "洗练石", 0, 0, 1, "洗练装备的材料" },
     };
 
     private BagResponse NewItem(int itemId, int nums, short index)
@@ -351,12 +355,22 @@ public partial class GameServer
         if (request.ReqType == 0)
         {
             washed.EquipmentWashBaseDataResponse = new EquipmentWashBaseDataResponse();
-            washed.EquipmentWashBaseDataResponse.BatchWashMinVip = 5;
+            washed.EquipmentWashBaseDataResponse.BatchWashMinVip = 0;
             washed.EquipmentWashBaseDataResponse.LockTroughGoodNum = 1;
             Add(replies, Protocol.ResType_EquipmentWash, washed);
             return;
         }
+        if (request.ReqType == 6 || request.ReqType == 7)
+        {
+            WashStoneShop(request, account, washed, replies);
+            return;
+        }
         BagResponse item = account.Items.Find(i => i.InstanceID == request.InstanceId);
+        if (request.ReqType >= 4 && request.ReqType <= 8 && item != null && item.ItemDetail.EquipWashBase.IsOpen == 1)
+        {
+            BatchWash(request, account, item, washed, replies);
+            return;
+        }
         EquipWashBaseResponse wash = item == null || item.ItemDetail.EquipWashBase == null ? null : item.ItemDetail.EquipWashBase;
         if (wash == null || request.ReqType > 2 || (request.ReqType == 2) != (wash.IsOpen == 1))
         {
@@ -393,6 +407,79 @@ public partial class GameServer
             }
             washed.EquipmentNormalWashResponse = new EquipmentNormalWashResponse();
             washed.EquipmentNormalWashResponse.BagResponse = item;
+        }
+        Add(replies, Protocol.ResType_EquipmentWash, washed);
+    }
+
+    private static readonly int[] washStoneCounts = { 1, 10, 100 };
+
+    /// <summary>Type 6: the wash stones' shop (a stone a gold); 7: 1, 10 or 100 stones bought for their gold.</summary>
+    private void WashStoneShop(EquipmentWashRequest request, Account account, EquipmentWashResponse washed, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.ReqType == 6)
+        {
+            washed.WashStoneShopResponse = new WashStoneShopResponse();
+            washed.WashStoneShopResponse.PriceBy1 = washStoneCounts[0];
+            washed.WashStoneShopResponse.PriceBy10 = washStoneCounts[1];
+            washed.WashStoneShopResponse.PriceBy100 = washStoneCounts[2];
+            washed.WashStoneShopResponse.StoreResponse = new StoreResponse { ItemDetail = NewItem(30003, 1, 0).ItemDetail };
+        }
+        else
+        {
+            int count = washStoneCounts[System.Math.Min((int)request.BuyWashStoneShopIndex, 2)];
+            if (!Pay(account, replies, count, 0))
+            {
+                return;
+            }
+            account.WashStones += count;
+            washed.WashStoneBuyResponse = new WashStoneBuyResponse { WashStoneNum = account.WashStones };
+            Changed(replies, Property.wash_stone_num, account.WashStones);
+        }
+        Add(replies, Protocol.ResType_EquipmentWash, washed);
+    }
+
+    /// <summary>Type 8: the rows of the last batch wash; 4: up to ten washes for a stone each, the
+    /// troughs not locked gaining 1 more in each row up to their reference; 5: the row asked kept.</summary>
+    private void BatchWash(EquipmentWashRequest request, Account account, BagResponse item, EquipmentWashResponse washed, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<EquipWashTroughResponse> troughs = item.ItemDetail.EquipWashBase.EquipWashTroughResponseList;
+        if (request.ReqType == 4)
+        {
+            int washes = System.Math.Min(account.WashStones, 10);
+            if (washes == 0)
+            {
+                Warn(replies, "洗练石不足");
+                return;
+            }
+            account.WashStones -= washes;
+            account.BatchRows.Clear();
+            for (int row = 1; row <= washes; row++)
+            {
+                account.BatchRows.Add(troughs.ConvertAll(t => new EquipWashTroughResponse { Index = t.Index, AttributeIndex = t.AttributeIndex, Color = t.Color, ReferenceValue = t.ReferenceValue,
+                    CurValue = request.LockTrough != null && request.LockTrough.Contains(t.Index) ? t.CurValue : System.Math.Min(t.CurValue + row, int.Parse(t.ReferenceValue)) }));
+            }
+            Changed(replies, Property.wash_stone_num, account.WashStones);
+        }
+        else if (request.ReqType == 5)
+        {
+            if (request.BatchWashLockIndex >= account.BatchRows.Count)
+            {
+                Warn(replies, "请选择一条洗练结果");
+                return;
+            }
+            item.ItemDetail.EquipWashBase.EquipWashTroughResponseList = account.BatchRows[request.BatchWashLockIndex];
+            account.BatchRows.Clear();
+            washed.EquipmentCompleteBatchWashResponse = new EquipmentCompleteBatchWashResponse { BagResponse = item };
+            Add(replies, Protocol.ResType_EquipmentWash, washed);
+            return;
+        }
+        if (request.ReqType == 8)
+        {
+            washed.InEquipmentBatchWashResponse = new InEquipmentBatchWashResponse { WashDataList = account.BatchRows };
+        }
+        else
+        {
+            washed.EquipmentBatchWashResponse = new EquipmentBatchWashResponse { WashDataList = account.BatchRows };
         }
         Add(replies, Protocol.ResType_EquipmentWash, washed);
     }
