@@ -105,18 +105,22 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Wear(20001);
 		game.Run("click PackageViewScript(Clone)/OnShop", "click ShopViewScript(Clone)/OnPackage");
 		string view = "NewPackageViewer(Clone)/";
-		Assert.Equal("刘备", game.Text(view + "generalAttribute/labelName"));
+		string generals = view + "ComponentParents1/GeneralsListScript(Clone)/grid/";
+		// the general wearing the sword (picked again where another test picked another)
+		game.Run("click " + generals + "GeneralListItem-0");
+		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "刘备", 5f), GameFixture.Screen());
+		Assert.Equal("30", game.Text(view + "generalAttribute/labelWL"));
 		Assert.Equal("20001", Sprite(view + "cells0/PackageItemDataViewScript(Clone)/icon"));
 
 		// another general: its own attributes, nothing worn
-		game.Run("click " + view + "ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-a#1");
+		game.Run("click " + generals + "GeneralListItem-a#1");
 		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "关羽", 5f), GameFixture.Screen());
 		Assert.Null(Host.Find(view + "cells0/PackageItemDataViewScript(Clone)"));
 		game.Run("click " + view + "OnGeneralAttribute");
 		Assert.Equal("关羽", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
 
 		// the first general picked again (the bag screens open on the one picked last)
-		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + view + "ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-0");
+		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + generals + "GeneralListItem-0");
 		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "刘备", 5f), GameFixture.Screen());
 		game.Run("click " + view + "ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("NewPackageViewer(Clone)"));
