@@ -211,12 +211,14 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click " + info + "OnXiLian");
 		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
 
-		// the batch wash: no stones yet (the client's tip); in its shop 100 cost more gold than is
-		// left, 10 are bought; ten rows washed, the third kept
+		// the batch wash: no stones yet (the client's tip, the server's warning); in its shop 100
+		// cost more gold than is left, 10 are bought; ten rows washed, the third kept
 		game.Run("click " + info + "OnXiLianAll");
 		string all = "UpgradeXiLianAllViewer(Clone)/";
 		Assert.Equal("洗练石不足", game.Text(all + "labelTip"));
-		game.Run("click " + all + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList2");
+		game.Run("click " + all + "OnXiLianAll");
+		Assert.Equal("洗练石不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + all + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList2");
 		Assert.Equal("元宝不足", game.Dialog());
 		gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		Assert.Equal("购买10个", game.Text("EasyGoodsBuyViewer(Clone)/labelBuyNum1"));

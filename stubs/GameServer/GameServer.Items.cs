@@ -1,7 +1,7 @@
 // Stand-in for the game's server, items: the part of GameServer (see GameServer.cs) that answers
 // the requests of the bag, equipment and ordnance (jobs 35-41). Each player keeps its items: those
 // of the bag (GeneralID 0, Index its cell) and those its generals wear (GeneralID the general's
-// General_id, Index the body part), and its ordnance and the ordnance merchants it has met. A new
+// General_id, Index the body part), its wash stones, and its ordnance and the ordnance merchants it has met. A new
 // player starts with a sword, an armour, money bags and stones.
 using System.Collections.Generic;
 using com.think.data.cache.player;
@@ -347,7 +347,8 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: the wash's settings; 1: an equipment opened for washing (its gold), with one
-    /// trough of attack; 2: a wash, the troughs not locked gain 2 up to their reference.</summary>
+    /// trough of attack; 2: a wash, the troughs not locked gain 2 up to their reference; 4, 5, 8: the
+    /// batch wash of an opened one, 6, 7: the wash stones' shop.</summary>
     private void Wash(EquipmentWashRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         EquipmentWashResponse washed = new EquipmentWashResponse();
@@ -366,12 +367,12 @@ public partial class GameServer
             return;
         }
         BagResponse item = account.Items.Find(i => i.InstanceID == request.InstanceId);
-        if (request.ReqType >= 4 && request.ReqType <= 8 && item != null && item.ItemDetail.EquipWashBase.IsOpen == 1)
+        EquipWashBaseResponse wash = item == null || item.ItemDetail.EquipWashBase == null ? null : item.ItemDetail.EquipWashBase;
+        if (request.ReqType >= 4 && request.ReqType <= 8 && wash != null && wash.IsOpen == 1)
         {
             BatchWash(request, account, item, washed, replies);
             return;
         }
-        EquipWashBaseResponse wash = item == null || item.ItemDetail.EquipWashBase == null ? null : item.ItemDetail.EquipWashBase;
         if (wash == null || request.ReqType > 2 || (request.ReqType == 2) != (wash.IsOpen == 1))
         {
             Warn(replies, "该装备不能洗炼");
