@@ -99,6 +99,34 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void TheShopOpensTheNewBagWithTheGeneralsWornItemsAndTheirAttributes()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		Wear(20001);
+		game.Run("click PackageViewScript(Clone)/OnShop", "click ShopViewScript(Clone)/OnPackage");
+		string view = "NewPackageViewer(Clone)/";
+		string generals = view + "ComponentParents1/GeneralsListScript(Clone)/grid/";
+		// the general wearing the sword (picked again where another test picked another)
+		game.Run("click " + generals + "GeneralListItem-0");
+		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "刘备", 5f), GameFixture.Screen());
+		Assert.Equal("30", game.Text(view + "generalAttribute/labelWL"));
+		Assert.Equal("20001", Sprite(view + "cells0/PackageItemDataViewScript(Clone)/icon"));
+
+		// another general: its own attributes, nothing worn
+		game.Run("click " + generals + "GeneralListItem-a#1");
+		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "关羽", 5f), GameFixture.Screen());
+		Assert.Null(Host.Find(view + "cells0/PackageItemDataViewScript(Clone)"));
+		game.Run("click " + view + "OnGeneralAttribute");
+		Assert.Equal("关羽", game.Text("GeneralAttributeViewScript(Clone)/labelName"));
+
+		// the first general picked again (the bag screens open on the one picked last)
+		game.Run("click GeneralAttributeViewScript(Clone)/OnBack", "click " + generals + "GeneralListItem-0");
+		Assert.True(Host.RunUntil(() => game.Text(view + "generalAttribute/labelName") == "刘备", 5f), GameFixture.Screen());
+		game.Run("click " + view + "ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("NewPackageViewer(Clone)"));
+	}
+
+	[Fact]
 	public void TheEnhanceLevelsTheSwordUpForMoneyUntilTheStorehouseLevelStopsIt()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons1",
@@ -161,7 +189,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void WashingOpensTheSwordForGoldWashesItsTroughAndShowsTheLevelTheArmourNeeds()
+	public void WashingOpensTheSwordForGoldWashesItsTroughBuysStonesForTheBatchWashAndShowsTheLevelTheArmourNeeds()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons0");
 		Wear(20001);
@@ -182,6 +210,28 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => Host.Find("KaiGuangChengGongViewer(Clone)") == null, 5f), GameFixture.Screen());
 		game.Run("click " + info + "OnXiLian");
 		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
+
+		// the batch wash: no stones yet (the client's tip, the server's warning); in its shop 100
+		// cost more gold than is left, 10 are bought; ten rows washed, the third kept
+		game.Run("click " + info + "OnXiLianAll");
+		string all = "UpgradeXiLianAllViewer(Clone)/";
+		Assert.Equal("洗练石不足", game.Text(all + "labelTip"));
+		game.Run("click " + all + "OnXiLianAll");
+		Assert.Equal("洗练石不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + all + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList2");
+		Assert.Equal("元宝不足", game.Dialog());
+		gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		Assert.Equal("购买10个", game.Text("EasyGoodsBuyViewer(Clone)/labelBuyNum1"));
+		game.Run("click MessageViewScript(Clone)/OnBack", "click EasyGoodsBuyViewer(Clone)/buttonBuyList1", "click EasyGoodsBuyViewer(Clone)/OnBack");
+		Assert.Equal("10", game.Text(all + "labelXiLianShi"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + all + "OnXiLianAll");
+		Assert.Equal("[31FF31]物攻+7[-] ", game.Text(all + "grid/UpgradeXiLianAllItem(Clone)#3/labelItems0"));
+		Assert.Equal("0", game.Text(all + "labelXiLianShi"));
+		game.Run("click " + all + "grid/UpgradeXiLianAllItem(Clone)#3/checkBox", "click " + all + "OnXiLianAlllSave");
+		Assert.Equal("物攻+7(20)", game.Text(info + "goXiLian/labelItems0"));
+		game.Run("click " + all + "OnBack");
+		Assert.Null(Host.Find("UpgradeXiLianAllViewer(Clone)"));
 
 		// the armour: the client's own check of the player's level keeps it locked
 		game.Run("click ProductionViewScript(Clone)/equipUpdate/grid/item1");
