@@ -189,7 +189,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void WashingOpensTheSwordForGoldWashesItsTroughBuysStonesForTheBatchWashAndShowsTheLevelTheArmourNeeds()
+	public void WashingOpensTheSwordForGoldWashesItsTroughBuysStonesAndShowsWhatTheBatchWashAndTheArmourNeed()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons0");
 		Wear(20001);
@@ -211,27 +211,18 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click " + info + "OnXiLian");
 		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
 
-		// the batch wash: no stones yet (the client's tip, the server's warning); in its shop 100
-		// cost more gold than is left, 10 are bought; ten rows washed, the third kept
+		// the batch wash asks for VIP5 (bought by recharge, which stays unpaid): the client's tip;
+		// the wash stones' shop: 100 cost more gold than is left, 10 are bought
 		game.Run("click " + info + "OnXiLianAll");
-		string all = "UpgradeXiLianAllViewer(Clone)/";
-		Assert.Equal("洗练石不足", game.Text(all + "labelTip"));
-		game.Run("click " + all + "OnXiLianAll");
-		Assert.Equal("洗练石不足", game.Dialog());
-		game.Run("click MessageViewScript(Clone)/OnBack", "click " + all + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList2");
+		Assert.Equal("对不起，你需要到达VIP5", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(Host.Find("UpgradeXiLianAllViewer(Clone)"));
+		game.Run("click " + info + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList2");
 		Assert.Equal("元宝不足", game.Dialog());
 		gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		Assert.Equal("购买10个", game.Text("EasyGoodsBuyViewer(Clone)/labelBuyNum1"));
 		game.Run("click MessageViewScript(Clone)/OnBack", "click EasyGoodsBuyViewer(Clone)/buttonBuyList1", "click EasyGoodsBuyViewer(Clone)/OnBack");
-		Assert.Equal("10", game.Text(all + "labelXiLianShi"));
 		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
-		game.Run("click " + all + "OnXiLianAll");
-		Assert.Equal("[31FF31]物攻+7[-] ", game.Text(all + "grid/UpgradeXiLianAllItem(Clone)#3/labelItems0"));
-		Assert.Equal("0", game.Text(all + "labelXiLianShi"));
-		game.Run("click " + all + "grid/UpgradeXiLianAllItem(Clone)#3/checkBox", "click " + all + "OnXiLianAlllSave");
-		Assert.Equal("物攻+7(20)", game.Text(info + "goXiLian/labelItems0"));
-		game.Run("click " + all + "OnBack");
-		Assert.Null(Host.Find("UpgradeXiLianAllViewer(Clone)"));
+		Assert.Null(Host.Find("EasyGoodsBuyViewer(Clone)"));
 
 		// the armour: the client's own check of the player's level keeps it locked
 		game.Run("click ProductionViewScript(Clone)/equipUpdate/grid/item1");

@@ -356,7 +356,7 @@ public partial class GameServer
         if (request.ReqType == 0)
         {
             washed.EquipmentWashBaseDataResponse = new EquipmentWashBaseDataResponse();
-            washed.EquipmentWashBaseDataResponse.BatchWashMinVip = 0;
+            washed.EquipmentWashBaseDataResponse.BatchWashMinVip = 5;
             washed.EquipmentWashBaseDataResponse.LockTroughGoodNum = 1;
             Add(replies, Protocol.ResType_EquipmentWash, washed);
             return;
