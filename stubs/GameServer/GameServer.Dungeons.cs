@@ -33,6 +33,12 @@ public partial class GameServer
         public List<PersonsDungeonPlayersResponse> RoomPlayers;
     }
 
+    private partial class Account
+    {
+        /// <summary>The team battle's team the player is in (its own or a stand-in's), null when none.</summary>
+        public Player_GVE_InfoResponse Team;
+    }
+
     private const int MaxRounds = 20;
     private int nextFightId = 1;
 
@@ -75,6 +81,9 @@ public partial class GameServer
                 break;
             case 88:
                 AnswerBloodyBattle((BloodyBattleRequest)request, account, replies);
+                break;
+            case 33:
+                AnswerTeamBattle((GVE_FightCreateRequest)request, account, replies);
                 break;
         }
     }
@@ -748,5 +757,228 @@ public partial class GameServer
         number.Dungeon_instance_id = room.Dungeon_instance_id;
         number.Number = room.Number;
         return number;
+    }
+
+    // Job 48: the team battle (opened from a type-1 dungeon of the campaign map): the player opens a
+    // team or joins a stand-in's, invites a stand-in player; the captain starts the fight, which the
+    // client replays as a legion fight (job 53).
+
+    private const int TeamMin = 2;
+    private const int TeamMax = 3;
+    private const int TeamExploit = 50;
+    private static readonly LegionFightPlayerResponse[] teamEnemies =
+    {
+        LegionMember(7001, "黄巾贼", 5, 900),
+        LegionMember(7002, "黄巾贼", 5, 900),
+        LegionMember(7003, "裴元绍", 8, 1500),
+    };
+
+    private void AnswerTeamBattle(GVE_FightCreateRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Player_GVE_InfoResponse team = account.Team;
+        PlayerResponse p = account.Player;
+        switch (request.Type)
+        {
+            case 0:
+                Player_GVE_InfoListResponse battle = new Player_GVE_InfoListResponse();
+                battle.Id = request.Id;
+                battle.Name = "黄巾余党";
+                battle.Lvl = 5;
+                battle.Min_people = TeamMin;
+                battle.Max_people = TeamMax;
+                battle.Target_people = teamEnemies.Length;
+                battle.Max_winningStreak = 3;
+                battle.Exploit = TeamExploit;
+                battle.ItemName = "黄巾头巾";
+                battle.Probability = 1;
+                battle.Player_GVE_InfoList = new List<Player_GVE_InfoResponse> { OthersTeam(90021, "张飞", 0), OthersTeam(90022, "赵云", 30) };
+                if (team != null && team.Instance_id == p.User_id)
+                {
+                    battle.Player_GVE_InfoList.Add(team);
+                }
+                Add(replies, Protocol.ResType_GVE, battle);
+                break;
+            case 1:
+            case 2:
+                if (team != null)
+                {
+                    Warn(replies, "你已在队伍中，请先退出");
+                    return;
+                }
+                if (request.Type == 1)
+                {
+                    team = OthersTeam(p.User_id, p.UserName, request.Lvl_limit);
+                    team.PlayerInfo.Clear();
+                }
+                else
+                {
+                    team = OthersTeam(request.Instance_id, request.Instance_id == 90021 ? "张飞" : "赵云", request.Lvl_limit);
+                    if (p.PlayerLevel < request.Lvl_limit)
+                    {
+                        Warn(replies, "等级不足" + request.Lvl_limit + "级，无法加入");
+                        return;
+                    }
+                }
+                team.Clan_limit = request.Clan_limit;
+                team.Gang_limit = request.Gang_limit;
+                team.PlayerInfo.Add(TeamMember(p.User_id, p.UserName, p.PlayerLevel));
+                account.Team = team;
+                Add(replies, Protocol.ResType_GVEListInfo, team);
+                break;
+            case 3:
+            case 5:
+                if (team == null || team.Instance_id != request.Instance_id)
+                {
+                    return;
+                }
+                account.Team = null;
+                GVE_DissolutionResponse gone = new GVE_DissolutionResponse();
+                gone.Instance_id = team.Instance_id;
+                // 1: only the player's panel closes (it left); 0: the team is gone from the list too
+                gone.Type = request.Type == 3 && team.Instance_id != p.User_id ? 1 : 0;
+                Add(replies, Protocol.ResType_DissolutionGVE, gone);
+                if (gone.Type == 1)
+                {
+                    team.PlayerInfo.RemoveAll(m => m.User_id == p.User_id);
+                    Add(replies, Protocol.ResType_GVEListInfo, team);
+                }
+                break;
+            case 4:
+            case 6:
+                if (team == null || team.Instance_id != p.User_id)
+                {
+                    return;
+                }
+                team.PlayerInfo.RemoveAll(m => m.User_id == (request.Type == 4 ? request.User_id : 90023));
+                if (request.Type == 6)
+                {
+                    // the invited stand-in player accepts
+                    team.PlayerInfo.Add(TeamMember(90023, "关羽", 25));
+                }
+                Add(replies, Protocol.ResType_GVEListInfo, team);
+                break;
+            case 7:
+                if (team == null || team.Instance_id != p.User_id)
+                {
+                    Warn(replies, "只有队长才能开战");
+                    return;
+                }
+                if (team.PlayerInfo.Count < TeamMin)
+                {
+                    Warn(replies, "队伍人数不足" + TeamMin + "人");
+                    return;
+                }
+                LegionFightResponse fight = TeamFight(account, team);
+                if (fight.IsWin)
+                {
+                    p.Money += fight.Award.Money;
+                    p.PlayerResources.Exploit += fight.Award.Exploit;
+                    Changed(replies, Property.money, p.Money);
+                    Changed(replies, Property.exploit, p.PlayerResources.Exploit);
+                }
+                Add(replies, Protocol.ResType_LegionFight, fight);
+                break;
+        }
+    }
+
+    /// <summary>A stand-in's team (its captain alone), the id its captain's.</summary>
+    private static Player_GVE_InfoResponse OthersTeam(int captainId, string captain, short levelLimit)
+    {
+        Player_GVE_InfoResponse team = new Player_GVE_InfoResponse();
+        team.Instance_id = captainId;
+        team.Name = captain + "的队伍";
+        team.Lvl_limit = levelLimit;
+        team.PlayerInfo = new List<PlayerInfoResponse> { TeamMember(captainId, captain, 30) };
+        return team;
+    }
+
+    private static PlayerInfoResponse TeamMember(int userId, string name, int level)
+    {
+        PlayerInfoResponse member = new PlayerInfoResponse();
+        member.User_id = userId;
+        member.Name = name;
+        member.Lvl = level;
+        member.Official = "";
+        return member;
+    }
+
+    private static LegionFightPlayerResponse LegionMember(int id, string name, int level, int hp)
+    {
+        LegionFightPlayerResponse member = new LegionFightPlayerResponse();
+        member.Role_instance_id = id;
+        member.Role_name = name;
+        member.Role_lvl = level;
+        member.MaxHp = hp;
+        member.Category = 1;
+        return member;
+    }
+
+    /// <summary>The team against the enemies, one duel at a time: the side with more hit points left
+    /// wins, keeps the rest and meets the next one. The player's hit points are its formation's;
+    /// a stand-in member has 100 a level.</summary>
+    private static LegionFightResponse TeamFight(Account account, Player_GVE_InfoResponse team)
+    {
+        LegionFightResponse fight = new LegionFightResponse();
+        fight.Attacker = new List<LegionFightPlayerResponse>();
+        foreach (PlayerInfoResponse m in team.PlayerInfo)
+        {
+            int hp = 100 * m.Lvl;
+            if (m.User_id == account.Player.User_id)
+            {
+                hp = 0;
+                foreach (GeneralResponse g in account.Generals)
+                {
+                    hp += g.Cell < 9 ? g.AdvProp.MaxHp : 0;
+                }
+            }
+            fight.Attacker.Add(LegionMember(m.User_id, m.Name, m.Lvl, hp));
+        }
+        fight.Target = new List<LegionFightPlayerResponse>(teamEnemies);
+        fight.Actions = new List<LegionFightAction>();
+        fight.WinningStreakMap = new Dictionary<int, int>();
+        int a = 0, t = 0;
+        int aHp = fight.Attacker[0].MaxHp, tHp = fight.Target[0].MaxHp;
+        while (a < fight.Attacker.Count && t < fight.Target.Count)
+        {
+            LegionFightAction action = new LegionFightAction();
+            action.AttackerInstanceId = fight.Attacker[a].Role_instance_id;
+            action.TargetInstanceId = fight.Target[t].Role_instance_id;
+            action.IsAttackerWin = aHp > tHp;
+            action.ListIndex = 1;
+            int loss = Math.Min(aHp, tHp);
+            action.HarmList = new List<LegionHarm> { LegionLoss(action.AttackerInstanceId, loss), LegionLoss(action.TargetInstanceId, loss) };
+            fight.Actions.Add(action);
+            int winner = action.IsAttackerWin ? action.AttackerInstanceId : action.TargetInstanceId;
+            int streak;
+            fight.WinningStreakMap.TryGetValue(winner, out streak);
+            fight.WinningStreakMap[winner] = streak + 1;
+            aHp -= loss;
+            tHp -= loss;
+            if (aHp <= 0 && ++a < fight.Attacker.Count)
+            {
+                aHp = fight.Attacker[a].MaxHp;
+            }
+            if (tHp <= 0 && ++t < fight.Target.Count)
+            {
+                tHp = fight.Target[t].MaxHp;
+            }
+        }
+        fight.IsWin = t == fight.Target.Count;
+        fight.Award = new LegionAwardResponse();
+        fight.Award.ItemName = "";
+        if (fight.IsWin)
+        {
+            fight.Award.Exploit = TeamExploit;
+            fight.Award.Money = 300;
+        }
+        return fight;
+    }
+
+    private static LegionHarm LegionLoss(int roleId, int damage)
+    {
+        LegionHarm harm = new LegionHarm();
+        harm.RoleInstanceId = roleId;
+        harm.DamageHp = -damage;
+        return harm;
     }
 }
