@@ -766,12 +766,7 @@ public partial class GameServer
     private const int TeamMin = 2;
     private const int TeamMax = 3;
     private const int TeamExploit = 50;
-    private static readonly LegionFightPlayerResponse[] teamEnemies =
-    {
-        LegionMember(7001, "黄巾贼", 5, 900),
-        LegionMember(7002, "黄巾贼", 5, 900),
-        LegionMember(7003, "裴元绍", 8, 1500),
-    };
+    private static readonly string[] teamEnemies = { "黄巾贼", "黄巾贼", "裴元绍" };
 
     private void AnswerTeamBattle(GVE_FightCreateRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
@@ -933,25 +928,35 @@ public partial class GameServer
             }
             fight.Attacker.Add(LegionMember(m.User_id, m.Name, m.Lvl, hp));
         }
-        fight.Target = new List<LegionFightPlayerResponse>(teamEnemies);
+        fight.Target = new List<LegionFightPlayerResponse>();
+        for (int i = 0; i < teamEnemies.Length; i++)
+        {
+            fight.Target.Add(LegionMember(7001 + i, teamEnemies[i], 5 + 3 * (i / 2), 900 + 600 * (i / 2)));
+        }
         fight.Actions = new List<LegionFightAction>();
         fight.WinningStreakMap = new Dictionary<int, int>();
         int a = 0, t = 0;
         int aHp = fight.Attacker[0].MaxHp, tHp = fight.Target[0].MaxHp;
         while (a < fight.Attacker.Count && t < fight.Target.Count)
         {
-            LegionFightAction action = new LegionFightAction();
-            action.AttackerInstanceId = fight.Attacker[a].Role_instance_id;
-            action.TargetInstanceId = fight.Target[t].Role_instance_id;
+            // the new one(s) step into the fight (1; -1 for the one already in it), then the winner strikes (2)
+            LegionFightAction enter = LegionAction(1, fight.Attacker[a], fight.Target[t]);
+            if (fight.Actions.Count > 0)
+            {
+                LegionFightAction last = fight.Actions[fight.Actions.Count - 1];
+                enter.AttackerInstanceId = last.IsAttackerWin ? -1 : enter.AttackerInstanceId;
+                enter.TargetInstanceId = last.IsAttackerWin ? enter.TargetInstanceId : -1;
+            }
+            LegionFightAction action = LegionAction(2, fight.Attacker[a], fight.Target[t]);
             action.IsAttackerWin = aHp > tHp;
-            action.ListIndex = 1;
             int loss = Math.Min(aHp, tHp);
-            action.HarmList = new List<LegionHarm> { LegionLoss(action.AttackerInstanceId, loss), LegionLoss(action.TargetInstanceId, loss) };
+            // the loser's blow (the client hides the loser at the end of the list)
+            action.HarmList.Add(LegionLoss(action.IsAttackerWin ? action.TargetInstanceId : action.AttackerInstanceId, loss));
+            fight.Actions.Add(enter);
             fight.Actions.Add(action);
-            int winner = action.IsAttackerWin ? action.AttackerInstanceId : action.TargetInstanceId;
-            int streak;
-            fight.WinningStreakMap.TryGetValue(winner, out streak);
-            fight.WinningStreakMap[winner] = streak + 1;
+            LegionFightPlayerResponse winner = action.IsAttackerWin ? fight.Attacker[a] : fight.Target[t];
+            winner.WinningStreak++;
+            fight.WinningStreakMap[winner.Role_instance_id] = winner.WinningStreak;
             aHp -= loss;
             tHp -= loss;
             if (aHp <= 0 && ++a < fight.Attacker.Count)
@@ -972,6 +977,17 @@ public partial class GameServer
             fight.Award.Money = 300;
         }
         return fight;
+    }
+
+    private static LegionFightAction LegionAction(int type, LegionFightPlayerResponse attacker, LegionFightPlayerResponse target)
+    {
+        LegionFightAction action = new LegionFightAction();
+        action.Type = type;
+        action.AttackerInstanceId = attacker.Role_instance_id;
+        action.TargetInstanceId = target.Role_instance_id;
+        action.ListIndex = 1;
+        action.HarmList = new List<LegionHarm>();
+        return action;
     }
 
     private static LegionHarm LegionLoss(int roleId, int damage)
