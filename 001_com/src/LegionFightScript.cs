@@ -168,13 +168,15 @@ public class LegionFightScript : SceneViewer
 			if (flag)
 			{
 				// A zero or negative waitForResultTime opens the result screen at once. Any other
-				// value delays it by that many seconds.
+				// value delays it by that many seconds, the fight marked ended meanwhile so that
+				// another pool going free does not open it twice.
 				if (waitForResultTime <= 0)
 				{
 					EndFight();
 				}
 				else
 				{
+					isEndFight = true;
 					Invoke("EndFight", waitForResultTime);
 				}
 			}

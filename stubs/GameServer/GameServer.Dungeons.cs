@@ -939,15 +939,10 @@ public partial class GameServer
         int aHp = fight.Attacker[0].MaxHp, tHp = fight.Target[0].MaxHp;
         while (a < fight.Attacker.Count && t < fight.Target.Count)
         {
-            // the new one(s) step into the fight (1; -1 for the one already in it), then the winner strikes (2)
-            LegionFightAction enter = LegionAction(1, fight.Attacker[a], fight.Target[t]);
-            if (fight.Actions.Count > 0)
-            {
-                LegionFightAction last = fight.Actions[fight.Actions.Count - 1];
-                enter.AttackerInstanceId = last.IsAttackerWin ? -1 : enter.AttackerInstanceId;
-                enter.TargetInstanceId = last.IsAttackerWin ? enter.TargetInstanceId : -1;
-            }
-            LegionFightAction action = LegionAction(2, fight.Attacker[a], fight.Target[t]);
+            // each duel on a line of its own (the client's pool ListIndex): the two step onto it (1),
+            // then the winner strikes (2)
+            LegionFightAction enter = LegionAction(1, fight.Attacker[a], fight.Target[t], fight.Actions.Count / 2 + 1);
+            LegionFightAction action = LegionAction(2, fight.Attacker[a], fight.Target[t], enter.ListIndex);
             action.IsAttackerWin = aHp > tHp;
             int loss = Math.Min(aHp, tHp);
             // the loser's blow (the client hides the loser at the end of the list)
@@ -979,13 +974,13 @@ public partial class GameServer
         return fight;
     }
 
-    private static LegionFightAction LegionAction(int type, LegionFightPlayerResponse attacker, LegionFightPlayerResponse target)
+    private static LegionFightAction LegionAction(int type, LegionFightPlayerResponse attacker, LegionFightPlayerResponse target, int line)
     {
         LegionFightAction action = new LegionFightAction();
         action.Type = type;
         action.AttackerInstanceId = attacker.Role_instance_id;
         action.TargetInstanceId = target.Role_instance_id;
-        action.ListIndex = 1;
+        action.ListIndex = (byte)line;
         action.HarmList = new List<LegionHarm>();
         return action;
     }
