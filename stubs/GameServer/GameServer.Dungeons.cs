@@ -33,12 +33,6 @@ public partial class GameServer
         public List<PersonsDungeonPlayersResponse> RoomPlayers;
     }
 
-    private partial class Account
-    {
-        /// <summary>The team battle's team the player is in (its own or a stand-in's), null when none.</summary>
-        public Player_GVE_InfoResponse Team;
-    }
-
     private const int MaxRounds = 20;
     private int nextFightId = 1;
 
@@ -759,6 +753,12 @@ public partial class GameServer
         return number;
     }
 
+    private partial class Account
+    {
+        /// <summary>The team battle's team the player is in (its own or a stand-in's), null when none.</summary>
+        public Player_GVE_InfoResponse Team;
+    }
+
     // Job 48: the team battle (opened from a type-1 dungeon of the campaign map): the player opens a
     // team or joins a stand-in's, invites a stand-in player; the captain starts the fight, which the
     // client replays as a legion fight (job 53).
@@ -787,11 +787,17 @@ public partial class GameServer
                 battle.ItemName = "黄巾头巾";
                 battle.Probability = 1;
                 battle.Player_GVE_InfoList = new List<Player_GVE_InfoResponse> { OthersTeam(90021, "张飞", 0), OthersTeam(90022, "赵云", 30) };
-                if (team != null && team.Instance_id == p.User_id)
+                if (team != null)
                 {
+                    // the player's team in place of the stand-in's (or beside them), then its panel
+                    battle.Player_GVE_InfoList.RemoveAll(t => t.Instance_id == team.Instance_id);
                     battle.Player_GVE_InfoList.Add(team);
                 }
                 Add(replies, Protocol.ResType_GVE, battle);
+                if (team != null)
+                {
+                    Add(replies, Protocol.ResType_GVEListInfo, team);
+                }
                 break;
             case 1:
             case 2:
