@@ -82,7 +82,7 @@ public class GeneralsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheTrainingSitesOpenAndAGeneralAtThePlayersLevelCannotTrain()
+	public void TheTrainingSitesOpenAndAGeneralTrainsBelowThePlayersLevelForItsSpeedUpsGold()
 	{
 		// the formation's tab 训练: the sites the server opened, one of them chosen
 		OpenFormation();
@@ -98,6 +98,21 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
 		Assert.Equal("该武将已达等级上限无法训练", game.Text("MoveUpAlphaTip(Clone)/label"));
 		game.Run("click TrainSelectView(Clone)/OnBack", "click TrainView(Clone)/OnBack");
+
+		// the holy water's experience takes the player to level 2: the general trains, and its speed-up costs gold
+		game.Run("click MainViewScript(Clone)/buildings/buildings4", "click BuildInfoViewScript(Clone)/functions0",
+			"click CureWaterViewScript(Clone)/buttonTake", "click LevelUpView(Clone)/OnClose", "click CureWaterViewScript(Clone)/OnBack");
+		Assert.Equal("2", game.Text("MainUI(Clone)/labelPlayerLevel"));
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2",
+			"click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/OnActivate",
+			"click TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a", "click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
+		Assert.StartsWith("59:", game.Text("TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/labelCd"));
+		int gold = int.Parse(game.Text("TrainView(Clone)/labelGold"));
+		game.Run("click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/buttonSpeedUp");
+		Assert.Equal((gold - 5).ToString(), game.Text("TrainView(Clone)/labelGold"));
+		Assert.Null(Host.Find("TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/labelCd"));
+		game.Run("click TrainView(Clone)/OnBack");
 	}
 
 	[Fact]
