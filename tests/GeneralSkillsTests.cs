@@ -158,7 +158,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void FourStarsOfAKindMakeOneOfTheNextLevelAndFewerAreRefused()
+	public void FourStarsOfAKindMakeOneOfTheNextLevelAndFewerAreRefusedAndALuckyCharmIsBoughtForGold()
 	{
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes3");
 		Assert.Equal("四枚同级将星可合成一枚高一级的将星。", game.Text("synthesisInfo/labelSynthesisTip"));
@@ -176,6 +176,20 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click synthesisInfo/OnSynthesis");
 		Assert.Equal("军牌不足，无法合成", game.Dialog());
 		CloseDialog();
+
+		// lucky charms bought for gold: twenty cost more than the player has, one goes into the bag
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click synthesisInfo/buttonLucky");
+		Assert.Equal("购买20个", game.Text("GeneralStarCharmBuyViewer(Clone)/labelBuyNum1"));
+		Assert.Equal("180元宝", game.Text("GeneralStarCharmBuyViewer(Clone)/labelCharmPrice1"));
+		game.Run("click GeneralStarCharmBuyViewer(Clone)/buy2");
+		Assert.Equal("元宝不足", game.Dialog());
+		CloseDialog();
+		int lucky = int.Parse(game.Text("synthesisInfo/labelNumLucky"));
+		game.Run("click synthesisInfo/buttonLucky", "click GeneralStarCharmBuyViewer(Clone)/buy1");
+		Assert.Null(game.Text("GeneralStarCharmBuyViewer(Clone)/labelCharmName"));
+		Assert.Equal((lucky + 1).ToString(), game.Text("synthesisInfo/labelNumLucky"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click GeneralStarSynthesisViewer(Clone)/OnBack");
 		Assert.Null(game.Text("synthesisInfo/labelSynthesisTip"));
 	}

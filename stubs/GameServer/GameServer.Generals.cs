@@ -629,7 +629,34 @@ public partial class GameServer
             case 89:
                 StarBag((PlayerStarBagRequest)request, account, replies);
                 break;
+            case 59:
+                BuyCharm((StoreRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>The star charms (job 28, json StarSynthesis's Charm): instance id, unit price in gold,
+    /// discount percent of its bundle; a lucky charm is an item of single goods type 4.</summary>
+    private static readonly int[][] Charms = { new[] { 611, 10, 100 }, new[] { 612, 10, 90 } };
+
+    /// <summary>A bundle of lucky charms (StoreRequest type 2 with a charm's instance id) into the bag for its gold.</summary>
+    private void BuyCharm(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int[] charm = System.Array.Find(Charms, c => c[0] == request.InstanceID);
+        if (request.Type != 2 || charm == null || !Pay(account, replies, request.Num * charm[1] * charm[2] / 100, 0))
+        {
+            return;
+        }
+        ItemDetailResponse item = new ItemDetailResponse();
+        item.ItemId = 4001;
+        item.IconID = 4001;
+        item.GoodsName = "幸运符";
+        item.Type = 2;
+        item.SingleGoodsType = 4;
+        item.Wish_probability = 10;
+        item.Description = "合成时提高成功率";
+        PutInBag(account, replies, item, request.Num);
+        SendBag(account, 0, replies);
     }
 
     private partial class Account
