@@ -195,7 +195,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheSecretSkillsShowTheGeneralsPotentialsAndExchangeABookForFragments()
+	public void TheSecretSkillsShowTheGeneralsPotentialsAndABookExchangedForFragmentsRaisesOne()
 	{
 		// from the formation's investiture tab: the general's points against their potentials, the books
 		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#7",
@@ -214,6 +214,17 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click KeyboardViewScript(Clone)/key12");
 		Assert.Equal("秘笈残卷不足", game.Dialog());
 		CloseDialog();
+
+		// one is within the fragments: it is exchanged, then used on the general, whose power potential grows
+		int fragments = int.Parse(game.Text(secret + "/labelMiJi"));
+		game.Run("click " + secret + "/mIIs/slot1", "click KeyboardViewScript(Clone)/key2", "click KeyboardViewScript(Clone)/key12");
+		Assert.Equal((fragments - 100).ToString(), game.Text(secret + "/labelMiJi"));
+		Assert.Equal("X1", game.Text(secret + "/mIIs/labelItems0"));
+		Assert.Equal("使用", game.Text(secret + "/mIIs/labelStates0"));
+		game.Run("click " + secret + "/mIIs/slot1");
+		Assert.Equal("5 / 30", game.Text(secret + "/MJResponse/attribute0"));
+		Assert.Equal("X0", game.Text(secret + "/mIIs/labelItems0"));
+		Assert.Equal("兑换", game.Text(secret + "/mIIs/labelStates0"));
 		game.Run("click " + secret + "/OnBack", "click InvestitureViewSript(Clone)/OnBack");
 	}
 }

@@ -610,6 +610,17 @@ public partial class GameServer
         }
         switch (type)
         {
+            case 6:
+                // a new player's secret-book fragments (job 27), among the numbers the client keeps from entering
+                if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.fragment))
+                {
+                    account.Fragments = 150;
+                    UpdatePlayerAttributeResponse fragments = new UpdatePlayerAttributeResponse();
+                    fragments.Attribute_id = (byte)Property.fragment;
+                    fragments.Attribute_value = account.Fragments;
+                    account.Player.AttributeList.Add(fragments);
+                }
+                break;
             case 14:
             case 15:
                 Knowledge(request as PlayerKnowledgeUpgradeRequest, account, replies);
@@ -657,6 +668,55 @@ public partial class GameServer
         item.Description = "合成时提高成功率";
         PutInBag(account, replies, item, request.Num);
         SendBag(account, 0, replies);
+    }
+
+    /// <summary>The secret books (job 27, Rule's miJi: item 301xx power, 302xx skill, 303xx magic; xx 1 to 3
+    /// the part) and the general's potential attribute each raises, by five a part, up to his cap.</summary>
+    private static readonly com.think.data.cache.general.GeneralAttributeType[] BookPotentials =
+    {
+        com.think.data.cache.general.GeneralAttributeType.powerPotential,
+        com.think.data.cache.general.GeneralAttributeType.skillPotential,
+        com.think.data.cache.general.GeneralAttributeType.magicPotential,
+    };
+
+    /// <summary>A secret book used on a general (request 12 type 6, the items' part hands it here): one
+    /// leaves the bag and the general's potential grows; false for any other item.</summary>
+    private bool SecretBook(PlayerBagRequest request, BagResponse item, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int kind = item.ItemId / 100 - 301;
+        if (kind < 0 || kind > 2)
+        {
+            return false;
+        }
+        GeneralResponse general = account.Generals.Find(g => g.General_id == request.General_id);
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return true;
+        }
+        int[] caps = { general.BaseProp.PowerPotential, general.BaseProp.SkillPotential, general.BaseProp.MagicPotential };
+        UpdateGeneralAttributeResponse potential = general.AttributeList.Find(a => a.Attribute_id == (byte)BookPotentials[kind]);
+        if (potential == null)
+        {
+            potential = new UpdateGeneralAttributeResponse();
+            potential.General_id = general.General_id;
+            potential.Attribute_id = (byte)BookPotentials[kind];
+            general.AttributeList.Add(potential);
+        }
+        if (potential.Attribute_value >= caps[kind])
+        {
+            Warn(replies, "潜力已满，无法使用");
+            return true;
+        }
+        potential.Attribute_value = System.Math.Min(caps[kind], potential.Attribute_value + 5 * (item.ItemId % 100));
+        item.Nums--;
+        if (item.Nums == 0)
+        {
+            account.Items.Remove(item);
+        }
+        ItemsChanged(replies, new List<BagResponse> { item }, item.Nums == 0 ? ITEM_DELETED : ITEM_CHANGED);
+        Add(replies, Protocol.ResType_General, general);
+        return true;
     }
 
     private partial class Account

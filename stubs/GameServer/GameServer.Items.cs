@@ -234,6 +234,10 @@ public partial class GameServer
                 Changed(replies, Property.money, account.Player.Money);
                 return;
             case BAG_USE:
+                if (SecretBook(request, item, account, replies))
+                {
+                    return;
+                }
                 int nums = request.__isset.num ? request.Num : 1;
                 if (item.ItemId != 30001)
                 {
