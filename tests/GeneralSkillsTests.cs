@@ -112,11 +112,11 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	{
 		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#";
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
-		Assert.Equal("司马懿", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
-		Assert.Equal("邀请", game.Text("gridAdvisers/Adviser3Item(Clone)/button/labelButtonName"));
+		Assert.Equal("司马懿", game.Text(row + "4/labelName"));
+		Assert.Equal("邀请", game.Text(row + "4/button/labelButtonName"));
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 
-		game.Run("click gridAdvisers/Adviser3Item(Clone)/button");
+		game.Run("click " + row + "4/button");
 		Assert.Equal("司马懿", game.Text("AdviserInfomationView(Clone)/labelName"));
 		Assert.Equal("银币5000", game.Text("AdviserInfomationView(Clone)/tableCondition/AdviserConditionItem(Clone)/label"));
 
@@ -134,6 +134,32 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.DoesNotContain(row + "4/labelName \"司马懿\"\n" + row + "4/button", GameFixture.Screen());
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+	}
+
+	[Fact]
+	public void AnAdviserIsClaimedForTheSignInsAndOneNeedingMoreIsRefused()
+	{
+		// from the sign-in screen (through daily activeness), signed in today
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive",
+			"click QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1) + "/OnPressData", "click QianDaoViewScript(Clone)/OnGetAdviser");
+		const string view = "AdviserQianDaoView(Clone)/";
+		Assert.Equal("当前签到1次", game.Text(view + "labelQianDaoCount"));
+		Assert.Equal("郭嘉", game.Text(view + "items0/name/labelName"));
+		Assert.Equal("签到4次可领取", game.Text(view + "items1/desc/labelDesc"));
+
+		game.Run("click " + view + "items1/parentButton");
+		Assert.Equal("签到次数不足", game.Dialog());
+		CloseDialog();
+
+		// the one claimed joins the advisers, invited
+		game.Run("click " + view + "items0/parentButton", "click " + view + "OnBack",
+			"click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
+		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#5/";
+		Assert.Equal("郭嘉", game.Text(row + "labelName"));
+		Assert.Equal("出战", game.Text(row + "button/labelButtonName"));
+		game.Run("click Adviser3View(Clone)/OnBack");
+		Assert.Null(game.Text(row + "labelName"));
 	}
 
 	[Fact]

@@ -1769,6 +1769,11 @@ public class ResponseParser : MonoBehaviour
                     {
                         adviserView1.QianDaoAdviserListResponse = qianDaoArmyAdviserListResponse;
                     }
+                    AdviserQianDaoView adviserQianDaoView = SceneManager.Instance.getSceneViewer<AdviserQianDaoView>(60224);
+                    if (adviserQianDaoView)
+                    {
+                        adviserQianDaoView.Response = qianDaoArmyAdviserListResponse;
+                    }
                     break;
                 case Protocol.ResType_NewPlunder:
                     NewPlunderResponse newPlunderResponse = (NewPlunderResponse)m_responseWrapper.response;

@@ -611,14 +611,18 @@ public partial class GameServer
         switch (type)
         {
             case 6:
-                // a new player's secret-book fragments (job 27), among the numbers the client keeps from entering
+                // a new player's secret-book fragments (job 27) and his sign-ins (job 33), among the numbers
+                // the client keeps from entering
                 if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.fragment))
                 {
                     account.Fragments = 150;
-                    UpdatePlayerAttributeResponse fragments = new UpdatePlayerAttributeResponse();
-                    fragments.Attribute_id = (byte)Property.fragment;
-                    fragments.Attribute_value = account.Fragments;
-                    account.Player.AttributeList.Add(fragments);
+                    foreach (Property property in new[] { Property.fragment, Property.qiao_dao_num })
+                    {
+                        UpdatePlayerAttributeResponse number = new UpdatePlayerAttributeResponse();
+                        number.Attribute_id = (byte)property;
+                        number.Attribute_value = property == Property.fragment ? account.Fragments : account.SignedDays.Count;
+                        account.Player.AttributeList.Add(number);
+                    }
                 }
                 break;
             case 14:
@@ -636,6 +640,12 @@ public partial class GameServer
                 break;
             case 86:
                 Adviser((ArmyAdviserRequest)request, account, replies);
+                break;
+            case 87:
+                if (request is QianDaoArmyAdviserRequest)
+                {
+                    SignInAdviser((QianDaoArmyAdviserRequest)request, account, replies);
+                }
                 break;
             case 89:
                 StarBag((PlayerStarBagRequest)request, account, replies);
@@ -861,13 +871,19 @@ public partial class GameServer
         return a;
     }
 
-    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
-    private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    private static List<ArmyAdviserResponse> Advisers(Account account)
     {
         if (account.Advisers == null)
         {
             account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(2, "庞统", 1, 0), Adviser(4, "诸葛亮", 0, 50000), Adviser(3, "司马懿", 0, 5000) };
         }
+        return account.Advisers;
+    }
+
+    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
+    private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Advisers(account);
         ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
         if (request.Type != 0 && a == null)
         {
@@ -903,6 +919,40 @@ public partial class GameServer
         ArmyAdviserListResponse list = new ArmyAdviserListResponse();
         list.ArmyAdviserList = account.Advisers;
         Add(replies, Protocol.ResType_ArmyAdviserList, list);
+    }
+
+    private partial class Account
+    {
+        /// <summary>The advisers won by signing in (job 33), each after his QiaoDaoNum sign-ins (the tasks'
+        /// SignedDays); State 0 not yet claimed.</summary>
+        public List<ArmyAdviserResponse> SignInAdvisers;
+    }
+
+    /// <summary>QianDaoArmyAdviserRequest.Type: 0 the sign-in advisers, 1 one claimed: he joins the advisers, invited.</summary>
+    private void SignInAdviser(QianDaoArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.SignInAdvisers == null)
+        {
+            account.SignInAdvisers = new List<ArmyAdviserResponse> { Adviser(5, "郭嘉", 0, 0), Adviser(6, "荀彧", 0, 0), Adviser(7, "贾诩", 0, 0) };
+            for (int i = 0; i < account.SignInAdvisers.Count; i++)
+            {
+                account.SignInAdvisers[i].QiaoDaoNum = 1 + 3 * i;
+            }
+        }
+        if (request.Type == 1)
+        {
+            ArmyAdviserResponse a = account.SignInAdvisers.Find(x => x.Id == request.Army_adviser_id);
+            if (a == null || a.State != 0 || account.SignedDays.Count < a.QiaoDaoNum)
+            {
+                Warn(replies, "签到次数不足");
+                return;
+            }
+            a.State = 1;
+            Advisers(account).Add(a);
+        }
+        QianDaoArmyAdviserListResponse list = new QianDaoArmyAdviserListResponse();
+        list.ArmyAdviserList = account.SignInAdvisers;
+        Add(replies, Protocol.ResType_QianDaoArmyAdviserList, list);
     }
 
     private partial class Account

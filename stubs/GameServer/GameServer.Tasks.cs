@@ -251,6 +251,7 @@ public partial class GameServer
                     return;
                 }
                 account.SignedDays.Add(request.Number);
+                Changed(replies, Property.qiao_dao_num, account.SignedDays.Count);
                 QuestDone(account, QUEST_SIGN, replies);
                 break;
             case 3:
