@@ -112,11 +112,11 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	{
 		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#";
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
-		Assert.Equal("司马懿", game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
-		Assert.Equal("邀请", game.Text("gridAdvisers/Adviser3Item(Clone)/button/labelButtonName"));
+		Assert.Equal("司马懿", game.Text(row + "4/labelName"));
+		Assert.Equal("邀请", game.Text(row + "4/button/labelButtonName"));
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 
-		game.Run("click gridAdvisers/Adviser3Item(Clone)/button");
+		game.Run("click " + row + "4/button");
 		Assert.Equal("司马懿", game.Text("AdviserInfomationView(Clone)/labelName"));
 		Assert.Equal("银币5000", game.Text("AdviserInfomationView(Clone)/tableCondition/AdviserConditionItem(Clone)/label"));
 
@@ -134,6 +134,32 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.DoesNotContain(row + "4/labelName \"司马懿\"\n" + row + "4/button", GameFixture.Screen());
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
+	}
+
+	[Fact]
+	public void AnAdviserIsClaimedForTheSignInsAndOneNeedingMoreIsRefused()
+	{
+		// from the sign-in screen (through daily activeness), signed in today
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive",
+			"click QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1) + "/OnPressData", "click QianDaoViewScript(Clone)/OnGetAdviser");
+		const string view = "AdviserQianDaoView(Clone)/";
+		Assert.Equal("当前签到1次", game.Text(view + "labelQianDaoCount"));
+		Assert.Equal("郭嘉", game.Text(view + "items0/name/labelName"));
+		Assert.Equal("签到4次可领取", game.Text(view + "items1/desc/labelDesc"));
+
+		game.Run("click " + view + "items1/parentButton");
+		Assert.Equal("签到次数不足", game.Dialog());
+		CloseDialog();
+
+		// the one claimed joins the advisers, invited
+		game.Run("click " + view + "items0/parentButton", "click " + view + "OnBack",
+			"click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
+		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#5/";
+		Assert.Equal("郭嘉", game.Text(row + "labelName"));
+		Assert.Equal("出战", game.Text(row + "button/labelButtonName"));
+		game.Run("click Adviser3View(Clone)/OnBack");
+		Assert.Null(game.Text(row + "labelName"));
 	}
 
 	[Fact]
@@ -158,7 +184,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void FourStarsOfAKindMakeOneOfTheNextLevelAndFewerAreRefused()
+	public void FourStarsOfAKindMakeOneOfTheNextLevelAndFewerAreRefusedAndALuckyCharmIsBoughtForGold()
 	{
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes3");
 		Assert.Equal("四枚同级将星可合成一枚高一级的将星。", game.Text("synthesisInfo/labelSynthesisTip"));
@@ -176,12 +202,26 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click synthesisInfo/OnSynthesis");
 		Assert.Equal("军牌不足，无法合成", game.Dialog());
 		CloseDialog();
+
+		// lucky charms bought for gold: twenty cost more than the player has, one goes into the bag
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click synthesisInfo/buttonLucky");
+		Assert.Equal("购买20个", game.Text("GeneralStarCharmBuyViewer(Clone)/labelBuyNum1"));
+		Assert.Equal("180元宝", game.Text("GeneralStarCharmBuyViewer(Clone)/labelCharmPrice1"));
+		game.Run("click GeneralStarCharmBuyViewer(Clone)/buy2");
+		Assert.Equal("元宝不足", game.Dialog());
+		CloseDialog();
+		int lucky = int.Parse(game.Text("synthesisInfo/labelNumLucky"));
+		game.Run("click synthesisInfo/buttonLucky", "click GeneralStarCharmBuyViewer(Clone)/buy1");
+		Assert.Null(game.Text("GeneralStarCharmBuyViewer(Clone)/labelCharmName"));
+		Assert.Equal((lucky + 1).ToString(), game.Text("synthesisInfo/labelNumLucky"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click GeneralStarSynthesisViewer(Clone)/OnBack");
 		Assert.Null(game.Text("synthesisInfo/labelSynthesisTip"));
 	}
 
 	[Fact]
-	public void TheSecretSkillsShowTheGeneralsPotentialsAndExchangeABookForFragments()
+	public void TheSecretSkillsShowTheGeneralsPotentialsAndABookExchangedForFragmentsRaisesOne()
 	{
 		// from the formation's investiture tab: the general's points against their potentials, the books
 		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#7",
@@ -200,6 +240,17 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("click KeyboardViewScript(Clone)/key12");
 		Assert.Equal("秘笈残卷不足", game.Dialog());
 		CloseDialog();
+
+		// one is within the fragments: it is exchanged, then used on the general, whose power potential grows
+		int fragments = int.Parse(game.Text(secret + "/labelMiJi"));
+		game.Run("click " + secret + "/mIIs/slot1", "click KeyboardViewScript(Clone)/key2", "click KeyboardViewScript(Clone)/key12");
+		Assert.Equal((fragments - 100).ToString(), game.Text(secret + "/labelMiJi"));
+		Assert.Equal("X1", game.Text(secret + "/mIIs/labelItems0"));
+		Assert.Equal("使用", game.Text(secret + "/mIIs/labelStates0"));
+		game.Run("click " + secret + "/mIIs/slot1");
+		Assert.Equal("5 / 30", game.Text(secret + "/MJResponse/attribute0"));
+		Assert.Equal("X0", game.Text(secret + "/mIIs/labelItems0"));
+		Assert.Equal("兑换", game.Text(secret + "/mIIs/labelStates0"));
 		game.Run("click " + secret + "/OnBack", "click InvestitureViewSript(Clone)/OnBack");
 	}
 }

@@ -610,6 +610,21 @@ public partial class GameServer
         }
         switch (type)
         {
+            case 6:
+                // a new player's secret-book fragments (job 27) and his sign-ins (job 33), among the numbers
+                // the client keeps from entering
+                if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.fragment))
+                {
+                    account.Fragments = 150;
+                    foreach (Property property in new[] { Property.fragment, Property.qiao_dao_num })
+                    {
+                        UpdatePlayerAttributeResponse number = new UpdatePlayerAttributeResponse();
+                        number.Attribute_id = (byte)property;
+                        number.Attribute_value = property == Property.fragment ? account.Fragments : account.SignedDays.Count;
+                        account.Player.AttributeList.Add(number);
+                    }
+                }
+                break;
             case 14:
             case 15:
                 Knowledge(request as PlayerKnowledgeUpgradeRequest, account, replies);
@@ -626,10 +641,92 @@ public partial class GameServer
             case 86:
                 Adviser((ArmyAdviserRequest)request, account, replies);
                 break;
+            case 87:
+                if (request is QianDaoArmyAdviserRequest)
+                {
+                    SignInAdviser((QianDaoArmyAdviserRequest)request, account, replies);
+                }
+                break;
             case 89:
                 StarBag((PlayerStarBagRequest)request, account, replies);
                 break;
+            case 59:
+                BuyCharm((StoreRequest)request, account, replies);
+                break;
         }
+    }
+
+    /// <summary>The star charms (job 28, json StarSynthesis's Charm): instance id, unit price in gold,
+    /// discount percent of its bundle; a lucky charm is an item of single goods type 4.</summary>
+    private static readonly int[][] Charms = { new[] { 611, 10, 100 }, new[] { 612, 10, 90 } };
+
+    /// <summary>A bundle of lucky charms (StoreRequest type 2 with a charm's instance id) into the bag for its gold.</summary>
+    private void BuyCharm(StoreRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int[] charm = System.Array.Find(Charms, c => c[0] == request.InstanceID);
+        if (request.Type != 2 || charm == null || !Pay(account, replies, request.Num * charm[1] * charm[2] / 100, 0))
+        {
+            return;
+        }
+        ItemDetailResponse item = new ItemDetailResponse();
+        item.ItemId = 4001;
+        item.IconID = 4001;
+        item.GoodsName = "幸运符";
+        item.Type = 2;
+        item.SingleGoodsType = 4;
+        item.Wish_probability = 10;
+        item.Description = "合成时提高成功率";
+        PutInBag(account, replies, item, request.Num);
+        SendBag(account, 0, replies);
+    }
+
+    /// <summary>The secret books (job 27, Rule's miJi: item 301xx power, 302xx skill, 303xx magic; xx 1 to 3
+    /// the part) and the general's potential attribute each raises, by five a part, up to his cap.</summary>
+    private static readonly com.think.data.cache.general.GeneralAttributeType[] BookPotentials =
+    {
+        com.think.data.cache.general.GeneralAttributeType.powerPotential,
+        com.think.data.cache.general.GeneralAttributeType.skillPotential,
+        com.think.data.cache.general.GeneralAttributeType.magicPotential,
+    };
+
+    /// <summary>A secret book used on a general (request 12 type 6, the items' part hands it here): one
+    /// leaves the bag and the general's potential grows; false for any other item.</summary>
+    private bool SecretBook(PlayerBagRequest request, BagResponse item, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int kind = item.ItemId / 100 - 301;
+        if (kind < 0 || kind > 2)
+        {
+            return false;
+        }
+        GeneralResponse general = account.Generals.Find(g => g.General_id == request.General_id);
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return true;
+        }
+        int[] caps = { general.BaseProp.PowerPotential, general.BaseProp.SkillPotential, general.BaseProp.MagicPotential };
+        UpdateGeneralAttributeResponse potential = general.AttributeList.Find(a => a.Attribute_id == (byte)BookPotentials[kind]);
+        if (potential == null)
+        {
+            potential = new UpdateGeneralAttributeResponse();
+            potential.General_id = general.General_id;
+            potential.Attribute_id = (byte)BookPotentials[kind];
+            general.AttributeList.Add(potential);
+        }
+        if (potential.Attribute_value >= caps[kind])
+        {
+            Warn(replies, "潜力已满，无法使用");
+            return true;
+        }
+        potential.Attribute_value = System.Math.Min(caps[kind], potential.Attribute_value + 5 * (item.ItemId % 100));
+        item.Nums--;
+        if (item.Nums == 0)
+        {
+            account.Items.Remove(item);
+        }
+        ItemsChanged(replies, new List<BagResponse> { item }, item.Nums == 0 ? ITEM_DELETED : ITEM_CHANGED);
+        Add(replies, Protocol.ResType_General, general);
+        return true;
     }
 
     private partial class Account
@@ -774,13 +871,19 @@ public partial class GameServer
         return a;
     }
 
-    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
-    private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    private static List<ArmyAdviserResponse> Advisers(Account account)
     {
         if (account.Advisers == null)
         {
             account.Advisers = new List<ArmyAdviserResponse> { Adviser(1, "徐庶", 2, 0), Adviser(2, "庞统", 1, 0), Adviser(4, "诸葛亮", 0, 50000), Adviser(3, "司马懿", 0, 5000) };
         }
+        return account.Advisers;
+    }
+
+    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
+    private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        Advisers(account);
         ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
         if (request.Type != 0 && a == null)
         {
@@ -816,6 +919,40 @@ public partial class GameServer
         ArmyAdviserListResponse list = new ArmyAdviserListResponse();
         list.ArmyAdviserList = account.Advisers;
         Add(replies, Protocol.ResType_ArmyAdviserList, list);
+    }
+
+    private partial class Account
+    {
+        /// <summary>The advisers won by signing in (job 33), each after his QiaoDaoNum sign-ins (the tasks'
+        /// SignedDays); State 0 not yet claimed.</summary>
+        public List<ArmyAdviserResponse> SignInAdvisers;
+    }
+
+    /// <summary>QianDaoArmyAdviserRequest.Type: 0 the sign-in advisers, 1 one claimed: he joins the advisers, invited.</summary>
+    private void SignInAdviser(QianDaoArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.SignInAdvisers == null)
+        {
+            account.SignInAdvisers = new List<ArmyAdviserResponse> { Adviser(5, "郭嘉", 0, 0), Adviser(6, "荀彧", 0, 0), Adviser(7, "贾诩", 0, 0) };
+            for (int i = 0; i < account.SignInAdvisers.Count; i++)
+            {
+                account.SignInAdvisers[i].QiaoDaoNum = 1 + 3 * i;
+            }
+        }
+        if (request.Type == 1)
+        {
+            ArmyAdviserResponse a = account.SignInAdvisers.Find(x => x.Id == request.Army_adviser_id);
+            if (a == null || a.State != 0 || account.SignedDays.Count < a.QiaoDaoNum)
+            {
+                Warn(replies, "签到次数不足");
+                return;
+            }
+            a.State = 1;
+            Advisers(account).Add(a);
+        }
+        QianDaoArmyAdviserListResponse list = new QianDaoArmyAdviserListResponse();
+        list.ArmyAdviserList = account.SignInAdvisers;
+        Add(replies, Protocol.ResType_QianDaoArmyAdviserList, list);
     }
 
     private partial class Account
