@@ -101,4 +101,32 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Equal("400", game.Text("FightResultItem(Clone)/fightFailure/labelMeSunShi"));
 		game.Run("click FightResultOperationScript(Clone)/OnBack", "click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void TheFirstHerosWinAsksItsQuestionOnceAndTheAnswerGivesItsMoney()
+	{
+		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
+		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon0/labelDungeonName");
+		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight", "click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+
+		// leaving the won fight asks the question; the right answer (request 71) gives its money and closes the result
+		game.Run("click FightResultItem(Clone)/buttonBack");
+		Assert.Equal("刘备、关羽、张飞结为兄弟，史称？", game.Text("QuestionView(Clone)/labelQuestionDesc"));
+		Assert.Equal("舌战群儒", game.Text("QuestionView(Clone)/table/AnswerItem(Clone)#3/labelDesc"));
+		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click QuestionView(Clone)/table/AnswerItem(Clone)#1/OnSelection");
+		Assert.Equal("回答正确，获得铜钱300", game.Dialog());
+		Assert.Equal((money + 300).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// answered once: the next win leaves without a question
+		game.Run("click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight", "click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		game.Run("click FightResultItem(Clone)/buttonBack");
+		Assert.Null(Host.Find("QuestionView(Clone)"));
+		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
+		game.Run("click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
+	}
 }

@@ -64,6 +64,9 @@ public partial class GameServer
                 }
                 Warn(replies, "已向天下炫耀战胜" + shown.TargetName);
                 break;
+            case 71:
+                AnswerQuiz((QuestionRequest)request, account, replies);
+                break;
             case 42:
                 AnswerHeroDungeon((BossDungeonRequest)request, account, replies);
                 break;
@@ -296,6 +299,10 @@ public partial class GameServer
                     account.BeatenBosses.Add(boss.General_id);
                     fight.Money = 100 * boss.Level;
                     fight.Exp = 20 * boss.Level;
+                    if (index == 0 && !account.QuizAnswered)
+                    {
+                        fight.QuestionResponse = Quiz();
+                    }
                     p.Money += fight.Money;
                     Changed(replies, Property.money, p.Money);
                 }
@@ -344,6 +351,55 @@ public partial class GameServer
         boss.DungeonGeneralModelResponse = model;
         boss.IsLocked = !open;
         return boss;
+    }
+
+    // Job 52: the quiz after a win: the first hero's win carries the question until it is answered
+    // (request 71); each answer gives its money.
+
+    private partial class Account
+    {
+        public bool QuizAnswered;
+    }
+
+    private const int QuizId = 1;
+    private static readonly string[] quizAnswers = { "桃园结义", "三顾茅庐", "舌战群儒" };
+    private static readonly int[] quizAwards = { 300, 100, 100 };
+
+    private static QuestionResponse Quiz()
+    {
+        QuestionResponse quiz = new QuestionResponse();
+        quiz.Question_id = QuizId;
+        quiz.Question = "刘备、关羽、张飞结为兄弟，史称？";
+        quiz.Question_icon = heroBosses[0].Icon;
+        quiz.AnswerList = new List<Answer>();
+        for (int i = 0; i < quizAnswers.Length; i++)
+        {
+            Answer answer = new Answer();
+            answer.Answer_id = i + 1;
+            answer.Answer_content = quizAnswers[i];
+            answer.Answer_icon = i + 1;
+            quiz.AnswerList.Add(answer);
+        }
+        return quiz;
+    }
+
+    private void AnswerQuiz(QuestionRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.QuestionType != 1 || request.Question_id != QuizId || account.QuizAnswered)
+        {
+            Warn(replies, "此题已答过");
+            return;
+        }
+        if (request.Answer_id < 1 || request.Answer_id > quizAnswers.Length)
+        {
+            Warn(replies, "没有这个答案");
+            return;
+        }
+        account.QuizAnswered = true;
+        int award = quizAwards[request.Answer_id - 1];
+        account.Player.Money += award;
+        Changed(replies, Property.money, account.Player.Money);
+        Warn(replies, (award == quizAwards[0] ? "回答正确，" : "回答错误，") + "获得铜钱" + award);
     }
 
     // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
