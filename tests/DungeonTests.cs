@@ -129,4 +129,33 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("FightResultOperationScript(Clone)"));
 		game.Run("click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void TheCampaignMapOfTheCurrentRegionFightsItsPointsGeneralsInOrder()
+	{
+		const string Map = "DungeonMapViewScript(Clone)/";
+		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
+		WaitFor(Map + "pointList/grid/PointItemScript(Clone)#3/labelPointName");
+		Assert.Equal("陈留", game.Text(Map + "pointList/grid/PointItemScript(Clone)#1/labelPointName"));
+		Assert.True(Host.RunUntil(() => game.Text(Map + "fGenerals/GItems2/labelName") == "陈留", 5f), GameFixture.Screen());
+
+		// a point not yet open: the client's tip with the server's state
+		game.Run("click " + Map + "pointList/grid/PointItemScript(Clone)#2/OnFight");
+		Assert.Equal("攻克陈留后开启", game.Text(Map + "fGenerals/labelLockTip"));
+
+		// the first point's current general: a fight for a token, its money, then the next general is current
+		game.Run("click " + Map + "pointList/grid/PointItemScript(Clone)#1/OnFight");
+		WaitFor(Map + "fGenerals/GItems0/LabelDungeonState");
+		int tokens = int.Parse(game.Text(Map + "labelJunLing").Split('/')[0]);
+		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Map + "fGenerals/GItems0/OnFight", "click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		Assert.Equal("黄巾兵", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		Assert.Equal((tokens - 1) + "/20", game.Text(Map + "labelJunLing"));
+		Assert.Equal((money + 50).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.True(Host.RunUntil(() => game.Text(Map + "fGenerals/GItems1/LabelDungeonState") == "0/1", 5f), GameFixture.Screen());
+		game.Run("click " + Map + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
+	}
 }

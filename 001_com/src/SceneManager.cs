@@ -99,7 +99,7 @@ public class SceneManager : MonoBehaviour, ISceneManager
         return loadScene(id) as T;
     }
 
-    /// <summary>Opens the scene, or brings an open one to the top and resets it.</summary>
+    /// <summary>Opens the scene and gives it the focus, or brings an open one to the top and resets it.</summary>
     public SceneViewer loadScene(int id)
     {
         SceneViewer viewer = getSceneViewer(id);
@@ -129,6 +129,7 @@ public class SceneManager : MonoBehaviour, ISceneManager
             viewer.Config = config;
             viewer.SceneId = id;
             viewers.Add(viewer);
+            viewer.setFocus();
         }
         if (id != LOADING_SCENE)
         {

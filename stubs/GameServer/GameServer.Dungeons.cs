@@ -64,6 +64,9 @@ public partial class GameServer
                 }
                 Warn(replies, "已向天下炫耀战胜" + shown.TargetName);
                 break;
+            case 32:
+                AnswerCampaign((DungeonRequest)request, account, replies);
+                break;
             case 71:
                 AnswerQuiz((QuestionRequest)request, account, replies);
                 break;
@@ -400,6 +403,149 @@ public partial class GameServer
         account.Player.Money += award;
         Changed(replies, Property.money, account.Player.Money);
         Warn(replies, (award == quizAwards[0] ? "回答正确，" : "回答错误，") + "获得铜钱" + award);
+    }
+
+    // Jobs 42-44: the campaign dungeon. The client's GameCache.IsNewDungeon is a constant (true), so
+    // request 32's answers go to the new map (60220, DungeonMapViewScript, opened from the conquest
+    // map's current region); the old map (50104) and stage (80037) get none. A region's points
+    // (DungeonMapID = region * 100 + n) are taken in order, each by beating its three generals in
+    // order; a fight costs a token and gives money.
+
+    private partial class Account
+    {
+        /// <summary>The campaign's generals beaten (their ids).</summary>
+        public HashSet<int> CampaignBeaten = new HashSet<int>();
+    }
+
+    private const int CampaignRegion = 1;
+    private static readonly string[] campaignPoints = { "陈留", "濮阳", "鄄城" };
+    private static readonly GeneralResponse[][] campaignGenerals =
+    {
+        new[] { Enemy(7101, "黄巾兵", 4, 1, 150, 60, 10), Enemy(7102, "黄巾头目", 4, 1, 200, 70, 20), Enemy(7103, "何仪", 4, 2, 300, 90, 30) },
+        new[] { Enemy(7201, "黄巾兵", 4, 2, 250, 80, 20), Enemy(7202, "黄巾力士", 4, 2, 300, 90, 30), Enemy(7203, "黄邵", 4, 3, 400, 110, 40) },
+        new[] { Enemy(7301, "青州兵", 4, 3, 400, 110, 40), Enemy(7302, "青州骑", 4, 3, 500, 130, 50), Enemy(7303, "管亥", 4, 4, 2500, 300, 120) },
+    };
+
+    private void AnswerCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int point = request.DungeonMapID - CampaignRegion * 100 - 1;
+        switch (request.Type)
+        {
+            case 0:
+                if (request.DungeonId != CampaignRegion)
+                {
+                    Warn(replies, "此地区尚未开放");
+                    return;
+                }
+                DungeonMapResponse map = new DungeonMapResponse();
+                map.CurrentDungeonId = CampaignRegion;
+                map.CurrentDungeoNname = "兖州";
+                map.DungeonImageID = CampaignRegion;
+                map.DungeonModelResponseList = new List<DungeonModelResponse>();
+                for (int i = 0; i < campaignPoints.Length; i++)
+                {
+                    map.DungeonModelResponseList.Add(CampaignPoint(account, i));
+                }
+                Add(replies, Protocol.ResType_DungeonModelList, map);
+                break;
+            case 1:
+                if (point < 0 || point >= campaignPoints.Length || !CampaignPoint(account, point).IsCanFight)
+                {
+                    Warn(replies, "当前据点未解锁");
+                    return;
+                }
+                Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                break;
+            case 2:
+                int index = point < 0 || point >= campaignPoints.Length ? -1 : Array.FindIndex(campaignGenerals[point], g => g.General_id == request.General_id);
+                int current = index < 0 ? -1 : Array.FindIndex(campaignGenerals[point], g => !account.CampaignBeaten.Contains(g.General_id));
+                // the current general, or the last one again once the point is taken
+                if (index < 0 || !CampaignPoint(account, point).IsCanFight || index != (current < 0 ? 2 : current))
+                {
+                    Warn(replies, "请先击败前面的武将");
+                    return;
+                }
+                PlayerResponse p = account.Player;
+                if (p.Token <= 0)
+                {
+                    Warn(replies, "军令不足，无法进入战斗");
+                    return;
+                }
+                p.Token--;
+                Changed(replies, Property.token, p.Token);
+                GeneralResponse enemy = campaignGenerals[point][index];
+                PlayerFightResponse fight = Fight(account, enemy.Name, new List<GeneralResponse> { enemy });
+                fight.General_id = enemy.General_id;
+                fight.Leader_id = EnemyObjectId(0);
+                if (fight.IsSucc)
+                {
+                    account.CampaignBeaten.Add(enemy.General_id);
+                    fight.Money = 50 * enemy.Level;
+                    fight.Exp = 10 * enemy.Level;
+                    p.Money += fight.Money;
+                    Changed(replies, Property.money, p.Money);
+                }
+                SendFight(replies, fight);
+                Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                if (fight.IsSucc && index == 2)
+                {
+                    Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point));
+                    if (point + 1 < campaignPoints.Length)
+                    {
+                        Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point + 1));
+                    }
+                }
+                break;
+        }
+    }
+
+    /// <summary>A point as the map shows it: open when the one before it is taken.</summary>
+    private static DungeonModelResponse CampaignPoint(Account account, int point)
+    {
+        DungeonModelResponse m = new DungeonModelResponse();
+        m.DungeonId = CampaignRegion;
+        m.DungeonMapID = CampaignRegion * 100 + point + 1;
+        m.DungeonMapName = campaignPoints[point];
+        m.DungeonType = 0;
+        m.ImageID = point + 1;
+        m.IsCanFight = point == 0 || account.CampaignBeaten.Contains(campaignGenerals[point - 1][2].General_id);
+        m.IsCapture = account.CampaignBeaten.Contains(campaignGenerals[point][2].General_id);
+        m.StateDesc = m.IsCapture ? "已攻克" : m.IsCanFight ? "可挑战" : "攻克" + campaignPoints[Math.Max(0, point - 1)] + "后开启";
+        return m;
+    }
+
+    /// <summary>A point's generals: the beaten and the current one (the first not beaten) carry their
+    /// model, the later ones none yet.</summary>
+    private static DungeonGeneralListResponse CampaignGenerals(Account account, int point)
+    {
+        DungeonGeneralListResponse list = new DungeonGeneralListResponse();
+        list.DungeonMapID = CampaignRegion * 100 + point + 1;
+        list.DungeonName = campaignPoints[point];
+        list.DungeonGeneralResponseList = new List<DungeonGeneralResponse>();
+        bool before = true;
+        foreach (GeneralResponse g in campaignGenerals[point])
+        {
+            DungeonGeneralResponse dg = new DungeonGeneralResponse();
+            dg.General_id = g.General_id;
+            if (before)
+            {
+                DungeonGeneralModelResponse model = new DungeonGeneralModelResponse();
+                model.General_id = g.General_id;
+                model.GeneralName = g.Name;
+                model.GeneralDesc = "0";
+                model.ImageID = g.Image;
+                model.Level = g.Level;
+                model.Fighting_capacity = g.General_fighting_capacity;
+                model.ItemName = "";
+                model.ItemRate = "";
+                model.IsCanFight = true;
+                model.IsCurrentDungeonGeneral = !account.CampaignBeaten.Contains(g.General_id);
+                before = !model.IsCurrentDungeonGeneral;
+                dg.DungeonGeneralModelResponse = model;
+            }
+            list.DungeonGeneralResponseList.Add(dg);
+        }
+        return list;
     }
 
     // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
