@@ -130,32 +130,76 @@ public class DungeonTests : IClassFixture<GameFixture>
 		game.Run("click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
 	}
 
-	[Fact]
-	public void TheCampaignMapOfTheCurrentRegionFightsItsPointsGeneralsInOrder()
+	private const string Campaign = "DungeonMapViewScript(Clone)/";
+
+	/// <summary>Fights the current general of the map's item (skipping to the result) and goes back to the map.</summary>
+	private void FightCampaignGeneral(int item)
 	{
-		const string Map = "DungeonMapViewScript(Clone)/";
+		game.Run("click " + Campaign + "fGenerals/GItems" + item + "/OnFight", "click FightQueueScript(Clone)/OnResult");
+		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+	}
+
+	/// <summary>Waits for the event screen's tip of its award and checks the money it gave.</summary>
+	private void AssertEventAward(string view, int money)
+	{
+		Assert.True(Host.RunUntil(() => (game.Text(view + "/MoveUpAlphaTip(Clone)/label") ?? "").StartsWith("获得铜钱"), 15f), GameFixture.Screen());
+		int award = int.Parse(game.Text(view + "/MoveUpAlphaTip(Clone)/label").Substring(4));
+		Assert.Equal((money + award).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+	}
+
+	[Fact]
+	public void TheCampaignMapTakesItsPointsInOrderByFightsAndEvents()
+	{
 		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
-		WaitFor(Map + "pointList/grid/PointItemScript(Clone)#3/labelPointName");
-		Assert.Equal("陈留", game.Text(Map + "pointList/grid/PointItemScript(Clone)#1/labelPointName"));
-		Assert.True(Host.RunUntil(() => game.Text(Map + "fGenerals/GItems2/labelName") == "陈留", 5f), GameFixture.Screen());
+		WaitFor(Campaign + "pointList/grid/PointItemScript(Clone)#3/labelPointName");
+		Assert.Equal("陈留", game.Text(Campaign + "pointList/grid/PointItemScript(Clone)#1/labelPointName"));
+		Assert.True(Host.RunUntil(() => game.Text(Campaign + "fGenerals/GItems2/labelName") == "陈留", 5f), GameFixture.Screen());
 
 		// a point not yet open: the client's tip with the server's state
-		game.Run("click " + Map + "pointList/grid/PointItemScript(Clone)#2/OnFight");
-		Assert.Equal("攻克陈留后开启", game.Text(Map + "fGenerals/labelLockTip"));
+		game.Run("click " + Campaign + "pointList/grid/PointItemScript(Clone)#2/OnFight");
+		Assert.Equal("攻克陈留后开启", game.Text(Campaign + "fGenerals/labelLockTip"));
 
-		// the first point's current general: a fight for a token, its money, then the next general is current
-		game.Run("click " + Map + "pointList/grid/PointItemScript(Clone)#1/OnFight");
-		WaitFor(Map + "fGenerals/GItems0/LabelDungeonState");
-		int tokens = int.Parse(game.Text(Map + "labelJunLing").Split('/')[0]);
+		// the first point's first general: a fight for a token and its money, then the next general is current
+		game.Run("click " + Campaign + "pointList/grid/PointItemScript(Clone)#1/OnFight");
+		WaitFor(Campaign + "fGenerals/GItems0/LabelDungeonState");
+		int tokens = int.Parse(game.Text(Campaign + "labelJunLing").Split('/')[0]);
 		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
-		game.Run("click " + Map + "fGenerals/GItems0/OnFight", "click FightQueueScript(Clone)/OnResult");
-		WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
-		Assert.Equal("黄巾兵", game.Text("FightQueueScript(Clone)/targetLabel"));
-		game.Run("click FightResultOperationScript(Clone)/OnBack");
-		Assert.Equal((tokens - 1) + "/20", game.Text(Map + "labelJunLing"));
+		FightCampaignGeneral(0);
+		Assert.Equal((tokens - 1) + "/20", game.Text(Campaign + "labelJunLing"));
 		Assert.Equal((money + 50).ToString(), game.Text("MainUI(Clone)/labelMoney"));
-		Assert.True(Host.RunUntil(() => game.Text(Map + "fGenerals/GItems1/LabelDungeonState") == "0/1", 5f), GameFixture.Screen());
-		game.Run("click " + Map + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+		Assert.True(Host.RunUntil(() => game.Text(Campaign + "fGenerals/GItems1/LabelDungeonState") == "0/1", 5f), GameFixture.Screen());
+
+		// the second general is the dice: the three dice's money (request 32 type 9)
+		money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Campaign + "fGenerals/GItems1/OnFight", "click FightEventViewScript(Clone)/OnStartDiceEvent");
+		AssertEventAward("FightEventViewScript(Clone)", money);
+		Assert.True(Host.RunUntil(() => Host.Find("FightEventViewScript(Clone)") == null && game.Text(Campaign + "fGenerals/GItems2/LabelDungeonState") == "0/2", 10f), GameFixture.Screen());
+
+		// the last two generals: the last takes the point and opens the next
+		FightCampaignGeneral(2);
+		Assert.True(Host.RunUntil(() => game.Text(Campaign + "fGenerals/GItems2/LabelDungeonState") == "1/2", 5f), GameFixture.Screen());
+		FightCampaignGeneral(2);
+		Assert.True(Host.RunUntil(() => game.Text(Campaign + "pointList/grid/PointItemScript(Clone)#2/labelPointInfo") == "可挑战", 5f), GameFixture.Screen());
+
+		// the next point's first general is rock-paper-scissors: a win gives its prize, a loss leads to the fight
+		game.Run("click " + Campaign + "pointList/grid/PointItemScript(Clone)#2/OnFight");
+		Assert.True(Host.RunUntil(() => game.Text(Campaign + "fGenerals/GItems0/labelName") == "白马", 5f), GameFixture.Screen());
+		money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Campaign + "fGenerals/GItems0/OnFight", "click FightEventMoraViewScript(Clone)/more1");
+		Assert.True(Host.RunUntil(() => Host.Find("FightQueueScript(Clone)") != null || Host.Find("FightEventMoraViewScript(Clone)/MoveUpAlphaTip(Clone)/label") != null, 15f), GameFixture.Screen());
+		if (Host.Find("FightQueueScript(Clone)") != null)
+		{
+			game.Run("click FightQueueScript(Clone)/OnResult");
+			WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+			game.Run("click FightResultOperationScript(Clone)/OnBack");
+		}
+		else
+		{
+			AssertEventAward("FightEventMoraViewScript(Clone)", money);
+		}
+		Assert.True(Host.RunUntil(() => Host.Find("FightEventMoraViewScript(Clone)") == null && game.Text(Campaign + "fGenerals/GItems1/LabelDungeonState") == "0/1", 10f), GameFixture.Screen());
+		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 }

@@ -408,7 +408,7 @@ public partial class GameServer
     // Jobs 42-44: the campaign dungeon. The client's GameCache.IsNewDungeon is a constant (true), so
     // request 32's answers go to the new map (60220, DungeonMapViewScript, opened from the conquest
     // map's current region); the old map (50104) and stage (80037) get none. A region's points
-    // (DungeonMapID = region * 100 + n) are taken in order, each by beating its three generals in
+    // (DungeonMapID = region * 100 + n) are taken in order, each by beating its generals in
     // order; a fight costs a token and gives money.
 
     private partial class Account
@@ -421,10 +421,13 @@ public partial class GameServer
     private static readonly string[] campaignPoints = { "陈留", "濮阳", "鄄城" };
     private static readonly GeneralResponse[][] campaignGenerals =
     {
-        new[] { Enemy(7101, "黄巾兵", 4, 1, 150, 60, 10), Enemy(7102, "黄巾头目", 4, 1, 200, 70, 20), Enemy(7103, "何仪", 4, 2, 300, 90, 30) },
+        new[] { Enemy(7101, "黄巾兵", 4, 1, 150, 60, 10), Enemy(7102, "黄巾头目", 4, 1, 200, 70, 20), Enemy(7103, "黄巾力士", 4, 1, 200, 80, 20), Enemy(7104, "何仪", 4, 2, 300, 90, 30) },
         new[] { Enemy(7201, "黄巾兵", 4, 2, 250, 80, 20), Enemy(7202, "黄巾力士", 4, 2, 300, 90, 30), Enemy(7203, "黄邵", 4, 3, 400, 110, 40) },
         new[] { Enemy(7301, "青州兵", 4, 3, 400, 110, 40), Enemy(7302, "青州骑", 4, 3, 500, 130, 50), Enemy(7303, "管亥", 4, 4, 2500, 300, 120) },
     };
+
+    /// <summary>The generals' events, as json pointEvent's pointType has them (0 a fight).</summary>
+    private static readonly int[][] campaignEvents = { new[] { 0, 1, 0, 0 }, new[] { 2, 0, 0 }, new[] { 0, 0, 0 } };
 
     private void AnswerCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
@@ -457,10 +460,15 @@ public partial class GameServer
                 Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
                 break;
             case 2:
+                if (request.Ischecked)
+                {
+                    SweepCampaign(request, account, replies, point);
+                    return;
+                }
                 int index = point < 0 || point >= campaignPoints.Length ? -1 : Array.FindIndex(campaignGenerals[point], g => g.General_id == request.General_id);
                 int current = index < 0 ? -1 : Array.FindIndex(campaignGenerals[point], g => !account.CampaignBeaten.Contains(g.General_id));
                 // the current general, or the last one again once the point is taken
-                if (index < 0 || !CampaignPoint(account, point).IsCanFight || index != (current < 0 ? 2 : current))
+                if (index < 0 || !CampaignPoint(account, point).IsCanFight || index != (current < 0 ? campaignGenerals[point].Length - 1 : current))
                 {
                     Warn(replies, "请先击败前面的武将");
                     return;
@@ -487,7 +495,7 @@ public partial class GameServer
                 }
                 SendFight(replies, fight);
                 Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
-                if (fight.IsSucc && index == 2)
+                if (fight.IsSucc && current == campaignGenerals[point].Length - 1)
                 {
                     Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point));
                     if (point + 1 < campaignPoints.Length)
@@ -496,7 +504,68 @@ public partial class GameServer
                     }
                 }
                 break;
+            case 9:
+                // an event general (json pointEvent: 1 the dice, 2 rock-paper-scissors) taken by
+                // its event; Event_award: the event's kind, then the three dice or the prize
+                int kind = request.Event_award >> 24;
+                int at = point < 0 || point >= campaignPoints.Length ? -1 : Array.FindIndex(campaignGenerals[point], g => g.General_id == request.General_id);
+                if (at < 0 || kind < 1 || kind > 2 || campaignEvents[point][at] != kind
+                    || at != Array.FindIndex(campaignGenerals[point], g => !account.CampaignBeaten.Contains(g.General_id)))
+                {
+                    Warn(replies, "此事件已结束");
+                    return;
+                }
+                int a = (request.Event_award >> 16) & 0xFF, b = (request.Event_award >> 8) & 0xFF, c = request.Event_award & 0xFF;
+                // the dice: ten a point, twice that for three of a kind; the prize: fifty a step
+                int award = kind == 1 ? 10 * (a + b + c) * (a == b && b == c ? 2 : 1) : 50 * a;
+                account.CampaignBeaten.Add(request.General_id);
+                account.Player.Money += award;
+                Changed(replies, Property.money, account.Player.Money);
+                UIHintResponse hint = new UIHintResponse();
+                hint.UiID = kind == 1 ? 60219 : 60218;
+                hint.Icon = "";
+                hint.WarningContent = "获得铜钱" + award;
+                UIHintListResponse hints = new UIHintListResponse();
+                hints.UiID = hint.UiID;
+                hints.UiHintList = new List<UIHintResponse> { hint };
+                Add(replies, Protocol.ResType_UIHintList, hints);
+                Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                break;
         }
+    }
+
+    /// <summary>Job 45: the sweep of a taken point's last general (the client's sweep sends the fight
+    /// checked): a token for its money and experience, no fight shown.</summary>
+    private void SweepCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies, int point)
+    {
+        if (point < 0 || point >= campaignPoints.Length || !account.CampaignBeaten.Contains(request.General_id)
+            || Last(point).General_id != request.General_id)
+        {
+            Warn(replies, "攻克据点后才能扫荡");
+            return;
+        }
+        PlayerResponse p = account.Player;
+        if (p.Token <= 0)
+        {
+            Warn(replies, "军令不足，无法扫荡");
+            return;
+        }
+        p.Token--;
+        Changed(replies, Property.token, p.Token);
+        GeneralResponse enemy = Last(point);
+        DungeonFightResponse swept = new DungeonFightResponse();
+        swept.Id = enemy.General_id;
+        swept.Money = 50 * enemy.Level;
+        swept.Exp = 10 * enemy.Level;
+        p.Money += swept.Money;
+        Changed(replies, Property.money, p.Money);
+        Add(replies, Protocol.ResType_DungeonFight, swept);
+    }
+
+    /// <summary>The point's last general, who takes it.</summary>
+    private static GeneralResponse Last(int point)
+    {
+        return campaignGenerals[point][campaignGenerals[point].Length - 1];
     }
 
     /// <summary>A point as the map shows it: open when the one before it is taken.</summary>
@@ -508,8 +577,8 @@ public partial class GameServer
         m.DungeonMapName = campaignPoints[point];
         m.DungeonType = 0;
         m.ImageID = point + 1;
-        m.IsCanFight = point == 0 || account.CampaignBeaten.Contains(campaignGenerals[point - 1][2].General_id);
-        m.IsCapture = account.CampaignBeaten.Contains(campaignGenerals[point][2].General_id);
+        m.IsCanFight = point == 0 || account.CampaignBeaten.Contains(Last(point - 1).General_id);
+        m.IsCapture = account.CampaignBeaten.Contains(Last(point).General_id);
         m.StateDesc = m.IsCapture ? "已攻克" : m.IsCanFight ? "可挑战" : "攻克" + campaignPoints[Math.Max(0, point - 1)] + "后开启";
         return m;
     }
