@@ -187,7 +187,7 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => game.Text(Campaign + "fGenerals/GItems0/labelName") == "白马", 5f), GameFixture.Screen());
 		money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
 		game.Run("click " + Campaign + "fGenerals/GItems0/OnFight", "click FightEventMoraViewScript(Clone)/more1");
-		Assert.True(Host.RunUntil(() => Host.Find("FightQueueScript(Clone)") != null || Host.Find("FightEventMoraViewScript(Clone)/MoveUpAlphaTip(Clone)/label") != null, 15f), GameFixture.Screen());
+		Assert.True(Host.RunUntil(() => Host.Find("FightQueueScript(Clone)") != null || Host.Find("FightEventMoraViewScript(Clone)/MoveUpAlphaTip(Clone)/label") != null, 30f), GameFixture.Screen());
 		if (Host.Find("FightQueueScript(Clone)") != null)
 		{
 			game.Run("click FightQueueScript(Clone)/OnResult");

@@ -435,7 +435,8 @@ public partial class GameServer
         switch (request.Type)
         {
             case 0:
-                if (request.DungeonId != CampaignRegion)
+                // 0: the player's region (the main city's campaign buttons)
+                if ((request.DungeonId == 0 ? account.Player.Map_id : request.DungeonId) != CampaignRegion)
                 {
                     Warn(replies, "此地区尚未开放");
                     return;
