@@ -64,6 +64,12 @@ public partial class GameServer
                 }
                 Warn(replies, "已向天下炫耀战胜" + shown.TargetName);
                 break;
+            case 32:
+                AnswerCampaign((DungeonRequest)request, account, replies);
+                break;
+            case 71:
+                AnswerQuiz((QuestionRequest)request, account, replies);
+                break;
             case 42:
                 AnswerHeroDungeon((BossDungeonRequest)request, account, replies);
                 break;
@@ -299,6 +305,10 @@ public partial class GameServer
                     account.BeatenBosses.Add(boss.General_id);
                     fight.Money = 100 * boss.Level;
                     fight.Exp = 20 * boss.Level;
+                    if (index == 0 && !account.QuizAnswered)
+                    {
+                        fight.QuestionResponse = Quiz();
+                    }
                     p.Money += fight.Money;
                     Changed(replies, Property.money, p.Money);
                     GainExp(account, replies, fight.Exp);
@@ -348,6 +358,268 @@ public partial class GameServer
         boss.DungeonGeneralModelResponse = model;
         boss.IsLocked = !open;
         return boss;
+    }
+
+    // Job 52: the quiz after a win: the first hero's win carries the question until it is answered
+    // (request 71); each answer gives its money.
+
+    private partial class Account
+    {
+        public bool QuizAnswered;
+    }
+
+    private const int QuizId = 1;
+    private static readonly string[] quizAnswers = { "桃园结义", "三顾茅庐", "舌战群儒" };
+    private static readonly int[] quizAwards = { 300, 100, 100 };
+
+    private static QuestionResponse Quiz()
+    {
+        QuestionResponse quiz = new QuestionResponse();
+        quiz.Question_id = QuizId;
+        quiz.Question = "刘备、关羽、张飞结为兄弟，史称？";
+        quiz.Question_icon = heroBosses[0].Icon;
+        quiz.AnswerList = new List<Answer>();
+        for (int i = 0; i < quizAnswers.Length; i++)
+        {
+            Answer answer = new Answer();
+            answer.Answer_id = i + 1;
+            answer.Answer_content = quizAnswers[i];
+            answer.Answer_icon = i + 1;
+            quiz.AnswerList.Add(answer);
+        }
+        return quiz;
+    }
+
+    private void AnswerQuiz(QuestionRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.QuestionType != 1 || request.Question_id != QuizId || account.QuizAnswered)
+        {
+            Warn(replies, "此题已答过");
+            return;
+        }
+        if (request.Answer_id < 1 || request.Answer_id > quizAnswers.Length)
+        {
+            Warn(replies, "没有这个答案");
+            return;
+        }
+        account.QuizAnswered = true;
+        int award = quizAwards[request.Answer_id - 1];
+        account.Player.Money += award;
+        Changed(replies, Property.money, account.Player.Money);
+        Warn(replies, (award == quizAwards[0] ? "回答正确，" : "回答错误，") + "获得铜钱" + award);
+    }
+
+    // Jobs 42-44: the campaign dungeon. The client's GameCache.IsNewDungeon is a constant (true), so
+    // request 32's answers go to the new map (60220, DungeonMapViewScript, opened from the conquest
+    // map's current region); the old map (50104) and stage (80037) get none. A region's points
+    // (DungeonMapID = region * 100 + n) are taken in order, each by beating its generals in
+    // order; a fight costs a token and gives money.
+
+    private partial class Account
+    {
+        /// <summary>The campaign's generals beaten (their ids).</summary>
+        public HashSet<int> CampaignBeaten = new HashSet<int>();
+    }
+
+    private const int CampaignRegion = 1;
+    private static readonly string[] campaignPoints = { "陈留", "濮阳", "鄄城" };
+    private static readonly GeneralResponse[][] campaignGenerals =
+    {
+        new[] { Enemy(7101, "黄巾兵", 4, 1, 150, 60, 10), Enemy(7102, "黄巾头目", 4, 1, 200, 70, 20), Enemy(7103, "黄巾力士", 4, 1, 200, 80, 20), Enemy(7104, "何仪", 4, 2, 300, 90, 30) },
+        new[] { Enemy(7201, "黄巾兵", 4, 2, 250, 80, 20), Enemy(7202, "黄巾力士", 4, 2, 300, 90, 30), Enemy(7203, "黄邵", 4, 3, 400, 110, 40) },
+        new[] { Enemy(7301, "青州兵", 4, 3, 400, 110, 40), Enemy(7302, "青州骑", 4, 3, 500, 130, 50), Enemy(7303, "管亥", 4, 4, 2500, 300, 120) },
+    };
+
+    /// <summary>The generals' events, as json pointEvent's pointType has them (0 a fight).</summary>
+    private static readonly int[][] campaignEvents = { new[] { 0, 1, 0, 0 }, new[] { 2, 0, 0 }, new[] { 0, 0, 0 } };
+
+    private void AnswerCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int point = request.DungeonMapID - CampaignRegion * 100 - 1;
+        switch (request.Type)
+        {
+            case 0:
+                // 0: the player's region (the main city's campaign buttons)
+                if ((request.DungeonId == 0 ? account.Player.Map_id : request.DungeonId) != CampaignRegion)
+                {
+                    Warn(replies, "此地区尚未开放");
+                    return;
+                }
+                DungeonMapResponse map = new DungeonMapResponse();
+                map.CurrentDungeonId = CampaignRegion;
+                map.CurrentDungeoNname = "兖州";
+                map.DungeonImageID = CampaignRegion;
+                map.DungeonModelResponseList = new List<DungeonModelResponse>();
+                for (int i = 0; i < campaignPoints.Length; i++)
+                {
+                    map.DungeonModelResponseList.Add(CampaignPoint(account, i));
+                }
+                Add(replies, Protocol.ResType_DungeonModelList, map);
+                break;
+            case 1:
+                if (point < 0 || point >= campaignPoints.Length || !CampaignPoint(account, point).IsCanFight)
+                {
+                    Warn(replies, "当前据点未解锁");
+                    return;
+                }
+                Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                break;
+            case 2:
+                if (request.Ischecked)
+                {
+                    SweepCampaign(request, account, replies, point);
+                    return;
+                }
+                int index = point < 0 || point >= campaignPoints.Length ? -1 : Array.FindIndex(campaignGenerals[point], g => g.General_id == request.General_id);
+                int current = index < 0 ? -1 : Array.FindIndex(campaignGenerals[point], g => !account.CampaignBeaten.Contains(g.General_id));
+                // the current general, or the last one again once the point is taken
+                if (index < 0 || !CampaignPoint(account, point).IsCanFight || index != (current < 0 ? campaignGenerals[point].Length - 1 : current))
+                {
+                    Warn(replies, "请先击败前面的武将");
+                    return;
+                }
+                PlayerResponse p = account.Player;
+                if (p.Token <= 0)
+                {
+                    Warn(replies, "军令不足，无法进入战斗");
+                    return;
+                }
+                p.Token--;
+                Changed(replies, Property.token, p.Token);
+                GeneralResponse enemy = campaignGenerals[point][index];
+                PlayerFightResponse fight = Fight(account, enemy.Name, new List<GeneralResponse> { enemy });
+                fight.General_id = enemy.General_id;
+                fight.Leader_id = EnemyObjectId(0);
+                if (fight.IsSucc)
+                {
+                    account.CampaignBeaten.Add(enemy.General_id);
+                    fight.Money = 50 * enemy.Level;
+                    fight.Exp = 10 * enemy.Level;
+                    p.Money += fight.Money;
+                    Changed(replies, Property.money, p.Money);
+                }
+                SendFight(replies, fight);
+                Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                if (fight.IsSucc && current == campaignGenerals[point].Length - 1)
+                {
+                    Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point));
+                    if (point + 1 < campaignPoints.Length)
+                    {
+                        Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point + 1));
+                    }
+                }
+                break;
+            case 9:
+                // an event general (json pointEvent: 1 the dice, 2 rock-paper-scissors) taken by
+                // its event; Event_award: the event's kind, then the three dice or the prize
+                int kind = request.Event_award >> 24;
+                int at = point < 0 || point >= campaignPoints.Length ? -1 : Array.FindIndex(campaignGenerals[point], g => g.General_id == request.General_id);
+                if (at < 0 || kind < 1 || kind > 2 || campaignEvents[point][at] != kind
+                    || at != Array.FindIndex(campaignGenerals[point], g => !account.CampaignBeaten.Contains(g.General_id)))
+                {
+                    Warn(replies, "此事件已结束");
+                    return;
+                }
+                int a = (request.Event_award >> 16) & 0xFF, b = (request.Event_award >> 8) & 0xFF, c = request.Event_award & 0xFF;
+                // the dice: ten a point, twice that for three of a kind; the prize: fifty a step
+                int award = kind == 1 ? 10 * (a + b + c) * (a == b && b == c ? 2 : 1) : 50 * a;
+                account.CampaignBeaten.Add(request.General_id);
+                account.Player.Money += award;
+                Changed(replies, Property.money, account.Player.Money);
+                UIHintResponse hint = new UIHintResponse();
+                hint.UiID = kind == 1 ? 60219 : 60218;
+                hint.Icon = "";
+                hint.WarningContent = "获得铜钱" + award;
+                UIHintListResponse hints = new UIHintListResponse();
+                hints.UiID = hint.UiID;
+                hints.UiHintList = new List<UIHintResponse> { hint };
+                Add(replies, Protocol.ResType_UIHintList, hints);
+                Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                break;
+        }
+    }
+
+    /// <summary>Job 45: the sweep of a taken point's last general (the client's sweep sends the fight
+    /// checked): a token for its money and experience, no fight shown.</summary>
+    private void SweepCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies, int point)
+    {
+        if (point < 0 || point >= campaignPoints.Length || !account.CampaignBeaten.Contains(request.General_id)
+            || Last(point).General_id != request.General_id)
+        {
+            Warn(replies, "攻克据点后才能扫荡");
+            return;
+        }
+        PlayerResponse p = account.Player;
+        if (p.Token <= 0)
+        {
+            Warn(replies, "军令不足，无法扫荡");
+            return;
+        }
+        p.Token--;
+        Changed(replies, Property.token, p.Token);
+        GeneralResponse enemy = Last(point);
+        DungeonFightResponse swept = new DungeonFightResponse();
+        swept.Id = enemy.General_id;
+        swept.Money = 50 * enemy.Level;
+        swept.Exp = 10 * enemy.Level;
+        p.Money += swept.Money;
+        Changed(replies, Property.money, p.Money);
+        Add(replies, Protocol.ResType_DungeonFight, swept);
+    }
+
+    /// <summary>The point's last general, who takes it.</summary>
+    private static GeneralResponse Last(int point)
+    {
+        return campaignGenerals[point][campaignGenerals[point].Length - 1];
+    }
+
+    /// <summary>A point as the map shows it: open when the one before it is taken.</summary>
+    private static DungeonModelResponse CampaignPoint(Account account, int point)
+    {
+        DungeonModelResponse m = new DungeonModelResponse();
+        m.DungeonId = CampaignRegion;
+        m.DungeonMapID = CampaignRegion * 100 + point + 1;
+        m.DungeonMapName = campaignPoints[point];
+        m.DungeonType = 0;
+        m.ImageID = point + 1;
+        m.IsCanFight = point == 0 || account.CampaignBeaten.Contains(Last(point - 1).General_id);
+        m.IsCapture = account.CampaignBeaten.Contains(Last(point).General_id);
+        m.StateDesc = m.IsCapture ? "已攻克" : m.IsCanFight ? "可挑战" : "攻克" + campaignPoints[Math.Max(0, point - 1)] + "后开启";
+        return m;
+    }
+
+    /// <summary>A point's generals: the beaten and the current one (the first not beaten) carry their
+    /// model, the later ones none yet.</summary>
+    private static DungeonGeneralListResponse CampaignGenerals(Account account, int point)
+    {
+        DungeonGeneralListResponse list = new DungeonGeneralListResponse();
+        list.DungeonMapID = CampaignRegion * 100 + point + 1;
+        list.DungeonName = campaignPoints[point];
+        list.DungeonGeneralResponseList = new List<DungeonGeneralResponse>();
+        bool before = true;
+        foreach (GeneralResponse g in campaignGenerals[point])
+        {
+            DungeonGeneralResponse dg = new DungeonGeneralResponse();
+            dg.General_id = g.General_id;
+            if (before)
+            {
+                DungeonGeneralModelResponse model = new DungeonGeneralModelResponse();
+                model.General_id = g.General_id;
+                model.GeneralName = g.Name;
+                model.GeneralDesc = "0";
+                model.ImageID = g.Image;
+                model.Level = g.Level;
+                model.Fighting_capacity = g.General_fighting_capacity;
+                model.ItemName = "";
+                model.ItemRate = "";
+                model.IsCanFight = true;
+                model.IsCurrentDungeonGeneral = !account.CampaignBeaten.Contains(g.General_id);
+                before = !model.IsCurrentDungeonGeneral;
+                dg.DungeonGeneralModelResponse = model;
+            }
+            list.DungeonGeneralResponseList.Add(dg);
+        }
+        return list;
     }
 
     // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
