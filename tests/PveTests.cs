@@ -167,4 +167,28 @@ public class PveTests : IClassFixture<GameFixture>
 		Assert.Equal("退出", game.Text(team + "1/labelButton"));
 		game.Run("click PeopleVierScript(Clone)/OnBack");
 	}
+
+	[Fact]
+	public void ATeamFromTheCampaignMapFightsOnceItHasTwoAndItsReplayPlaysToTheResult()
+	{
+		// the campaign map's type-1 dungeon opens the team battle; 赵云's team asks for level 30
+		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
+		WaitFor("DungeonMapViewScript(Clone)/pointList/grid/PointItemScript(Clone)#4");
+		game.Run("click DungeonMapViewScript(Clone)/pointList/grid/PointItemScript(Clone)#4/OnFight");
+		Assert.Equal("黄巾余党 Lv5", game.Text("GroupViewScript(Clone)/infomationView/labelName"));
+		game.Run("click GroupViewScript(Clone)/listView/grid/GroupListItemViewScript(Clone)#2/OnJoin");
+		Assert.Equal("等级不足30级，无法加入", game.Dialog());
+
+		// a team of one may not fight; with the one invited, the legion fight's replay (job 53) plays to its result
+		game.Run("click MessageViewScript(Clone)/OnBack", "click GroupViewScript(Clone)/createView/OnCreate", "click GroupViewScript(Clone)/teamView/OnAttack");
+		Assert.Equal("队伍人数不足2人", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click GroupViewScript(Clone)/teamView/OnInvite");
+		Assert.Equal("人数:2/3", game.Text("GroupViewScript(Clone)/teamView/labelNumber"));
+		game.Run("click GroupViewScript(Clone)/teamView/OnAttack");
+		Assert.True(Host.RunUntil(() => Host.Find("LegionResultViewScript(Clone)/labelCombatReward") != null, 60f), GameFixture.Screen());
+		Assert.Equal("你获得了,军功*50,铜钱*300", game.Text("LegionResultViewScript(Clone)/labelCombatReward"));
+		game.Run("click LegionResultViewScript(Clone)/OnBack", "click GroupViewScript(Clone)/OnBack", "click DungeonMapViewScript(Clone)/OnBack",
+			"click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("GroupViewScript(Clone)"));
+	}
 }

@@ -454,6 +454,16 @@ public partial class GameServer
                 {
                     map.DungeonModelResponseList.Add(CampaignPoint(account, i));
                 }
+                // beside the points, the team battle (job 48), a type-1 dungeon open to all
+                DungeonModelResponse team = new DungeonModelResponse();
+                team.DungeonId = CampaignRegion;
+                team.DungeonMapID = CampaignRegion * 100 + campaignPoints.Length + 1;
+                team.DungeonMapName = "黄巾余党";
+                team.DungeonType = 1;
+                team.ImageID = campaignPoints.Length + 1;
+                team.IsCanFight = true;
+                team.StateDesc = "可挑战";
+                map.DungeonModelResponseList.Add(team);
                 Add(replies, Protocol.ResType_DungeonModelList, map);
                 break;
             case 1:
