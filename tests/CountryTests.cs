@@ -388,6 +388,40 @@ public class CountryTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void TheFallOfTheEnemysCityEndsTheWarWithItsCensusAndTheRankings()
+	{
+		const string Census = "CountryCensusViewer(Clone)";
+		const string Reward = "CountryFightRewardViewer(Clone)";
+		OpenWarMap();
+		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		// along the attacker's road to its end, and on into the defender's city: the player's blow takes it
+		WalkTo(5);
+		WalkTo(9);
+		Assert.Equal("蜀城19", game.Text(Map + "/transStronghold/point19/labelPointName"));
+		game.Run("click " + Map + "/transStronghold/point19", "click " + Map + "/transStronghold/point19/CountryStrongholdMenu(Clone)/buttonGo");
+		// the map turns to the fallen city, then the census shows the war's end and its rewards
+		Assert.True(Host.RunUntil(() => Host.Find(Census) != null, 10f), GameFixture.Screen());
+		Assert.Equal("魏国战胜", game.Text(Census + "/labelFightTip"));
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(Census + "/labelKillName"));
+		Assert.Equal("银币", game.Text(Census + "/censusItems0/labelName"));
+		Assert.Equal("5000", game.Text(Census + "/censusItems0/labelNum"));
+		Assert.Equal((money + 5000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// its button: the war's rankings of the two countries
+		game.Run("click " + Census + "/OnOperacion");
+		Assert.Null(Host.Find(Census));
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(Reward + "/rankPlayers0/labelName"));
+		Assert.Equal("1", game.Text(Reward + "/rankPlayers0/labelRank"));
+		game.Run("click " + Reward + "/spriteBanner1");
+		Assert.Equal("蜀军校尉", game.Text(Reward + "/rankPlayers0/labelName"));
+		Assert.Equal("1", game.Text(Reward + "/rankPlayers0/labelKill"));
+		Assert.Equal("蜀军斥候", game.Text(Reward + "/rankPlayers1/labelName"));
+		// (its back button leaves the war map too, for the world map: the tests leave both open, as the
+		// war map left by its back button does not come back alive on the next entry)
+		CloseCountry();
+	}
+
+	[Fact]
 	public void TheCampOffersTheSkillsAndRefusesOneBeyondTheMorale()
 	{
 		const string Skills = "CountryFightSkillViewer(Clone)";

@@ -52,13 +52,20 @@ public partial class GameServer
     };
 
     /// <summary>The war map: its 34 strongholds (the first nine on the attacker's road, the rest the
-    /// defender's), the roads between the first nine (id, point A, point B), and a road's time (s).</summary>
+    /// defender's), the roads between the first nine and on from the ninth to the defender's city
+    /// (id, point A, point B), and a road's time (s).</summary>
     private const int WarPoints = 34, WarRoadTime = 1;
     private static readonly int[][] WarRoads =
     {
         new[] { 1, 1, 2 }, new[] { 2, 2, 3 }, new[] { 3, 3, 4 }, new[] { 4, 4, 5 },
-        new[] { 5, 5, 6 }, new[] { 6, 6, 7 }, new[] { 7, 7, 8 }, new[] { 8, 8, 9 },
+        new[] { 5, 5, 6 }, new[] { 6, 6, 7 }, new[] { 7, 7, 8 }, new[] { 8, 8, 9 }, new[] { 9, 9, 19 },
     };
+
+    /// <summary>The defender's city (ClanFightPointResponse.FunctionTypte 4) and its hit points: each time the
+    /// player reaches it, it strikes the city with its formation's attack; the city fallen, the war ends,
+    /// the attacker wins WarWinMoney, and the player's war starts over from its camp.</summary>
+    private const short WarCity = 19;
+    private const int WarCityHp = 100, WarWinMoney = 5000;
 
     /// <summary>The enemy's garrison in stronghold WarFront of the attacker's road, fought one by one.</summary>
     private const short WarFront = 2, WarReviveTime = 30;
@@ -87,6 +94,8 @@ public partial class GameServer
         /// <summary>The garrison it beat in this war, and who beat it last (null: alive).</summary>
         public int WarKills;
         public GeneralResponse WarKiller;
+        /// <summary>The hit points the defender's city lost to the player.</summary>
+        public int WarCityHurt;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -634,8 +643,20 @@ public partial class GameServer
             {
                 Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
             }
+            if (account.WarPoint == WarCity)
+            {
+                account.Generals.FindAll(g => g.Cell < 9).ForEach(g => account.WarCityHurt += g.AdvProp.PhysicsAttack);
+            }
             Add(replies, Protocol.ResType_ClanfightResponse, WarScore(account));
+            if (account.WarCityHurt >= WarCityHp)
+            {
+                WarEnd(account, replies);
+            }
             return;
+        }
+        if (request.ReqType == 6)
+        {
+            WarRanking(request.Ranking_type, account, replies);
         }
         if (request.ReqType == 12)
         {
@@ -839,9 +860,11 @@ public partial class GameServer
         score.AttackScore = attack * 10;
         score.DefendScore = (WarPoints - 2 - attack) * 10;
         score.AttackContribute = score.Contribute = account.WarKills * 5;
-        score.Win_money = 5000;
+        score.Win_money = WarWinMoney;
         score.Draw_money = 2000;
         score.ScoreSource = "每占领一个据点，每分钟积分+10";
+        score.DefendMaxHp = WarCityHp;
+        score.DefendHp = System.Math.Max(0, WarCityHp - account.WarCityHurt);
         ClanFightResponse step = new ClanFightResponse();
         step.Type = 9;
         step.ClanfightPartScoreResponse = score;
@@ -863,9 +886,9 @@ public partial class GameServer
     {
         ClanFightPointResponse point = new ClanFightPointResponse();
         point.Id = id;
-        point.PointName = (id == 1 ? "魏营" : id == WarPoints ? "蜀营" : "据点") + id;
+        point.PointName = (id == 1 ? "魏营" : id == WarPoints ? "蜀营" : id == WarCity ? "蜀城" : "据点") + id;
         point.Group = id <= 9 && (id != WarFront || account.WarTaken) ? 1 : 2;
-        point.FunctionTypte = id == 1 ? 1 : id == WarPoints ? 2 : 0;
+        point.FunctionTypte = id == 1 ? 1 : id == WarPoints ? 2 : id == WarCity ? 4 : 0;
         point.Lvl = 1;
         point.MaxExp = 100;
         point.PointScoreRate = "每分钟积分+" + id;
@@ -891,5 +914,74 @@ public partial class GameServer
         self.Player_inspire = "鼓舞：攻击+0%";
         self.Dead_inspire = "死亡鼓舞：0";
         return self;
+    }
+
+    /// <summary>The defender's city fallen: the war's end and its rewards (ClanFightResponse2.Type 5), paid
+    /// to the player; its war starts over from the camp.</summary>
+    private void WarEnd(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        ClanFightEndAwardResponse award = new ClanFightEndAwardResponse();
+        award.Clan_id = WarAttacker;
+        award.Max_killer_name = account.Player.UserName;
+        award.Max_killer_num = account.WarKills;
+        award.Max_killer_icon = account.Player.Icon;
+        award.Self_max_killer = award.Self_killer_num = account.WarKills;
+        award.ResourceList = new List<ResourceResponse> { WarAward(1, "银币", WarWinMoney), WarAward(0, "贡献", account.WarKills * 5) };
+        account.Player.Money += WarWinMoney;
+        account.Contribute += account.WarKills * 5;
+        Changed(replies, Property.money, account.Player.Money);
+        Changed(replies, Property.contribute, account.Contribute);
+        ClanFightResponse2 end = new ClanFightResponse2();
+        end.Type = 5;
+        end.EndAward = award;
+        Add(replies, Protocol.ResType_ClanfightResponse2, end);
+        account.WarPoint = 0;
+        account.WarCityHurt = 0;
+    }
+
+    private static ResourceResponse WarAward(byte type, string name, int num)
+    {
+        ResourceResponse award = new ResourceResponse();
+        award.Type = type;
+        award.Resource = name;
+        award.Num = num;
+        return award;
+    }
+
+    /// <summary>Request 6, the war's ranking of a country (ClanFightResponse.Type 2): the player in its own,
+    /// the garrison in the defender's (its last the one that beat the player, as the score has it), by contribution.</summary>
+    private void WarRanking(byte clan, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        ClanFightRankingListResponse list = new ClanFightRankingListResponse();
+        list.Type = clan;
+        list.PlayerList = new List<ClanFightRankingResponse>();
+        if (clan == account.Clan)
+        {
+            list.PlayerList.Add(WarRanked(account.Player.User_id, account.Player.UserName, account.Player.Icon, account.WarKills));
+        }
+        if (clan == WarDefender)
+        {
+            foreach (GeneralResponse g in WarGarrison)
+            {
+                list.PlayerList.Add(WarRanked(g.General_id, g.Name, g.Icon, g == WarGarrison[WarGarrison.Length - 1] ? 1 : 0));
+            }
+        }
+        list.PlayerList.Sort((a, b) => b.Contribute.CompareTo(a.Contribute));
+        list.PlayerList.ForEach(r => r.Ranking_id = list.PlayerList.IndexOf(r) + 1);
+        ClanFightResponse ranking = new ClanFightResponse();
+        ranking.Type = 2;
+        ranking.PlayerList = list;
+        Add(replies, Protocol.ResType_ClanfightResponse, ranking);
+    }
+
+    private static ClanFightRankingResponse WarRanked(int uid, string name, int icon, int kills)
+    {
+        ClanFightRankingResponse row = new ClanFightRankingResponse();
+        row.User_id = uid;
+        row.Name = name;
+        row.Icon = icon;
+        row.Kill_num = kills;
+        row.Contribute = kills * 5;
+        return row;
     }
 }
