@@ -182,6 +182,17 @@ public class DungeonTests : IClassFixture<GameFixture>
 		FightCampaignGeneral(2);
 		Assert.True(Host.RunUntil(() => game.Text(Campaign + "pointList/grid/PointItemScript(Clone)#2/labelPointInfo") == "可挑战", 5f), GameFixture.Screen());
 
+		// the taken point's last general is swept (job 45): a token for its money, no fight
+		WaitFor(Campaign + "fGenerals/GItems2/objSaoDang");
+		game.Run("click " + Campaign + "fGenerals/GItems2/objSaoDang");
+		tokens = int.Parse(game.Text(Campaign + "labelJunLing").Split('/')[0]);
+		money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click DungeonAutoFightViewScript(Clone)/buttons0");
+		Assert.True(Host.RunUntil(() => (game.Text("DungeonAutoFightViewScript(Clone)/labelFightInfo") ?? "").Contains("获得铜钱:"), 5f), GameFixture.Screen());
+		Assert.Equal((tokens - 1) + "/20", game.Text(Campaign + "labelJunLing"));
+		Assert.True(int.Parse(game.Text("MainUI(Clone)/labelMoney")) > money);
+		game.Run("click DungeonAutoFightViewScript(Clone)/OnBack");
+
 		// the next point's first general is rock-paper-scissors: a win gives its prize, a loss leads to the fight
 		game.Run("click " + Campaign + "pointList/grid/PointItemScript(Clone)#2/OnFight");
 		Assert.True(Host.RunUntil(() => game.Text(Campaign + "fGenerals/GItems0/labelName") == "白马", 5f), GameFixture.Screen());

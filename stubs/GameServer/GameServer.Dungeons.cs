@@ -454,7 +454,8 @@ public partial class GameServer
                 {
                     map.DungeonModelResponseList.Add(CampaignPoint(account, i));
                 }
-                // beside the points, the team battle (job 48), a type-1 dungeon open to all
+                // beside the points, the team battle (job 48), a type-1 dungeon open to all; marked taken,
+                // so that the map does not pick it as the point to fight on entering
                 DungeonModelResponse team = new DungeonModelResponse();
                 team.DungeonId = CampaignRegion;
                 team.DungeonMapID = CampaignRegion * 100 + campaignPoints.Length + 1;
@@ -462,6 +463,7 @@ public partial class GameServer
                 team.DungeonType = 1;
                 team.ImageID = campaignPoints.Length + 1;
                 team.IsCanFight = true;
+                team.IsCapture = true;
                 team.StateDesc = "可挑战";
                 map.DungeonModelResponseList.Add(team);
                 Add(replies, Protocol.ResType_DungeonModelList, map);
@@ -507,6 +509,7 @@ public partial class GameServer
                     fight.Exp = 10 * enemy.Level;
                     p.Money += fight.Money;
                     Changed(replies, Property.money, p.Money);
+                    GainExp(account, replies, fight.Exp);
                 }
                 SendFight(replies, fight);
                 Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
@@ -574,6 +577,7 @@ public partial class GameServer
         swept.Exp = 10 * enemy.Level;
         p.Money += swept.Money;
         Changed(replies, Property.money, p.Money);
+        GainExp(account, replies, swept.Exp);
         Add(replies, Protocol.ResType_DungeonFight, swept);
     }
 

@@ -412,12 +412,13 @@ namespace UnityEngine
 
         internal static void RunInvokes()
         {
+            // a repeat rate shorter than the frame is called as many times as it came due
             foreach (InvokeTimer i in invokes.ToArray())
-            {
-                if (!invokes.Contains(i) || Time.time < i.time) continue;
-                if (i.rate > 0f) i.time += i.rate; else invokes.Remove(i);
-                if (!i.owner.destroyed) CallByName(i.owner, i.name, null, false);
-            }
+                while (invokes.Contains(i) && Time.time >= i.time)
+                {
+                    if (i.rate > 0f) i.time += i.rate; else invokes.Remove(i);
+                    if (!i.owner.destroyed) CallByName(i.owner, i.name, null, false);
+                }
         }
 
         // ---- coroutines ----
