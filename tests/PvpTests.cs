@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
-// game: the arena, leaderboards, viewing a player, the kings war.
+// game: the arena, leaderboards, viewing a player, the kings war, the cross-server tournament.
 [Collection("SocketClient")]
 public class PvpTests : IClassFixture<GameFixture>
 {
@@ -32,6 +32,12 @@ public class PvpTests : IClassFixture<GameFixture>
 			}
 		}
 		Assert.Fail("no function " + keyEvent + GameFixture.Screen());
+	}
+
+	/// <summary>Opens the cross-server tournament: its row of the activity list (the first).</summary>
+	private void CrossWar()
+	{
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)#1/OnSend");
 	}
 
 	[Fact]
@@ -170,5 +176,51 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("2:赵云\n1:关羽", game.Text("KingHistoryViewScript(Clone)/labelHistory"));
 		game.Run("click KingHistoryViewScript(Clone)/OnBack", "click KingWarRankViewScript(Clone)/OnBack", "click KingSignUpViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("KingSignUpViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void CrossServerTournamentCheersSignsUpAndFightsAWeedOutRound()
+	{
+		const string war1 = "CrossServerWar1ViewScript(Clone)/";
+		const string war2 = "CrossServerWar2ViewScript(Clone)/";
+		const string row = war1 + "mGrid/CSKuaFuPlayerInfoItem(Clone)#2/";
+		CrossWar();
+		Assert.Equal("关羽", game.Text(war1 + "mGrid/CSKuaFuPlayerInfoItem(Clone)#1/mPlayerName"));
+		Assert.StartsWith("距离跨服战开战还有", game.Text(war1 + "mLblTaoTaiTime"));
+
+		// a cheer counts; a second one for the same player is refused
+		game.Run("click " + row + "mBtnCheer");
+		Assert.Equal("1", game.Text(row + "mSupportNum"));
+		game.Run("click " + row + "mBtnCheer");
+		Assert.Equal("今日已为该玩家助威", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// signed up, the weed-out has begun: three foes, the weakest first
+		game.Run("click " + war1 + "mBtnApply", "click " + war1 + "OnBack");
+		CrossWar();
+		Assert.Equal("跨服战已开启，报名的主公们可以点击参战。", game.Text(war1 + "mLblTaoTaiTime"));
+		game.Run("click " + war1 + "mBtnApply");
+		Assert.Null(Host.Find("CrossServerWar1ViewScript(Clone)"));
+		Assert.Equal("华雄", game.Text(war2 + "mPlayerItems0/mLblPlayerName"));
+		Assert.Equal("张飞", game.Text(war2 + "mPlayerItems2/mLblPlayerName"));
+		Assert.Equal("3", game.Text(war2 + "mLblSurplusNum"));
+
+		// the round in the places' order: 华雄 (first, 8) beaten, the stronger two not; taken, it counts
+		game.Run("click " + war2 + "mBtnReady", "click " + war2 + "mBtnAttack", "click " + war2 + "mBtnMoveFight",
+			"click " + war2 + "mBtnConfirm");
+		Assert.Equal("8", game.Text(war2 + "mLblScore"));
+		Assert.Equal("2", game.Text(war2 + "mLblSurplusNum"));
+		game.Run("click " + war2 + "mBtnLookFightDetails");
+		Assert.Equal("胜", game.Text("CrossServerWar6ViewScript(Clone)/mCSResultItems0/mLblResult"));
+		Assert.Equal("败", game.Text("CrossServerWar6ViewScript(Clone)/mCSResultItems2/mLblResult"));
+		game.Run("click CrossServerWar6ViewScript(Clone)/mBtnBack");
+
+		// the score ranking: the player's place and the round's record
+		game.Run("click " + war2 + "mBtnScoreList");
+		Assert.Equal("8", game.Text("CrossServerWar4ViewScript(Clone)/mSelfInfo2"));
+		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnRecordView");
+		Assert.StartsWith("第1轮，军需+8\n      偷袭守军  华雄  大营成功", game.Text("CrossServerWar4ViewScript(Clone)/mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)/mLbl"));
+		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnBack", "click " + war2 + "mBtnBack");
+		Assert.Null(Host.Find("CrossServerWar2ViewScript(Clone)"));
 	}
 }

@@ -32,8 +32,26 @@ public partial class GameServer
     private const string KingsTitle = "第3届王者争霸";
     private static readonly string[] KingsRounds = { "16强", "8强", "4强", "决赛" };
 
+    /// <summary>The cross-server tournament: its activity (the activity list's row), its rules, its weed-out
+    /// fights a day and the cheers a player has.</summary>
+    private const byte CrossActivity = 7;
+    private const string CrossRules = "报名后进入淘汰赛: 每轮挑战三名对手, 按出战顺序胜者得军需8、4、2; 积分前列进入跨服对决。";
+    private const int CrossFights = 3;
+    private const int CrossCheers = 3;
+    /// <summary>Cheers given to each player (by user id), by every account.</summary>
+    private readonly Dictionary<int, int> crossSupport = new Dictionary<int, int>();
+
     private partial class Account
     {
+        /// <summary>The cross-server tournament: signed up or not; the players cheered; the weed-out's score,
+        /// fights left, rounds fought, the three foes now and the last round's result.</summary>
+        public bool CrossApplied;
+        public List<int> CrossCheered = new List<int>();
+        public int CrossScore;
+        public int CrossFightsLeft = CrossFights;
+        public List<NewCrossPlayerFightLogResponse> CrossLog = new List<NewCrossPlayerFightLogResponse>();
+        public List<Rival> CrossFoes;
+        public NewCrossServerKingsFightWeedOutResultResponse CrossResult;
         /// <summary>The arena's fights: the last ones, the newest last.</summary>
         public List<RankingFightLogResponse> ArenaLog;
         /// <summary>The kings war once the player signed up: its players, the strongest first (the
@@ -92,6 +110,15 @@ public partial class GameServer
                 break;
             case 72:
                 QueryPlayer((QueryPlayerDetailRequest)request, account, replies);
+                break;
+            case 45:
+                if (((ActivityRequest)request).Type == CrossActivity)
+                {
+                    CrossWar(new NewCrossServerKingsFightRequest { Type = 0 }, account, replies);
+                }
+                break;
+            case 97:
+                CrossWar((NewCrossServerKingsFightRequest)request, account, replies);
                 break;
         }
     }
@@ -455,5 +482,187 @@ public partial class GameServer
             field = winners;
         }
         return fights;
+    }
+
+    /// <summary>Request 97, the cross-server tournament (NewCrossServerKingsFightRequest.Type; 0: its activity
+    /// joined): 0 the tournament (state 1 sign-up until the player signs up, 2 the weed-out while he has fights,
+    /// then 3 the bracket), 1 sign up, 4 cheer a player, 8 the weed-out's three foes, 9 fight them in the order
+    /// given (each a fight of job 52), 11 take the round's result, 12 fight the round again for gold, 10 the
+    /// score ranking, 7 a fight played again.</summary>
+    private void CrossWar(NewCrossServerKingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        NewCrossServerKingsResponse answer = new NewCrossServerKingsResponse();
+        answer.Type = request.Type == 0 || request.Type == 1 || request.Type == 4 ? 1 : request.Type == 8 ? 5 : request.Type == 9 ? 6 : request.Type == 10 ? 7 : request.Type == 11 ? 8 : 9;
+        string refused = request.Type == 1 && account.CrossApplied ? "你已报名跨服争霸"
+            : request.Type == 4 && account.CrossCheered.Contains(request.User_id) ? "今日已为该玩家助威"
+            : request.Type == 4 && account.CrossCheered.Count >= CrossCheers ? "今日助威次数已用完"
+            : request.Type >= 8 && request.Type <= 12 && !account.CrossApplied ? "请先报名跨服争霸"
+            : (request.Type == 8 || request.Type == 9) && account.CrossFightsLeft <= 0 ? "今日挑战次数已用完"
+            : (request.Type == 11 || request.Type == 12) && account.CrossResult == null ? "本轮尚未出战" : null;
+        if (refused != null)
+        {
+            Warn(replies, refused);
+            return;
+        }
+        List<Rival> rivals = Rivals(account).FindAll(r => r.Id != account.Player.User_id);
+        switch (request.Type)
+        {
+            case 7:
+                PlayerFightResponse fought;
+                if (!account.Fights.TryGetValue(request.Fight_id, out fought))
+                {
+                    Warn(replies, "没有这场战斗");
+                    return;
+                }
+                SendFight(replies, fought);
+                return;
+            case 1:
+            case 4:
+            case 0:
+                account.CrossApplied |= request.Type == 1;
+                if (request.Type == 4)
+                {
+                    account.CrossCheered.Add(request.User_id);
+                    crossSupport[request.User_id] = CrossSupport(request.User_id) + 1;
+                }
+                NewCrossServerKingsFightResponse war = new NewCrossServerKingsFightResponse();
+                war.Active_state = !account.CrossApplied || request.Type == 1 ? 1 : account.CrossFightsLeft > 0 || account.CrossResult != null ? 2 : 3;
+                war.IsApply = account.CrossApplied;
+                war.TaoTaiTime = war.Active_state == 1 ? 600 : 0;
+                war.ActiveDesc = CrossRules;
+                war.SurplusSupportNum = CrossCheers - account.CrossCheered.Count;
+                war.HonorPlayerList = rivals.OrderByDescending(r => r.Level).Take(5).Select(r =>
+                {
+                    NewCrossServerKingsHonorPlayerResponse honor = new NewCrossServerKingsHonorPlayerResponse();
+                    honor.User_id = r.Id;
+                    honor.UserName = r.Name;
+                    honor.PlayerLvl = r.Level;
+                    honor.War_zone = account.ServerId;
+                    honor.Score = r.Level;
+                    honor.IsCanSupport = true;
+                    honor.Support_num = CrossSupport(r.Id);
+                    return honor;
+                }).ToList();
+                answer.NewCrossServerKingsFightResponse = war;
+                break;
+            case 8:
+                if (account.CrossFoes == null)
+                {
+                    // the next three of the others, the weakest first, round by round
+                    int from = account.CrossLog.Count * 3;
+                    account.CrossFoes = Enumerable.Range(from, 3).Select(i => rivals[rivals.Count - 1 - i % rivals.Count]).ToList();
+                }
+                NewCrossServerKingsFightWeedOutResponse foes = new NewCrossServerKingsFightWeedOutResponse();
+                foes.PlayerList = account.CrossFoes.ConvertAll(CrossPlayer);
+                foes.Ranking = CrossRanking(account, rivals, 0);
+                foes.Score = account.CrossScore;
+                foes.FreeFightNum = account.CrossFightsLeft;
+                answer.FightWeedOut = foes;
+                break;
+            case 9:
+                List<Rival> order = account.CrossFoes == null || request.FightPlayerList == null ? null : request.FightPlayerList.ConvertAll(id => account.CrossFoes.Find(r => r.Id == id));
+                if (order == null || order.Count != 3 || order.Contains(null))
+                {
+                    Warn(replies, "请先选择出战顺序");
+                    return;
+                }
+                NewCrossServerKingsFightWeedOutResultResponse result = new NewCrossServerKingsFightWeedOutResultResponse();
+                result.ListFightLog = new List<NewCrossServerKingsFightLogResponse>();
+                int gained = 0;
+                // the foes in the order of the screen's three places, each fought in its turn of the order
+                foreach (Rival foe in account.CrossFoes)
+                {
+                    PlayerFightResponse fight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
+                    NewCrossServerKingsFightLogResponse log = new NewCrossServerKingsFightLogResponse();
+                    log.Fight_id = fight.Id;
+                    log.Fight_name = "第" + (account.CrossLog.Count + 1) + "轮";
+                    log.User_id = account.Player.User_id;
+                    log.User_name = account.Player.UserName;
+                    log.User_icon = account.Player.Icon;
+                    log.Target_user_id = foe.Id;
+                    log.Target_name = foe.Name;
+                    log.Target_user_icon = foe.Icon;
+                    log.State = (byte)(fight.IsSucc ? 1 : 2);
+                    log.Score = fight.IsSucc ? 8 >> order.IndexOf(foe) : 0;
+                    gained += log.Score;
+                    result.ListFightLog.Add(log);
+                }
+                account.CrossFightsLeft--;
+                result.Ranking = CrossRanking(account, rivals, gained);
+                result.Score = account.CrossScore + gained;
+                result.FreeFightNum = account.CrossFightsLeft;
+                account.CrossResult = result;
+                answer.WeeOutResult = result;
+                break;
+            case 11:
+                NewCrossPlayerFightLogResponse round = new NewCrossPlayerFightLogResponse();
+                round.WheelNum = account.CrossLog.Count + 1;
+                round.Fight_msg = string.Join("|", account.CrossResult.ListFightLog.Select(l => l.Target_name + "," + l.Score));
+                account.CrossLog.Add(round);
+                account.CrossScore = account.CrossResult.Score;
+                account.CrossResult = null;
+                account.CrossFoes = null;
+                NewCrossFightResultConfirmResponse score = new NewCrossFightResultConfirmResponse();
+                score.Score = account.CrossScore;
+                score.Ranking = CrossRanking(account, rivals, 0);
+                score.FreeFightNum = account.CrossFightsLeft;
+                answer.FightResultConfirmResponse = score;
+                break;
+            case 12:
+                if (!Pay(account, replies, CrossAgainGold, 0))
+                {
+                    return;
+                }
+                account.CrossResult = null;
+                account.CrossFightsLeft++;
+                answer.RefreshFoeResponse = new NewCrossRefreshFoeResponse { Flag = true };
+                break;
+            case 10:
+                NewCrossScoreRankResponse rank = new NewCrossScoreRankResponse();
+                List<NewCrossWeedOutScoreRankPlayerResponse> players = rivals.ConvertAll(r => CrossRankRow(r.Id, r.Name, r.Level));
+                players.Add(CrossRankRow(account.Player.User_id, account.Player.UserName, account.CrossScore));
+                players = players.OrderByDescending(r => r.Score).ToList();
+                players.ForEach(r => { r.Ranking = players.IndexOf(r) + 1; r.WheelNum = r.User_id == account.Player.User_id ? account.CrossLog.Count : CrossFights; });
+                rank.PlayerRankList = players;
+                rank.LogList = new List<NewCrossPlayerFightLogResponse>(account.CrossLog);
+                answer.ScoreRankResponse = rank;
+                break;
+            default:
+                return;
+        }
+        Add(replies, Protocol.ResType_NewCrossServerKings, answer);
+    }
+
+    private const int CrossAgainGold = 20;
+
+    private int CrossSupport(int userId)
+    {
+        int n;
+        return crossSupport.TryGetValue(userId, out n) ? n : 0;
+    }
+
+    /// <summary>The player's place in the weed-out with this much more: the others' score is their level.</summary>
+    private static int CrossRanking(Account account, List<Rival> rivals, int gained)
+    {
+        return 1 + rivals.Count(r => r.Level > account.CrossScore + gained);
+    }
+
+    private static NewCrossWeedOutPlayerResponse CrossPlayer(Rival r)
+    {
+        NewCrossWeedOutPlayerResponse player = new NewCrossWeedOutPlayerResponse();
+        player.User_id = r.Id;
+        player.UserName = r.Name;
+        player.Icon = r.Icon;
+        player.Fighting_capacity = r.Fighting;
+        return player;
+    }
+
+    private static NewCrossWeedOutScoreRankPlayerResponse CrossRankRow(long id, string name, int score)
+    {
+        NewCrossWeedOutScoreRankPlayerResponse row = new NewCrossWeedOutScoreRankPlayerResponse();
+        row.User_id = id;
+        row.UserName = name;
+        row.Score = score;
+        return row;
     }
 }

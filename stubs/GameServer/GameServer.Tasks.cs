@@ -303,6 +303,7 @@ public partial class GameServer
             case 0:
                 ListActivityResponse list = new ListActivityResponse();
                 list.ListActivity = new List<ActivityResponse> {
+                    NewActivity(7, "跨服争霸", "全天", "各服玩家报名后分组对战, 胜者晋级下一轮", 1),
                     NewActivity(2, "世界BOSS", "20:00-21:00", "全服玩家共同挑战世界BOSS", 0),
                     NewActivity(1, "每日活跃", "全天", "完成每日任务获得活跃度, 领取活跃宝箱", 1) };
                 Add(replies, Protocol.ResType_ActivityList, list);
@@ -312,6 +313,9 @@ public partial class GameServer
                 break;
             case 6:
                 // the country war: the country's part
+                break;
+            case 7:
+                // the cross-server tournament: the PvP part
                 break;
             default:
                 Warn(replies, "活动尚未开始");

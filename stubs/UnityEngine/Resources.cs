@@ -10,14 +10,15 @@
 //                      field takes the rest of the line); for a GameObject/Component field, the name
 //                      of its child(ren) (as scripts look children up by name; "a/b" puts it in a child a;
 //                      a bare child of that name already there is taken);
-//                      "." is the object itself, ".." its parent (a button's receiver), or their component
-//                      of the field's type
+//                      "." is the object itself, ".." its parent (a button's receiver), "~/a/b" the child a/b of
+//                      the prefab's top object (made where not there yet), or their component of the field's type
 //   field Class1 ...   the child carries these scripts (the field gets the first, in place of its
 //                      own type); for a GameObject field it is a row template: a prefab of its own
 //                      (named Class1, outside the tree) built as here; "field GameObject Class2 ..."
 //                      keeps it in the tree, its scripts filled as here (a field of type Object with
 //                      classes is a row template too)
 //   child0.line        a line for element 0 of array field "child" alone, after the "child.line" lines
+//                      ("child0 = a/b": where element 0 goes)
 //   child.line         a line of this format for the script on the child(ren) of field "child"; only
 //                      children a line names (by classes or dotted lines) get their own fields filled
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
@@ -217,7 +218,7 @@ namespace UnityEngine
             Spec e;
             if (!specs.TryGetValue(name, out e)) return s;
             e.used = true;
-            Spec m = new Spec { count = s.count, cls = s.cls, values = s.values };
+            Spec m = new Spec { count = s.count, cls = s.cls, values = e.values ?? s.values };
             m.sub.AddRange(s.sub);
             m.sub.AddRange(e.sub);
             return m;
@@ -226,8 +227,9 @@ namespace UnityEngine
         // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
         static bool Ref(Component script, FieldInfo f, string[] p)
         {
-            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != "..")) return false;
-            GameObject o = p[2] == "." ? script.gameObject : script.transform.parent.gameObject;
+            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != ".." && !p[2].StartsWith("~/"))) return false;
+            GameObject o = p[2] == "." ? script.gameObject : p[2] == ".." ? script.transform.parent.gameObject
+                : ((Transform)Fill(Root(script.gameObject), p[2].Substring(2), typeof(Transform), null)).gameObject;
             f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType) ?? o.AddComponent(f.FieldType));
             return true;
         }
