@@ -178,12 +178,16 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("KingSignUpViewScript(Clone)"));
 	}
 
+	// Jobs 67 and 68: the bracket (68) opens once the weed-out (67) is over, so one test takes both.
 	[Fact]
-	public void CrossServerTournamentCheersSignsUpAndFightsAWeedOutRound()
+	public void CrossServerTournamentFromSignUpThroughTheWeedOutToTheBracket()
 	{
 		const string war1 = "CrossServerWar1ViewScript(Clone)/";
 		const string war2 = "CrossServerWar2ViewScript(Clone)/";
 		const string row = war1 + "mGrid/CSKuaFuPlayerInfoItem(Clone)#2/";
+		const string table = "BattleCrossFightTableViewScript(Clone)/";
+		const string pair = table + "BattleCrossFightTableListScript(Clone)/battlePlayers0/";
+		string me = game.Text("MainUI(Clone)/labelPlayerName");
 		CrossWar();
 		Assert.Equal("关羽", game.Text(war1 + "mGrid/CSKuaFuPlayerInfoItem(Clone)#1/mPlayerName"));
 		Assert.StartsWith("距离跨服战开战还有", game.Text(war1 + "mLblTaoTaiTime"));
@@ -203,24 +207,54 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("CrossServerWar1ViewScript(Clone)"));
 		Assert.Equal("华雄", game.Text(war2 + "mPlayerItems0/mLblPlayerName"));
 		Assert.Equal("张飞", game.Text(war2 + "mPlayerItems2/mLblPlayerName"));
-		Assert.Equal("3", game.Text(war2 + "mLblSurplusNum"));
+		Assert.Equal("1", game.Text(war2 + "mLblSurplusNum"));
 
-		// the round in the places' order: 华雄 (first, 8) beaten, the stronger two not; taken, it counts
+		// a round in the places' order: 华雄 (first, 8) beaten, the stronger two not; taken, it counts
 		game.Run("click " + war2 + "mBtnReady", "click " + war2 + "mBtnAttack", "click " + war2 + "mBtnMoveFight",
 			"click " + war2 + "mBtnConfirm");
 		Assert.Equal("8", game.Text(war2 + "mLblScore"));
-		Assert.Equal("2", game.Text(war2 + "mLblSurplusNum"));
+		Assert.Equal("0", game.Text(war2 + "mLblSurplusNum"));
 		game.Run("click " + war2 + "mBtnLookFightDetails");
 		Assert.Equal("胜", game.Text("CrossServerWar6ViewScript(Clone)/mCSResultItems0/mLblResult"));
 		Assert.Equal("败", game.Text("CrossServerWar6ViewScript(Clone)/mCSResultItems2/mLblResult"));
 		game.Run("click CrossServerWar6ViewScript(Clone)/mBtnBack");
 
-		// the score ranking: the player's place and the round's record
+		// the score ranking: the player's score and the round's record
 		game.Run("click " + war2 + "mBtnScoreList");
 		Assert.Equal("8", game.Text("CrossServerWar4ViewScript(Clone)/mSelfInfo2"));
 		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnRecordView");
 		Assert.StartsWith("第1轮，军需+8\n      偷袭守军  华雄  大营成功", game.Text("CrossServerWar4ViewScript(Clone)/mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)/mLbl"));
-		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnBack", "click " + war2 + "mBtnBack");
+		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnBack");
+
+		// no fight is left for the next round
+		game.Run("click " + war2 + "mBtnNext");
+		Assert.Equal("今日挑战次数已用完", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click " + war2 + "mBtnBack");
 		Assert.Null(Host.Find("CrossServerWar2ViewScript(Clone)"));
+
+		// the bracket (job 68): the player (8) against the best, 关羽; his own name opens no view of him
+		CrossWar();
+		game.Run("click " + war1 + "mBtnApply");
+		Assert.Equal("4强赛", game.Text(table + "labelBattleTitle"));
+		Assert.Equal("关羽", game.Text(pair + "labelPlayerName"));
+		Assert.Equal(me, game.Text(pair + "labelTargetName"));
+		game.Run("click " + pair + "buttonTarget");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		game.Run("click " + pair + "buttonPlayer");
+		Assert.Equal("关羽", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
+		game.Run("click PlayerViewer(Clone)/OnBack");
+
+		// the player's fights: the weed-out's three and the bracket's, lost to 关羽 (8400 against his 280)
+		game.Run("click " + table + "btnFightLogSelf");
+		Assert.Equal("1", game.Text("BattleCrossRecordSelfScript(Clone)/winNum"));
+		Assert.Equal("关羽 VS  " + me, game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelUserName"));
+		Assert.Equal("负", game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelResult"));
+		game.Run("click BattleCrossRecordSelfScript(Clone)/btnBack");
+
+		// the pairing's fight played again (job 52)
+		game.Run("click " + pair + "buttonBet");
+		Assert.Equal("关羽", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
 	}
 }

@@ -33,10 +33,10 @@ public partial class GameServer
     private static readonly string[] KingsRounds = { "16强", "8强", "4强", "决赛" };
 
     /// <summary>The cross-server tournament: its activity (the activity list's row), its rules, its weed-out
-    /// fights a day and the cheers a player has.</summary>
+    /// rounds a day and the cheers a player has.</summary>
     private const byte CrossActivity = 7;
     private const string CrossRules = "报名后进入淘汰赛: 每轮挑战三名对手, 按出战顺序胜者得军需8、4、2; 积分前列进入跨服对决。";
-    private const int CrossFights = 3;
+    private const int CrossFights = 1;
     private const int CrossCheers = 3;
     /// <summary>Cheers given to each player (by user id), by every account.</summary>
     private readonly Dictionary<int, int> crossSupport = new Dictionary<int, int>();
@@ -52,6 +52,10 @@ public partial class GameServer
         public List<NewCrossPlayerFightLogResponse> CrossLog = new List<NewCrossPlayerFightLogResponse>();
         public List<Rival> CrossFoes;
         public NewCrossServerKingsFightWeedOutResultResponse CrossResult;
+        /// <summary>The player's fights of the tournament (the weed-out's taken rounds, then the bracket's).</summary>
+        public List<NewCrossServerKingsFightLogResponse> CrossFought = new List<NewCrossServerKingsFightLogResponse>();
+        /// <summary>The bracket once the weed-out is over: its pairings, the player's fought.</summary>
+        public List<NewCrossServerKingsFightTableResponse> CrossBracket;
         /// <summary>The arena's fights: the last ones, the newest last.</summary>
         public List<RankingFightLogResponse> ArenaLog;
         /// <summary>The kings war once the player signed up: its players, the strongest first (the
@@ -208,7 +212,9 @@ public partial class GameServer
     private void QueryPlayer(QueryPlayerDetailRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         List<Rival> rivals = Rivals(account);
-        Rival rival = rivals.Find(r => r.Id == request.User_id);
+        // a player of the cross-server tournament is asked by his long id
+        long id = request.__isset.user_id_long ? request.User_id_long : request.User_id;
+        Rival rival = rivals.Find(r => r.Id == id);
         if (rival == null)
         {
             Warn(replies, "该玩家不存在");
@@ -488,17 +494,21 @@ public partial class GameServer
     /// joined): 0 the tournament (state 1 sign-up until the player signs up, 2 the weed-out while he has fights,
     /// then 3 the bracket), 1 sign up, 4 cheer a player, 8 the weed-out's three foes, 9 fight them in the order
     /// given (each a fight of job 52), 11 take the round's result, 12 fight the round again for gold, 10 the
-    /// score ranking, 7 a fight played again.</summary>
+    /// score ranking, 7 (and 5, 6) a fight played again; once the weed-out is over, 2 the bracket (the player and
+    /// the best of the others by score, 8 or as many as there are, 4, 2; the first against the last; the player's
+    /// pairing fought, the others won by the stronger)
+    /// and 3 the player's fights.</summary>
     private void CrossWar(NewCrossServerKingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         NewCrossServerKingsResponse answer = new NewCrossServerKingsResponse();
-        answer.Type = request.Type == 0 || request.Type == 1 || request.Type == 4 ? 1 : request.Type == 8 ? 5 : request.Type == 9 ? 6 : request.Type == 10 ? 7 : request.Type == 11 ? 8 : 9;
+        answer.Type = request.Type == 0 || request.Type == 1 || request.Type == 4 ? 1 : request.Type == 8 ? 5 : request.Type == 9 ? 6 : request.Type == 10 ? 7 : request.Type == 11 ? 8 : request.Type == 12 ? 9 : request.Type;
         string refused = request.Type == 1 && account.CrossApplied ? "你已报名跨服争霸"
             : request.Type == 4 && account.CrossCheered.Contains(request.User_id) ? "今日已为该玩家助威"
             : request.Type == 4 && account.CrossCheered.Count >= CrossCheers ? "今日助威次数已用完"
             : request.Type >= 8 && request.Type <= 12 && !account.CrossApplied ? "请先报名跨服争霸"
             : (request.Type == 8 || request.Type == 9) && account.CrossFightsLeft <= 0 ? "今日挑战次数已用完"
-            : (request.Type == 11 || request.Type == 12) && account.CrossResult == null ? "本轮尚未出战" : null;
+            : (request.Type == 11 || request.Type == 12) && account.CrossResult == null ? "本轮尚未出战"
+            : (request.Type == 2 || request.Type == 3) && (account.CrossFightsLeft > 0 || account.CrossResult != null) ? "淘汰赛尚未结束" : null;
         if (refused != null)
         {
             Warn(replies, refused);
@@ -507,6 +517,8 @@ public partial class GameServer
         List<Rival> rivals = Rivals(account).FindAll(r => r.Id != account.Player.User_id);
         switch (request.Type)
         {
+            case 5:
+            case 6:
             case 7:
                 PlayerFightResponse fought;
                 if (!account.Fights.TryGetValue(request.Fight_id, out fought))
@@ -600,6 +612,7 @@ public partial class GameServer
                 round.Fight_msg = string.Join("|", account.CrossResult.ListFightLog.Select(l => l.Target_name + "," + l.Score));
                 account.CrossLog.Add(round);
                 account.CrossScore = account.CrossResult.Score;
+                account.CrossFought.AddRange(account.CrossResult.ListFightLog);
                 account.CrossResult = null;
                 account.CrossFoes = null;
                 NewCrossFightResultConfirmResponse score = new NewCrossFightResultConfirmResponse();
@@ -626,6 +639,61 @@ public partial class GameServer
                 rank.PlayerRankList = players;
                 rank.LogList = new List<NewCrossPlayerFightLogResponse>(account.CrossLog);
                 answer.ScoreRankResponse = rank;
+                break;
+            case 2:
+                if (account.CrossBracket == null)
+                {
+                    int size = 2;
+                    while (size < 8 && size * 2 <= rivals.Count + 1)
+                    {
+                        size *= 2;
+                    }
+                    List<Rival> field = rivals.Take(size - 1).ToList();
+                    field.Add(Rivals(account).Find(r => r.Id == account.Player.User_id));
+                    field = field.OrderByDescending(r => r.Id == account.Player.User_id ? account.CrossScore : r.Level).ToList();
+                    account.CrossBracket = new List<NewCrossServerKingsFightTableResponse>();
+                    for (int i = 0; i < field.Count / 2; i++)
+                    {
+                        Rival a = field[i], b = field[field.Count - 1 - i];
+                        NewCrossServerKingsFightTableResponse pair = new NewCrossServerKingsFightTableResponse();
+                        pair.User_id = a.Id;
+                        pair.User_name = a.Name;
+                        pair.User_icon = a.Icon;
+                        pair.Target_user_id = b.Id;
+                        pair.Target_name = b.Name;
+                        pair.Target_user_icon = b.Icon;
+                        pair.War_zone = account.ServerId;
+                        pair.IsFinish = true;
+                        pair.State = a.Fighting >= b.Fighting ? 1 : 2;
+                        Rival foe = a.Id == account.Player.User_id ? b : b.Id == account.Player.User_id ? a : null;
+                        if (foe != null)
+                        {
+                            PlayerFightResponse fight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
+                            pair.Against_id = fight.Id;
+                            pair.State = fight.IsSucc == (foe == b) ? 1 : 2;
+                            NewCrossServerKingsFightLogResponse log = new NewCrossServerKingsFightLogResponse();
+                            log.Fight_id = fight.Id;
+                            log.Fight_name = field.Count + "强";
+                            log.User_id = a.Id;
+                            log.User_name = a.Name;
+                            log.Target_user_id = b.Id;
+                            log.Target_name = b.Name;
+                            log.State = (byte)pair.State;
+                            account.CrossFought.Add(log);
+                        }
+                        account.CrossBracket.Add(pair);
+                    }
+                }
+                NewCrossServerKingsFightTableListResponse table = new NewCrossServerKingsFightTableListResponse();
+                table.Title = "跨服争霸";
+                table.Fight_times = account.CrossBracket.Count * 2 + "强赛";
+                table.NextGameMsg = "距" + account.CrossBracket.Count + "强赛开始";
+                table.NextGameTime = 3600;
+                table.ListTable = account.CrossBracket;
+                answer.NewCrossServerKingsFightTableResponse = table;
+                break;
+            case 3:
+                answer.ListFightLog = account.CrossFought;
                 break;
             default:
                 return;
