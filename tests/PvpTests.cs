@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
-// game: the arena, leaderboards, viewing a player, the kings war, the cross-server tournament.
+// game: the arena, leaderboards, viewing a player, the kings war, the cross-server tournament, the GVG battlefield.
 [Collection("SocketClient")]
 public class PvpTests : IClassFixture<GameFixture>
 {
@@ -256,5 +256,31 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("关羽", game.Text("FightQueueScript(Clone)/targetLabel"));
 		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
 		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+	}
+
+	[Fact]
+	public void GvgBattlefieldTakesSoldiersAndSkills()
+	{
+		const string gvg = "GvgSceneView(Clone)/";
+		Function(60084);
+		// the defenders' three units, the points even
+		Assert.Equal("3", game.Text(gvg + "GvgPlayer(Clone)#3/labelName"));
+		Assert.Equal("0", game.Text(gvg + "labelAttackerScore"));
+
+		// a horseman into the first row: he beats its defender (200) and stands in the row; a point
+		game.Run("click " + gvg + "parentSoliderList/solider1/OnSelectSolider", "click " + gvg + "cells7/OnSelectCell");
+		Assert.Equal("1", game.Text(gvg + "labelAttackerScore"));
+		Assert.Equal("4", game.Text(gvg + "GvgPlayer(Clone)#3/labelName"));
+		// the next soldier waits for the cooldown (the script's own check)
+		game.Run("click " + gvg + "cells57/OnSelectCell");
+		Assert.Null(Host.Find(gvg + "GvgPlayer(Clone)#4"));
+
+		// a skill on the empty first row is refused; on the third it takes half the defender's life
+		game.Run("click " + gvg + "skills0/OnSelecSkill", "click " + gvg + "cells12/OnSelectCell");
+		Assert.Equal("该处没有敌军", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click " + gvg + "skills1/OnSelecSkill", "click " + gvg + "cells112/OnSelectCell");
+		Assert.Equal(0.5f, Host.Find(gvg + "GvgPlayer(Clone)#2/sliderHp").GetComponent<UISlider>().sliderValue);
+		game.Run("click " + gvg + "OnBack");
+		Assert.Null(Host.Find("GvgSceneView(Clone)"));
 	}
 }

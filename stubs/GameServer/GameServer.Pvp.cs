@@ -56,6 +56,10 @@ public partial class GameServer
         public List<NewCrossServerKingsFightLogResponse> CrossFought = new List<NewCrossServerKingsFightLogResponse>();
         /// <summary>The bracket once the weed-out is over: its pairings, the player's fought.</summary>
         public List<NewCrossServerKingsFightTableResponse> CrossBracket;
+        /// <summary>The GVG battlefield once entered: its units (the defenders' and the player's soldiers)
+        /// and the two sides' points.</summary>
+        public List<GVGObjectResponse> GvgUnits;
+        public int GvgOwnerPoint, GvgEnemyPoint;
         /// <summary>The arena's fights: the last ones, the newest last.</summary>
         public List<RankingFightLogResponse> ArenaLog;
         /// <summary>The kings war once the player signed up: its players, the strongest first (the
@@ -123,6 +127,12 @@ public partial class GameServer
                 break;
             case 97:
                 CrossWar((NewCrossServerKingsFightRequest)request, account, replies);
+                break;
+            case 82:
+                if (request is GVGFightRequest)
+                {
+                    Gvg((GVGFightRequest)request, account, replies);
+                }
                 break;
         }
     }
@@ -732,5 +742,139 @@ public partial class GameServer
         row.UserName = name;
         row.Score = score;
         return row;
+    }
+
+    /// <summary>The GVG battlefield (50 columns, 3 rows): the defenders' units at column GvgDefendX, their
+    /// hit points and blow; a soldier's hit points; a skill's blow.</summary>
+    private const int GvgDefendX = 42, GvgDefendHp = 200, GvgDefendBlow = 60, GvgSoldierHp = 100, GvgSkillBlow = 100;
+
+    /// <summary>Request 82 (GVGFightRequest.ReqType): 0 the battlefield, 1 a soldier sent into a row from column 7:
+    /// it marches to the first defender of its row and strikes (a blow of the player's formation's fighting
+    /// capacity), the defender strikes back; a fallen defender gives the attackers a point, a fallen soldier the
+    /// defenders, a soldier through the row one more. 2 a skill on a cell: a blow to the defenders of its row.</summary>
+    private void Gvg(GVGFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.GvgUnits == null)
+        {
+            account.GvgUnits = new List<GVGObjectResponse>();
+            for (int y = 0; y < 3; y++)
+            {
+                account.GvgUnits.Add(GvgUnit(1 + y, GvgDefendX, y, GvgDefendHp, true, 0));
+            }
+            account.GvgOwnerPoint = account.GvgEnemyPoint = 1;
+        }
+        GVGFightResponse fight = new GVGFightResponse();
+        fight.RespType = request.ReqType == 0 ? 0 : 1;
+        fight.ObjectList = new List<GVGObjectResponse>();
+        fight.ActionList = new List<GVGActionResponse>();
+        List<GVGObjectResponse> fallen = new List<GVGObjectResponse>();
+        GVGObjectResponse foe = account.GvgUnits.Where(u => u.IsEnemy && u.Cell_y == request.Cell_y).OrderBy(u => u.Cell_x).FirstOrDefault();
+        if (request.ReqType == 0)
+        {
+            fight.IsEnemy = false;
+            fight.ObjectList.AddRange(account.GvgUnits);
+        }
+        else if (request.ReqType == 1)
+        {
+            if (request.Cell_x != 7 || request.Cell_y < 0 || request.Cell_y > 2)
+            {
+                Warn(replies, "只能从本阵出兵");
+                return;
+            }
+            GVGObjectResponse soldier = GvgUnit(account.GvgUnits.Max(u => u.ObjectID) + 1, 7, request.Cell_y, GvgSoldierHp, false, request.SoldierType);
+            account.GvgUnits.Add(soldier);
+            fight.ObjectList.Add(soldier);
+            GVGActionResponse march = new GVGActionResponse();
+            march.ActionType = 2;
+            march.ObjectID = soldier.ObjectID;
+            march.Move_cell_x = foe == null ? 49 : foe.Cell_x - 1;
+            march.Move_cell_y = soldier.Cell_y;
+            soldier.Cell_x = march.Move_cell_x;
+            fight.ActionList.Add(march);
+            if (foe == null)
+            {
+                account.GvgOwnerPoint++;
+                fallen.Add(soldier);
+            }
+            else
+            {
+                int blow = 0;
+                account.Generals.FindAll(g => g.Cell < 9).ForEach(g => blow += g.General_fighting_capacity);
+                fight.ActionList.Add(GvgStrike(soldier, foe, blow, account, fallen));
+                if (foe.Hp > 0)
+                {
+                    fight.ActionList.Add(GvgStrike(foe, soldier, GvgDefendBlow, account, fallen));
+                }
+            }
+        }
+        else if (request.ReqType == 2)
+        {
+            if (foe == null)
+            {
+                Warn(replies, "该处没有敌军");
+                return;
+            }
+            GVGActionResponse skill = new GVGActionResponse();
+            skill.ActionType = 4;
+            skill.Skill_id = request.Skill_id;
+            skill.Cell_x = request.Cell_x;
+            skill.Cell_y = request.Cell_y;
+            skill.GvgHarmTargetList = account.GvgUnits.FindAll(u => u.IsEnemy && u.Cell_y == request.Cell_y).ConvertAll(u => GvgHarm(u, GvgSkillBlow, account, fallen));
+            fight.ActionList.Add(skill);
+        }
+        else
+        {
+            return;
+        }
+        fight.OwnerPoint = account.GvgOwnerPoint;
+        fight.EnemyPoint = account.GvgEnemyPoint;
+        Add(replies, Protocol.ResType_GVGFightResponse, fight);
+        foreach (GVGObjectResponse unit in fallen)
+        {
+            account.GvgUnits.Remove(unit);
+            GVGObjectResponse gone = new GVGObjectResponse();
+            gone.ObjectID = unit.ObjectID;
+            gone.RespType = 1;
+            Add(replies, Protocol.ResType_GVGObjectResponse, gone);
+        }
+    }
+
+    private static GVGObjectResponse GvgUnit(int id, int x, int y, int hp, bool enemy, int soldierType)
+    {
+        GVGObjectResponse unit = new GVGObjectResponse();
+        unit.ObjectID = id;
+        unit.Cell_x = x;
+        unit.Cell_y = y;
+        unit.Hp = unit.MaxHp = hp;
+        unit.IsEnemy = enemy;
+        unit.SoldierType = soldierType;
+        unit.RespType = 0;
+        return unit;
+    }
+
+    /// <summary>One unit strikes another (ActionType 5).</summary>
+    private static GVGActionResponse GvgStrike(GVGObjectResponse striker, GVGObjectResponse target, int blow, Account account, List<GVGObjectResponse> fallen)
+    {
+        GVGActionResponse strike = new GVGActionResponse();
+        strike.ActionType = 5;
+        strike.ObjectID = striker.ObjectID;
+        strike.GvgHarmTargetList = new List<GVGHarmTargetResponse> { GvgHarm(target, blow, account, fallen) };
+        return strike;
+    }
+
+    /// <summary>A blow taken off the unit's hit points; a fallen unit gives the other side a point.</summary>
+    private static GVGHarmTargetResponse GvgHarm(GVGObjectResponse target, int blow, Account account, List<GVGObjectResponse> fallen)
+    {
+        GVGHarmTargetResponse harm = new GVGHarmTargetResponse();
+        harm.TargetObjectID = target.ObjectID;
+        harm.DamageHp = -System.Math.Min(blow, target.Hp);
+        target.Hp += harm.DamageHp;
+        if (target.Hp == 0)
+        {
+            fallen.Add(target);
+            account.GvgOwnerPoint += target.IsEnemy ? 1 : 0;
+            account.GvgEnemyPoint += target.IsEnemy ? 0 : 1;
+        }
+        return harm;
     }
 }

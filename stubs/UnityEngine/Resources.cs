@@ -24,7 +24,8 @@
 //   name Class1 ...    where no field is so named: a child "name" ("a/b": b in child a) carrying
 //                      these scripts, its fields set by "name.line" lines (a button and its keyEvent);
 //                      under a Transform field ("field.name Class1 ..."), a child of that field's object
-//   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver)
+//   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver), or
+//                      a Component field to its component of the field's type
 //   arr.field = v0 v1  in the children of an array field, a single value field takes its element's value
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
@@ -224,11 +225,12 @@ namespace UnityEngine
             return m;
         }
 
-        // A "field = ." or "field = .." line: the object itself or its parent, or their component of the field's type.
+        // A "field = ." / ".." / "~" / "~/a/b" line: the object itself, its parent, the top object or a child of it,
+        // or their component of the field's type.
         static bool Ref(Component script, FieldInfo f, string[] p)
         {
-            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != ".." && !p[2].StartsWith("~/"))) return false;
-            GameObject o = p[2] == "." ? script.gameObject : p[2] == ".." ? script.transform.parent.gameObject
+            if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != ".." && p[2] != "~" && !p[2].StartsWith("~/"))) return false;
+            GameObject o = p[2] == "." ? script.gameObject : p[2] == ".." ? script.transform.parent.gameObject : p[2] == "~" ? Root(script.gameObject)
                 : ((Transform)Fill(Root(script.gameObject), p[2].Substring(2), typeof(Transform), null)).gameObject;
             f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType) ?? o.AddComponent(f.FieldType));
             return true;
