@@ -134,7 +134,7 @@ public class PvpTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void KingsWarSignUpRoundsBetAndHistory()
+	public void KingsWarSignUpRoundsChampionBetAndHistory()
 	{
 		Function(80033);
 		game.Run("click KingSignUpViewScript(Clone)/buttonSignUp");
@@ -149,7 +149,19 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.StartsWith("8强第1场 关羽 VS 华雄", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
 		game.Run("click KingWarInfoViewScript(Clone)/tab4");
 		Assert.StartsWith("4强第1场 关羽 VS 张飞", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
-		game.Run("click KingWarInfoViewScript(Clone)/OnBack");
+
+		// the final, and with it the champion's board: a salute gives silver, a second one is refused
+		game.Run("click KingWarInfoViewScript(Clone)/tab5");
+		Assert.Equal("决赛第1场 关羽 VS 赵云", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
+		Assert.Equal("关羽", game.Text("KingChampionViewScript(Clone)/labelChampionName"));
+		Assert.Equal("赵云", game.Text("KingChampionViewScript(Clone)/labelRunnerUpName"));
+		long silver = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click KingChampionViewScript(Clone)/buttonMB");
+		Assert.Equal("已膜拜", game.Text("KingChampionViewScript(Clone)/labelButton"));
+		Assert.Equal(silver + 100, long.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		game.Run("click KingChampionViewScript(Clone)/buttonMB");
+		Assert.Equal("今日已膜拜", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click KingChampionViewScript(Clone)/OnBack", "click KingWarInfoViewScript(Clone)/OnBack");
 
 		// the player's own fight (with 赵云, 8400 against his 280), played again (job 52)
 		game.Run("click KingWarRankViewScript(Clone)/buttonFightLog");

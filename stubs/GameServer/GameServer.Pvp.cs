@@ -31,6 +31,9 @@ public partial class GameServer
     private static readonly object[][] KingsHistory = { new object[] { 1, "关羽" }, new object[] { 2, "赵云" } };
     private const string KingsTitle = "第3届王者争霸";
     private static readonly string[] KingsRounds = { "16强", "8强", "4强", "决赛" };
+    /// <summary>The silver a salute to the champion gives; the salutes of every account.</summary>
+    private const int KingsSaluteMoney = 100;
+    private int kingsSalutes;
 
     /// <summary>The cross-server tournament: its activity (the activity list's row), its rules, its weed-out
     /// rounds a day and the cheers a player has.</summary>
@@ -66,8 +69,9 @@ public partial class GameServer
         /// others are signed up already, so the war starts with the round of 8); the bet made on it.</summary>
         public List<Rival> Kings;
         public BetMsgResponse KingsBet;
-        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up.</summary>
+        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up; his salute to the champion.</summary>
         public PlayerFightResponse KingsFight;
+        public bool KingsSaluted;
     }
 
     /// <summary>A player as the PvP screens see it: one of Others or an account's player.</summary>
@@ -361,8 +365,9 @@ public partial class GameServer
     }
 
     /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
-    /// a round's fights, 6 the bet (money 0: what is bet), 9 the champions, 13 the player's fights.
-    /// A round's fights pair the strongest with the weakest; the stronger side wins (the player's: his fight).</summary>
+    /// a round's fights, 6 the bet (money 0: what is bet), 8 a salute to the champion, 9 the champions, 13 the
+    /// player's fights. A round's fights pair the strongest with the weakest; the stronger side wins (the player's:
+    /// his fight). The war is fought to its end on signing up: the final's fights come with its champion (ResType 8).</summary>
     private void KingsWar(KingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         KingsFightResponse war = new KingsFightResponse();
@@ -446,6 +451,34 @@ public partial class GameServer
             Add(replies, Protocol.ResType_BetKing, bet);
             return;
         }
+        if (request.ReqType == 8)
+        {
+            if (account.KingsSaluted || request.Bet_user_id != KingsChampion(account).User_id)
+            {
+                Warn(replies, account.KingsSaluted ? "今日已膜拜" : "只能膜拜本届王者");
+                return;
+            }
+            account.KingsSaluted = true;
+            kingsSalutes++;
+            Changed(replies, Property.money, account.Player.Money += KingsSaluteMoney);
+        }
+        if (request.ReqType == 8 || request.ReqType == 5)
+        {
+            KingsFightResponse champion = new KingsFightResponse();
+            champion.Kings_fight_type = 0;
+            champion.Title = KingsTitle;
+            champion.ResType = 8;
+            champion.KingsMoBaiResponse = KingsChampion(account);
+            if (request.ReqType == 8)
+            {
+                Add(replies, Protocol.ResType_KingsFightResponse, champion);
+                return;
+            }
+            war.KingsFightLogList = fights;
+            Add(replies, Protocol.ResType_KingsFightResponse, war);
+            Add(replies, Protocol.ResType_KingsFightResponse, champion);
+            return;
+        }
         if (request.ReqType == 13)
         {
             fights = fights.FindAll(f => f.User_name == account.Player.UserName || f.Target_name == account.Player.UserName);
@@ -458,13 +491,32 @@ public partial class GameServer
         Add(replies, Protocol.ResType_KingsFightResponse, war);
     }
 
-    /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players; the round of 8 is fought,
-    /// the next one gets ready (State 0), the final waits.</summary>
-    private static List<KingsFightLogResponse> KingsFights(Account account, int round)
+    /// <summary>The war's champion and runner-up (the final's two), its salutes and whether the player may salute.</summary>
+    private KingsMoBaiResponse KingsChampion(Account account)
+    {
+        List<Rival> last = new List<Rival>();
+        KingsFightLogResponse final = KingsFights(account, 5, last)[0];
+        Rival second = account.Kings.Find(r => r.Name == (final.User_name == last[0].Name ? final.Target_name : final.User_name));
+        KingsMoBaiResponse board = new KingsMoBaiResponse();
+        board.User_id = last[0].Id;
+        board.User_name = last[0].Name;
+        board.Icon = last[0].Icon;
+        board.Secend_user_id = second.Id;
+        board.Secend_user_name = second.Name;
+        board.Secend_icon = second.Icon;
+        board.Mobai_times = kingsSalutes;
+        board.IsCan = !account.KingsSaluted;
+        board.Award_str = "膜拜王者可得银币" + KingsSaluteMoney;
+        return board;
+    }
+
+    /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players, all fought (the round of 8
+    /// is where the war starts); the round's winners go into last where given.</summary>
+    private static List<KingsFightLogResponse> KingsFights(Account account, int round, List<Rival> last = null)
     {
         List<KingsFightLogResponse> fights = new List<KingsFightLogResponse>();
         List<Rival> field = new List<Rival>(account.Kings);
-        if (round > 4)
+        if (round > 5)
         {
             return fights;
         }
@@ -486,7 +538,7 @@ public partial class GameServer
                 fight.Fight_name = KingsRounds[r - 2] + "第" + (i + 1) + "场";
                 fight.User_name = a.Name;
                 fight.Target_name = b.Name;
-                fight.State = r == 3 ? 1 : 0;
+                fight.State = 1;
                 fights.Add(fight);
                 bool mine = r == 3 && (a.Id == account.Player.User_id || b.Id == account.Player.User_id);
                 if (mine)
@@ -496,6 +548,10 @@ public partial class GameServer
                 winners.Add(mine ? (account.KingsFight.IsSucc == (a.Id == account.Player.User_id) ? a : b) : a.Fighting >= b.Fighting ? a : b);
             }
             field = winners;
+        }
+        if (last != null)
+        {
+            last.AddRange(field);
         }
         return fights;
     }
