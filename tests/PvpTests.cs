@@ -263,11 +263,12 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("负", game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelResult"));
 		game.Run("click BattleCrossRecordSelfScript(Clone)/btnBack");
 
-		// the pairing's fight played again (job 52)
+		// the pairing's fight played again (job 52), then back to the bracket
 		game.Run("click " + pair + "buttonBet");
 		Assert.Equal("关羽", game.Text("FightQueueScript(Clone)/targetLabel"));
-		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack");
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack", "click " + table + "buttonExit");
 		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+		Assert.Null(Host.Find("BattleCrossFightTableViewScript(Clone)"));
 	}
 
 	[Fact]
