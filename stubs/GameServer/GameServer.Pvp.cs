@@ -47,7 +47,7 @@ public partial class GameServer
     private partial class Account
     {
         /// <summary>The cross-server tournament: signed up or not; the players cheered; the weed-out's score,
-        /// fights left, rounds fought, the three foes now and the last round's result.</summary>
+        /// rounds left, rounds taken, the three foes now and the last round's result.</summary>
         public bool CrossApplied;
         public List<int> CrossCheered = new List<int>();
         public int CrossScore;
