@@ -64,7 +64,7 @@ public class CityTests : IClassFixture<GameFixture>
 	public void TheFunctionMenuListsTheFunctionsAndTheChallengeHubItsChallenges()
 	{
 		game.Run("click MainViewScript(Clone)/OnFunctionList");
-		Assert.Equal(12, Host.Find("FunctionListViewScript2(Clone)/table").transform.childCount);
+		Assert.Equal(13, Host.Find("FunctionListViewScript2(Clone)/table").transform.childCount);
 		// the sixth entry: the challenge hub
 		game.Run("click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#6");
 		Assert.Null(Host.Find("FunctionListViewScript2(Clone)"));
