@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
-// game: the arena, leaderboards, viewing a player, the kings war.
+// game: the arena, leaderboards, viewing a player, the kings war, the cross-server tournament, the GVG battlefield.
 [Collection("SocketClient")]
 public class PvpTests : IClassFixture<GameFixture>
 {
@@ -32,6 +32,12 @@ public class PvpTests : IClassFixture<GameFixture>
 			}
 		}
 		Assert.Fail("no function " + keyEvent + GameFixture.Screen());
+	}
+
+	/// <summary>Opens the cross-server tournament: its row of the activity list (the first).</summary>
+	private void CrossWar()
+	{
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)#1/OnSend");
 	}
 
 	[Fact]
@@ -128,7 +134,7 @@ public class PvpTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void KingsWarSignUpRoundsBetAndHistory()
+	public void KingsWarSignUpRoundsChampionBetAndHistory()
 	{
 		Function(80033);
 		game.Run("click KingSignUpViewScript(Clone)/buttonSignUp");
@@ -143,7 +149,19 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.StartsWith("8强第1场 关羽 VS 华雄", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
 		game.Run("click KingWarInfoViewScript(Clone)/tab4");
 		Assert.StartsWith("4强第1场 关羽 VS 张飞", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
-		game.Run("click KingWarInfoViewScript(Clone)/OnBack");
+
+		// the final, and with it the champion's board: a salute gives silver, a second one is refused
+		game.Run("click KingWarInfoViewScript(Clone)/tab5");
+		Assert.Equal("决赛第1场 关羽 VS 赵云", game.Text("KingWarInfoViewScript(Clone)/labelFights"));
+		Assert.Equal("关羽", game.Text("KingChampionViewScript(Clone)/labelChampionName"));
+		Assert.Equal("赵云", game.Text("KingChampionViewScript(Clone)/labelRunnerUpName"));
+		long silver = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click KingChampionViewScript(Clone)/buttonMB");
+		Assert.Equal("已膜拜", game.Text("KingChampionViewScript(Clone)/labelButton"));
+		Assert.Equal(silver + 100, long.Parse(game.Text("MainUI(Clone)/labelMoney")));
+		game.Run("click KingChampionViewScript(Clone)/buttonMB");
+		Assert.Equal("今日已膜拜", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click KingChampionViewScript(Clone)/OnBack", "click KingWarInfoViewScript(Clone)/OnBack");
 
 		// the player's own fight (with 赵云, 8400 against his 280), played again (job 52)
 		game.Run("click KingWarRankViewScript(Clone)/buttonFightLog");
@@ -170,5 +188,112 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("2:赵云\n1:关羽", game.Text("KingHistoryViewScript(Clone)/labelHistory"));
 		game.Run("click KingHistoryViewScript(Clone)/OnBack", "click KingWarRankViewScript(Clone)/OnBack", "click KingSignUpViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("KingSignUpViewScript(Clone)"));
+	}
+
+	// Jobs 67 and 68: the bracket (68) opens once the weed-out (67) is over, so one test takes both.
+	[Fact]
+	public void CrossServerTournamentFromSignUpThroughTheWeedOutToTheBracket()
+	{
+		const string war1 = "CrossServerWar1ViewScript(Clone)/";
+		const string war2 = "CrossServerWar2ViewScript(Clone)/";
+		const string row = war1 + "mGrid/CSKuaFuPlayerInfoItem(Clone)#2/";
+		const string table = "BattleCrossFightTableViewScript(Clone)/";
+		const string pair = table + "BattleCrossFightTableListScript(Clone)/battlePlayers0/";
+		string me = game.Text("MainUI(Clone)/labelPlayerName");
+		CrossWar();
+		Assert.Equal("关羽", game.Text(war1 + "mGrid/CSKuaFuPlayerInfoItem(Clone)#1/mPlayerName"));
+		Assert.StartsWith("距离跨服战开战还有", game.Text(war1 + "mLblTaoTaiTime"));
+
+		// a cheer counts; a second one for the same player is refused
+		game.Run("click " + row + "mBtnCheer");
+		Assert.Equal("1", game.Text(row + "mSupportNum"));
+		game.Run("click " + row + "mBtnCheer");
+		Assert.Equal("今日已为该玩家助威", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// signed up, the weed-out has begun: three foes, the weakest first
+		game.Run("click " + war1 + "mBtnApply", "click " + war1 + "OnBack");
+		CrossWar();
+		Assert.Equal("跨服战已开启，报名的主公们可以点击参战。", game.Text(war1 + "mLblTaoTaiTime"));
+		game.Run("click " + war1 + "mBtnApply");
+		Assert.Null(Host.Find("CrossServerWar1ViewScript(Clone)"));
+		Assert.Equal("华雄", game.Text(war2 + "mPlayerItems0/mLblPlayerName"));
+		Assert.Equal("张飞", game.Text(war2 + "mPlayerItems2/mLblPlayerName"));
+		Assert.Equal("1", game.Text(war2 + "mLblSurplusNum"));
+
+		// a round in the places' order: 华雄 (first, 8) beaten, the stronger two not; taken, it counts
+		game.Run("click " + war2 + "mBtnReady", "click " + war2 + "mBtnAttack", "click " + war2 + "mBtnMoveFight",
+			"click " + war2 + "mBtnConfirm");
+		Assert.Equal("8", game.Text(war2 + "mLblScore"));
+		Assert.Equal("0", game.Text(war2 + "mLblSurplusNum"));
+		game.Run("click " + war2 + "mBtnLookFightDetails");
+		Assert.Equal("胜", game.Text("CrossServerWar6ViewScript(Clone)/mCSResultItems0/mLblResult"));
+		Assert.Equal("败", game.Text("CrossServerWar6ViewScript(Clone)/mCSResultItems2/mLblResult"));
+		game.Run("click CrossServerWar6ViewScript(Clone)/mBtnBack");
+
+		// the score ranking: the player's score and the round's record
+		game.Run("click " + war2 + "mBtnScoreList");
+		Assert.Equal("8", game.Text("CrossServerWar4ViewScript(Clone)/mSelfInfo2"));
+		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnRecordView");
+		Assert.StartsWith("第1轮，军需+8\n      偷袭守军  华雄  大营成功", game.Text("CrossServerWar4ViewScript(Clone)/mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)/mLbl"));
+		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnBack");
+
+		// no fight is left for the next round
+		game.Run("click " + war2 + "mBtnNext");
+		Assert.Equal("今日挑战次数已用完", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click " + war2 + "mBtnBack");
+		Assert.Null(Host.Find("CrossServerWar2ViewScript(Clone)"));
+
+		// the bracket (job 68): the player (8) against the best, 关羽; his own name opens no view of him
+		CrossWar();
+		game.Run("click " + war1 + "mBtnApply");
+		Assert.Equal("4强赛", game.Text(table + "labelBattleTitle"));
+		Assert.Equal("关羽", game.Text(pair + "labelPlayerName"));
+		Assert.Equal(me, game.Text(pair + "labelTargetName"));
+		game.Run("click " + pair + "buttonTarget");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		game.Run("click " + pair + "buttonPlayer");
+		Assert.Equal("关羽", game.Text("PlayerViewer(Clone)/info/labelPlayerName"));
+		game.Run("click PlayerViewer(Clone)/OnBack");
+
+		// the player's fights: the weed-out's three and the bracket's, lost to 关羽 (8400 against his 280)
+		game.Run("click " + table + "btnFightLogSelf");
+		Assert.Equal("1", game.Text("BattleCrossRecordSelfScript(Clone)/winNum"));
+		Assert.Equal("关羽 VS  " + me, game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelUserName"));
+		Assert.Equal("负", game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelResult"));
+		game.Run("click BattleCrossRecordSelfScript(Clone)/btnBack");
+
+		// the pairing's fight played again (job 52), then back to the bracket
+		game.Run("click " + pair + "buttonBet");
+		Assert.Equal("关羽", game.Text("FightQueueScript(Clone)/targetLabel"));
+		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack", "click " + table + "buttonExit");
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
+		Assert.Null(Host.Find("BattleCrossFightTableViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void GvgBattlefieldTakesSoldiersAndSkills()
+	{
+		const string gvg = "GvgSceneView(Clone)/";
+		Function(60084);
+		// the defenders' three units, the points even
+		Assert.Equal("3", game.Text(gvg + "GvgPlayer(Clone)#3/labelName"));
+		Assert.Equal("0", game.Text(gvg + "labelAttackerScore"));
+
+		// a horseman into the first row: he beats its defender (200) and stands in the row; a point
+		game.Run("click " + gvg + "parentSoliderList/solider1/OnSelectSolider", "click " + gvg + "cells7/OnSelectCell");
+		Assert.Equal("1", game.Text(gvg + "labelAttackerScore"));
+		Assert.Equal("4", game.Text(gvg + "GvgPlayer(Clone)#3/labelName"));
+		// the next soldier waits for the cooldown (the script's own check)
+		game.Run("click " + gvg + "cells57/OnSelectCell");
+		Assert.Null(Host.Find(gvg + "GvgPlayer(Clone)#4"));
+
+		// a skill on the empty first row is refused; on the third it takes half the defender's life
+		game.Run("click " + gvg + "skills0/OnSelecSkill", "click " + gvg + "cells12/OnSelectCell");
+		Assert.Equal("该处没有敌军", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click " + gvg + "skills1/OnSelecSkill", "click " + gvg + "cells112/OnSelectCell");
+		Assert.Equal(0.5f, Host.Find(gvg + "GvgPlayer(Clone)#2/sliderHp").GetComponent<UISlider>().sliderValue);
+		game.Run("click " + gvg + "OnBack");
+		Assert.Null(Host.Find("GvgSceneView(Clone)"));
 	}
 }

@@ -31,17 +31,47 @@ public partial class GameServer
     private static readonly object[][] KingsHistory = { new object[] { 1, "关羽" }, new object[] { 2, "赵云" } };
     private const string KingsTitle = "第3届王者争霸";
     private static readonly string[] KingsRounds = { "16强", "8强", "4强", "决赛" };
+    /// <summary>The silver a salute to the champion gives; the salutes of every account.</summary>
+    private const int KingsSaluteMoney = 100;
+    private int kingsSalutes;
+
+    /// <summary>The cross-server tournament: its activity (the activity list's row), its rules, its weed-out
+    /// rounds a day and the cheers a player has.</summary>
+    private const byte CrossActivity = 7;
+    private const string CrossRules = "报名后进入淘汰赛: 每轮挑战三名对手, 按出战顺序胜者得军需8、4、2; 积分前列进入跨服对决。";
+    private const int CrossFights = 1;
+    private const int CrossCheers = 3;
+    /// <summary>Cheers given to each player (by user id), by every account.</summary>
+    private readonly Dictionary<int, int> crossSupport = new Dictionary<int, int>();
 
     private partial class Account
     {
+        /// <summary>The cross-server tournament: signed up or not; the players cheered; the weed-out's score,
+        /// rounds left, rounds taken, the three foes now and the last round's result.</summary>
+        public bool CrossApplied;
+        public List<int> CrossCheered = new List<int>();
+        public int CrossScore;
+        public int CrossFightsLeft = CrossFights;
+        public List<NewCrossPlayerFightLogResponse> CrossLog = new List<NewCrossPlayerFightLogResponse>();
+        public List<Rival> CrossFoes;
+        public NewCrossServerKingsFightWeedOutResultResponse CrossResult;
+        /// <summary>The player's fights of the tournament (the weed-out's taken rounds, then the bracket's).</summary>
+        public List<NewCrossServerKingsFightLogResponse> CrossFought = new List<NewCrossServerKingsFightLogResponse>();
+        /// <summary>The bracket once the weed-out is over: its pairings, the player's fought.</summary>
+        public List<NewCrossServerKingsFightTableResponse> CrossBracket;
+        /// <summary>The GVG battlefield once entered: its units (the defenders' and the player's soldiers)
+        /// and the two sides' points.</summary>
+        public List<GVGObjectResponse> GvgUnits;
+        public int GvgOwnerPoint, GvgEnemyPoint;
         /// <summary>The arena's fights: the last ones, the newest last.</summary>
         public List<RankingFightLogResponse> ArenaLog;
         /// <summary>The kings war once the player signed up: its players, the strongest first (the
         /// others are signed up already, so the war starts with the round of 8); the bet made on it.</summary>
         public List<Rival> Kings;
         public BetMsgResponse KingsBet;
-        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up.</summary>
+        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up; his salute to the champion.</summary>
         public PlayerFightResponse KingsFight;
+        public bool KingsSaluted;
     }
 
     /// <summary>A player as the PvP screens see it: one of Others or an account's player.</summary>
@@ -92,6 +122,21 @@ public partial class GameServer
                 break;
             case 72:
                 QueryPlayer((QueryPlayerDetailRequest)request, account, replies);
+                break;
+            case 45:
+                if (((ActivityRequest)request).Type == CrossActivity)
+                {
+                    CrossWar(new NewCrossServerKingsFightRequest { Type = 0 }, account, replies);
+                }
+                break;
+            case 97:
+                CrossWar((NewCrossServerKingsFightRequest)request, account, replies);
+                break;
+            case 82:
+                if (request is GVGFightRequest)
+                {
+                    Gvg((GVGFightRequest)request, account, replies);
+                }
                 break;
         }
     }
@@ -181,7 +226,9 @@ public partial class GameServer
     private void QueryPlayer(QueryPlayerDetailRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         List<Rival> rivals = Rivals(account);
-        Rival rival = rivals.Find(r => r.Id == request.User_id);
+        // a player of the cross-server tournament is asked by his long id
+        long id = request.__isset.user_id_long ? request.User_id_long : request.User_id;
+        Rival rival = rivals.Find(r => r.Id == id);
         if (rival == null)
         {
             Warn(replies, "该玩家不存在");
@@ -318,8 +365,9 @@ public partial class GameServer
     }
 
     /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
-    /// a round's fights, 6 the bet (money 0: what is bet), 9 the champions, 13 the player's fights.
-    /// A round's fights pair the strongest with the weakest; the stronger side wins (the player's: his fight).</summary>
+    /// a round's fights, 6 the bet (money 0: what is bet), 8 a salute to the champion, 9 the champions, 13 the
+    /// player's fights. A round's fights pair the strongest with the weakest; the stronger side wins (the player's:
+    /// his fight). The war is fought to its end on signing up: the final's fights come with its champion (ResType 8).</summary>
     private void KingsWar(KingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         KingsFightResponse war = new KingsFightResponse();
@@ -403,6 +451,34 @@ public partial class GameServer
             Add(replies, Protocol.ResType_BetKing, bet);
             return;
         }
+        if (request.ReqType == 8)
+        {
+            if (account.KingsSaluted || request.Bet_user_id != KingsChampion(account).User_id)
+            {
+                Warn(replies, account.KingsSaluted ? "今日已膜拜" : "只能膜拜本届王者");
+                return;
+            }
+            account.KingsSaluted = true;
+            kingsSalutes++;
+            Changed(replies, Property.money, account.Player.Money += KingsSaluteMoney);
+        }
+        if (request.ReqType == 8 || request.ReqType == 5)
+        {
+            KingsFightResponse champion = new KingsFightResponse();
+            champion.Kings_fight_type = 0;
+            champion.Title = KingsTitle;
+            champion.ResType = 8;
+            champion.KingsMoBaiResponse = KingsChampion(account);
+            if (request.ReqType == 8)
+            {
+                Add(replies, Protocol.ResType_KingsFightResponse, champion);
+                return;
+            }
+            war.KingsFightLogList = fights;
+            Add(replies, Protocol.ResType_KingsFightResponse, war);
+            Add(replies, Protocol.ResType_KingsFightResponse, champion);
+            return;
+        }
         if (request.ReqType == 13)
         {
             fights = fights.FindAll(f => f.User_name == account.Player.UserName || f.Target_name == account.Player.UserName);
@@ -415,13 +491,32 @@ public partial class GameServer
         Add(replies, Protocol.ResType_KingsFightResponse, war);
     }
 
-    /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players; the round of 8 is fought,
-    /// the next one gets ready (State 0), the final waits.</summary>
-    private static List<KingsFightLogResponse> KingsFights(Account account, int round)
+    /// <summary>The war's champion and runner-up (the final's two), its salutes and whether the player may salute.</summary>
+    private KingsMoBaiResponse KingsChampion(Account account)
+    {
+        List<Rival> last = new List<Rival>();
+        KingsFightLogResponse final = KingsFights(account, 5, last)[0];
+        Rival second = account.Kings.Find(r => r.Name == (final.User_name == last[0].Name ? final.Target_name : final.User_name));
+        KingsMoBaiResponse board = new KingsMoBaiResponse();
+        board.User_id = last[0].Id;
+        board.User_name = last[0].Name;
+        board.Icon = last[0].Icon;
+        board.Secend_user_id = second.Id;
+        board.Secend_user_name = second.Name;
+        board.Secend_icon = second.Icon;
+        board.Mobai_times = kingsSalutes;
+        board.IsCan = !account.KingsSaluted;
+        board.Award_str = "膜拜王者可得银币" + KingsSaluteMoney;
+        return board;
+    }
+
+    /// <summary>The fights of a round (2-5: of 16, 8, 4, 2) of the war's players, all fought (the round of 8
+    /// is where the war starts); the round's winners go into last where given.</summary>
+    private static List<KingsFightLogResponse> KingsFights(Account account, int round, List<Rival> last = null)
     {
         List<KingsFightLogResponse> fights = new List<KingsFightLogResponse>();
         List<Rival> field = new List<Rival>(account.Kings);
-        if (round > 4)
+        if (round > 5)
         {
             return fights;
         }
@@ -443,7 +538,7 @@ public partial class GameServer
                 fight.Fight_name = KingsRounds[r - 2] + "第" + (i + 1) + "场";
                 fight.User_name = a.Name;
                 fight.Target_name = b.Name;
-                fight.State = r == 3 ? 1 : 0;
+                fight.State = 1;
                 fights.Add(fight);
                 bool mine = r == 3 && (a.Id == account.Player.User_id || b.Id == account.Player.User_id);
                 if (mine)
@@ -454,6 +549,388 @@ public partial class GameServer
             }
             field = winners;
         }
+        if (last != null)
+        {
+            last.AddRange(field);
+        }
         return fights;
+    }
+
+    /// <summary>Request 97, the cross-server tournament (NewCrossServerKingsFightRequest.Type; 0: its activity
+    /// joined): 0 the tournament (state 1 sign-up until the player signs up, 2 the weed-out while he has fights,
+    /// then 3 the bracket), 1 sign up, 4 cheer a player, 8 the weed-out's three foes, 9 fight them in the order
+    /// given (each a fight of job 52), 11 take the round's result, 12 fight the round again for gold, 10 the
+    /// score ranking, 7 (and 5, 6) a fight played again; once the weed-out is over, 2 the bracket (the player and
+    /// the best of the others by score, 8 or as many as there are, 4, 2; the first against the last; the player's
+    /// pairing fought, the others won by the stronger)
+    /// and 3 the player's fights.</summary>
+    private void CrossWar(NewCrossServerKingsFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        NewCrossServerKingsResponse answer = new NewCrossServerKingsResponse();
+        answer.Type = request.Type == 0 || request.Type == 1 || request.Type == 4 ? 1 : request.Type == 8 ? 5 : request.Type == 9 ? 6 : request.Type == 10 ? 7 : request.Type == 11 ? 8 : request.Type == 12 ? 9 : request.Type;
+        string refused = request.Type == 1 && account.CrossApplied ? "你已报名跨服争霸"
+            : request.Type == 4 && account.CrossCheered.Contains(request.User_id) ? "今日已为该玩家助威"
+            : request.Type == 4 && account.CrossCheered.Count >= CrossCheers ? "今日助威次数已用完"
+            : request.Type >= 8 && request.Type <= 12 && !account.CrossApplied ? "请先报名跨服争霸"
+            : (request.Type == 8 || request.Type == 9) && account.CrossFightsLeft <= 0 ? "今日挑战次数已用完"
+            : (request.Type == 11 || request.Type == 12) && account.CrossResult == null ? "本轮尚未出战"
+            : (request.Type == 2 || request.Type == 3) && (account.CrossFightsLeft > 0 || account.CrossResult != null) ? "淘汰赛尚未结束" : null;
+        if (refused != null)
+        {
+            Warn(replies, refused);
+            return;
+        }
+        List<Rival> rivals = Rivals(account).FindAll(r => r.Id != account.Player.User_id);
+        switch (request.Type)
+        {
+            case 5:
+            case 6:
+            case 7:
+                PlayerFightResponse fought;
+                if (!account.Fights.TryGetValue(request.Fight_id, out fought))
+                {
+                    Warn(replies, "没有这场战斗");
+                    return;
+                }
+                SendFight(replies, fought);
+                return;
+            case 1:
+            case 4:
+            case 0:
+                account.CrossApplied |= request.Type == 1;
+                if (request.Type == 4)
+                {
+                    account.CrossCheered.Add(request.User_id);
+                    crossSupport[request.User_id] = CrossSupport(request.User_id) + 1;
+                }
+                NewCrossServerKingsFightResponse war = new NewCrossServerKingsFightResponse();
+                war.Active_state = !account.CrossApplied || request.Type == 1 ? 1 : account.CrossFightsLeft > 0 || account.CrossResult != null ? 2 : 3;
+                war.IsApply = account.CrossApplied;
+                war.TaoTaiTime = war.Active_state == 1 ? 600 : 0;
+                war.ActiveDesc = CrossRules;
+                war.SurplusSupportNum = CrossCheers - account.CrossCheered.Count;
+                war.HonorPlayerList = rivals.OrderByDescending(r => r.Level).Take(5).Select(r =>
+                {
+                    NewCrossServerKingsHonorPlayerResponse honor = new NewCrossServerKingsHonorPlayerResponse();
+                    honor.User_id = r.Id;
+                    honor.UserName = r.Name;
+                    honor.PlayerLvl = r.Level;
+                    honor.War_zone = account.ServerId;
+                    honor.Score = r.Level;
+                    honor.IsCanSupport = true;
+                    honor.Support_num = CrossSupport(r.Id);
+                    return honor;
+                }).ToList();
+                answer.NewCrossServerKingsFightResponse = war;
+                break;
+            case 8:
+                if (account.CrossFoes == null)
+                {
+                    // the next three of the others, the weakest first, round by round
+                    int from = account.CrossLog.Count * 3;
+                    account.CrossFoes = Enumerable.Range(from, 3).Select(i => rivals[rivals.Count - 1 - i % rivals.Count]).ToList();
+                }
+                NewCrossServerKingsFightWeedOutResponse foes = new NewCrossServerKingsFightWeedOutResponse();
+                foes.PlayerList = account.CrossFoes.ConvertAll(CrossPlayer);
+                foes.Ranking = CrossRanking(account, rivals, 0);
+                foes.Score = account.CrossScore;
+                foes.FreeFightNum = account.CrossFightsLeft;
+                answer.FightWeedOut = foes;
+                break;
+            case 9:
+                List<Rival> order = account.CrossFoes == null || request.FightPlayerList == null ? null : request.FightPlayerList.ConvertAll(id => account.CrossFoes.Find(r => r.Id == id));
+                if (order == null || order.Count != 3 || order.Contains(null))
+                {
+                    Warn(replies, "请先选择出战顺序");
+                    return;
+                }
+                NewCrossServerKingsFightWeedOutResultResponse result = new NewCrossServerKingsFightWeedOutResultResponse();
+                result.ListFightLog = new List<NewCrossServerKingsFightLogResponse>();
+                int gained = 0;
+                // the foes in the order of the screen's three places, each fought in its turn of the order
+                foreach (Rival foe in account.CrossFoes)
+                {
+                    PlayerFightResponse fight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
+                    NewCrossServerKingsFightLogResponse log = new NewCrossServerKingsFightLogResponse();
+                    log.Fight_id = fight.Id;
+                    log.Fight_name = "第" + (account.CrossLog.Count + 1) + "轮";
+                    log.User_id = account.Player.User_id;
+                    log.User_name = account.Player.UserName;
+                    log.User_icon = account.Player.Icon;
+                    log.Target_user_id = foe.Id;
+                    log.Target_name = foe.Name;
+                    log.Target_user_icon = foe.Icon;
+                    log.State = (byte)(fight.IsSucc ? 1 : 2);
+                    log.Score = fight.IsSucc ? 8 >> order.IndexOf(foe) : 0;
+                    gained += log.Score;
+                    result.ListFightLog.Add(log);
+                }
+                account.CrossFightsLeft--;
+                result.Ranking = CrossRanking(account, rivals, gained);
+                result.Score = account.CrossScore + gained;
+                result.FreeFightNum = account.CrossFightsLeft;
+                account.CrossResult = result;
+                answer.WeeOutResult = result;
+                break;
+            case 11:
+                NewCrossPlayerFightLogResponse round = new NewCrossPlayerFightLogResponse();
+                round.WheelNum = account.CrossLog.Count + 1;
+                round.Fight_msg = string.Join("|", account.CrossResult.ListFightLog.Select(l => l.Target_name + "," + l.Score));
+                account.CrossLog.Add(round);
+                account.CrossScore = account.CrossResult.Score;
+                account.CrossFought.AddRange(account.CrossResult.ListFightLog);
+                account.CrossResult = null;
+                account.CrossFoes = null;
+                NewCrossFightResultConfirmResponse score = new NewCrossFightResultConfirmResponse();
+                score.Score = account.CrossScore;
+                score.Ranking = CrossRanking(account, rivals, 0);
+                score.FreeFightNum = account.CrossFightsLeft;
+                answer.FightResultConfirmResponse = score;
+                break;
+            case 12:
+                if (!Pay(account, replies, CrossAgainGold, 0))
+                {
+                    return;
+                }
+                account.CrossResult = null;
+                account.CrossFightsLeft++;
+                answer.RefreshFoeResponse = new NewCrossRefreshFoeResponse { Flag = true };
+                break;
+            case 10:
+                NewCrossScoreRankResponse rank = new NewCrossScoreRankResponse();
+                List<NewCrossWeedOutScoreRankPlayerResponse> players = rivals.ConvertAll(r => CrossRankRow(r.Id, r.Name, r.Level));
+                players.Add(CrossRankRow(account.Player.User_id, account.Player.UserName, account.CrossScore));
+                players = players.OrderByDescending(r => r.Score).ToList();
+                players.ForEach(r => { r.Ranking = players.IndexOf(r) + 1; r.WheelNum = r.User_id == account.Player.User_id ? account.CrossLog.Count : CrossFights; });
+                rank.PlayerRankList = players;
+                rank.LogList = new List<NewCrossPlayerFightLogResponse>(account.CrossLog);
+                answer.ScoreRankResponse = rank;
+                break;
+            case 2:
+                if (account.CrossBracket == null)
+                {
+                    int size = 2;
+                    while (size < 8 && size * 2 <= rivals.Count + 1)
+                    {
+                        size *= 2;
+                    }
+                    List<Rival> field = rivals.Take(size - 1).ToList();
+                    field.Add(Rivals(account).Find(r => r.Id == account.Player.User_id));
+                    field = field.OrderByDescending(r => r.Id == account.Player.User_id ? account.CrossScore : r.Level).ToList();
+                    account.CrossBracket = new List<NewCrossServerKingsFightTableResponse>();
+                    for (int i = 0; i < field.Count / 2; i++)
+                    {
+                        Rival a = field[i], b = field[field.Count - 1 - i];
+                        NewCrossServerKingsFightTableResponse pair = new NewCrossServerKingsFightTableResponse();
+                        pair.User_id = a.Id;
+                        pair.User_name = a.Name;
+                        pair.User_icon = a.Icon;
+                        pair.Target_user_id = b.Id;
+                        pair.Target_name = b.Name;
+                        pair.Target_user_icon = b.Icon;
+                        pair.War_zone = account.ServerId;
+                        pair.IsFinish = true;
+                        pair.State = a.Fighting >= b.Fighting ? 1 : 2;
+                        Rival foe = a.Id == account.Player.User_id ? b : b.Id == account.Player.User_id ? a : null;
+                        if (foe != null)
+                        {
+                            PlayerFightResponse fight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
+                            pair.Against_id = fight.Id;
+                            pair.State = fight.IsSucc == (foe == b) ? 1 : 2;
+                            NewCrossServerKingsFightLogResponse log = new NewCrossServerKingsFightLogResponse();
+                            log.Fight_id = fight.Id;
+                            log.Fight_name = field.Count + "强";
+                            log.User_id = a.Id;
+                            log.User_name = a.Name;
+                            log.Target_user_id = b.Id;
+                            log.Target_name = b.Name;
+                            log.State = (byte)pair.State;
+                            account.CrossFought.Add(log);
+                        }
+                        account.CrossBracket.Add(pair);
+                    }
+                }
+                NewCrossServerKingsFightTableListResponse table = new NewCrossServerKingsFightTableListResponse();
+                table.Title = "跨服争霸";
+                table.Fight_times = account.CrossBracket.Count * 2 + "强赛";
+                table.NextGameMsg = "距" + account.CrossBracket.Count + "强赛开始";
+                table.NextGameTime = 3600;
+                table.ListTable = account.CrossBracket;
+                answer.NewCrossServerKingsFightTableResponse = table;
+                break;
+            case 3:
+                answer.ListFightLog = account.CrossFought;
+                break;
+            default:
+                return;
+        }
+        Add(replies, Protocol.ResType_NewCrossServerKings, answer);
+    }
+
+    private const int CrossAgainGold = 20;
+
+    private int CrossSupport(int userId)
+    {
+        int n;
+        return crossSupport.TryGetValue(userId, out n) ? n : 0;
+    }
+
+    /// <summary>The player's place in the weed-out with this much more: the others' score is their level.</summary>
+    private static int CrossRanking(Account account, List<Rival> rivals, int gained)
+    {
+        return 1 + rivals.Count(r => r.Level > account.CrossScore + gained);
+    }
+
+    private static NewCrossWeedOutPlayerResponse CrossPlayer(Rival r)
+    {
+        NewCrossWeedOutPlayerResponse player = new NewCrossWeedOutPlayerResponse();
+        player.User_id = r.Id;
+        player.UserName = r.Name;
+        player.Icon = r.Icon;
+        player.Fighting_capacity = r.Fighting;
+        return player;
+    }
+
+    private static NewCrossWeedOutScoreRankPlayerResponse CrossRankRow(long id, string name, int score)
+    {
+        NewCrossWeedOutScoreRankPlayerResponse row = new NewCrossWeedOutScoreRankPlayerResponse();
+        row.User_id = id;
+        row.UserName = name;
+        row.Score = score;
+        return row;
+    }
+
+    /// <summary>The GVG battlefield (50 columns, 3 rows): the defenders' units at column GvgDefendX, their
+    /// hit points and blow; a soldier's hit points; a skill's blow.</summary>
+    private const int GvgDefendX = 42, GvgDefendHp = 200, GvgDefendBlow = 60, GvgSoldierHp = 100, GvgSkillBlow = 100;
+
+    /// <summary>Request 82 (GVGFightRequest.ReqType): 0 the battlefield, 1 a soldier sent into a row from column 7:
+    /// it marches to the first defender of its row and strikes (a blow of the player's formation's fighting
+    /// capacity), the defender strikes back; a fallen defender gives the attackers a point, a fallen soldier the
+    /// defenders, a soldier through the row one more. 2 a skill on a cell: a blow to the defenders of its row.</summary>
+    private void Gvg(GVGFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.GvgUnits == null)
+        {
+            account.GvgUnits = new List<GVGObjectResponse>();
+            for (int y = 0; y < 3; y++)
+            {
+                account.GvgUnits.Add(GvgUnit(1 + y, GvgDefendX, y, GvgDefendHp, true, 0));
+            }
+            account.GvgOwnerPoint = account.GvgEnemyPoint = 1;
+        }
+        GVGFightResponse fight = new GVGFightResponse();
+        fight.RespType = request.ReqType == 0 ? 0 : 1;
+        fight.ObjectList = new List<GVGObjectResponse>();
+        fight.ActionList = new List<GVGActionResponse>();
+        List<GVGObjectResponse> fallen = new List<GVGObjectResponse>();
+        GVGObjectResponse foe = account.GvgUnits.Where(u => u.IsEnemy && u.Cell_y == request.Cell_y).OrderBy(u => u.Cell_x).FirstOrDefault();
+        if (request.ReqType == 0)
+        {
+            fight.IsEnemy = false;
+            fight.ObjectList.AddRange(account.GvgUnits);
+        }
+        else if (request.ReqType == 1)
+        {
+            if (request.Cell_x != 7 || request.Cell_y < 0 || request.Cell_y > 2)
+            {
+                Warn(replies, "只能从本阵出兵");
+                return;
+            }
+            GVGObjectResponse soldier = GvgUnit(account.GvgUnits.Max(u => u.ObjectID) + 1, 7, request.Cell_y, GvgSoldierHp, false, request.SoldierType);
+            account.GvgUnits.Add(soldier);
+            fight.ObjectList.Add(soldier);
+            GVGActionResponse march = new GVGActionResponse();
+            march.ActionType = 2;
+            march.ObjectID = soldier.ObjectID;
+            march.Move_cell_x = foe == null ? 49 : foe.Cell_x - 1;
+            march.Move_cell_y = soldier.Cell_y;
+            soldier.Cell_x = march.Move_cell_x;
+            fight.ActionList.Add(march);
+            if (foe == null)
+            {
+                account.GvgOwnerPoint++;
+                fallen.Add(soldier);
+            }
+            else
+            {
+                int blow = 0;
+                account.Generals.FindAll(g => g.Cell < 9).ForEach(g => blow += g.General_fighting_capacity);
+                fight.ActionList.Add(GvgStrike(soldier, foe, blow, account, fallen));
+                if (foe.Hp > 0)
+                {
+                    fight.ActionList.Add(GvgStrike(foe, soldier, GvgDefendBlow, account, fallen));
+                }
+            }
+        }
+        else if (request.ReqType == 2)
+        {
+            if (foe == null)
+            {
+                Warn(replies, "该处没有敌军");
+                return;
+            }
+            GVGActionResponse skill = new GVGActionResponse();
+            skill.ActionType = 4;
+            skill.Skill_id = request.Skill_id;
+            skill.Cell_x = request.Cell_x;
+            skill.Cell_y = request.Cell_y;
+            skill.GvgHarmTargetList = account.GvgUnits.FindAll(u => u.IsEnemy && u.Cell_y == request.Cell_y).ConvertAll(u => GvgHarm(u, GvgSkillBlow, account, fallen));
+            fight.ActionList.Add(skill);
+        }
+        else
+        {
+            return;
+        }
+        fight.OwnerPoint = account.GvgOwnerPoint;
+        fight.EnemyPoint = account.GvgEnemyPoint;
+        Add(replies, Protocol.ResType_GVGFightResponse, fight);
+        foreach (GVGObjectResponse unit in fallen)
+        {
+            account.GvgUnits.Remove(unit);
+            GVGObjectResponse gone = new GVGObjectResponse();
+            gone.ObjectID = unit.ObjectID;
+            gone.RespType = 1;
+            Add(replies, Protocol.ResType_GVGObjectResponse, gone);
+        }
+    }
+
+    private static GVGObjectResponse GvgUnit(int id, int x, int y, int hp, bool enemy, int soldierType)
+    {
+        GVGObjectResponse unit = new GVGObjectResponse();
+        unit.ObjectID = id;
+        unit.Cell_x = x;
+        unit.Cell_y = y;
+        unit.Hp = unit.MaxHp = hp;
+        unit.IsEnemy = enemy;
+        unit.SoldierType = soldierType;
+        unit.RespType = 0;
+        return unit;
+    }
+
+    /// <summary>One unit strikes another (ActionType 5).</summary>
+    private static GVGActionResponse GvgStrike(GVGObjectResponse striker, GVGObjectResponse target, int blow, Account account, List<GVGObjectResponse> fallen)
+    {
+        GVGActionResponse strike = new GVGActionResponse();
+        strike.ActionType = 5;
+        strike.ObjectID = striker.ObjectID;
+        strike.GvgHarmTargetList = new List<GVGHarmTargetResponse> { GvgHarm(target, blow, account, fallen) };
+        return strike;
+    }
+
+    /// <summary>A blow taken off the unit's hit points; a fallen unit gives the other side a point.</summary>
+    private static GVGHarmTargetResponse GvgHarm(GVGObjectResponse target, int blow, Account account, List<GVGObjectResponse> fallen)
+    {
+        GVGHarmTargetResponse harm = new GVGHarmTargetResponse();
+        harm.TargetObjectID = target.ObjectID;
+        harm.DamageHp = -System.Math.Min(blow, target.Hp);
+        target.Hp += harm.DamageHp;
+        if (target.Hp == 0)
+        {
+            fallen.Add(target);
+            account.GvgOwnerPoint += target.IsEnemy ? 1 : 0;
+            account.GvgEnemyPoint += target.IsEnemy ? 0 : 1;
+        }
+        return harm;
     }
 }
