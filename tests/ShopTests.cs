@@ -49,6 +49,21 @@ public class ShopTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void TheBagsShopBuysASoldItemBackForItsPrice()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0", "click PackageViewScript(Clone)/OnShop");
+		const string row = "ShopViewScript(Clone)/grid/ShopItemScript(Clone)";
+		Assert.Equal("旧木剑", game.Text(row + "/labelName"));
+		Assert.Equal("回购", game.Text(row + "/labelBuyName"));
+		int money = int.Parse(game.Text("ShopViewScript(Clone)/labelMoney"));
+		game.Run("click " + row + "/OnBuy");
+		Assert.Equal((money - 50).ToString(), game.Text("ShopViewScript(Clone)/labelMoney"));
+		Assert.Null(Host.Find(row));
+		game.Run("click ShopViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ShopViewScript(Clone)"));
+	}
+
+	[Fact]
 	public void TheSecretShopExchangesItsGoodsForFragmentsAndWarnsOfTooFew()
 	{
 		game.Run("click MainViewScript(Clone)/OnFunctionList", "click FunctionListViewScript2(Clone)/table/UIButtonEventScript(Clone)#9");
