@@ -230,6 +230,17 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click " + trial + "/buttonGetFeat");
 		Assert.NotNull(Host.Find("ChallengleViewScript(Clone)"));
 		game.Run("click ChallengleViewScript(Clone)/OnBack", "click " + trial + "/OnBack");
+
+		// the feats that the dice win pay for the trial: the general passes it, the next one shows
+		game.Run("click MainUI(Clone)/leftButtons2", "click TouZiViewScript(Clone)/OnReleaseTouZi");
+		Assert.True(Host.RunUntil(() => (game.Text("TouZiViewScript(Clone)/labelJiangLi1") ?? "").StartsWith("铜钱+"), 10f), GameFixture.Screen());
+		game.Run("click TouZiViewScript(Clone)/buttonGetAward", "click TouZiViewScript(Clone)/OnBack");
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes5");
+		game.Run("click " + trial + "/gls/grid/GeneralListItem-0", "click " + trial + "/buttonShiLian");
+		Assert.True(Host.RunUntil(() => game.Text(trial + "/ShiLianParnt/nextS/labelName") == "中级试炼", 10f), GameFixture.Screen());
+		Assert.Equal("初级试炼", game.Text(trial + "/ShiLianParnt/ShiLianItemScript(Clone)/labelName"));
+		game.Run("click " + trial + "/OnBack");
 	}
 
 	[Fact]

@@ -20,8 +20,6 @@ public partial class GameServer
         /// player's jade and general souls.</summary>
         public List<GeneralResponse> Candidates;
         public int Picked, Draws, Jade, Souls;
-        /// <summary>The player's feats (trials take them).</summary>
-        public int Feats;
         /// <summary>The training sites (request 35).</summary>
         public List<PlayerTrainResponse> TrainSites;
     }
@@ -511,13 +509,13 @@ public partial class GameServer
         if (request.Type == 2)
         {
             GeneralResponse tried = FindGeneral(account, request.General_id);
-            if (tried == null || !tried.GeneralPeirasmos.IsUpgrade || account.Feats < TrialFeats)
+            if (tried == null || !tried.GeneralPeirasmos.IsUpgrade || account.Feat < TrialFeats)
             {
                 Warn(replies, tried == null ? "没有这个武将" : !tried.GeneralPeirasmos.IsUpgrade ? "已完成全部试炼" : "功勋不足");
                 return;
             }
-            account.Feats -= TrialFeats;
-            Changed(replies, Property.feat, account.Feats);
+            account.Feat -= TrialFeats;
+            Changed(replies, Property.feat, account.Feat);
             tried.GeneralPeirasmos = Trial(tried.General_id, tried.GeneralPeirasmos.Peirasmos_id + 1);
             tried.AdvProp.MaxHp += 100;
             Add(replies, Protocol.ResType_General, tried);
