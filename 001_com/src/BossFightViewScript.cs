@@ -1530,7 +1530,7 @@ public class BossFightViewScript : SceneViewer, PlayerPropertyUpdater
              int index2 = Utils.GetRand(0, mmTransEnemy[index].Count-1);
              if (!mmTransEnemy[index][index2].IsFight)
              {
-                  GameObject g = Utils.getInst(mmTransEnemy[index][index2].gameObject, bossTalk);
+                  GameObject g = Utils.getInst(mmTransEnemy[index][index2].gameObject, bossTalk.gameObject);
                   g.transform.localPosition = new Vector3(210, 120, 0);
                   UILabel label = g.GetComponentInChildren<UILabel>();
                   if (label)

@@ -235,7 +235,8 @@ public class SceneManager : MonoBehaviour, ISceneManager
     public void AddLockScene(LockSceneItem item)
     {
         LoadingType = item.Style;
-        if (item.Request != 0)
+        // a world map lock (LoadingLockView) opens its scene when the next response releases it
+        if (item.Request != 0 || item.Style == UI_Lock_Type.type_worldmap)
         {
             LockSceneManager.instance.Lock(UI_Lock_Type.type_net);
         }

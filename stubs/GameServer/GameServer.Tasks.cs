@@ -305,12 +305,15 @@ public partial class GameServer
                 ListActivityResponse list = new ListActivityResponse();
                 list.ListActivity = new List<ActivityResponse> {
                     NewActivity(7, "跨服争霸", "全天", "各服玩家报名后分组对战, 胜者晋级下一轮", 1),
-                    NewActivity(2, "世界BOSS", "20:00-21:00", "全服玩家共同挑战世界BOSS", 0),
+                    NewActivity(2, "世界BOSS", "20:00-21:00", "全服玩家共同挑战世界BOSS", 1),
                     NewActivity(1, "每日活跃", "全天", "完成每日任务获得活跃度, 领取活跃宝箱", 1) };
                 Add(replies, Protocol.ResType_ActivityList, list);
                 break;
             case 1:
                 Add(replies, Protocol.ResType_ActiveDegreeRes, ActiveDegree(account));
+                break;
+            case 2:
+                // the boss fight: the boss's part (GameServer.Boss.cs)
                 break;
             case 6:
                 // the country war: the country's part

@@ -186,6 +186,7 @@ public partial class GameServer
         AnswerGeneralSkills(type, request, account, replies);
         AnswerItems(type, request, account, replies);
         AnswerDungeons(type, request, account, replies);
+        AnswerBoss(type, request, account, replies);
         AnswerWorld(type, request, account, replies);
         AnswerPvp(type, request, account, replies);
         AnswerCountry(type, request, account, replies);

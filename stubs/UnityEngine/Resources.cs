@@ -27,6 +27,7 @@
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver), or
 //                      a Component field to its component of the field's type
 //   arr.field = v0 v1  in the children of an array field, a single value field takes its element's value
+//   field.active = false  the child of the field starts inactive (a toggle's mark)
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -289,6 +290,7 @@ namespace UnityEngine
                 }
                 g = parent;
             }
+            if (s != null && s.sub.Contains("active = false")) g.activeSelfFlag = false;
             List<Component> extras = new List<Component>();
             foreach (string c in cls == null ? new string[0] : cls.Skip(1))
                 if (TypeFinder.ByName(c, typeof(Component)) == null) Debug.LogError("prefab field " + name + ": no script class " + c);

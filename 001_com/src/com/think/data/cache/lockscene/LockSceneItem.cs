@@ -23,6 +23,6 @@ namespace com.think.data.cache.lockscene
         public byte Style;
         public int Request;
         public string Text;
-        public float MinTime;
+        public float MinTime = 5;
     }
 }
