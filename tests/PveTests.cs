@@ -191,4 +191,41 @@ public class PveTests : IClassFixture<GameFixture>
 			"click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("GroupViewScript(Clone)"));
 	}
+	// Job 54: the activity list's boss row opens the boss fight behind the lock screen; inspiring takes
+	// gold until there is none, and an attack's harm walks the player's soldiers in, takes the boss's
+	// hit points down and ranks the player's harm among the others'
+	[Fact]
+	public void TheBossFightsInspiringWantsGoldAndAnAttackTakesTheBossHpDown()
+	{
+		const string view = "BossFightViewScript(Clone)/bossViewInfo";
+		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)#2/OnSend");
+		WaitFor(view + "/labelName");
+		Assert.Equal("董卓", game.Text(view + "/labelName"));
+		Assert.EndsWith("/1000000", game.Text(view + "/labelHP"));
+
+		// each inspiration takes 50 gold and adds 10% to the attack; without the gold, the server's warning
+		int gold = int.Parse(game.Text("BossFightViewScript(Clone)/YuanBao"));
+		for (int i = 0; i < gold / 50; i++)
+		{
+			game.Run("click " + view + "/oG1");
+		}
+		Assert.Equal("攻击加成 " + gold / 50 * 10 + "%", game.Text(view + "/labelFight1"));
+		Assert.Equal((gold % 50).ToString(), game.Text("BossFightViewScript(Clone)/YuanBao"));
+		game.Run("click " + view + "/oG1");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the attack: the cooldown starts and the soldiers' blows take the boss's hit points down
+		string hp = game.Text(view + "/labelHP");
+		game.Run("click " + view + "/OnStartFight");
+		Assert.StartsWith("00:", game.Text(view + "/blFightWaitTime"));
+		Assert.True(Host.RunUntil(() => game.Text(view + "/labelHP") != hp, 10f), GameFixture.Screen());
+		Assert.True(int.Parse(game.Text(view + "/labelHP").Split('/')[0]) < int.Parse(hp.Split('/')[0]));
+		Assert.DoesNotContain("我军杀敌:0(", game.Text("BossFightViewScript(Clone)/bossFightInfo/labelFight"));
+		Assert.Equal("1.张角52000[5.20%]", game.Text("BossFightViewScript(Clone)/bossFightInfo/fightInfos0"));
+		// its back (OnBack: leave, request 7, behind the back-from-a-fight lock) comes back to the boss
+		// screen, the top of the stand-in's back stack; the revert closes it
+		game.Run("click BossFightViewScript(Clone)/OnRevert");
+		Assert.True(Host.RunUntil(() => Host.Find("BossFightViewScript(Clone)") == null, 10f), GameFixture.Screen());
+	}
 }
