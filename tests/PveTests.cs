@@ -193,7 +193,7 @@ public class PveTests : IClassFixture<GameFixture>
 	}
 	// Job 54: the activity list's boss row opens the boss fight behind the lock screen; inspiring takes
 	// gold until there is none, and an attack's harm walks the player's soldiers in, takes the boss's
-	// hit points down and ranks the player's harm among the others'
+	// hit points down, pays jade and ranks the player's harm among the others'
 	[Fact]
 	public void TheBossFightsInspiringWantsGoldAndAnAttackTakesTheBossHpDown()
 	{
@@ -217,11 +217,13 @@ public class PveTests : IClassFixture<GameFixture>
 
 		// the attack: the cooldown starts and the soldiers' blows take the boss's hit points down
 		string hp = game.Text(view + "/labelHP");
+		int jade = int.Parse(game.Text("BossFightViewScript(Clone)/Yushi"));
 		game.Run("click " + view + "/OnStartFight");
 		Assert.StartsWith("00:", game.Text(view + "/blFightWaitTime"));
 		Assert.True(Host.RunUntil(() => game.Text(view + "/labelHP") != hp, 10f), GameFixture.Screen());
 		Assert.True(int.Parse(game.Text(view + "/labelHP").Split('/')[0]) < int.Parse(hp.Split('/')[0]));
 		Assert.DoesNotContain("我军杀敌:0(", game.Text("BossFightViewScript(Clone)/bossFightInfo/labelFight"));
+		Assert.True(int.Parse(game.Text("BossFightViewScript(Clone)/Yushi")) > jade);
 		Assert.Equal("1.张角52000[5.20%]", game.Text("BossFightViewScript(Clone)/bossFightInfo/fightInfos0"));
 		// its back (OnBack: leave, request 7, behind the back-from-a-fight lock) comes back to the boss
 		// screen, the top of the stand-in's back stack; the revert closes it

@@ -133,7 +133,7 @@ public partial class GameServer
     }
 
     /// <summary>The formation's physical attack, ten blows of it, raised by the inspiration: off the
-    /// boss's hit points; a tenth of it in money, a hundredth in prestige.</summary>
+    /// boss's hit points; a tenth of it in money, a hundredth in jade (玉石).</summary>
     private static void BossAttack(Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         int attack = 0;
@@ -155,7 +155,9 @@ public partial class GameServer
         result.Prestige = harm / 100;
         result.ForcesTime = BossCooldown;
         account.Player.Money += result.Money;
+        account.Jade += result.Prestige;
         Changed(replies, Property.money, account.Player.Money);
+        Changed(replies, Property.recruit_money, account.Jade);
         Add(replies, Protocol.ResType_PlayerBossFightResult, result);
         Add(replies, Protocol.ResType_BossFight, BossRanking(account));
         if (account.BossHp == 0)
