@@ -224,7 +224,9 @@ public class PveTests : IClassFixture<GameFixture>
 		Assert.True(int.Parse(game.Text(view + "/labelHP").Split('/')[0]) < int.Parse(hp.Split('/')[0]));
 		Assert.DoesNotContain("我军杀敌:0(", game.Text("BossFightViewScript(Clone)/bossFightInfo/labelFight"));
 		Assert.True(int.Parse(game.Text("BossFightViewScript(Clone)/Yushi")) > jade);
-		Assert.Equal("1.张角52000[5.20%]", game.Text("BossFightViewScript(Clone)/bossFightInfo/fightInfos0"));
+		// 张角's soldiers came in beside the player's: his 3000 more harm leads the ranking
+		Assert.Equal("1.张角55000[5.50%]", game.Text("BossFightViewScript(Clone)/bossFightInfo/fightInfos0"));
+		Assert.Contains("\"张角加入战斗\"", GameFixture.Screen());
 		// its back (OnBack: leave, request 7, behind the back-from-a-fight lock) comes back to the boss
 		// screen, the top of the stand-in's back stack; the revert closes it
 		game.Run("click BossFightViewScript(Clone)/OnRevert");

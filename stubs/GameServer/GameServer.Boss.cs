@@ -2,7 +2,7 @@
 // that answers request 46 (BossFightRequest) and the activity list's boss row (request 45 with the
 // boss's activity id), which opens the boss screen with the boss's menu. The boss's hit points are
 // kept per account; an attack takes the formation's attack (raised by the inspiration) off them and
-// starts a cooldown. The other players in the ranking are a few rows kept here.
+// starts a cooldown; one of the other players (a few rows kept here) attacks beside it.
 using System;
 using System.Collections.Generic;
 using com.think.data.cache.player;
@@ -20,6 +20,9 @@ public partial class GameServer
         public int BossHarm;
         public int BossInspire;
         public DateTime BossCooldownEnd;
+        /// <summary>The other players' harm done, and how many attacks the player made.</summary>
+        public int[] BossOthersHarm = (int[])BossFighterHarms.Clone();
+        public int BossAttacks;
     }
 
     private const byte BossActivity = 2;
@@ -27,9 +30,11 @@ public partial class GameServer
     private const int BossCooldown = 30;
     // Inspiration (BossFightRequest.Type 1 with money, 2 with gold): its price and bonus.
     private const int InspireMoney = 2000, InspireGold = 50, InspireStep = 10;
-    // The other players fighting the boss: their names and harm done.
+    // The other players fighting the boss: their names and harm done; with each of the player's
+    // attacks one of them (in turn) attacks too, for BossOtherHarm.
     private static readonly string[] BossFighters = { "张角", "袁绍", "曹操" };
     private static readonly int[] BossFighterHarms = { 52000, 31000, 18000 };
+    private const int BossOtherHarm = 3000;
 
     // BossFightRequest.Type: 1, 2 inspire; 3 clear the cooldown; 4 attack; 5 the attacker reaches the
     // field; 6 the ranking; 7 leave.
@@ -159,6 +164,23 @@ public partial class GameServer
         Changed(replies, Property.money, account.Player.Money);
         Changed(replies, Property.recruit_money, account.Jade);
         Add(replies, Protocol.ResType_PlayerBossFightResult, result);
+        int other = account.BossAttacks++ % BossFighters.Length;
+        if (account.BossHp > 0)
+        {
+            // the other player's soldiers join the queue, then their harm sends them in
+            PlayerBossFightResponse fighter = new PlayerBossFightResponse();
+            fighter.User_id = 9001 + other;
+            fighter.Signals = BossFighters[other];
+            fighter.Effect = 0;
+            Add(replies, Protocol.ResType_getPlayerBossFight, fighter);
+            PlayerBossFightHarmResponse blow = new PlayerBossFightHarmResponse();
+            blow.User_id = fighter.User_id;
+            blow.Harm = Math.Min(account.BossHp, BossOtherHarm);
+            blow.Hp = BossOtherHarm;
+            account.BossHp -= blow.Harm;
+            account.BossOthersHarm[other] += blow.Harm;
+            Add(replies, Protocol.ResType_PlayerBossFightHarm, blow);
+        }
         Add(replies, Protocol.ResType_BossFight, BossRanking(account));
         if (account.BossHp == 0)
         {
@@ -174,7 +196,7 @@ public partial class GameServer
         List<BossFightRankingResponse> ranking = new List<BossFightRankingResponse>();
         for (int i = 0; i < BossFighters.Length; i++)
         {
-            ranking.Add(BossRank(BossFighters[i], BossFighterHarms[i]));
+            ranking.Add(BossRank(BossFighters[i], account.BossOthersHarm[i]));
         }
         ranking.Add(BossRank(account.Player.UserName, account.BossHarm));
         ranking.Sort((a, b) => b.Harm.CompareTo(a.Harm));
