@@ -335,35 +335,42 @@ public class CountryTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheBattleInAStrongholdLinesUpBothSidesAndTheFallenPlayerRevivesForGold()
+	public void TheBattleInAStrongholdPlaysItsDuelsTillItsKeeperFellsThePlayer()
 	{
 		const string War = "CountryFightWarViewer(Clone)";
 		OpenWarMap();
 		// the enemy's garrison holds stronghold 2: the player walks on to 3, and back into the battle
 		WalkTo(3);
 		WalkTo(2);
-		// the stronghold it stands in burns: a press on it joins the battle
+		// the stronghold it stands in burns: a press on it joins the battle, the two lines face each other
 		game.Run("click " + Map + "/transStronghold/point02");
+		string name = game.Text("MainUI(Clone)/labelPlayerName");
 		Assert.Equal("1、蜀军斥候", game.Text(War + "/FightList1/grid/10000/labelPlayerName"));
-		Assert.Equal("2、蜀军校尉", game.Text(War + "/FightList1/grid/10001/labelPlayerName"));
-		Assert.Equal("蜀军斥候", game.Text(War + "/defenceRoot/敌人100001/labelName"));
-		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(War + "/attackRoot/我方100001/labelName"));
+		Assert.Equal("我方  1  人", game.Text(War + "/FightList0/labelPlayerNum"));
 		Assert.Equal("你前面还有0个人", game.Text(War + "/labelFightTip"));
-		game.Run("click " + War + "/OnBack");
-		Assert.Null(Host.Find(War));
+		Assert.Equal(name, game.Text(War + "/attackRoot/我方100001/labelName"));
+		Assert.Equal("蜀军斥候", game.Text(War + "/defenceRoot/敌人100001/labelName"));
 
-		// the player fell to the second of the garrison: it revives in its camp for gold
+		// the two walk into each other and fight: the scout falls, the player's streak counts him
+		Assert.True(Host.RunUntil(() => Host.Find(War + "/defenceRoot/敌人100001") == null, 10f), GameFixture.Screen());
+		Assert.Equal("连杀1", game.Text(War + "/attackRoot/我方100001/labelKillNum"));
+		Assert.Equal("敌方  0  人", game.Text(War + "/FightList1/labelPlayerNum"));
+
+		// then the stronghold's keeper comes as its boss and fells the player: the revive opens by itself
+		Assert.True(Host.RunUntil(() => Host.Find("CountryFightResurrection(Clone)") != null, 15f), GameFixture.Screen());
+		Assert.Equal("蜀军校尉", game.Text(War + "/defenceRoot/我方100001(Clone)/labelName"));
 		Assert.Equal("蜀军校尉", game.Text("CountryFightResurrection(Clone)/labelKillTip"));
-		// (the other tests of the class may have spent the gold: then the client's own check refuses it)
-		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
-		game.Run("click CountryFightResurrection(Clone)/OnResurrection");
-		if (gold < 10)
+		if (int.Parse(game.Text("MainUI(Clone)/labelGold")) < 10)
 		{
+			// the affairs' test gave all the gold away: the client's own check refuses a revive for gold
+			game.Run("click CountryFightResurrection(Clone)/OnResurrection");
 			Assert.Equal("元宝不足！", game.Text("MoveUpAlphaTip(Clone)/label"));
-			game.Run("click CountryFightResurrection(Clone)/OnBack");
 		}
+		// its back button waits out the countdown, and closes the battle with it (the gold stays for the
+		// affairs' test, whatever the order)
+		game.Run("click CountryFightResurrection(Clone)/OnBack");
 		Assert.Null(Host.Find("CountryFightResurrection(Clone)"));
-		Assert.Equal((gold < 10 ? gold : gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.Null(Host.Find(War));
 		CloseCountry();
 	}
 

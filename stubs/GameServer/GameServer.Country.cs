@@ -67,7 +67,8 @@ public partial class GameServer
     private const short WarCity = 19;
     private const int WarCityHp = 100, WarWinMoney = 5000;
 
-    /// <summary>The enemy's garrison in stronghold WarFront of the attacker's road, fought one by one.</summary>
+    /// <summary>The enemy's garrison in stronghold WarFront of the attacker's road, fought one by one; the
+    /// last is its keeper, who fights as the stronghold's boss once the others are beaten.</summary>
     private const short WarFront = 2, WarReviveTime = 30;
     private const int WarReviveGold = 10;
     private static readonly GeneralResponse[] WarGarrison =
@@ -722,8 +723,9 @@ public partial class GameServer
     }
 
     /// <summary>Request 12, the battle in the player's stronghold: the two lines (ClanFightResponse2.Type 2),
-    /// then a duel with each of the garrison (Type 1) until the player falls; its hit points are its
-    /// formation's, a duel fought through Fight. All beaten, the stronghold is the attacker's.</summary>
+    /// then a duel with each of the garrison (Type 1; the keeper's, the boss's, Type 3) until the player
+    /// falls; its hit points are its formation's, a duel fought through Fight. All beaten, the stronghold
+    /// is the attacker's.</summary>
     private void WarBattle(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (request.TargetPointId != account.WarPoint || account.WarPoint != WarFront || account.WarTaken)
@@ -735,9 +737,9 @@ public partial class GameServer
         inside.TargetPointId = WarFront;
         inside.AttackPlayerList = new List<ClanFightPlayerResponse> { WarPlayer(account.Player.User_id, account.Player.UserName, 1) };
         inside.DefendPlayerList = new List<ClanFightPlayerResponse>();
-        foreach (GeneralResponse g in WarGarrison)
+        for (int i = 0; i < WarGarrison.Length - 1; i++)
         {
-            inside.DefendPlayerList.Add(WarPlayer(g.General_id, g.Name, 2));
+            inside.DefendPlayerList.Add(WarPlayer(WarGarrison[i].General_id, WarGarrison[i].Name, 2));
         }
         ClanFightResponse2 lines = new ClanFightResponse2();
         lines.Type = 2;
@@ -760,8 +762,16 @@ public partial class GameServer
             duel.DefendMaxHp = duel.DefendStartHp = g.AdvProp.MaxHp;
             duel.DefendEndHp = won ? 0 : g.AdvProp.MaxHp;
             ClanFightResponse2 report = new ClanFightResponse2();
-            report.Type = 1;
-            report.FightResponse = duel;
+            if (g == WarGarrison[WarGarrison.Length - 1])
+            {
+                report.Type = 3;
+                report.MonsterFightResponse = duel;
+            }
+            else
+            {
+                report.Type = 1;
+                report.FightResponse = duel;
+            }
             Add(replies, Protocol.ResType_ClanfightResponse2, report);
             if (!won)
             {

@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public static int FrameCount { get { return Time.frameCount; } }
 
-        // One frame: pending Start calls, FixedUpdate, Update, Invoke timers, coroutines, LateUpdate, OnGUI,
+        // One frame: pending Start calls, FixedUpdate, the physics step, Update, Invoke timers, coroutines, LateUpdate, OnGUI,
         // then the pending Destroy calls and a level load asked for during the frame.
         public static void Tick(float deltaSeconds)
         {
@@ -25,6 +25,7 @@ namespace UnityEngine
                 Engine.liveObjects.RemoveAll(g => g.destroyed);
                 Engine.RunStarts();
                 Engine.CallAll("FixedUpdate");
+                Engine.StepPhysics();
                 Engine.CallAll("Update");
                 Engine.RunInvokes();
                 Engine.RunCoroutines();
@@ -230,6 +231,42 @@ namespace UnityEngine
                 if (g.destroyed || !g.IsLive || !g.activeInHierarchy) continue;
                 foreach (Component c in g.components) if (type.IsInstanceOfType(c) && !c.destroyed) yield return c;
             }
+        }
+
+        // ---- physics ----
+
+        static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+
+        // Each live body's forces become velocity as Unity's ForceMode.Force on a mass of 1 over a fixed
+        // step of 0.02 s, and its velocity moves its object. Where the enabled collider of a body's object
+        // comes to overlap another enabled collider, both objects' scripts get OnCollisionEnter, whose
+        // Collision names the other collider; once, until they part.
+        internal static void StepPhysics()
+        {
+            List<Component> bodies = new List<Component>(LiveComponents(typeof(Rigidbody)));
+            if (bodies.Count == 0 && contacts.Count == 0) return;
+            foreach (Rigidbody b in bodies)
+            {
+                b.velocity += b.force * 0.02f;
+                b.force = Vector3.zero;
+                b.transform.position += b.velocity * Time.deltaTime;
+            }
+            List<Component> colliders = new List<Component>(LiveComponents(typeof(Collider)));
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            foreach (Rigidbody b in bodies)
+            {
+                Collider a = b.GetComponent<Collider>();
+                if (a == null || !a.enabled) continue;
+                foreach (Collider c in colliders)
+                {
+                    if (c == a || !c.enabled || now.Contains((c, a)) || !a.bounds.Intersects(c.bounds)) continue;
+                    now.Add((a, c));
+                    if (contacts.Contains((a, c)) || contacts.Contains((c, a))) continue;
+                    Send(a.gameObject, "OnCollisionEnter", new Collision { collider = c }, true, SendMessageOptions.DontRequireReceiver);
+                    Send(c.gameObject, "OnCollisionEnter", new Collision { collider = a }, true, SendMessageOptions.DontRequireReceiver);
+                }
+            }
+            contacts = now;
         }
 
         // ---- Destroy ----

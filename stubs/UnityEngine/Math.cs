@@ -198,6 +198,10 @@ namespace UnityEngine
         public Vector3 extents { get { return e; } set { e = value; } }
         public Vector3 min { get { return c - e; } }
         public Vector3 max { get { return c + e; } }
+        public bool Intersects(Bounds b)
+        {
+            return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
+        }
 
 
         public override string ToString() { return "Center: " + c + ", Extents: " + e; }

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's rendering, physics, animation and audio objects. Nothing is drawn,
-// simulated or played here: each only holds the state the scripts set and read back.
+// Stand-in for the Unity engine's rendering, physics, animation and audio objects. Nothing is drawn
+// or played here: each holds the state the scripts set and read back; bodies and colliders take part
+// in the engine's physics step (Engine.StepPhysics).
 using System;
 using System.Collections.Generic;
 
@@ -80,11 +81,13 @@ namespace UnityEngine
         public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
     }
 
-    // Forces are only summed up; nothing moves.
+    // Moved by the engine's physics step (Engine.StepPhysics): the forces added since the last step
+    // change the velocity, the velocity moves the object. No gravity, drag or contact response.
     public class Rigidbody : Component
     {
         public bool useGravity = true;
-        public Vector3 force;
+        public Vector3 velocity;
+        internal Vector3 force;
         public void AddForce(Vector3 f) { force += f; }
     }
 

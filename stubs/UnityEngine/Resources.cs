@@ -27,6 +27,10 @@
 //   field = ~          a GameObject field that refers to the prefab's top object (a button's receiver), or
 //                      a Component field to its component of the field's type
 //   arr.field = v0 v1  in the children of an array field, a single value field takes its element's value
+//                      (a Vector3 field takes three numbers: "size = 100 100 1")
+//   enabled = false    where no field is so named: the script starts switched off; "active = false": its
+//                      object starts inactive; "localPosition = x y z": the object's place in its parent;
+//                      "tag = Player": its object's tag
 // Other files load as TextAsset; missing art (textures, sounds, materials...) loads as a blank placeholder.
 using System;
 using System.Collections;
@@ -206,6 +210,11 @@ namespace UnityEngine
                     else if (Fillable(ft) && (s == null || s.count != 0 || s.cls != null || s.values != null || s.sub.Count > 0)) f.SetValue(script, Fill(script.gameObject, f.Name, ft, s));
                     else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(script, Activator.CreateInstance(ft));
                 }
+            Spec own;
+            if (specs.TryGetValue("localPosition", out own) && !own.used && own.values != null) script.transform.localPosition = (Vector3)Values(own.values, typeof(Vector3));
+            if (specs.TryGetValue("enabled", out own) && !own.used && own.values != null && script is Behaviour) ((Behaviour)script).enabled = bool.Parse(own.values[2]);
+            if (specs.TryGetValue("active", out own) && !own.used && own.values != null) script.gameObject.SetActive(bool.Parse(own.values[2]));
+            if (specs.TryGetValue("tag", out own) && !own.used && own.values != null) script.gameObject.tag = own.values[2];
             foreach (KeyValuePair<string, Spec> child in specs)
             {
                 Type first = child.Value.used || child.Value.cls == null ? null : TypeFinder.ByName(child.Value.cls[0], typeof(Component));
@@ -248,6 +257,7 @@ namespace UnityEngine
         static object Values(string[] p, Type ft)
         {
             if (ft == typeof(string)) return string.Join(" ", p, 2, p.Length - 2);
+            if (ft == typeof(Vector3)) return new Vector3(float.Parse(p[2], CultureInfo.InvariantCulture), float.Parse(p[3], CultureInfo.InvariantCulture), float.Parse(p[4], CultureInfo.InvariantCulture));
             Type et = ft.IsArray ? ft.GetElementType() : ft;
             Array a = Array.CreateInstance(et, p.Length - 2);
             for (int i = 2; i < p.Length; i++)
