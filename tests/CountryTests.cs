@@ -371,6 +371,11 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click CountryFightResurrection(Clone)/OnBack");
 		Assert.Null(Host.Find("CountryFightResurrection(Clone)"));
 		Assert.Null(Host.Find(War));
+
+		// the fallen player is back in its camp: the map's battle button cannot take it into the battle again
+		game.Run("click " + Map + "/FightMain/functionButtons2");
+		Assert.Equal("该据点没有战斗", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
 		CloseCountry();
 	}
 
