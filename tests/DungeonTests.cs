@@ -214,3 +214,129 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 }
+
+// Job 47 plays the campaign through two regions: a game of its own (its tokens, and the first region
+// left behind, would change what the campaign test above finds).
+[Collection("SocketClient")]
+public class ConquestDungeonTests : IClassFixture<GameFixture>
+{
+	private const string Campaign = "DungeonMapViewScript(Clone)/";
+	private readonly GameFixture game;
+
+	public ConquestDungeonTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	private void WaitFor(string path)
+	{
+		Assert.True(Host.RunUntil(() => Host.Find(path) != null, 10f), path + GameFixture.Screen());
+	}
+
+	/// <summary>Takes the point of the campaign map: its generals' items in turn, each as many times as it
+	/// holds generals (a fight skipped to its result, the dice, or rock-paper-scissors and the fight a loss leads to).</summary>
+	private void TakePoint(string point, params int[] items)
+	{
+		point = Campaign + "pointList/grid/PointItemScript(Clone)" + point;
+		game.Run("click " + point + "/OnFight");
+		WaitFor(Campaign + "fGenerals/GItems" + items[0] + "/LabelDungeonState");
+		foreach (int item in items)
+		{
+			// an item whose progress bar has just moved takes no click for three seconds: the player clicks again
+			for (int tries = 0; tries < 3 && Host.Find("FightQueueScript(Clone)") == null && Host.Find("FightEventViewScript(Clone)") == null
+				&& Host.Find("FightEventMoraViewScript(Clone)") == null; tries++)
+			{
+				game.Run("click " + Campaign + "fGenerals/GItems" + item + "/OnFight");
+				Host.RunUntil(() => Host.Find("FightQueueScript(Clone)") != null || Host.Find("FightEventViewScript(Clone)") != null
+					|| Host.Find("FightEventMoraViewScript(Clone)") != null, 2f);
+			}
+			if (Host.Find("FightEventViewScript(Clone)") != null)
+			{
+				game.Run("click FightEventViewScript(Clone)/OnStartDiceEvent");
+			}
+			else if (Host.Find("FightEventMoraViewScript(Clone)") != null)
+			{
+				game.Run("click FightEventMoraViewScript(Clone)/more1");
+				Assert.True(Host.RunUntil(() => Host.Find("FightQueueScript(Clone)") != null || Host.Find("FightEventMoraViewScript(Clone)/MoveUpAlphaTip(Clone)/label") != null, 30f), GameFixture.Screen());
+			}
+			if (Host.Find("FightQueueScript(Clone)") != null)
+			{
+				game.Run("click FightQueueScript(Clone)/OnResult");
+				WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+				game.Run("click FightResultOperationScript(Clone)/OnBack");
+			}
+			Assert.True(Host.RunUntil(() => Host.Find("FightEventViewScript(Clone)") == null && Host.Find("FightEventMoraViewScript(Clone)") == null, 10f), GameFixture.Screen());
+		}
+		Assert.True(Host.RunUntil(() => game.Text(point + "/labelPointInfo") == "已攻克", 5f), GameFixture.Screen());
+	}
+
+	[Fact]
+	public void TakingTwoRegionsOpensTheFirstTakensGoodsToCollectUntilTheTokensRunOut()
+	{
+		// the first region's three points: the player moves on to the second region
+		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
+		WaitFor(Campaign + "pointList/grid/PointItemScript(Clone)#3/labelPointName");
+		TakePoint("#1", 0, 1, 2, 2);
+		TakePoint("#2", 0, 1, 2);
+		TakePoint("#3", 0, 1, 2);
+
+		// the second region, through its stronghold's preview, open to the player now; its point taken, he moves on again
+		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/conquerMaps1", "click NewConquerMapViewScript(Clone)/buttonEvent");
+		WaitFor(Campaign + "pointList/grid/PointItemScript(Clone)/labelPointName");
+		Assert.Equal("汜水", game.Text(Campaign + "pointList/grid/PointItemScript(Clone)/labelPointName"));
+		TakePoint("", 0, 1, 2);
+		int tokens = int.Parse(game.Text(Campaign + "labelJunLing").Split('/')[0]);
+
+		// the conquest map opened again: the second region is the player's, its day's yield first, then its goods (request 50)
+		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack", "click MainViewScript(Clone)/OnWord");
+		// (its light plays the taking of the region first)
+		Assert.True(Host.RunUntil(() => Host.Find("ConquerMapViewScript(Clone)/conquerMaps1/flag/spriteCollectionFlag") != null
+			&& Host.Find("ConquerMapViewScript(Clone)/conquerMaps1").GetComponent<ConquerMapItem>().SetLockState == LockState.UnLock, 10f), GameFixture.Screen());
+		int money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click ConquerMapViewScript(Clone)/conquerMaps1");
+		Assert.Equal((money + 500).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click ConquerMapViewScript(Clone)/conquerMaps1");
+		const string View = "MaterialCollectionViewScript(Clone)/";
+		WaitFor(View + "table/MaterialCollectionItemScript(Clone)#2/labelName");
+		Assert.Equal("豫州的特产，每次征收消耗军令1", game.Text(View + "labelCollectionInfo"));
+		Assert.Equal("丝绸", game.Text(View + "table/MaterialCollectionItemScript(Clone)#1/labelName"));
+		Assert.Equal("茶叶", game.Text(View + "table/MaterialCollectionItemScript(Clone)#2/labelName"));
+		Assert.Equal(tokens + "/20", game.Text(View + "labelToken"));
+
+		// a collection: a token for the goods' money, its store shown on the collection's screen
+		money = int.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + View + "table/MaterialCollectionItemScript(Clone)#1/OnSend");
+		const string Detail = "MaterialDetailViewScript(Clone)/";
+		WaitFor(Detail + "labelName");
+		Assert.Equal("丝绸库存1[ff0000]", game.Text(Detail + "labelName"));
+		Assert.Equal((tokens - 1).ToString(), game.Text(Detail + "labelToken"));
+		Assert.Equal((money + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.True(Host.RunUntil(() => game.Text(Detail + "aniItemInfo1/labelInfo") == "铜钱+100", 10f), GameFixture.Screen());
+
+		// once more from the collection's screen: the goods, then their money
+		game.Run("click " + Detail + "buttonMaterial");
+		Assert.True(Host.RunUntil(() => game.Text(Detail + "aniItemInfo0/labelInfo") == "丝绸", 10f), GameFixture.Screen());
+		Assert.Equal("丝绸库存2[ff0000]", game.Text(Detail + "labelName"));
+		Assert.True(Host.RunUntil(() => game.Text(Detail + "aniItemInfo1/labelInfo") == "铜钱+100", 10f), GameFixture.Screen());
+
+		// ten more: as many as the tokens left, then the button says they ran out
+		game.Run("click " + Detail + "buttonMaterial10");
+		Assert.True(Host.RunUntil(() => game.Text(Detail + "labelToken") == "0", 10f), GameFixture.Screen());
+		Assert.True(Host.RunUntil(() => game.Text("MainUI(Clone)/labelMoney") == (money + 100 * tokens).ToString(), 5f), GameFixture.Screen());
+		Assert.True(Host.RunUntil(() => game.Text(Detail + "labelName") == "丝绸库存" + tokens + "[ff0000]", 5f), GameFixture.Screen());
+		Assert.Equal("军令不足", game.Text(Detail + "buttonMaterial/labelButtonName"));
+
+		// back on the goods, no token left: the client's own tip; a token bought for gold (request 54)
+		game.Run("click " + Detail + "OnBack");
+		Assert.Equal("0/20", game.Text(View + "labelToken"));
+		game.Run("click " + View + "table/MaterialCollectionItemScript(Clone)#2/OnSend");
+		Assert.Equal("军令数量不足", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(Host.Find(Detail + "labelName"));
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + View + "OnBuyToken");
+		Assert.Equal("1/20", game.Text(View + "labelToken"));
+		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + View + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
+	}
+}

@@ -85,6 +85,12 @@ public partial class GameServer
             case 33:
                 AnswerTeamBattle((GVE_FightCreateRequest)request, account, replies);
                 break;
+            case 50:
+                AnswerMaterials((WordMapRequest)request, account, replies);
+                break;
+            case 54:
+                BuyTokens((BuyRequest)request, account, replies);
+                break;
         }
     }
 
@@ -413,7 +419,8 @@ public partial class GameServer
     // request 32's answers go to the new map (60220, DungeonMapViewScript, opened from the conquest
     // map's current region); the old map (50104) and stage (80037) get none. A region's points
     // (DungeonMapID = region * 100 + n) are taken in order, each by beating its generals in
-    // order; a fight costs a token and gives money.
+    // order; a fight costs a token and gives money. Taking a point of the player's region moves the
+    // conquest map on (map_persent); the last one moves the player to the next region (map_id).
 
     private partial class Account
     {
@@ -422,46 +429,58 @@ public partial class GameServer
     }
 
     private const int CampaignRegion = 1;
-    private static readonly string[] campaignPoints = { "陈留", "濮阳", "鄄城" };
+    private static readonly int[] campaignMapIds = { 101, 102, 103, 201 };
+    private static readonly string[] campaignPoints = { "陈留", "濮阳", "鄄城", "汜水" };
     private static readonly GeneralResponse[][] campaignGenerals =
     {
         new[] { Enemy(7101, "黄巾兵", 4, 1, 150, 60, 10), Enemy(7102, "黄巾头目", 4, 1, 200, 70, 20), Enemy(7103, "黄巾力士", 4, 1, 200, 80, 20), Enemy(7104, "何仪", 4, 2, 300, 90, 30) },
         new[] { Enemy(7201, "黄巾兵", 4, 2, 250, 80, 20), Enemy(7202, "黄巾力士", 4, 2, 300, 90, 30), Enemy(7203, "黄邵", 4, 3, 400, 110, 40) },
-        new[] { Enemy(7301, "青州兵", 4, 3, 400, 110, 40), Enemy(7302, "青州骑", 4, 3, 500, 130, 50), Enemy(7303, "管亥", 4, 4, 2500, 300, 120) },
+        new[] { Enemy(7301, "青州兵", 4, 3, 400, 110, 40), Enemy(7302, "青州骑", 4, 3, 500, 130, 50), Enemy(7303, "管亥", 4, 4, 700, 140, 50) },
+        new[] { Enemy(7401, "胡轸", 4, 4, 500, 120, 40), Enemy(7402, "李肃", 4, 4, 500, 120, 40), Enemy(7403, "华雄", 4, 5, 700, 140, 50) },
     };
 
     /// <summary>The generals' events, as json pointEvent's pointType has them (0 a fight).</summary>
-    private static readonly int[][] campaignEvents = { new[] { 0, 1, 0, 0 }, new[] { 2, 0, 0 }, new[] { 0, 0, 0 } };
+    private static readonly int[][] campaignEvents = { new[] { 0, 1, 0, 0 }, new[] { 2, 0, 0 }, new[] { 0, 0, 0 }, new[] { 0, 0, 0 } };
 
     private void AnswerCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
-        int point = request.DungeonMapID - CampaignRegion * 100 - 1;
+        int point = Array.IndexOf(campaignMapIds, request.DungeonMapID);
         switch (request.Type)
         {
             case 0:
-                // 0: the player's region (the main city's campaign buttons)
-                if ((request.DungeonId == 0 ? account.Player.Map_id : request.DungeonId) != CampaignRegion)
+                // 0: the player's region (the main city's campaign buttons); a region of the player's
+                // (up to his map id) that has points
+                int region = request.DungeonId == 0 ? account.Player.Map_id : request.DungeonId;
+                if (region > account.Player.Map_id || !Array.Exists(campaignMapIds, id => id / 100 == region))
                 {
                     Warn(replies, "此地区尚未开放");
                     return;
                 }
                 DungeonMapResponse map = new DungeonMapResponse();
-                map.CurrentDungeonId = CampaignRegion;
-                map.CurrentDungeoNname = "兖州";
-                map.DungeonImageID = CampaignRegion;
+                map.CurrentDungeonId = region;
+                map.CurrentDungeoNname = Param.countyIntroduceName[region - 1];
+                map.DungeonImageID = region;
                 map.DungeonModelResponseList = new List<DungeonModelResponse>();
                 for (int i = 0; i < campaignPoints.Length; i++)
                 {
-                    map.DungeonModelResponseList.Add(CampaignPoint(account, i));
+                    if (campaignMapIds[i] / 100 == region)
+                    {
+                        map.DungeonModelResponseList.Add(CampaignPoint(account, i));
+                    }
+                }
+                if (region != CampaignRegion)
+                {
+                    Add(replies, Protocol.ResType_DungeonModelList, map);
+                    break;
                 }
                 // beside the points, the team battle (job 48), a type-1 dungeon open to all; marked taken,
                 // so that the map does not pick it as the point to fight on entering
                 DungeonModelResponse team = new DungeonModelResponse();
                 team.DungeonId = CampaignRegion;
-                team.DungeonMapID = CampaignRegion * 100 + campaignPoints.Length + 1;
+                team.DungeonMapID = CampaignRegion * 100 + map.DungeonModelResponseList.Count + 1;
                 team.DungeonMapName = "黄巾余党";
                 team.DungeonType = 1;
-                team.ImageID = campaignPoints.Length + 1;
+                team.ImageID = map.DungeonModelResponseList.Count + 1;
                 team.IsCanFight = true;
                 team.IsCapture = true;
                 team.StateDesc = "可挑战";
@@ -516,10 +535,11 @@ public partial class GameServer
                 if (fight.IsSucc && current == campaignGenerals[point].Length - 1)
                 {
                     Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point));
-                    if (point + 1 < campaignPoints.Length)
+                    if (point + 1 < campaignPoints.Length && campaignMapIds[point + 1] / 100 == campaignMapIds[point] / 100)
                     {
                         Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point + 1));
                     }
+                    Conquer(account, replies, campaignMapIds[point] / 100);
                 }
                 break;
             case 9:
@@ -581,6 +601,34 @@ public partial class GameServer
         Add(replies, Protocol.ResType_DungeonFight, swept);
     }
 
+    /// <summary>The conquest map's progress in the player's region: the share of its points taken
+    /// (map_persent); all taken, the player moves on to the next region (map_id, from 0 percent).</summary>
+    private static void Conquer(Account account, List<KeyValuePair<byte, TBase>> replies, int region)
+    {
+        PlayerResponse p = account.Player;
+        if (region != p.Map_id)
+        {
+            return;
+        }
+        int all = 0, taken = 0;
+        for (int i = 0; i < campaignMapIds.Length; i++)
+        {
+            if (campaignMapIds[i] / 100 == region)
+            {
+                all++;
+                taken += account.CampaignBeaten.Contains(Last(i).General_id) ? 1 : 0;
+            }
+        }
+        p.Map_persent = 100 * taken / all;
+        if (taken == all)
+        {
+            p.Map_id++;
+            p.Map_persent = 0;
+            Changed(replies, Property.map_id, p.Map_id);
+        }
+        Changed(replies, Property.map_persent, p.Map_persent);
+    }
+
     /// <summary>The point's last general, who takes it.</summary>
     private static GeneralResponse Last(int point)
     {
@@ -591,8 +639,8 @@ public partial class GameServer
     private static DungeonModelResponse CampaignPoint(Account account, int point)
     {
         DungeonModelResponse m = new DungeonModelResponse();
-        m.DungeonId = CampaignRegion;
-        m.DungeonMapID = CampaignRegion * 100 + point + 1;
+        m.DungeonId = campaignMapIds[point] / 100;
+        m.DungeonMapID = campaignMapIds[point];
         m.DungeonMapName = campaignPoints[point];
         m.DungeonType = 0;
         m.ImageID = point + 1;
@@ -607,7 +655,7 @@ public partial class GameServer
     private static DungeonGeneralListResponse CampaignGenerals(Account account, int point)
     {
         DungeonGeneralListResponse list = new DungeonGeneralListResponse();
-        list.DungeonMapID = CampaignRegion * 100 + point + 1;
+        list.DungeonMapID = campaignMapIds[point];
         list.DungeonName = campaignPoints[point];
         list.DungeonGeneralResponseList = new List<DungeonGeneralResponse>();
         bool before = true;
@@ -634,6 +682,95 @@ public partial class GameServer
             list.DungeonGeneralResponseList.Add(dg);
         }
         return list;
+    }
+
+    // Job 47: a region's goods (the conquest map's regions the player has taken, but the first):
+    // each collection costs a token and brings the goods' money; the store of each goods grows.
+
+    private partial class Account
+    {
+        /// <summary>The goods collected, by item id.</summary>
+        public Dictionary<int, int> Goods = new Dictionary<int, int>();
+    }
+
+    private static readonly int[] goodsIds = { 4001, 4002 };
+    private static readonly int[] goodsRegions = { 2, 2 };
+    private static readonly string[] goodsNames = { "丝绸", "茶叶" };
+    private static readonly byte[] goodsTraits = { 2, 1 };
+    private static readonly int[] goodsMoney = { 100, 60 };
+    private const int TokenGold = 10;
+
+    private void AnswerMaterials(WordMapRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (request.Map_id <= CampaignRegion || request.Map_id >= account.Player.Map_id)
+        {
+            Warn(replies, "尚未占领该地区");
+            return;
+        }
+        if (request.Type == 1)
+        {
+            MapItemsListResponse list = new MapItemsListResponse();
+            list.Image = request.Map_id;
+            list.Influence_info = Param.countyIntroduceName[request.Map_id - 1] + "的特产，每次征收消耗军令1";
+            list.ListItems = new List<MapItemsResponse>();
+            for (int i = 0; i < goodsIds.Length; i++)
+            {
+                if (goodsRegions[i] == request.Map_id)
+                {
+                    MapItemsResponse goods = new MapItemsResponse();
+                    goods.ItemID = goodsIds[i];
+                    goods.Image = goodsIds[i];
+                    goods.Name = goodsNames[i];
+                    goods.Trait = goodsTraits[i];
+                    list.ListItems.Add(goods);
+                }
+            }
+            Add(replies, Protocol.ResType_MapItemList, list);
+            return;
+        }
+        int at = Array.IndexOf(goodsIds, request.ItemID);
+        if (request.Type != 2 || at < 0 || goodsRegions[at] != request.Map_id)
+        {
+            Warn(replies, "该地区没有此特产");
+            return;
+        }
+        PlayerResponse p = account.Player;
+        if (p.Token <= 0)
+        {
+            Warn(replies, "军令不足，无法征收");
+            return;
+        }
+        p.Token--;
+        Changed(replies, Property.token, p.Token);
+        int stored;
+        account.Goods.TryGetValue(request.ItemID, out stored);
+        account.Goods[request.ItemID] = ++stored;
+        p.Money += goodsMoney[at];
+        Changed(replies, Property.money, p.Money);
+        PlayerMapItemsResponse collected = new PlayerMapItemsResponse();
+        collected.Map_id = request.Map_id;
+        collected.Item_id = request.ItemID;
+        collected.Item = goodsNames[at] + "库存" + stored;
+        collected.ListResource = new List<string> { "铜钱+" + goodsMoney[at] };
+        Add(replies, Protocol.ResType_PlayerMapItems, collected);
+    }
+
+    /// <summary>Tokens bought for gold (type 0; the client asks for none in particular: one), up to the cap.</summary>
+    private void BuyTokens(BuyRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PlayerResponse p = account.Player;
+        int number = Math.Max(1, request.Number);
+        if (request.BuyType != 0 || p.Token + number > p.PlayerAttribute.MaxTokenNum)
+        {
+            Warn(replies, "军令已满，无需购买");
+            return;
+        }
+        if (!Pay(account, replies, TokenGold * number, 0))
+        {
+            return;
+        }
+        p.Token += number;
+        Changed(replies, Property.token, p.Token);
     }
 
     // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
