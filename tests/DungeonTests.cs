@@ -336,7 +336,12 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 		game.Run("click " + View + "OnBuyToken");
 		Assert.Equal("1/20", game.Text(View + "labelToken"));
 		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
-		game.Run("click " + View + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+
+		// the goods' screen leads to the region's campaign map
+		game.Run("click " + View + "buttonDungeon");
+		Assert.True(Host.RunUntil(() => game.Text(Campaign + "pointList/grid/PointItemScript(Clone)/labelPointInfo") == "已攻克", 10f), GameFixture.Screen());
+		Assert.Null(Host.Find(View + "labelToken"));
+		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 }
