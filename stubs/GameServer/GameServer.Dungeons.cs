@@ -295,13 +295,10 @@ public partial class GameServer
                     return;
                 }
                 PlayerResponse p = account.Player;
-                if (p.Token <= 0)
+                if (!PayToken(account, replies, "军令不足，无法进入战斗"))
                 {
-                    Warn(replies, "军令不足，无法进入战斗");
                     return;
                 }
-                p.Token--;
-                Changed(replies, Property.token, p.Token);
                 GeneralResponse boss = heroBosses[index];
                 PlayerFightResponse fight = Fight(account, boss.Name, new List<GeneralResponse> { boss });
                 fight.General_id = boss.General_id;
@@ -510,13 +507,10 @@ public partial class GameServer
                     return;
                 }
                 PlayerResponse p = account.Player;
-                if (p.Token <= 0)
+                if (!PayToken(account, replies, "军令不足，无法进入战斗"))
                 {
-                    Warn(replies, "军令不足，无法进入战斗");
                     return;
                 }
-                p.Token--;
-                Changed(replies, Property.token, p.Token);
                 GeneralResponse enemy = campaignGenerals[point][index];
                 PlayerFightResponse fight = Fight(account, enemy.Name, new List<GeneralResponse> { enemy });
                 fight.General_id = enemy.General_id;
@@ -583,13 +577,10 @@ public partial class GameServer
             return;
         }
         PlayerResponse p = account.Player;
-        if (p.Token <= 0)
+        if (!PayToken(account, replies, "军令不足，无法扫荡"))
         {
-            Warn(replies, "军令不足，无法扫荡");
             return;
         }
-        p.Token--;
-        Changed(replies, Property.token, p.Token);
         GeneralResponse enemy = Last(point);
         DungeonFightResponse swept = new DungeonFightResponse();
         swept.Id = enemy.General_id;
@@ -735,13 +726,10 @@ public partial class GameServer
             return;
         }
         PlayerResponse p = account.Player;
-        if (p.Token <= 0)
+        if (!PayToken(account, replies, "军令不足，无法征收"))
         {
-            Warn(replies, "军令不足，无法征收");
             return;
         }
-        p.Token--;
-        Changed(replies, Property.token, p.Token);
         int stored;
         account.Goods.TryGetValue(request.ItemID, out stored);
         account.Goods[request.ItemID] = ++stored;
@@ -753,6 +741,19 @@ public partial class GameServer
         collected.Item = goodsNames[at] + "库存" + stored;
         collected.ListResource = new List<string> { "铜钱+" + goodsMoney[at] };
         Add(replies, Protocol.ResType_PlayerMapItems, collected);
+    }
+
+    /// <summary>Takes one of the player's tokens, or warns with the text when he has none.</summary>
+    private static bool PayToken(Account account, List<KeyValuePair<byte, TBase>> replies, string warning)
+    {
+        if (account.Player.Token <= 0)
+        {
+            Warn(replies, warning);
+            return false;
+        }
+        account.Player.Token--;
+        Changed(replies, Property.token, account.Player.Token);
+        return true;
     }
 
     /// <summary>Tokens bought for gold (type 0; the client asks for none in particular: one), up to the cap.</summary>
