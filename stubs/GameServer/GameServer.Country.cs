@@ -642,6 +642,9 @@ public partial class GameServer
             Add(replies, Protocol.ResType_ClanfightResponse, WarMove(account, Seat((short)road[0], false), Seat(account.WarPoint, true), WarRoadTime));
             if (account.WarPoint == WarFront && !account.WarTaken)
             {
+                // the player's own stronghold first (the client applies moves a few frames late), so
+                // that the battle shown is known as the one it stands in
+                Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, WarSelf(account, 0));
                 Add(replies, Protocol.ResType_ClanfightPoint, WarStronghold(account, WarFront));
             }
             if (account.WarPoint == WarCity)
