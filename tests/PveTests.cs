@@ -227,9 +227,8 @@ public class PveTests : IClassFixture<GameFixture>
 		// 张角's soldiers came in beside the player's: his 3000 more harm leads the ranking
 		Assert.Equal("1.张角55000[5.50%]", game.Text("BossFightViewScript(Clone)/bossFightInfo/fightInfos0"));
 		Assert.Contains("\"张角加入战斗\"", GameFixture.Screen());
-		// its back (OnBack: leave, request 7, behind the back-from-a-fight lock) comes back to the boss
-		// screen, the top of the stand-in's back stack; the revert closes it
-		game.Run("click BossFightViewScript(Clone)/OnRevert");
-		Assert.True(Host.RunUntil(() => Host.Find("BossFightViewScript(Clone)") == null, 10f), GameFixture.Screen());
+		// its back leaves (request 7) behind the back-from-a-fight lock, which closes it and itself
+		game.Run("click BossFightViewScript(Clone)/OnBack");
+		Assert.True(Host.RunUntil(() => Host.Find("BossFightViewScript(Clone)") == null && Host.Find("LoadingViewScript(Clone)") == null, 10f), GameFixture.Screen());
 	}
 }

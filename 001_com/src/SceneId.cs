@@ -10,7 +10,7 @@ public static class SceneId
     public const int BattleCrossFightTableView = 60912;
     public const int BattleCrossRecordSelf = 80003;
     public const int BloodyBattleFightView = 50112;
-    public const int BossFightViewer = 80004;
+    public const int BossFightViewer = 60032; // among the fights that LoadingBackViewer closes, where its back goes
     public const int Build2View = 60002;
     public const int CollectSoliderViewer = 80005;
     public const int CollectionViewer = 80006;
