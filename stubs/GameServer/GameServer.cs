@@ -55,6 +55,23 @@ public partial class GameServer
     {
         LoginPort = Listen(loginPort, "login");
         GamePort = Listen(gamePort, "game");
+        Veteran();
+    }
+
+    /// <summary>The stand-in's own account (veteran, password secret): one role on the first server,
+    /// past the opening guide (its three steps done) and at level 30, as a role
+    /// long played on a live server is.</summary>
+    private void Veteran()
+    {
+        Account veteran = new Account();
+        veteran.Id = accounts.Count + 1;
+        veteran.Name = "veteran";
+        veteran.Password = "secret";
+        accounts[veteran.Name] = veteran;
+        CreatePlayer(veteran, 1, "老将", 1, 0);
+        veteran.GuideStep = 3;
+        veteran.Player.PlayerLevel = 30;
+        veteran.Player.ExpNextLevel = 100 * 30;
     }
 
     public static void Main(string[] args)
