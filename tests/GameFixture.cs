@@ -23,20 +23,37 @@ public class GameFixture : IDisposable
 		"click GuideComponentView(Clone)/OnNext",
 		"click BuildInfoViewScript(Clone)/OnBack" };
 
-	public GameFixture()
+	public GameFixture() : this(false)
+	{
+	}
+
+	protected GameFixture(bool veteran)
 	{
 		NewProcess();
 		Server = new GameServer(0, 0);
 		Host.Setup("127.0.0.1", Server.LoginPort, Directory.CreateTempSubdirectory("game-test-").FullName);
 		Application.LoadLevel("Splash");
 		Assert.True(Host.RunUntil(() => Host.Find("FastGameScript(Clone)") != null, 15f), Screen());
-		Run("click FastGameScript(Clone)/OnToRegristration",
-			"input RegristrationScript(Clone)/inputUserName player" + Guid.NewGuid().ToString("N").Substring(0, 8),
-			"input RegristrationScript(Clone)/inputPassWord secret",
-			"click RegristrationScript(Clone)/OnRegistration",
-			"click ServerScript(Clone)/OnToGame",
-			"click CreatePlayerViewScript(Clone)/OnCreatePlayer");
-		Run(GuideLines);
+		if (veteran)
+		{
+			Run("click FastGameScript(Clone)/OnToLogin",
+				"input StartGameScript(Clone)/inputUserName veteran",
+				"input StartGameScript(Clone)/inputPassWord secret",
+				"click StartGameScript(Clone)/OnLogin",
+				"click ServerScript(Clone)/OnToGame",
+				"click PlayerListView(Clone)/grid/PlayerListItem(Clone)",
+				"click PlayerListView(Clone)/OnBeginGame");
+		}
+		else
+		{
+			Run("click FastGameScript(Clone)/OnToRegristration",
+				"input RegristrationScript(Clone)/inputUserName player" + Guid.NewGuid().ToString("N").Substring(0, 8),
+				"input RegristrationScript(Clone)/inputPassWord secret",
+				"click RegristrationScript(Clone)/OnRegistration",
+				"click ServerScript(Clone)/OnToGame",
+				"click CreatePlayerViewScript(Clone)/OnCreatePlayer");
+			Run(GuideLines);
+		}
 		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), Screen());
 		Host.Settle();
 	}
@@ -117,5 +134,14 @@ public class GameFixture : IDisposable
 		{
 			UnityEngine.Object.DestroyImmediate(root);
 		}
+	}
+}
+
+// The game started once for a test class with the server stand-in's own level-30 role (veteran), logged
+// in and picked from the role list as the README says, in the main city.
+public class VeteranFixture : GameFixture
+{
+	public VeteranFixture() : base(true)
+	{
 	}
 }
