@@ -103,8 +103,20 @@ public class ItemsTests : IClassFixture<GameFixture>
 	{
 		game.Run("click MainUI(Clone)/bottomButtons0");
 		Wear(20001);
+		string[] held = new string[8];
+		for (int i = 0; i < 8; i++)
+		{
+			held[i] = Sprite(Bag + "pack-00" + i + "/PackageItemDataViewScript(Clone)/icon");
+		}
+		Assert.Contains("30002", held);
 		game.Run("click PackageViewScript(Clone)/OnShop", "click ShopViewScript(Clone)/OnPackage");
 		string view = "NewPackageViewer(Clone)/";
+		// the bag's button opens its panel on the items the bag holds
+		game.Run("click " + view + "buttonPackage");
+		for (int i = 0; i < 8; i++)
+		{
+			Assert.Equal(held[i], Sprite(view + "packageBag/gridPackage/pack-" + i + "/PackageItemDataViewScript(Clone)/icon"));
+		}
 		string generals = view + "ComponentParents1/GeneralsListScript(Clone)/grid/";
 		// the general wearing the sword (picked again where another test picked another)
 		game.Run("click " + generals + "GeneralListItem-0");
