@@ -220,8 +220,12 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.NotNull(Host.Find("KaiGuangChengGongViewer(Clone)"));
 		Assert.Equal("物攻+2(20)", game.Text(info + "goXiLian/labelItems0"));
 		Assert.True(Host.RunUntil(() => Host.Find("KaiGuangChengGongViewer(Clone)") == null, 5f), GameFixture.Screen());
+		// a wash costs a stone: none yet, the server's warning
+		Assert.Equal("本次洗练花费1个洗练石", game.Text(info + "goXiLian/labelCostTip"));
 		game.Run("click " + info + "OnXiLian");
-		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
+		Assert.Equal("洗练石不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		Assert.Equal("物攻+2(20)", game.Text(info + "goXiLian/labelItems0"));
 
 		// the batch wash asks for VIP5 (bought by recharge, which stays unpaid): the client's tip;
 		// the wash stones' shop: 100 cost more gold than is left, 10 are bought
@@ -232,9 +236,16 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("元宝不足", game.Dialog());
 		gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
 		Assert.Equal("购买10个", game.Text("EasyGoodsBuyViewer(Clone)/labelBuyNum1"));
-		game.Run("click MessageViewScript(Clone)/OnBack", "click EasyGoodsBuyViewer(Clone)/buttonBuyList1", "click EasyGoodsBuyViewer(Clone)/OnBack");
-		Assert.Equal((gold - 10).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click MessageViewScript(Clone)/OnBack", "click EasyGoodsBuyViewer(Clone)/buttonBuyList0", "click EasyGoodsBuyViewer(Clone)/OnBack");
+		Assert.Equal((gold - 1).ToString(), game.Text("MainUI(Clone)/labelGold"));
 		Assert.Null(Host.Find("EasyGoodsBuyViewer(Clone)"));
+		// the one stone bought pays for one wash, not for a second
+		game.Run("click " + info + "OnXiLian");
+		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
+		game.Run("click " + info + "OnXiLian");
+		Assert.Equal("洗练石不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
 
 		// the armour: the client's own check of the player's level keeps it locked
 		game.Run("click ProductionViewScript(Clone)/equipUpdate/grid/item1");

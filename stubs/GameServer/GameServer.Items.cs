@@ -351,7 +351,7 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: the wash's settings; 1: an equipment opened for washing (its gold), with one
-    /// trough of attack; 2: a wash, the troughs not locked gain 2 up to their reference; 4, 5, 8: the
+    /// trough of attack; 2: a wash for a stone, the troughs not locked gain 2 up to their reference; 4, 5, 8: the
     /// batch wash of an opened one, 6, 7: the wash stones' shop.</summary>
     private void Wash(EquipmentWashRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
@@ -403,6 +403,13 @@ public partial class GameServer
         }
         else
         {
+            if (account.WashStones == 0)
+            {
+                Warn(replies, "洗练石不足");
+                return;
+            }
+            account.WashStones--;
+            Changed(replies, Property.wash_stone_num, account.WashStones);
             foreach (EquipWashTroughResponse trough in wash.EquipWashTroughResponseList)
             {
                 if (request.LockTrough == null || !request.LockTrough.Contains(trough.Index))
