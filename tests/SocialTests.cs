@@ -185,3 +185,32 @@ public class SocialTests : IClassFixture<GameFixture>
 		game.Run("click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
 	}
 }
+
+// Chat with the server stand-in's own level-30 role (veteran), logged in through the role list:
+// past the client's level check for speaking.
+[Collection("SocketClient")]
+public class VeteranSocialTests : IClassFixture<VeteranFixture>
+{
+	private readonly VeteranFixture game;
+
+	public VeteranSocialTests(VeteranFixture game)
+	{
+		this.game = game;
+	}
+
+	[Fact]
+	public void ALineSentComesBackOnItsChannelAndInTheChatLine()
+	{
+		game.Run("click MainUI(Clone)/OnChat", "click FrameWorkViewScript(Clone)/navipanes2");
+		game.Run("input ChatView(Clone)/input 大家好", "click ChatView(Clone)/OnSubmit");
+		Assert.Equal("老将：大家好", game.Text("ChatView(Clone)/table/ChatItem9997/labelContent"));
+		Assert.Equal("", game.Text("ChatView(Clone)/input"));
+		Assert.True(Host.RunUntil(() => game.Text("MainUI(Clone)/labelChat") == "老将：大家好", 10f), GameFixture.Screen());
+		// an empty line: the script sends nothing
+		game.Run("click ChatView(Clone)/OnSubmit");
+		Assert.Null(Host.Find("ChatView(Clone)/table/ChatItem9996"));
+		Assert.Null(game.Dialog());
+		game.Run("click ChatView(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ChatView(Clone)"));
+	}
+}
