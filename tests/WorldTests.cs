@@ -29,6 +29,9 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("NewConquerMapViewScript(Clone)/buttonEvent"));
 		game.Run("click NewConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("NewConquerMapViewScript(Clone)"));
+		// the fourth is locked with no stronghold: its introduction is the client's own refusal below level 10
+		game.Run("click " + Map + "conquerMaps3");
+		Assert.Null(Host.Find("CountyIntroduceViewScript(Clone)"));
 		game.Run("click " + Map + "OnBack");
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
@@ -185,5 +188,32 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.NotNull(Host.Find("ConquerMapViewScript(Clone)"));
 		game.Run("click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("GuoKuViewer(Clone)"));
+	}
+}
+
+// The world's jobs that ask for a higher level than a new player's, with the server stand-in's own
+// level-30 role (veteran), logged in through the role list.
+[Collection("SocketClient")]
+public class VeteranWorldTests : IClassFixture<VeteranFixture>
+{
+	private readonly VeteranFixture game;
+
+	public VeteranWorldTests(VeteranFixture game)
+	{
+		this.game = game;
+	}
+
+	[Fact]
+	public void ALockedRegionWithNoStrongholdShowsItsIntroduction()
+	{
+		// the fourth region is locked and has no stronghold: above level 9 its introduction (request 65 type 2)
+		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps3");
+		Assert.Equal("徐州", game.Text("CountyIntroduceViewScript(Clone)/labelTitleName"));
+		Assert.Equal("曹操", game.Text("CountyIntroduceViewScript(Clone)/labelBossName"));
+		Assert.Equal("铜钱+500", game.Text("CountyIntroduceViewScript(Clone)/labelReward0"));
+		game.Run("click CountyIntroduceViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("CountyIntroduceViewScript(Clone)"));
+		game.Run("click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 }
