@@ -173,9 +173,10 @@ public class WorldTests : IClassFixture<GameFixture>
 		game.Run("click FightQueueScript(Clone)/OnResult");
 		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightVictory/labelItem0") == "600", 10f), GameFixture.Screen());
 		game.Run("click FightResultOperationScript(Clone)/OnBack");
-		// the next raid waits: the client's own message; once it has passed, a refresh brings other players
-		game.Run("click PlunderViewer(Clone)/OnFresh");
+		// a raid during the wait is refused; once it has passed, a refresh brings other players
+		game.Run("click PlunderViewer(Clone)/players0/OnPlunder");
 		Assert.Equal("攻击时间未到", game.Dialog());
+		Assert.Null(Host.Find("FightQueueScript(Clone)"));
 		game.Run("click MessageViewScript(Clone)/OnClose");
 		Assert.True(Host.RunUntil(() => game.Text("PlunderViewer(Clone)/labelCDTime") == "00:00", 15f), GameFixture.Screen());
 		game.Run("click PlunderViewer(Clone)/OnFresh");

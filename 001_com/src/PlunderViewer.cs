@@ -163,6 +163,8 @@ public class PlunderViewer : SceneViewer,
 		if (CDTimeManager.instance.CanUseCDTimeByType(cdType)) {
 			Utils.SetActive (spriteFreshShadow.gameObject, false);
 			spriteAnimationFresh.rebuild();
+			// no raid is fought while this screen is refreshed (a refused raid leaves isFight set)
+			isFight = false;
 			startScrollAnim();
 			// The request goes out while the rows spin. Its response comes back through
 			// Response/Init, which calls callStopScrollAnim.

@@ -42,6 +42,8 @@ public partial class GameServer
         /// <summary>The treasury's resources taken today, by type; the raid targets' first row.</summary>
         public HashSet<byte> TreasuryTaken = new HashSet<byte>();
         public int RaidFirst;
+        /// <summary>When the wait after a raid or plunder is over.</summary>
+        public System.DateTime RaidReady;
         /// <summary>The regions collected today.</summary>
         public HashSet<int> Collected = new HashSet<int>();
         /// <summary>The plunder banner's level (a place in BannerNames), its slogan, the plunders' log
@@ -206,6 +208,11 @@ public partial class GameServer
             Warn(replies, "该地区不可掠夺");
             return;
         }
+        if (System.DateTime.Now < account.RaidReady)
+        {
+            Warn(replies, "掠夺CD时间未到");
+            return;
+        }
         List<GeneralResponse> enemies = new List<GeneralResponse>();
         enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
         PlayerFightResponse fight = Fight(account, TargetNames[target], enemies);
@@ -227,6 +234,13 @@ public partial class GameServer
             fight.PlunderGarrison.Consume_gold = 10 * TargetLevels[target];
         }
         SendFight(replies, fight);
+        RaidWaits(account, replies);
+    }
+
+    /// <summary>The next raid or plunder waits (the client's CD type 13); till then it is refused.</summary>
+    private static void RaidWaits(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        account.RaidReady = System.DateTime.Now.AddSeconds(RaidWait);
         CDTimeResponse wait = new CDTimeResponse();
         wait.Id = RaidCdType;
         wait.Type = RaidCdType;
@@ -336,6 +350,11 @@ public partial class GameServer
                     Warn(replies, "该玩家不存在");
                     return;
                 }
+                if (System.DateTime.Now < account.RaidReady)
+                {
+                    Warn(replies, "攻击时间未到");
+                    return;
+                }
                 PlunderPlayerResponse raided = RaidTarget(target, request.Resource_type);
                 List<GeneralResponse> enemies = new List<GeneralResponse>();
                 enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
@@ -350,13 +369,7 @@ public partial class GameServer
                     Changed(replies, Property.food, account.Player.PlayerResources.Food);
                 }
                 SendFight(replies, fight);
-                // the next raid waits a little (the client's CD type 13)
-                CDTimeResponse wait = new CDTimeResponse();
-                wait.Id = RaidCdType;
-                wait.Type = RaidCdType;
-                wait.Name = "掠夺";
-                wait.CdTime = RaidWait;
-                Add(replies, Protocol.ResType_CdTime, wait);
+                RaidWaits(account, replies);
                 return;
             default:
                 return;
