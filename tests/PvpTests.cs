@@ -137,11 +137,14 @@ public class PvpTests : IClassFixture<GameFixture>
 	public void KingsWarSignUpRoundsChampionBetAndHistory()
 	{
 		Function(80033);
+		Assert.Equal("第3届王者争霸", game.Text("KingSignUpViewScript(Clone)/labelTitle"));
+		Assert.Equal("报名中", game.Text("KingSignUpViewScript(Clone)/labelState"));
 		game.Run("click KingSignUpViewScript(Clone)/buttonSignUp");
 		Assert.Equal("已报名", game.Text("KingSignUpViewScript(Clone)/labelState"));
 		// the field is full: the round of 8, the strongest first, the player among them
 		Assert.Equal("8强", game.Text("KingWarRankViewScript(Clone)/labelRound"));
 		Assert.StartsWith("关羽\n赵云", game.Text("KingWarRankViewScript(Clone)/labelPlayers"));
+		Assert.Equal(8, game.Text("KingWarRankViewScript(Clone)/labelPlayers").Split('\n').Length);
 		Assert.Contains(game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarRankViewScript(Clone)/labelPlayers"));
 
 		// the round's fights, then the next round's (the stronger side went through)

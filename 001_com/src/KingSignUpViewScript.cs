@@ -1,8 +1,8 @@
 using com.think.messages;
 
 /// <summary>
-/// King-war sign-up (Fight_propress 1: open, 2: the player has signed up). The button signs the
-/// player up; the server answers with this screen again.
+/// King-war sign-up (Fight_propress 1: open, 2: the player has signed up). Opened, it asks for the
+/// war's state (ReqType 0); the button signs the player up; the server answers with this screen again.
 /// </summary>
 public class KingSignUpViewScript : KingWarTop {
 
@@ -20,6 +20,12 @@ public class KingSignUpViewScript : KingWarTop {
 			labelState.text = signedUp ? "已报名" : "报名中";
 			buttonSignUp.setState(!signedUp);
 		}
+	}
+
+	protected override void _OnStart()
+	{
+		base._OnStart();
+		RequestFactory.SendKingsFightRequest((byte)0,0,0,0,Kings_fight_type);
 	}
 
 	private void OnSignUp()

@@ -364,7 +364,7 @@ public partial class GameServer
         }
     }
 
-    /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 1 sign up, 2-5
+    /// <summary>Request 80, the kings war (KingsFightRequest.ReqType as KingWarTop tells): 0 its state, 1 sign up, 2-5
     /// a round's fights, 6 the bet (money 0: what is bet), 8 a salute to the champion, 9 the champions, 13 the
     /// player's fights. A round's fights pair the strongest with the weakest; the stronger side wins (the player's:
     /// his fight). The war is fought to its end on signing up: the final's fights come with its champion (ResType 8).</summary>
@@ -387,14 +387,16 @@ public partial class GameServer
             Add(replies, Protocol.ResType_KingsFightResponse, war);
             return;
         }
+        if (request.ReqType == 1 && account.Kings != null)
+        {
+            Warn(replies, "你已报名");
+            return;
+        }
         if (request.ReqType == 1)
         {
-            if (account.Kings != null)
-            {
-                Warn(replies, "你已报名");
-                return;
-            }
+            // the kept players and one kept for the war alone fill its field of 8
             List<Rival> rivals = Rivals(account);
+            rivals.Add(OtherRival(account, 90103, "袁术", 10, 1, 1003));
             account.Kings = rivals.FindAll(r => r.Id != account.Player.User_id).Take(7).ToList();
             account.Kings.Add(rivals.Find(r => r.Id == account.Player.User_id));
             account.Kings = account.Kings.OrderByDescending(r => r.Fighting).ToList();
@@ -404,8 +406,16 @@ public partial class GameServer
                 Rival foe = account.Kings[account.Kings.Count - 1 - me];
                 account.KingsFight = Fight(account, foe.Name, foe.Generals.FindAll(g => g.Cell < 9));
             }
-            war.Fight_propress = 2;
+        }
+        if (request.ReqType <= 1)
+        {
+            // 0, the war's state: the sign-up open, or signed up and the round under way
+            war.Fight_propress = account.Kings == null ? 1 : 2;
             Add(replies, Protocol.ResType_KingsFightResponse, war);
+            if (account.Kings == null)
+            {
+                return;
+            }
             // the field is full: the round of 8 begins
             KingsFightResponse round = new KingsFightResponse();
             round.Kings_fight_type = 0;
