@@ -97,7 +97,7 @@ public class LoginTests
 			Application.LoadLevel("Splash");
 			Assert.True(Host.RunUntil(() => Host.Find("FastGameScript(Clone)") != null, 15f), Screen());
 
-			// register, choose the server, create the player the screen names: typed as the README says
+			// register, choose the server, re-roll the name and create the player the screen names: typed as the README says
 			foreach (string line in new[] {
 				"click FastGameScript(Clone)/OnToRegristration",
 				"input RegristrationScript(Clone)/inputUserName bob",
@@ -110,7 +110,12 @@ public class LoginTests
 				Assert.Equal("", said.ToString());
 				Host.Settle();
 			}
+			string drawn = Host.Find("CreatePlayerViewScript(Clone)/labelName").GetComponent<UILabel>().text;
+			// the dice re-roll the name
+			Assert.Null(Host.Click("CreatePlayerViewScript(Clone)/OnCreateName"));
+			Host.Settle();
 			string name = Host.Find("CreatePlayerViewScript(Clone)/labelName").GetComponent<UILabel>().text;
+			Assert.NotEqual(drawn, name);
 			Assert.Null(Host.Click("CreatePlayerViewScript(Clone)/OnCreatePlayer"));
 			Guide();
 

@@ -168,7 +168,7 @@ namespace UnityEngine
     // Play records the clip as playing (true); nothing moves. The clips' art is not here: a prefab
     // gives the component's own clip its length and the names of its events ("length = 0.8",
     // "events = A B"). That clip plays automatically each time the object becomes active (as
-    // playAutomatically does) and, at its end, sends its events to the object and its parents: the
+    // playAutomatically does) or Play(name) starts it, and, at its end, sends its events to the object and its parents: the
     // clips here stand on the object they animate, where Unity's may hang on a parent.
     public class Animation : MonoBehaviour
     {
@@ -192,7 +192,7 @@ namespace UnityEngine
 
         public bool isPlaying { get { return playing != null; } }
         public bool Play() { playing = clip != null ? clip.name : ""; return true; }
-        public bool Play(string animation) { playing = animation; return true; }
+        public bool Play(string animation) { playing = animation; if (length > 0f) played = 0f; return true; }
         public void Stop() { playing = null; }
         public void Stop(string name) { if (playing == name) playing = null; }
         public AnimationState this[string name]
