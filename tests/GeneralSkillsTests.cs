@@ -116,9 +116,14 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Equal("邀请", game.Text(row + "4/button/labelButtonName"));
 		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
 
+		// an adviser of the player's opens his information
+		game.Run("click " + row + "1/OnInfomation");
+		Assert.Equal("徐庶愿为主公效力", game.Text("AdviserInfomationView(Clone)/descPanel/descBox/labelDesc"));
+		game.Run("click AdviserInfomationView(Clone)/OnBack");
+
 		game.Run("click " + row + "4/button");
 		Assert.Equal("司马懿", game.Text("AdviserInfomationView(Clone)/labelName"));
-		Assert.Equal("银币5000", game.Text("AdviserInfomationView(Clone)/tableCondition/AdviserConditionItem(Clone)/label"));
+		Assert.Equal("银币5000", game.Text("AdviserInfomationView(Clone)/conditionPanel/tableCondition/AdviserConditionItem(Clone)/label"));
 
 		game.Run("click AdviserInfomationView(Clone)/buttonGet");
 		Assert.Null(game.Text("AdviserInfomationView(Clone)/labelName"));
