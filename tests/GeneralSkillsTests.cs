@@ -26,7 +26,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		int gold = int.Parse(game.Text("HouGongViewScript(Clone)/labelMyGold"));
 		string progress = game.Text("HouGongViewScript(Clone)/girls0/labelProgress");
 
-		game.Run("click HouGongViewScript(Clone)/girls0/doTouch");
+		game.Run("click HouGongViewScript(Clone)/girls0/spriteGirl");
 		Assert.Equal((gold - 20).ToString(), game.Text("HouGongViewScript(Clone)/labelMyGold"));
 		Assert.NotEqual(progress, game.Text("HouGongViewScript(Clone)/girls0/labelProgress"));
 
