@@ -168,8 +168,8 @@ namespace UnityEngine
     // Play records the clip as playing (true); nothing moves. The clips' art is not here: a prefab
     // gives the component's own clip its length and the names of its events ("length = 0.8",
     // "events = A B"). That clip plays automatically each time the object becomes active (as
-    // playAutomatically does) or Play(name) starts it, and, at its end, sends its events to the object and its parents: the
-    // clips here stand on the object they animate, where Unity's may hang on a parent.
+    // playAutomatically does) or Play(name) starts it, and, at its end, sends its events to the object
+    // and its parents: the clips here stand on the object they animate, where Unity's may hang on a parent.
     public class Animation : MonoBehaviour
     {
         readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
