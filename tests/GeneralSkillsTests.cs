@@ -179,6 +179,11 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Equal("武将等级不足，无法佩戴该将星", game.Dialog());
 		Assert.Equal("天机星", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
 		CloseDialog();
+
+		// the worn star dragged back from the general's cell returns to the bag
+		game.Run("drag GeneralStarUpgradeViewer(Clone)/cellGeneral/GeneralStarItem(Clone) GeneralStarUpgradeViewer(Clone)/cellBag");
+		Assert.Equal("", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
+		Assert.Equal(nums.ToString(), game.Text("gridStar/star999998/labelNum"));
 		game.Run("click GeneralStarUpgradeViewer(Clone)/OnBack");
 		Assert.Null(game.Text("GeneralStarUpgradeViewer(Clone)/labelGeneral"));
 	}

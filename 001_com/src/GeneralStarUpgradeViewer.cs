@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.think.messages;
 using com.think.data.cache.general;
+using com.think.data.prefab;
 
 /// <summary>
 /// Star upgrade: the star bag beside a general and the star on it. A star dropped on the general's
@@ -15,8 +16,11 @@ public class GeneralStarUpgradeViewer : SceneViewer
 	/// <summary>Parent of the star bag (component Param.GENERAL_STAR_LIST).</summary>
 	public Transform transStarList;
 	public UILabel labelGeneral, labelName, labelLv, labelAttribute;
+	/// <summary>The general's cell: the star he wears shows in it, to be dragged back to the bag.</summary>
+	public GeneralStarCell cellGeneral;
 
 	private GeneralStarPackage starPack;
+	private GeneralStarItem wornStar;
 	private GeneralResponse general;
 
 	protected override void _OnStart ()
@@ -89,6 +93,15 @@ public class GeneralStarUpgradeViewer : SceneViewer
 				}
 			}
 			labelAttribute.text = sb.ToString();
+			if (wornStar == null && star != null)
+			{
+				wornStar = Utils.getInst(cellGeneral.gameObject, PrefabComponentManager.instance.GetPrefabComponent(Param.GENERAL_STAR_ITEM)).GetComponent<GeneralStarItem>();
+			}
+			if (wornStar != null)
+			{
+				wornStar.StarDetail = star;
+				Utils.SetActive(wornStar.gameObject, star != null);
+			}
 		}
 	}
 
