@@ -413,6 +413,10 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click " + Map + "/transStronghold/point19", "click " + Map + "/transStronghold/point19/CountryStrongholdMenu(Clone)/buttonGo");
 		// the map turns to the fallen city, then the census shows the war's end and its rewards
 		Assert.True(Host.RunUntil(() => Host.Find(Census) != null, 10f), GameFixture.Screen());
+		// the city's attack effect plays on it and goes by itself
+		const string Effect = Map + "/transStronghold/point19/CityAttackEffect(Clone)";
+		Assert.NotNull(Host.Find(Effect));
+		Assert.True(Host.RunUntil(() => Host.Find(Effect) == null, 5f), GameFixture.Screen());
 		Assert.Equal("魏国战胜", game.Text(Census + "/labelFightTip"));
 		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(Census + "/labelKillName"));
 		Assert.Equal("银币", game.Text(Census + "/censusItems0/labelName"));
