@@ -57,6 +57,7 @@ public partial class GameServer
 
     private void AnswerWorld(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        AnswerExpedition(type, request, account, replies);
         switch (type)
         {
             case 65:
@@ -390,5 +391,329 @@ public partial class GameServer
         target.Resource_type = resourceType;
         target.Resource_num = 50 * TargetLevels[index];
         return target;
+    }
+
+    // ---- The world map's expeditions (jobs 56 and 57): request 74 (ExpeditionRequest) ----
+    // The world map's regions are conquered one by one: the current one (world_map_id) has a boss that
+    // an expedition of the player and his friends fights for a while; its hit points stay between
+    // expeditions, and the region is conquered when they are gone. Per region: the boss's name, its
+    // hit points are WorldBossHp times the region's id.
+    private static readonly string[] WorldBossNames = { "张角", "董卓", "吕布", "袁术", "袁绍" };
+    private const int WorldBossHp = 30000;
+    private const int WorldBossIcon = 10190;
+    // The expedition's team: MinPeople to MaxPeople friends; expeditions a day; a helper hired (by
+    // ExpeditionRequest type 1) costs InviteGold; the fight lasts ExpeditionTime seconds, after each
+    // attack the troops revive in ReliveTime, which ReliveJade (or without the jade ReliveGold) clears.
+    private const int MinPeople = 2, MaxPeople = 3, MaxExpeditions = 3, InviteGold = 50;
+    private const int ExpeditionTime = 300, ReliveTime = 10, ReliveJade = 50, ReliveGold = 200;
+    // The helpers to hire: id, name, level (their harm, as a friend's, is a hundred a level).
+    private static readonly int[] HelperIds = { 95001, 95002 };
+    private static readonly string[] HelperNames = { "廖化", "周仓" };
+    private static readonly int[] HelperLevels = { 20, 22 };
+
+    private partial class Account
+    {
+        /// <summary>The world map's current region, its boss's hit points, the expeditions made, the
+        /// helpers hired (ids).</summary>
+        public int WorldMap = 1;
+        public int WorldBossLeft = WorldBossHp;
+        public int Expeditions;
+        public List<int> Helpers = new List<int>();
+        /// <summary>The expedition under way: its team (the player first) and each one's harm, its end
+        /// and when the troops revive.</summary>
+        public List<FriendResponse> Expedition;
+        public List<int> ExpeditionHarm;
+        public System.DateTime ExpeditionEnd, ReliveEnd;
+    }
+
+    private void AnswerExpedition(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (type == 6)
+        {
+            // the world map's progress among the player's numbers of entering
+            if (account.Player.AttributeList == null)
+            {
+                account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
+            }
+            account.Player.AttributeList.RemoveAll(a => a.Attribute_id == (byte)Property.world_map_id);
+            UpdatePlayerAttributeResponse world = new UpdatePlayerAttributeResponse();
+            world.Attribute_id = (byte)Property.world_map_id;
+            world.Attribute_value = account.WorldMap;
+            account.Player.AttributeList.Add(world);
+            return;
+        }
+        if (type != 74)
+        {
+            return;
+        }
+        ExpeditionRequest expedition = (ExpeditionRequest)request;
+        switch (expedition.Type)
+        {
+            case 0:
+            case 1:
+            case 2:
+                if (expedition.Map_id != account.WorldMap)
+                {
+                    Warn(replies, "地图尚未解锁");
+                }
+                else if (expedition.Type == 0)
+                {
+                    Add(replies, Protocol.ResType_ExpeditionMenu, ExpeditionMenu(account, account.Helpers));
+                }
+                else if (expedition.Type == 1)
+                {
+                    Hire(account, replies);
+                }
+                else
+                {
+                    StartExpedition(expedition, account, replies);
+                }
+                break;
+            case 3:
+            case 4:
+            case 5:
+                if (account.Expedition == null)
+                {
+                    Warn(replies, "出征已结束");
+                }
+                else if (expedition.Type == 3)
+                {
+                    ExpeditionAttack(account, replies);
+                }
+                else if (expedition.Type == 4)
+                {
+                    Relive(account, replies);
+                }
+                else
+                {
+                    EndExpedition(account, replies);
+                }
+                break;
+        }
+    }
+
+    /// <summary>The current region's expedition: its boss, the team's size, the expeditions left, the
+    /// award, the helper's price; the helpers given join the friends' rows.</summary>
+    private static ExpeditionMenuResponse ExpeditionMenu(Account account, List<int> helpers)
+    {
+        ExpeditionMenuResponse menu = new ExpeditionMenuResponse();
+        menu.Id = account.WorldMap;
+        menu.Name = WorldBossNames[(account.WorldMap - 1) % WorldBossNames.Length];
+        menu.Intro = "讨伐" + menu.Name + "，剩余兵力" + account.WorldBossLeft + "/" + WorldBossHp * account.WorldMap;
+        menu.Min_people = MinPeople;
+        menu.Max_people = MaxPeople;
+        menu.Fight_count = account.Expeditions;
+        menu.Max_fight_count = MaxExpeditions;
+        menu.Resource = ExpeditionAward(4, 100 * account.WorldMap);
+        menu.Invite_gold = InviteGold;
+        menu.FriendList = helpers.ConvertAll(Helper);
+        return menu;
+    }
+
+    private static FriendResponse Helper(int id)
+    {
+        int i = System.Array.IndexOf(HelperIds, id);
+        FriendResponse helper = new FriendResponse();
+        helper.User_id = id;
+        helper.UserName = HelperNames[i];
+        helper.PlayerLevel = HelperLevels[i];
+        helper.Sex = 1;
+        helper.IsOnLine = true;
+        return helper;
+    }
+
+    private static ResourceResponse ExpeditionAward(byte type, int num)
+    {
+        ResourceResponse award = new ResourceResponse();
+        award.Type = type;
+        award.Num = num;
+        return award;
+    }
+
+    /// <summary>Type 1: the next helper hired for gold; the menu's rows get him.</summary>
+    private static void Hire(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Helpers.Count == HelperIds.Length)
+        {
+            Warn(replies, "没有可招募的义士");
+            return;
+        }
+        if (Pay(account, replies, InviteGold, 0))
+        {
+            int id = HelperIds[account.Helpers.Count];
+            account.Helpers.Add(id);
+            Add(replies, Protocol.ResType_ExpeditionMenu, ExpeditionMenu(account, new List<int> { id }));
+        }
+    }
+
+    /// <summary>Type 2: the expedition with the friends chosen (friends or helpers): the boss's field.</summary>
+    private void StartExpedition(ExpeditionRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<int> chosen = request.FriendList ?? new List<int>();
+        if (chosen.Count < MinPeople || chosen.Count > MaxPeople)
+        {
+            Warn(replies, "出征人数需" + MinPeople + "-" + MaxPeople + "人");
+            return;
+        }
+        if (account.Expeditions >= MaxExpeditions)
+        {
+            Warn(replies, "今日出征次数已用完");
+            return;
+        }
+        List<FriendResponse> team = new List<FriendResponse>();
+        FriendResponse self = new FriendResponse();
+        self.User_id = account.Player.User_id;
+        self.UserName = account.Player.UserName;
+        self.PlayerLevel = account.Player.PlayerLevel;
+        team.Add(self);
+        foreach (int id in chosen)
+        {
+            FriendResponse friend = account.Helpers.Contains(id) ? Helper(id) : account.Friends != null && account.Friends.Contains(id) ? Other(id, null, 0) : null;
+            if (friend == null)
+            {
+                Warn(replies, "该玩家不是你的好友");
+                return;
+            }
+            team.Add(friend);
+        }
+        account.Expeditions++;
+        account.Expedition = team;
+        account.ExpeditionHarm = new List<int>(new int[team.Count]);
+        account.ExpeditionEnd = System.DateTime.Now.AddSeconds(ExpeditionTime);
+        account.ReliveEnd = System.DateTime.Now;
+        Add(replies, Protocol.ResType_Expedition, ExpeditionState(account));
+    }
+
+    private static int SecondsTo(System.DateTime time)
+    {
+        return System.Math.Max(0, (int)System.Math.Ceiling((time - System.DateTime.Now).TotalSeconds));
+    }
+
+    /// <summary>The boss's field: its hit points, the team's, the time left and the revival's.</summary>
+    private static ExpeditionResponse ExpeditionState(Account account)
+    {
+        ExpeditionResponse state = new ExpeditionResponse();
+        state.Name = WorldBossNames[(account.WorldMap - 1) % WorldBossNames.Length];
+        state.Icon = WorldBossIcon;
+        state.Max_hp = WorldBossHp * account.WorldMap;
+        state.Hp = account.WorldBossLeft;
+        state.Effect = 0;
+        state.Player_hp = 0;
+        foreach (FriendResponse member in account.Expedition)
+        {
+            state.Player_hp += TeamHarm(account, member);
+        }
+        state.Fight_surplus_time = SecondsTo(account.ExpeditionEnd);
+        state.Resurrection_cd = SecondsTo(account.ReliveEnd);
+        state.Consume = ReliveJade;
+        state.ConsumeGold = ReliveGold;
+        return state;
+    }
+
+    /// <summary>A member's harm in an attack: the player's formation's physical attack ten times, a
+    /// friend's or helper's level a hundred times.</summary>
+    private static int TeamHarm(Account account, FriendResponse member)
+    {
+        if (member.User_id != account.Player.User_id)
+        {
+            return 100 * member.PlayerLevel;
+        }
+        int attack = 0;
+        foreach (GeneralResponse g in account.Generals)
+        {
+            if (g.Cell < 9)
+            {
+                attack += g.AdvProp.PhysicsAttack;
+            }
+        }
+        return System.Math.Max(1, 10 * attack);
+    }
+
+    /// <summary>Type 3: the team attacks once its troops are revived: each one's harm off the boss, then
+    /// the revival; the boss gone, the expedition ends won.</summary>
+    private void ExpeditionAttack(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        int wait = SecondsTo(account.ReliveEnd);
+        if (wait > 0)
+        {
+            Warn(replies, "部队复活中, " + wait + "秒后可出战");
+            return;
+        }
+        for (int i = 0; i < account.Expedition.Count && account.WorldBossLeft > 0; i++)
+        {
+            ExpeditionFightResponse blow = new ExpeditionFightResponse();
+            blow.User_id = account.Expedition[i].User_id;
+            blow.Signals = account.Expedition[i].UserName;
+            blow.Effect = 0;
+            blow.Harm = System.Math.Min(account.WorldBossLeft, TeamHarm(account, account.Expedition[i]));
+            blow.Hp = TeamHarm(account, account.Expedition[i]);
+            account.WorldBossLeft -= blow.Harm;
+            account.ExpeditionHarm[i] += blow.Harm;
+            Add(replies, Protocol.ResType_Expedition_Fight, blow);
+        }
+        if (account.WorldBossLeft == 0)
+        {
+            EndExpedition(account, replies);
+            return;
+        }
+        account.ReliveEnd = System.DateTime.Now.AddSeconds(ReliveTime);
+        Add(replies, Protocol.ResType_Expedition, ExpeditionState(account));
+    }
+
+    /// <summary>Type 4: the revival cleared, for jade (or, without enough, gold).</summary>
+    private static void Relive(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (SecondsTo(account.ReliveEnd) == 0)
+        {
+            Warn(replies, "部队已复活");
+            return;
+        }
+        if (account.Jade >= ReliveJade)
+        {
+            account.Jade -= ReliveJade;
+            Changed(replies, Property.recruit_money, account.Jade);
+        }
+        else if (!Pay(account, replies, ReliveGold, 0))
+        {
+            return;
+        }
+        account.ReliveEnd = System.DateTime.Now;
+        Add(replies, Protocol.ResType_Expedition, ExpeditionState(account));
+    }
+
+    /// <summary>Type 5 (the time over, or the player leaving), or the boss gone: the harm ranking, money
+    /// for the player's harm and, the boss gone, jade for the region conquered (the next one opens).</summary>
+    private static void EndExpedition(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        ExpeditionFightResultResponse result = new ExpeditionFightResultResponse();
+        result.Fight_ranking = new List<ExpeditionRankingResponse>();
+        for (int i = 0; i < account.Expedition.Count; i++)
+        {
+            ExpeditionRankingResponse rank = new ExpeditionRankingResponse();
+            rank.Name = account.Expedition[i].UserName;
+            rank.Harm = account.ExpeditionHarm[i];
+            result.Fight_ranking.Add(rank);
+        }
+        result.Fight_ranking.Sort((a, b) => b.Harm.CompareTo(a.Harm));
+        for (int i = 0; i < result.Fight_ranking.Count; i++)
+        {
+            result.Fight_ranking[i].RankingID = (byte)(i + 1);
+        }
+        result.Self_ranking = result.Fight_ranking.Find(r => r.Name == account.Player.UserName);
+        result.Fail_award = ExpeditionAward(1, result.Self_ranking.Harm / 10);
+        account.Player.Money += result.Fail_award.Num;
+        Changed(replies, Property.money, account.Player.Money);
+        if (account.WorldBossLeft == 0)
+        {
+            result.Win_award = ExpeditionAward(4, 100 * account.WorldMap);
+            account.Jade += result.Win_award.Num;
+            Changed(replies, Property.recruit_money, account.Jade);
+            account.WorldMap++;
+            account.WorldBossLeft = WorldBossHp * account.WorldMap;
+            account.Helpers.Clear();
+            Changed(replies, Property.world_map_id, account.WorldMap);
+        }
+        account.Expedition = null;
+        Add(replies, Protocol.ResType_Expedition_Fight_Result, result);
     }
 }

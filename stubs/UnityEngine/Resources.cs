@@ -239,7 +239,7 @@ namespace UnityEngine
         {
             if (p.Length != 3 || p[1] != "=" || (p[2] != "." && p[2] != ".." && p[2] != "~" && !p[2].StartsWith("~/"))) return false;
             GameObject o = p[2] == "." ? script.gameObject : p[2] == ".." ? script.transform.parent.gameObject : p[2] == "~" ? Root(script.gameObject)
-                : ((Transform)Fill(Root(script.gameObject), p[2].Substring(2), typeof(Transform), null)).gameObject;
+                : (Root(script.gameObject).transform.Find(p[2].Substring(2)) ?? (Transform)Fill(Root(script.gameObject), p[2].Substring(2), typeof(Transform), null)).gameObject;
             f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)o : o.GetComponent(f.FieldType) ?? o.AddComponent(f.FieldType));
             return true;
         }
