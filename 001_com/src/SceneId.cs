@@ -104,6 +104,6 @@ public static class SceneId
     public const int WeiPaiJinDianView = 60027;
     public const int WeiPaiPackageView = 60025;
     public const int WeiPaiView = 50111;
-    public const int WorldBossView = 80055;
+    public const int WorldBossView = 60032; // the boss fight's scene: LoadingBackViewer closes it on the way back to the world map (BossFightViewScript.OnBackWorld)
     public const int WorldMenuViewer = 60088;
 }
