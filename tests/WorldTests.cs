@@ -187,3 +187,84 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("GuoKuViewer(Clone)"));
 	}
 }
+
+// The world's jobs that ask for a level-30 role (the world map, 56 and 57), with the server stand-in's
+// own role veteran, logged in and picked from the role list.
+[Collection("SocketClient")]
+public class VeteranWorldTests : IClassFixture<VeteranFixture>
+{
+	private const string Menu = "WorldMenuViewer(Clone)/";
+	private const string Row = Menu + "grid/FriendItem(Clone)";
+	private readonly VeteranFixture game;
+
+	public VeteranWorldTests(VeteranFixture game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>The conquest map's world button, the world map's current region: its expedition's menu;
+	/// a helper hired for gold joins its rows.</summary>
+	private void OpenExpedition()
+	{
+		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/OnGoWorld", "click WorldMapViewer(Clone)/conquerMaps0");
+		Assert.Equal("张角", game.Text(Menu + "labels6"));
+		Assert.Equal("2-3", game.Text(Menu + "labels4"));
+		int rows = Host.Find(Menu + "grid").transform.childCount;
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		game.Run("click " + Menu + "OnRecurit");
+		Assert.Equal(gold - 50, int.Parse(game.Text("MainUI(Clone)/labelGold")));
+		Assert.Equal(rows + 1, Host.Find(Menu + "grid").transform.childCount);
+		Assert.Equal("赵云", game.Text(Row + "#1/labelName"));
+	}
+
+	[Fact]
+	public void TheWorldMapsExpeditionShowsAFriendsViewAndWantsEnoughPeople()
+	{
+		OpenExpedition();
+		Assert.Equal("50元宝", game.Text(Menu + "labels7"));
+		// a friend's row: his view
+		game.Run("click " + Row + "#1");
+		Assert.Equal("赵云", game.Text("PlayerViewer(Clone)/labelPlayerName"));
+		game.Run("click PlayerViewer(Clone)/OnBack");
+		// one friend chosen is too few: the client's own refusal
+		game.Run("click " + Row + "#1/selectionCheckbox");
+		Assert.Equal("1队", game.Text(Menu + "labels2"));
+		game.Run("click " + Menu + "OnStartFight");
+		Assert.Equal("参战人数不足", game.Text("MoveUpAlphaTip(Clone)/label"));
+		game.Run("click " + Menu + "OnBack", "click WorldMapViewer(Clone)/OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("WorldMapViewer(Clone)"));
+	}
+
+	[Fact]
+	public void TheWorldBossTakesTheTeamsHarmAndItsResultRanksIt()
+	{
+		const string Boss = "BossFightViewScript(Clone)/";
+		OpenExpedition();
+		string count = game.Text(Menu + "labels5");
+		game.Run("click " + Menu + "parentSelectAll", "click " + Menu + "OnStartFight");
+		Assert.True(Host.RunUntil(() => game.Text(Boss + "bossViewInfo/labelName") == "张角", 10f), GameFixture.Screen());
+		// the team's first attack: the player's soldiers go in, the boss's hit points go down
+		Assert.True(Host.RunUntil(() => !game.Text(Boss + "bossViewInfo/labelHP").StartsWith("30000/"), 10f), GameFixture.Screen());
+		Assert.Contains("/labelSignals \"老将\"", GameFixture.Screen());
+		Assert.Equal("200元宝", game.Text(Boss + "bossWorldInfo/labelConsume"));
+		// the revival cleared at once wants more gold than the player has: the stand-in's warning
+		game.Run("click " + Boss + "bossWorldInfo/OnFight");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+		// leaving ends it: the boss lives, the harm ranked and paid
+		game.Run("click " + Boss + "OnBack", "click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => game.Text(Boss + "bossWorldResult/labelTitle") != null, 15f), GameFixture.Screen());
+		Assert.Equal("[ff0000]战斗失败[-]", game.Text(Boss + "bossWorldResult/labelTitle"));
+		Assert.Equal("老将", game.Text(Boss + "bossWorldResult/labelNames0"));
+		Assert.Equal("1200", game.Text(Boss + "bossWorldResult/labelHarms0"));
+		Assert.Equal("120铜钱", game.Text(Boss + "bossWorldResult/labelAward1"));
+		// back to the world map: the expedition counted, the boss's hit points kept
+		game.Run("click " + Boss + "OnBackWorld");
+		Assert.True(Host.RunUntil(() => Host.Find("BossFightViewScript(Clone)") == null, 10f), GameFixture.Screen());
+		game.Run("click WorldMapViewer(Clone)/conquerMaps0");
+		Assert.NotEqual(count, game.Text(Menu + "labels5"));
+		Assert.DoesNotContain("剩余兵力30000/", game.Text(Menu + "labels1"));
+		game.Run("click " + Menu + "OnBack", "click WorldMapViewer(Clone)/OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("WorldMapViewer(Clone)"));
+	}
+}

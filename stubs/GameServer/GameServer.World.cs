@@ -405,7 +405,7 @@ public partial class GameServer
     // ExpeditionRequest type 1) costs InviteGold; the fight lasts ExpeditionTime seconds, after each
     // attack the troops revive in ReliveTime, which ReliveJade (or without the jade ReliveGold) clears.
     private const int MinPeople = 2, MaxPeople = 3, MaxExpeditions = 3, InviteGold = 50;
-    private const int ExpeditionTime = 300, ReliveTime = 10, ReliveJade = 50, ReliveGold = 200;
+    private const int ExpeditionTime = 300, ReliveTime = 30, ReliveJade = 50, ReliveGold = 200;
     // The helpers to hire: id, name, level (their harm, as a friend's, is a hundred a level).
     private static readonly int[] HelperIds = { 95001, 95002 };
     private static readonly string[] HelperNames = { "廖化", "周仓" };
