@@ -401,7 +401,7 @@ public partial class GameServer
     private static readonly string[] WorldBossNames = { "张角", "董卓", "吕布", "袁术", "袁绍" };
     private const int WorldBossHp = 30000;
     private const int WorldBossIcon = 10190;
-    // The expedition's team: MinPeople to MaxPeople friends; expeditions a day; a helper hired (by
+    // The expedition's team: MinPeople to MaxPeople friends; MaxExpeditions in all; a helper hired (by
     // ExpeditionRequest type 1) costs InviteGold; the fight lasts ExpeditionTime seconds, after each
     // attack the troops revive in ReliveTime, which ReliveJade (or without the jade ReliveGold) clears.
     private const int MinPeople = 2, MaxPeople = 3, MaxExpeditions = 3, InviteGold = 50;
@@ -630,15 +630,26 @@ public partial class GameServer
     }
 
     /// <summary>Type 3: the team attacks once its troops are revived: each one's harm off the boss, then
-    /// the revival; the boss gone, the expedition ends won.</summary>
+    /// the revival; the boss gone, the expedition ends won (as it ends with its time over).</summary>
     private void ExpeditionAttack(Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         int wait = SecondsTo(account.ReliveEnd);
-        if (wait > 0)
+        if (SecondsTo(account.ExpeditionEnd) == 0)
+        {
+            EndExpedition(account, replies);
+        }
+        else if (wait > 0)
         {
             Warn(replies, "部队复活中, " + wait + "秒后可出战");
-            return;
         }
+        else
+        {
+            TeamAttack(account, replies);
+        }
+    }
+
+    private static void TeamAttack(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
         for (int i = 0; i < account.Expedition.Count && account.WorldBossLeft > 0; i++)
         {
             ExpeditionFightResponse blow = new ExpeditionFightResponse();
