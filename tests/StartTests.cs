@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The start's jobs after the first login: change password, server list, role list. Each test starts the
-// game again on the fixture's server and data, so the login screen holds the account saved before.
+// game again (as a new process) on the fixture's server and data, so the login screen holds the account saved before.
 [Collection("SocketClient")]
 public class StartTests : IClassFixture<GameFixture>
 {
@@ -21,6 +21,9 @@ public class StartTests : IClassFixture<GameFixture>
 		{
 			Object.DestroyImmediate(root);
 		}
+		string data = Application.persistentDataPath;
+		GameFixture.NewProcess();
+		Host.Setup("127.0.0.1", game.Server.LoginPort, data);
 		Application.LoadLevel("Splash");
 		Assert.True(Host.RunUntil(() => Host.Find("StartGameScript(Clone)/inputUserName") != null, 15f), GameFixture.Screen());
 		Host.Settle();
@@ -112,5 +115,7 @@ public class StartTests : IClassFixture<GameFixture>
 		game.Run("click PlayerListView(Clone)/grid/PlayerListItem(Clone)", "click PlayerListView(Clone)/OnBeginGame");
 		WaitFor("MainUI(Clone)/labelPlayerName");
 		Assert.Equal(name, game.Text("MainUI(Clone)/labelPlayerName"));
+		// the city shows its buildings' levels
+		Assert.Equal("1", game.Text("MainViewScript(Clone)/buildings/buildings0/Label - Level"));
 	}
 }

@@ -282,6 +282,11 @@ public partial class GameServer
     // what the main city's HUD shows after entering the game (its quest tracker and award list come from the tasks area, its activity entry from the social area)
     private void EnterCity(Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        // the buildings come first: the client opens the main city before its own city request
+        // (sent once the generals list is read) would be answered behind the entering's other answers
+        PlayerCityResponse city = new PlayerCityResponse();
+        city.ConstructResponseList = account.Buildings;
+        Add(replies, Protocol.ResType_PlayerCityList, city);
         CDTimeListResponse cds = new CDTimeListResponse();
         cds.CdTimeList = new List<CDTimeResponse> { CdTime(Param.CD_TYPE_BUILD_5, "修建", "空闲"), CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收") };
         Add(replies, Protocol.ResType_CdTime_List, cds);
