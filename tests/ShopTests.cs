@@ -223,8 +223,9 @@ public class ShopTests : IClassFixture<GameFixture>
 	{
 		AudioSource music = ((UICamera)Object.FindObjectOfType(typeof(UICamera))).GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
-		// the help screen from the main city's helper (HelpMMScript)
+		// the help screen from the main city's helper (HelpMMScript), with its text
 		game.Run("click MainViewScript(Clone)/helpMM/OnHelpMM");
+		Assert.StartsWith("点击主城中的建筑进入建筑界面", game.Text("HelpViewer(Clone)/labelHelp"));
 		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
 		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
 		game.Run("click HelpViewer(Clone)/audio");

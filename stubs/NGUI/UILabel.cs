@@ -17,7 +17,7 @@ public class UILabel : UIWidget
 	public GameObject EventReceiver { get; set; }
 	public string FunctionName { get; set; }
 
-	string mText = "";
+	[SerializeField] string mText = "";
 
 	public string text
 	{
