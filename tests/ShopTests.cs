@@ -1,4 +1,3 @@
-using com.think.io;
 using com.think.data.cache.package;
 using UnityEngine;
 using Xunit;
@@ -125,23 +124,6 @@ public class ShopTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheBackKeyClosesTheTopScreenAndOnTheMainCityOffersPartingRewardsBeforeLeaving()
 	{
-		// a session after the first: in the first one the guide leaves the create-player screen the
-		// default scene, so the game is started again with the saved account and its role
-		SocketClient.instance.Disconnect();
-		foreach (GameObject root in GameObject.AllRoots())
-		{
-			Object.DestroyImmediate(root);
-		}
-		string data = Application.persistentDataPath;
-		GameFixture.NewProcess();
-		Host.Setup("127.0.0.1", game.Server.LoginPort, data);
-		Application.LoadLevel("Splash");
-		game.Run("click StartGameScript(Clone)/OnLogin",
-			"click ServerViewScript(Clone)/tableLast/ServerItemInfoScript(Clone)/OnSend",
-			"click PlayerListView(Clone)/grid/PlayerListItem(Clone)",
-			"click PlayerListView(Clone)/OnBeginGame");
-		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), GameFixture.Screen());
-		Host.Settle();
 		// the announcements that open after entering go first: the key's last screen is the main city
 		if (Host.Find("AnnouncementViewer2(Clone)") != null)
 		{

@@ -61,5 +61,7 @@ public class SixSecGeneralInfomation : SceneViewer {
         // Closes the selection scene 50125 as well as this one.
         SceneManager.Instance.RemoveSceneId(50125);
         SceneManager.Instance.RemoveScene(50125);
+        // As SixSecGeneralView does: past the first pick the default scene is the main city (50102), not the player creation.
+        SceneManager.Instance.defaultSceneId = 50102;
     }
 }
