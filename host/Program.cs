@@ -75,7 +75,7 @@ public static class Program
             {
                 screen.WriteLine("> " + line);
             }
-            quit = !Host.Execute(line, screen);
+            quit = !Host.Execute(line, screen) || quit;
             Host.Settle();
         }
         com.think.io.SocketClient.instance.Disconnect();
