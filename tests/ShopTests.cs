@@ -1,4 +1,3 @@
-using com.think.io;
 using com.think.data.cache.package;
 using UnityEngine;
 using Xunit;
@@ -125,23 +124,6 @@ public class ShopTests : IClassFixture<GameFixture>
 	[Fact]
 	public void TheBackKeyClosesTheTopScreenAndOnTheMainCityOffersPartingRewardsBeforeLeaving()
 	{
-		// a session after the first: in the first one the guide leaves the create-player screen the
-		// default scene, so the game is started again with the saved account and its role
-		SocketClient.instance.Disconnect();
-		foreach (GameObject root in GameObject.AllRoots())
-		{
-			Object.DestroyImmediate(root);
-		}
-		string data = Application.persistentDataPath;
-		GameFixture.NewProcess();
-		Host.Setup("127.0.0.1", game.Server.LoginPort, data);
-		Application.LoadLevel("Splash");
-		game.Run("click StartGameScript(Clone)/OnLogin",
-			"click ServerViewScript(Clone)/tableLast/ServerItemInfoScript(Clone)/OnSend",
-			"click PlayerListView(Clone)/grid/PlayerListItem(Clone)",
-			"click PlayerListView(Clone)/OnBeginGame");
-		Assert.True(Host.RunUntil(() => Host.Find("MainUI(Clone)/labelGold") != null, 10f), GameFixture.Screen());
-		Host.Settle();
 		// the announcements that open after entering go first: the key's last screen is the main city
 		if (Host.Find("AnnouncementViewer2(Clone)") != null)
 		{
@@ -202,6 +184,11 @@ public class ShopTests : IClassFixture<GameFixture>
 		Assert.Equal("[ffffff]VIP2[-]功能介绍", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelFunctionTitle"));
 		Assert.Equal("每日免战牌+2", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelVipFunctionDetail"));
 		Assert.Equal("+50000", game.Text("VipFunctionDetailInfoScript(Clone)/grid/VipItemScript(Clone)/labelItemNum"));
+		// its details unfold and fold back
+		game.Run("click VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/OnUnfold");
+		Assert.Equal("收起", game.Text("VipFunctionDetailInfoScript(Clone)/labelUnfoldName"));
+		game.Run("click VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/OnUnfold");
+		Assert.Equal("展开", game.Text("VipFunctionDetailInfoScript(Clone)/labelUnfoldName"));
 		Assert.Equal("0/10", game.Text("VipViewScript(Clone)/vipRecharge/labelVipNeedGold"));
 		Assert.Equal("再充值10元宝，您将成为[fff000]VIP1[-]", game.Text("VipViewScript(Clone)/vipRecharge/labelDesc"));
 		// a reward not reached: its button is off
@@ -218,8 +205,9 @@ public class ShopTests : IClassFixture<GameFixture>
 	{
 		AudioSource music = ((UICamera)Object.FindObjectOfType(typeof(UICamera))).GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
-		// the help screen from the main city's helper (HelpMMScript)
+		// the help screen from the main city's helper (HelpMMScript), with its text
 		game.Run("click MainViewScript(Clone)/helpMM/OnHelpMM");
+		Assert.StartsWith("点击主城中的建筑进入建筑界面", game.Text("HelpViewer(Clone)/labelHelp"));
 		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
 		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
 		game.Run("click HelpViewer(Clone)/audio");
