@@ -77,9 +77,9 @@ public class DungeonTests : IClassFixture<GameFixture>
 		Assert.Equal(gold, game.Text("MainUI(Clone)/labelGold"));
 		game.Run("click MessageViewScript(Clone)/OnClose");
 
-		// the drops of the dungeon
+		// the drops of the dungeon: what a win over each hero gives
 		game.Run("click HerolLevelView(Clone)/OnInfomation");
-		Assert.Equal("击败英雄可得银币与经验", game.Text("DungeonInfoView(Clone)/labelContent"));
+		Assert.Equal("黄巾力士：铜钱100，经验20\n张宝：铜钱300，经验60\n张角：铜钱500，经验100", game.Text("DungeonInfoView(Clone)/labelContent"));
 		game.Run("click DungeonInfoView(Clone)/OnBack", "click HerolLevelView(Clone)/OnBack");
 		Assert.Null(Host.Find("HerolLevelView(Clone)"));
 	}

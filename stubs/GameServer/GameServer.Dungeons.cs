@@ -254,8 +254,8 @@ public partial class GameServer
         return general;
     }
 
-    // Job 46: the hero dungeon, its bosses in a row; each fight costs a token, a beaten boss stays
-    // down until the reset (gold).
+    // Job 46: the hero dungeon, its bosses in a row and their drops (a win's money and experience);
+    // each fight costs a token, a beaten boss stays down until the reset (gold).
 
     private const int HeroDungeonId = 10000;
     private const int HeroDungeonMapId = 1;
@@ -278,7 +278,7 @@ public partial class GameServer
                 list.CurrentDungeonMapName = "黄巾之乱";
                 list.LastDungeonMapName = "";
                 list.NextDungeonMapName = "";
-                list.DropContent = "击败英雄可得银币与经验";
+                list.DropContent = string.Join("\n", Array.ConvertAll(heroBosses, g => g.Name + "：铜钱" + 100 * g.Level + "，经验" + 20 * g.Level));
                 list.RefeshGold = HeroResetGold;
                 list.BossDungeonGeneralResponseList = new List<BossDungeonGeneralResponse>();
                 for (int i = 0; i < heroBosses.Length; i++)
