@@ -600,7 +600,7 @@ public partial class GameServer
         if (points.Count > 0)
         {
             int sum = points.Sum() + points.Count;
-            dice.Award = new List<ResourceResponse> { DiceAward(1, 100 * sum), DiceAward(12, 10 * sum) };
+            dice.Award = new List<ResourceResponse> { Award(1, 100 * sum), Award(12, 10 * sum) };
         }
         Add(replies, Protocol.ResType_RollDice, dice);
     }
@@ -613,7 +613,8 @@ public partial class GameServer
         return attribute;
     }
 
-    private static ResourceResponse DiceAward(byte type, int num)
+    /// <summary>An award of a resource type and number (the dice's, the world boss's).</summary>
+    private static ResourceResponse Award(byte type, int num)
     {
         ResourceResponse award = new ResourceResponse();
         award.Type = type;

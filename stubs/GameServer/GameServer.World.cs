@@ -517,7 +517,7 @@ public partial class GameServer
         menu.Max_people = MaxPeople;
         menu.Fight_count = account.Expeditions;
         menu.Max_fight_count = MaxExpeditions;
-        menu.Resource = ExpeditionAward(4, 100 * account.WorldMap);
+        menu.Resource = Award(4, 100 * account.WorldMap);
         menu.Invite_gold = InviteGold;
         menu.FriendList = helpers.ConvertAll(Helper);
         return menu;
@@ -533,14 +533,6 @@ public partial class GameServer
         helper.Sex = 1;
         helper.IsOnLine = true;
         return helper;
-    }
-
-    private static ResourceResponse ExpeditionAward(byte type, int num)
-    {
-        ResourceResponse award = new ResourceResponse();
-        award.Type = type;
-        award.Num = num;
-        return award;
     }
 
     /// <summary>Type 1: the next helper hired for gold; the menu's rows get him.</summary>
@@ -724,12 +716,12 @@ public partial class GameServer
             result.Fight_ranking[i].RankingID = (byte)(i + 1);
         }
         result.Self_ranking = result.Fight_ranking.Find(r => r.Name == account.Player.UserName);
-        result.Fail_award = ExpeditionAward(1, result.Self_ranking.Harm / 10);
+        result.Fail_award = Award(1, result.Self_ranking.Harm / 10);
         account.Player.Money += result.Fail_award.Num;
         Changed(replies, Property.money, account.Player.Money);
         if (account.WorldBossLeft == 0)
         {
-            result.Win_award = ExpeditionAward(4, 100 * account.WorldMap);
+            result.Win_award = Award(4, 100 * account.WorldMap);
             account.Jade += result.Win_award.Num;
             Changed(replies, Property.recruit_money, account.Jade);
             account.WorldMap++;
