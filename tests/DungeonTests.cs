@@ -34,6 +34,7 @@ public class DungeonTests : IClassFixture<GameFixture>
 		// the rounds play out, the beaten enemy falls, and the result opens by itself: won, the rewards and both sides' losses
 		Assert.True(Host.RunUntil(() => Host.Find("FightResultItem(Clone)/fightVictory/labelItem0") != null, 60f), GameFixture.Screen());
 		Assert.Null(Host.Find("FightSoliderScript(Clone)-4"));
+		Assert.Null(Host.Find("FightResultItem(Clone)/fightFailure"));
 		Assert.Equal("100", game.Text("FightResultItem(Clone)/fightVictory/labelItem0"));
 		Assert.Equal("铜钱", game.Text("FightResultItem(Clone)/fightVictory/labenItemName0"));
 		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/labelLostDefender/labelLostDefender") == "300", 5f), GameFixture.Screen());
@@ -99,6 +100,7 @@ public class DungeonTests : IClassFixture<GameFixture>
 		game.Run("click FightQueueScript(Clone)/OnResult");
 		Assert.True(Host.RunUntil(() => game.Text("FightResultItem(Clone)/fightFailure/labelDiSunShi") == "1000", 5f), GameFixture.Screen());
 		Assert.Equal("400", game.Text("FightResultItem(Clone)/fightFailure/labelMeSunShi"));
+		Assert.Null(Host.Find("FightResultItem(Clone)/fightVictory"));
 		game.Run("click FightResultOperationScript(Clone)/OnBack", "click HerolLevelView(Clone)/OnResetDungeonList", "click HerolLevelView(Clone)/OnBack");
 	}
 
