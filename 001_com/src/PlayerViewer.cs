@@ -156,6 +156,9 @@ public class PlayerViewer : SceneViewer
 					if (general.__isset.equipmentOnBody && general.EquipmentOnBody != null) {
 						qpgdr.General.EquipmentOnBody = general.EquipmentOnBody;
 					}
+					if (general.__isset.general && general.General != null) {
+						qpgdr.General.GeneralStar = general.General.GeneralStar;
+					}
 					if (qpgdr.GeneralId == currentGeneral.GeneralId) {
 						currentGeneral = qpgdr;
 						if (playerDetailType == 0) {

@@ -13,7 +13,7 @@ public partial class GameServer
 {
     // PlayerBagRequest.Type: the operations the bag screens send
     private const byte BAG_GENERAL = 0, BAG_VIEW = 1, BAG_TAKE_OFF = 2, BAG_SELL = 3, BAG_WEAR = 4,
-        BAG_ARRANGE = 5, BAG_USE = 6, BAG_UNLOCK = 7, BAG_MOVE = 8, BAG_TAKE_OFF_TO = 9;
+        BAG_ARRANGE = 5, BAG_USE = 6, BAG_UNLOCK = 7, BAG_MOVE = 8, BAG_TAKE_OFF_TO = 9, BAG_BUY = 10;
     // PlayerBagItemUpdateResponse.Type
     private const byte ITEM_CHANGED = 1, ITEM_DELETED = 2;
     private const int UNLOCK_GOLD = 10;
@@ -44,6 +44,8 @@ public partial class GameServer
         new object[] { 20003, "铁甲", 1, 1, 120, "锻造而成的铁甲" },
         new object[] { 20004, "钢剑", 1, 0, 150, "锻造而成的钢剑" },
         new object[] { 20005, "精铁甲", 1, 1, 360, "锻造而成的精铁甲" },
+        new object[] { 20006, "皮盔", 1, 2, 30, "普通的皮盔" },
+        new object[] { 20007, "金缕靴", 1, 3, 20000, "名匠所制的金缕靴" },
         new object[] { 30001, "钱袋", 0, 0, 10, "使用后获得100铜钱" },
         new object[] { 30002, "强化石", 0, 0, 5, "强化装备的材料" },
         new object[] { 30003, "洗练石", 0, 0, 1, "洗练装备的材料" },
@@ -166,6 +168,23 @@ public partial class GameServer
                     b.Index = next++;
                 }
                 SendBag(account, 0, replies);
+                return;
+            case BAG_BUY:
+                // an empty cell of the general offers the item of its kind (Instance_id: its ItemId)
+                // for its price in money, into the bag
+                object[] kind = System.Array.Find(itemKinds, k => (int)k[0] == request.Instance_id);
+                short cell = FreeCell(account);
+                if (kind == null || cell < 0)
+                {
+                    Warn(replies, kind == null ? "该物品不能购买" : "背包已满");
+                    return;
+                }
+                if (Pay(account, replies, 0, (int)kind[4]))
+                {
+                    BagResponse bought = NewItem(request.Instance_id, 1, cell);
+                    account.Items.Add(bought);
+                    ItemsChanged(replies, new List<BagResponse> { bought }, ITEM_CHANGED);
+                }
                 return;
         }
         if (item == null)
@@ -351,8 +370,9 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: the wash's settings; 1: an equipment opened for washing (its gold), with one
-    /// trough of attack; 2: a wash for a stone, the troughs not locked gain 2 up to their reference; 4, 5, 8: the
-    /// batch wash of an opened one, 6, 7: the wash stones' shop.</summary>
+    /// trough of attack; 2: a wash for a stone, the troughs not locked gain 2 up to their reference; 3: the
+    /// advance of one whose troughs are all full (see Advance); 4, 5, 8: the batch wash of an opened one,
+    /// 6, 7: the wash stones' shop.</summary>
     private void Wash(EquipmentWashRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         EquipmentWashResponse washed = new EquipmentWashResponse();
@@ -377,6 +397,11 @@ public partial class GameServer
             BatchWash(request, account, item, washed, replies);
             return;
         }
+        if (request.ReqType == 3 && wash != null && wash.IsOpen == 1)
+        {
+            Advance(account, item, washed, replies);
+            return;
+        }
         if (wash == null || request.ReqType > 2 || (request.ReqType == 2) != (wash.IsOpen == 1))
         {
             Warn(replies, "该装备不能洗炼");
@@ -397,6 +422,7 @@ public partial class GameServer
             trough.Color = 1;
             trough.ReferenceValue = "20";
             wash.EquipWashTroughResponseList.Add(trough);
+            SetAdvance(wash);
             washed.EquipmentWashOpenResponse = new EquipmentWashOpenResponse();
             washed.EquipmentWashOpenResponse.InstanceId = item.InstanceID;
             washed.EquipmentWashOpenResponse.BagResponse = item;
@@ -417,10 +443,48 @@ public partial class GameServer
                     trough.CurValue = System.Math.Min(trough.CurValue + 2, int.Parse(trough.ReferenceValue));
                 }
             }
+            SetAdvance(wash);
             washed.EquipmentNormalWashResponse = new EquipmentNormalWashResponse();
             washed.EquipmentNormalWashResponse.BagResponse = item;
         }
         Add(replies, Protocol.ResType_EquipmentWash, washed);
+    }
+
+    private const int ADVANCE_MONEY = 1000, ADVANCE_MAX = 5;
+
+    /// <summary>Type 3: an opened equipment whose troughs are all full advances a level for 1000 money a
+    /// level it has: each trough's reference 20 higher, and a new trough (up to three) of the next attribute.</summary>
+    private void Advance(Account account, BagResponse item, EquipmentWashResponse washed, List<KeyValuePair<byte, TBase>> replies)
+    {
+        EquipWashBaseResponse wash = item.ItemDetail.EquipWashBase;
+        if (wash.IsCanUpgrade == 0)
+        {
+            Warn(replies, wash.UpgradeLimitPrompt);
+            return;
+        }
+        if (!Pay(account, replies, 0, ADVANCE_MONEY * wash.Levle))
+        {
+            return;
+        }
+        wash.Levle++;
+        List<EquipWashTroughResponse> troughs = wash.EquipWashTroughResponseList;
+        troughs.ForEach(t => t.ReferenceValue = (int.Parse(t.ReferenceValue) + 20).ToString());
+        if (troughs.Count < 3)
+        {
+            troughs.Add(new EquipWashTroughResponse { Index = (byte)troughs.Count, AttributeIndex = ATTR_ATTACK + troughs.Count, CurValue = 2, Color = 1, ReferenceValue = troughs[0].ReferenceValue });
+        }
+        SetAdvance(wash);
+        washed.EquipmentWashUpgradeResponse = new EquipmentWashUpgradeResponse { BagResponse = item };
+        Add(replies, Protocol.ResType_EquipmentWash, washed);
+    }
+
+    /// <summary>Whether the washed equipment can advance (all its troughs at their reference, below the
+    /// highest level), else what it waits for.</summary>
+    private static void SetAdvance(EquipWashBaseResponse wash)
+    {
+        bool full = wash.EquipWashTroughResponseList.TrueForAll(t => t.CurValue >= int.Parse(t.ReferenceValue));
+        wash.IsCanUpgrade = full && wash.Levle < ADVANCE_MAX ? 1 : 0;
+        wash.UpgradeLimitPrompt = wash.Levle >= ADVANCE_MAX ? "已进阶至最高" : full ? "" : "洗满全部属性后可进阶";
     }
 
     private static readonly int[] washStoneCounts = { 1, 10, 100 };
@@ -480,6 +544,7 @@ public partial class GameServer
                 return;
             }
             item.ItemDetail.EquipWashBase.EquipWashTroughResponseList = account.BatchRows[request.BatchWashLockIndex];
+            SetAdvance(item.ItemDetail.EquipWashBase);
             account.BatchRows.Clear();
             washed.EquipmentCompleteBatchWashResponse = new EquipmentCompleteBatchWashResponse { BagResponse = item };
             Add(replies, Protocol.ResType_EquipmentWash, washed);

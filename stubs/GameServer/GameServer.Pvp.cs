@@ -222,7 +222,9 @@ public partial class GameServer
         Add(replies, Protocol.ResType_TopType, top);
     }
 
-    /// <summary>Request 72: type 0 the player and his generals, 1 a general's equipment, 2 his item bag.</summary>
+    /// <summary>Request 72: type 0 the player and his generals, 1 a general's equipment, 2 his item bag, 3 his
+    /// star (a player kept here wears the one of his level: one more every ten levels), 4 the two players
+    /// compared, 5 (ARENA_COMPARE) their generals side by side.</summary>
     private void QueryPlayer(QueryPlayerDetailRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         List<Rival> rivals = Rivals(account);
@@ -260,24 +262,59 @@ public partial class GameServer
             Add(replies, Protocol.ResType_QueryPlayerDetail, detail);
             return;
         }
+        QueryPlayerGeneralDetailResponse part = new QueryPlayerGeneralDetailResponse();
+        part.GeneralId = request.GeneralId;
+        part.User_id = rival.Id;
+        Rival self = new Rival { Name = account.Player.UserName, Icon = account.Player.Icon, Generals = account.Generals };
+        if (request.Type == 4)
+        {
+            part.PlayerCompareResponse = new PlayerCompareResponse { SourcePlayer = ComparedPlayer(self), TargetPlayer = ComparedPlayer(rival) };
+            Add(replies, Protocol.ResType_QueryPlayerGeneralDetail, part);
+            return;
+        }
+        if (request.Type == 5)
+        {
+            part.PlayerCompare2Response = new PlayerCompare2Response { SourceList = self.Generals, TargetList = rival.Generals };
+            Add(replies, Protocol.ResType_QueryPlayerGeneralDetail, part);
+            return;
+        }
         GeneralResponse general = rival.Generals.Find(g => g.General_id == request.GeneralId);
-        if (general == null || request.Type > 2)
+        if (general == null || request.Type > 3)
         {
             Warn(replies, general == null ? "没有这个武将" : "暂无数据");
             return;
         }
-        QueryPlayerGeneralDetailResponse part = new QueryPlayerGeneralDetailResponse();
-        part.GeneralId = general.General_id;
-        part.User_id = rival.Id;
         if (request.Type == 1)
         {
             part.EquipmentOnBody = new List<BagResponse>();
         }
-        else
+        else if (request.Type == 2)
         {
             part.PlayerOrdnanceBag = new List<OrdnanceBagResponse>();
         }
+        else
+        {
+            bool kept = System.Array.Exists(Others, r => (int)r[0] == rival.Id) || System.Array.Exists(ArenaOthers, r => (int)r[0] == rival.Id);
+            if (kept)
+            {
+                int lvl = System.Math.Min(rival.Level / 10 + 1, StarNames.Length - 1);
+                general.GeneralStar = StarDetail(lvl, StarNames[lvl], lvl, general.General_id);
+            }
+            part.General = general;
+        }
         Add(replies, Protocol.ResType_QueryPlayerGeneralDetail, part);
+    }
+
+    /// <summary>A player as the comparison shows him: his name, look, fighting power and the initiative
+    /// of his generals in the formation.</summary>
+    private static PlayerResponse ComparedPlayer(Rival r)
+    {
+        PlayerResponse player = new PlayerResponse();
+        player.Name = r.Name;
+        player.Icon = r.Icon;
+        player.Fighting_capacity = r.Fighting;
+        player.Initiative = r.Generals.FindAll(g => g.Cell < 9).Sum(g => g.AdvProp.Initiative);
+        return player;
     }
 
     /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (a fight,
