@@ -99,6 +99,26 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void AnEmptyCellOfTheGeneralBuysItsItemIntoTheBagAndTheClientWarnsWhenMoneyIsShort()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons0");
+		// the helmet's cell: the client asks, the server sells it for its money into the bag
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click PackageViewScript(Clone)/body-2");
+		Assert.Equal("是否花费30铜钱购买[ff0000]皮盔[-]？", game.Text("DialogViewScript(Clone)/labelDesc"));
+		game.Run("click DialogViewScript(Clone)/OnApply");
+		Assert.NotNull(CellOf(20006));
+		Assert.Equal((money - 30).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		// the boots' cell: more money than the player has, the client's own check asks nothing
+		game.Run("click PackageViewScript(Clone)/body-3");
+		Assert.Equal("铜钱不足！", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.Null(Host.Find("DialogViewScript(Clone)"));
+		game.Run("click FrameWorkViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("PackageViewScript(Clone)"));
+	}
+
+	[Fact]
 	public void TheShopOpensTheNewBagWithTheGeneralsWornItemsAndTheirAttributes()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons0");
@@ -201,7 +221,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void WashingOpensTheSwordForGoldWashesItsTroughBuysStonesAndShowsWhatTheBatchWashAndTheArmourNeed()
+	public void WashingOpensTheSwordForGoldWashesItsTroughBuysStonesAdvancesItWhenFullAndShowsWhatTheBatchWashAndTheArmourNeed()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons0");
 		Wear(20001);
@@ -246,6 +266,25 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("洗练石不足", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
 		Assert.Equal("物攻+4(20)", game.Text(info + "goXiLian/labelItems0"));
+
+		// the advance waits for the trough full: the client's tip, its button off
+		Assert.Equal("洗满全部属性后可进阶", game.Text(info + "goXiLian/labelJinJieTip"));
+		game.Run("click " + info + "btnUpgrade");
+		Assert.Null(Host.Find(info + "goXiLian/upgradeStars/itemsList1"));
+		// ten stones more, eight washes fill it; the advance for 1000 money: a second star, the
+		// trough's reference higher, a second trough
+		game.Run("click " + info + "OnOpenXiLianAdd", "click EasyGoodsBuyViewer(Clone)/buttonBuyList1", "click EasyGoodsBuyViewer(Clone)/OnBack");
+		for (int i = 0; i < 8; i++)
+		{
+			game.Run("click " + info + "OnXiLian");
+		}
+		Assert.Equal("物攻+20(20)", game.Text(info + "goXiLian/labelItems0"));
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + info + "btnUpgrade");
+		Assert.Equal((money - 1000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.NotNull(Host.Find(info + "goXiLian/upgradeStars/itemsList1"));
+		Assert.Equal("物攻+20(40)", game.Text(info + "goXiLian/labelItems0"));
+		Assert.Equal("物防+2(40)", game.Text(info + "goXiLian/labelItems1"));
 
 		// the armour: the client's own check of the player's level keeps it locked
 		game.Run("click ProductionViewScript(Clone)/equipUpdate/grid/item1");

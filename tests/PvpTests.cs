@@ -134,6 +134,32 @@ public class PvpTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void APlayersGeneralShowsItsStarAndThePlayersAndTheirGeneralsAreCompared()
+	{
+		Function(80047);
+		game.Run("click StandingItem(Clone)#1/checkBox", "click " + Board + "3/OnSelection");
+		Assert.Equal("貂蝉", game.Text("PlayerViewer(Clone)/labelPlayerName"));
+		// the star card's tab: her general's star (level 25 wears the third)
+		game.Run("click PlayerViewer(Clone)/tab2");
+		Assert.Equal("3", Host.Find("PlayerViewer(Clone)/GeneralJunPai(Clone)/transGeneralStar/GeneralStarItem(Clone)/spriteIcon").GetComponent<UISprite>().spriteName);
+
+		// the comparison's tab: the two players, then their generals side by side
+		const string compare = "PlayerViewer(Clone)/GeneralDuiBi(Clone)/";
+		game.Run("click PlayerViewer(Clone)/tab3");
+		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(compare + "mView1Labels0"));
+		Assert.Equal("貂蝉", game.Text(compare + "mView1Labels3"));
+		Assert.Equal("7000", game.Text(compare + "mView1Labels4"));
+		game.Run("click " + compare + "mViews0/mBtnGotoView2");
+		Assert.Equal("貂蝉", game.Text(compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/TargetName"));
+		Assert.Equal("25", game.Text(compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/TargetLV"));
+		Assert.False(string.IsNullOrEmpty(game.Text(compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/SourceName")));
+
+		game.Run("click PlayerViewer(Clone)/OnBack", "click StandingViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("PlayerViewer(Clone)"));
+		Assert.Null(Host.Find("StandingViewScript(Clone)"));
+	}
+
+	[Fact]
 	public void KingsWarSignUpRoundsChampionBetAndHistory()
 	{
 		Function(80033);
