@@ -125,6 +125,36 @@ public class PveTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
+	public void TheBloodyBattlesFormationTakesAGeneralOnASiteMovesOneAndTakesOneOff()
+	{
+		Challenge("血战");
+		game.Run("click Pve3MenuView(Clone)/grid/Pve3MenuItem(Clone)#1/OnActive");
+		const string cells = "Pve3FightView(Clone)/attackerCells/cells";
+		const string name = "/Pve3FightGeneralItem(Clone)/labelName";
+		WaitFor(cells + "0" + name);
+
+		// 关羽 from the list onto site 1; 刘备 dragged onto it: the two change places
+		game.Run("drag Pve3FightView(Clone)/generalList/grid/GeneralListItem-a#1 " + cells + "1");
+		Assert.Equal("关羽", game.Text(cells + "1" + name));
+		game.Run("drag " + cells + "0/Pve3FightGeneralItem(Clone) " + cells + "1");
+		Assert.Equal("刘备", game.Text(cells + "1" + name));
+		Assert.Equal("关羽", game.Text(cells + "0" + name));
+
+		// a site not open yet: the server's warning
+		game.Run("drag " + cells + "0/Pve3FightGeneralItem(Clone) " + cells + "6");
+		Assert.Equal("该位置尚未开启", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// back as it was: 刘备 on site 0, 关羽 off the formation
+		game.Run("drag " + cells + "1/Pve3FightGeneralItem(Clone) " + cells + "0",
+			"drag " + cells + "1/Pve3FightGeneralItem(Clone) Pve3FightView(Clone)/generalList");
+		Assert.Equal("刘备", game.Text(cells + "0" + name));
+		Assert.Null(Host.Find(cells + "1" + name));
+		game.Run("click Pve3FightView(Clone)/OnBack");
+		Assert.Null(Host.Find("Pve3FightView(Clone)"));
+	}
+
+	[Fact]
 	public void AMultiplayerRoomIsOpenedFoughtByItsCaptainLeftAndAnotherJoined()
 	{
 		Challenge("多人副本");
@@ -141,7 +171,7 @@ public class PveTests : IClassFixture<GameFixture>
 		Assert.Equal("黄巾会战", game.Text(rooms + "#2/labelDungeonName"));
 		Assert.Equal("人数：2 / 3", game.Text(rooms + "#2/labelPlayerNum"));
 		Assert.Equal("关平", game.Text(team + "1/labelName"));
-		Assert.Equal("退出", game.Text(team + "0/labelButton"));
+		Assert.Equal("退出", game.Text(team + "0/objButton/labelButton"));
 
 		// joining another room while in one: the server's warning
 		game.Run("click " + rooms + "#1/OnPressTaskOperation");
@@ -155,16 +185,44 @@ public class PveTests : IClassFixture<GameFixture>
 		game.Run("click FightQueueScript(Clone)/OnResult");
 		WaitFor("FightResultOperationScript(Clone)");
 		game.Run("click FightResultOperationScript(Clone)/OnBack");
-		WaitFor(team + "0/labelButton");
+		WaitFor(team + "0/objButton/labelButton");
 
 		// leaving closes the room; then the stand-in's room takes the player
 		game.Run("click " + team + "0/objButton");
 		Assert.Null(Host.Find(rooms + "#2"));
 		Assert.Equal("?等待加入", game.Text(team + "1/labelName"));
+		Assert.Null(Host.Find(team + "0/objButton/labelButton"));
 		game.Run("click " + rooms + "/OnPressTaskOperation");
 		Assert.Equal("人数：3 / 3", game.Text(rooms + "/labelPlayerNum"));
 		Assert.Equal("张飞", game.Text(team + "0/labelName"));
-		Assert.Equal("退出", game.Text(team + "1/labelButton"));
+		Assert.Equal("退出", game.Text(team + "1/objButton/labelButton"));
+		game.Run("click PeopleVierScript(Clone)/OnBack");
+	}
+
+	[Fact]
+	public void ACaptainRecruitsAFriendIntoAnEmptyPlaceOfHisRoomAndKicksHimOut()
+	{
+		// a dungeon outside the activity: the player's room is his alone, its places recruit
+		Challenge("多人副本");
+		const string dungeon = "PropleDungeonListScript(Clone)/grid/PropleDungeonInfoScript(Clone)";
+		WaitFor(dungeon + "#2/labelDungeonName");
+		game.Run("click " + dungeon + "#2/OnSelection");
+		const string team = "PeopleVierScript(Clone)/teamList/listInfo";
+		WaitFor(team + "0/labelName");
+		Assert.Equal("招募", game.Text(team + "1/objButton/labelButton"));
+
+		// a friend joins the place; with no other friend left, the server's warning
+		game.Run("click " + team + "1/objButton");
+		Assert.Equal("马岱", game.Text(team + "1/labelName"));
+		Assert.Equal("踢出", game.Text(team + "1/objButton/labelButton"));
+		game.Run("click " + team + "2/objButton");
+		Assert.Equal("没有可招募的好友", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose");
+
+		// the captain kicks him out: his place is empty again
+		game.Run("click " + team + "1/objButton");
+		Assert.Equal("?等待加入", game.Text(team + "1/labelName"));
+		Assert.Equal("招募", game.Text(team + "1/objButton/labelButton"));
 		game.Run("click PeopleVierScript(Clone)/OnBack");
 	}
 

@@ -928,6 +928,31 @@ public partial class GameServer
                 reset.RespType = 3;
                 Add(replies, Protocol.ResType_BloodyBattle, reset);
                 break;
+            case 9:
+                BloodyEmbattle(request, account, replies);
+                break;
+        }
+    }
+
+    /// <summary>Type 9: a general dragged onto a site of the formation (255: off it, back to the list).
+    /// The general on that site takes the dragged one's old place (off the formation when it came
+    /// from the list); each move is answered with the general's new site.</summary>
+    private static void BloodyEmbattle(BloodyBattleRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = account.Generals.Find(g => g.General_instance_id == request.General_id);
+        if (general == null || request.Site != 255 && request.Site >= OpenCells)
+        {
+            Warn(replies, general == null ? "没有这个武将" : "该位置尚未开启");
+            return;
+        }
+        byte from = general.Cell < 9 ? general.Cell : (byte)255;
+        GeneralResponse other = request.Site == 255 ? null : account.Generals.Find(g => g.Cell == request.Site && g != general);
+        general.Cell = request.Site;
+        Add(replies, Protocol.ResType_BloodyBattleEmbattle, BloodyGeneral(general, general.General_instance_id, false));
+        if (other != null)
+        {
+            other.Cell = from;
+            Add(replies, Protocol.ResType_BloodyBattleEmbattle, BloodyGeneral(other, other.General_instance_id, false));
         }
     }
 
@@ -1009,9 +1034,16 @@ public partial class GameServer
     }
 
     // Job 49: the multiplayer rooms: the player opens a room for a dungeon (a stand-in player joins
-    // it) or joins a stand-in's room; the captain starts the room's fight.
+    // it) or joins a stand-in's room; the captain recruits a friend into an empty place, kicks a
+    // member out and starts the room's fight.
 
     private static readonly string[] roomDungeons = { "黄巾会战", "司隶会战" };
+    /// <summary>The dungeons of the activity: their rooms are listed to all (a stand-in joins the
+    /// player's own); the others' rooms are the captain's, filled by recruiting friends.</summary>
+    private static readonly bool[] roomActivity = { true, false };
+    /// <summary>The friends a captain recruits into an empty place (type 6), first one not in the room.</summary>
+    private static readonly int[] roomFriendIds = { 90013 };
+    private static readonly string[] roomFriendNames = { "马岱" };
     private static readonly GeneralResponse[][] roomEnemies =
     {
         new[] { Enemy(6101, "程远志", 4, 3, 500, 100, 30), Enemy(6102, "邓茂", 1, 3, 500, 100, 30) },
@@ -1050,11 +1082,16 @@ public partial class GameServer
                     Warn(replies, "副本不存在");
                     return;
                 }
-                account.Room = NewRoom(me, request.Dungeon_id, account.Player.UserName, 2);
+                account.RoomPlayers = new List<PersonsDungeonPlayersResponse> { RoomPlayer(me, account.Player.UserName, account.Player.PlayerLevel) };
+                if (roomActivity[request.Dungeon_id - 1])
+                {
+                    // a listed room: a stand-in player joins it
+                    account.RoomPlayers.Add(RoomPlayer(RoomHelperId, RoomHelperName, 10));
+                }
+                account.Room = NewRoom(me, request.Dungeon_id, account.Player.UserName, account.RoomPlayers.Count);
                 account.Room.Is_contain_oneself = true;
-                account.RoomPlayers = new List<PersonsDungeonPlayersResponse> { RoomPlayer(me, account.Player.UserName, account.Player.PlayerLevel), RoomPlayer(RoomHelperId, RoomHelperName, 10) };
                 PersonsDungeonListResponse rooms = new PersonsDungeonListResponse();
-                rooms.Is_activity = true;
+                rooms.Is_activity = roomActivity[request.Dungeon_id - 1];
                 rooms.ListPersonsDungeon = new List<PersonsDungeonResponse> { OthersRoom(), account.Room };
                 Add(replies, Protocol.ResType_PersonsDungeonListResponse, rooms);
                 Add(replies, Protocol.ResType_PersonsDungeonPlayersListResponse, RoomTeam(account, me));
@@ -1080,14 +1117,20 @@ public partial class GameServer
                 break;
             case 3:
             case 4:
+            case 7:
             case 8:
                 if (room == null || room.Dungeon_instance_id != request.Instance_id)
                 {
                     return;
                 }
-                if (request.Type == 4 && request.User_id != me)
+                if ((request.Type == 4 || request.Type == 7) && request.User_id != me)
                 {
-                    // the captain sends a member away
+                    // the captain sends a member away (his row's 踢出 sends type 7)
+                    if (room.Dungeon_instance_id != me)
+                    {
+                        Warn(replies, "只有队长才能踢出队员");
+                        return;
+                    }
                     account.RoomPlayers.RemoveAll(m => m.User_id == request.User_id);
                     room.Number = account.RoomPlayers.Count;
                     Add(replies, Protocol.ResType_PersonsDungeonPlayersResponse, RoomPlayer(request.User_id, "", 0));
@@ -1107,6 +1150,30 @@ public partial class GameServer
                     room.Is_contain_oneself = false;
                     Add(replies, Protocol.ResType_PersonsDungeonResponse, room);
                 }
+                break;
+            case 6:
+                // the captain recruits a friend into an empty place
+                if (room == null || room.Dungeon_instance_id != me || room.Dungeon_instance_id != request.Instance_id)
+                {
+                    Warn(replies, "只有队长才能招募");
+                    return;
+                }
+                if (account.RoomPlayers.Count >= RoomTotal)
+                {
+                    Warn(replies, "队伍已满");
+                    return;
+                }
+                int friend = Array.FindIndex(roomFriendIds, id => !account.RoomPlayers.Exists(m => m.User_id == id));
+                if (friend < 0)
+                {
+                    Warn(replies, "没有可招募的好友");
+                    return;
+                }
+                PersonsDungeonPlayersResponse recruit = RoomPlayer(roomFriendIds[friend], roomFriendNames[friend], 12);
+                account.RoomPlayers.Add(recruit);
+                room.Number = account.RoomPlayers.Count;
+                Add(replies, Protocol.ResType_PersonsDungeonPlayersResponse, recruit);
+                Add(replies, Protocol.ResType_PersonsDungeonUpdateNumberResponse, RoomNumber(room));
                 break;
             case 5:
                 if (room == null || room.Dungeon_instance_id != me)
@@ -1148,7 +1215,7 @@ public partial class GameServer
     /// <summary>The stand-in's open room (its captain and one member).</summary>
     private static PersonsDungeonResponse OthersRoom()
     {
-        return NewRoom(90012, 2, "张飞", 2);
+        return NewRoom(90012, 1, "张飞", 2);
     }
 
     private static PersonsDungeonPlayersResponse RoomPlayer(int userId, string name, int level)
