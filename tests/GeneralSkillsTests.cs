@@ -110,7 +110,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	[Fact]
 	public void AnAdviserIsInvitedForHisSilverAndGoesToFight()
 	{
-		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#";
+		const string row = "UI Root/Adviser3View(Clone)/parentAdvisers/gridAdvisers/Adviser3Item(Clone)#";
 		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
 		Assert.Equal("司马懿", game.Text(row + "4/labelName"));
 		Assert.Equal("邀请", game.Text(row + "4/button/labelButtonName"));
@@ -141,30 +141,59 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Null(game.Text("gridAdvisers/Adviser3Item(Clone)/labelName"));
 	}
 
+	/// <summary>The advisers' sign-in panel slides open on its advisers; without sign-ins the first leads to the sign-in
+	/// screen, where one needing more sign-ins is refused; signed in, the first is invited from the panel.</summary>
 	[Fact]
-	public void AnAdviserIsClaimedForTheSignInsAndOneNeedingMoreIsRefused()
+	public void TheSignInPanelLeadsToTheSignInScreenAndInvitesAnAdviserWhenTheSignInsAreEnough()
 	{
-		// from the sign-in screen (through daily activeness), signed in today
-		game.Run("click MainUI(Clone)/rightButtons1", "click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
-			"click DialySceneView(Clone)/grid/DialyViewItem(Clone)/OnActive",
+		const string panel = "UI Root/Adviser3View(Clone)/parentQianDaoAdvisers/";
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
+		Assert.Null(Host.Find(panel + "qianDaoItems0"));
+		game.Run("click Adviser3View(Clone)/OnOpenQianDao");
+		Assert.True(Host.RunUntil(() => Host.Find(panel + "qianDaoItems3") != null, 5f), GameFixture.Screen());
+		Assert.Equal("郭嘉", game.Text(panel + "qianDaoItems0/labelName"));
+		Assert.Equal("签到4次可邀请", game.Text(panel + "qianDaoItems1/labelQianDaoNumTip"));
+		Assert.Equal("前往签到", game.Text(panel + "qianDaoItems0/button/labelButtonName"));
+
+		// the sign-in screen: signed in today; the adviser sign-in screen refuses one needing four
+		game.Run("click " + panel + "qianDaoItems0/button",
 			"click QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1) + "/OnPressData", "click QianDaoViewScript(Clone)/OnGetAdviser");
 		const string view = "AdviserQianDaoView(Clone)/";
 		Assert.Equal("当前签到1次", game.Text(view + "labelQianDaoCount"));
-		Assert.Equal("郭嘉", game.Text(view + "items0/name/labelName"));
 		Assert.Equal("签到4次可领取", game.Text(view + "items1/desc/labelDesc"));
-
 		game.Run("click " + view + "items1/parentButton");
 		Assert.Equal("签到次数不足", game.Dialog());
 		CloseDialog();
 
-		// the one claimed joins the advisers, invited
-		game.Run("click " + view + "items0/parentButton", "click " + view + "OnBack",
-			"click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
-		const string row = "UI Root/Adviser3View(Clone)/gridAdvisers/Adviser3Item(Clone)#5/";
+		// the panel again: the first is invited and joins the advisers
+		game.Run("click " + view + "OnBack", "click Adviser3View(Clone)/OnBack",
+			"click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5", "click Adviser3View(Clone)/OnOpenQianDao");
+		Assert.True(Host.RunUntil(() => Host.Find(panel + "qianDaoItems3") != null, 5f), GameFixture.Screen());
+		Assert.Equal("邀请", game.Text(panel + "qianDaoItems0/button/labelButtonName"));
+		game.Run("click " + panel + "qianDaoItems0/button");
+		Assert.Null(Host.Find(panel + "qianDaoItems0/button"));
+		Assert.Equal("前往签到", game.Text(panel + "qianDaoItems1/button/labelButtonName"));
+		game.Run("click Adviser3View(Clone)/OnBack", "click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5");
+		const string row = "gridAdvisers/Adviser3Item(Clone)#5/";
 		Assert.Equal("郭嘉", game.Text(row + "labelName"));
 		Assert.Equal("出战", game.Text(row + "button/labelButtonName"));
 		game.Run("click Adviser3View(Clone)/OnBack");
 		Assert.Null(game.Text(row + "labelName"));
+	}
+
+	/// <summary>An adviser's information shows his skills, and a skill opens its own.</summary>
+	[Fact]
+	public void AnAdvisersInformationShowsHisSkills()
+	{
+		game.Run("click MainUI(Clone)/leftButtons0", "click FrameWorkViewScript(Clone)/navipanes5", "click gridAdvisers/Adviser3Item(Clone)#1/OnInfomation");
+		const string info = "AdviserInfomationView(Clone)/";
+		Assert.Equal("鼓舞", game.Text(info + "skills0/labelName"));
+		Assert.Equal("全军武将防御+5%", game.Text(info + "skills1/labelDesc"));
+		Assert.Null(Host.Find(info + "skills2/labelName"));
+		game.Run("click " + info + "skills1/OnInfomation");
+		Assert.Equal("坚守", game.Text("AdviserSkillInfomationView(Clone)/labelName"));
+		game.Run("click AdviserSkillInfomationView(Clone)/OnBack", "click " + info + "OnBack", "click Adviser3View(Clone)/OnBack");
+		Assert.Null(game.Text(info + "skills0/labelName"));
 	}
 
 	[Fact]

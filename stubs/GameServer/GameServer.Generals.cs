@@ -33,6 +33,8 @@ public partial class GameServer
         switch (type)
         {
             case 6:
+                // a better training manual's price, among the numbers the client keeps from entering
+                account.Player.PlayerAttribute.Train_book_gold = TrainBookGold;
                 GeneralListResponse generals = new GeneralListResponse();
                 generals.GeneralList = account.Generals;
                 Add(replies, Protocol.ResType_GeneralList, generals);
@@ -347,8 +349,37 @@ public partial class GameServer
     /// what a training gives.</summary>
     private const int TrainSites = 6, OpenTrainSites = 2, TrainSeconds = 3600, TrainSpeedUpGold = 5, TrainExp = 60, TrainSurgeExploit = 10;
 
+    /// <summary>The training manuals, better one after the other (a training gives the lit one's experience:
+    /// TrainExp, 20 more a manual, 10 more a level of the site); a better manual's price in gold (the
+    /// player's train_book_gold); a locked site's price in gold (for each site past the free ones); a
+    /// site's next level's price in silver (for each level it has), up to its highest level.</summary>
+    private static readonly string[] TrainBooks = { "初级", "中级", "高级", "特级", "神级" };
+    private const int TrainBookGold = 5, TrainOpenGold = 50, TrainUpgradeMoney = 2000, TrainMaxLvl = 9;
+
+    /// <summary>The site's manuals, the given one lit, their experience at the site's level.</summary>
+    private static void TrainBooksAt(PlayerTrainResponse site, int lit)
+    {
+        site.CaoDianList = new List<PlayerTrainCaoDianResponse>();
+        for (byte i = 0; i < TrainBooks.Length; i++)
+        {
+            PlayerTrainCaoDianResponse book = new PlayerTrainCaoDianResponse();
+            book.Site = i;
+            book.Name = TrainBooks[i];
+            book.Number = TrainExp + 20 * i + 10 * System.Math.Max(0, site.Lvl - 1);
+            book.Is_light = i == lit;
+            site.CaoDianList.Add(book);
+        }
+    }
+
+    /// <summary>The manual lit at the site.</summary>
+    private static PlayerTrainCaoDianResponse TrainBook(PlayerTrainResponse site)
+    {
+        return site.CaoDianList.Find(b => b.Is_light);
+    }
+
     /// <summary>Request 35: type 0 the sites, 2 a general starts training in a site, 4 the site's
-    /// training ends at once for gold (the general gets its experience), 9 the speed-up screen's price.</summary>
+    /// training ends at once for gold (the general gets its experience), 9 the speed-up screen's price;
+    /// 1, 3, 5, 7 and 8: see TrainSite.</summary>
     private void Train(PlayerTrainRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (account.TrainSites == null)
@@ -359,11 +390,7 @@ public partial class GameServer
                 PlayerTrainResponse train = new PlayerTrainResponse();
                 train.Site = site;
                 train.Lvl = site < OpenTrainSites ? 1 : 0;
-                PlayerTrainCaoDianResponse book = new PlayerTrainCaoDianResponse();
-                book.Name = "练兵操典";
-                book.Number = TrainExp;
-                book.Is_light = true;
-                train.CaoDianList = new List<PlayerTrainCaoDianResponse> { book };
+                TrainBooksAt(train, 0);
                 account.TrainSites.Add(train);
             }
         }
@@ -400,7 +427,7 @@ public partial class GameServer
             {
                 return;
             }
-            general.Exp += TrainExp;
+            general.Exp += TrainBook(at).Number;
             if (general.Exp >= general.UpgradeNeedExp)
             {
                 general.Exp -= general.UpgradeNeedExp;
@@ -410,11 +437,80 @@ public partial class GameServer
             at.Cd_time = 0;
             Add(replies, Protocol.ResType_General, general);
         }
-        else
+        else if (at == null || !TrainSite(request, at, account, replies))
         {
             return;
         }
         Add(replies, Protocol.ResType_Train, at);
+    }
+
+    /// <summary>Request 35 on a site: type 1 the next manual lit for train_book_gold, 7 the best one for that
+    /// price a manual skipped; 3 the general leaves the site with the experience of the time he trained;
+    /// 5 the site's next level for silver; 8 the first locked site opens for gold. False where the player
+    /// can't (the warning sent).</summary>
+    private bool TrainSite(PlayerTrainRequest request, PlayerTrainResponse at, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        switch (request.Type)
+        {
+            case 1:
+            case 7:
+                int lit = TrainBook(at).Site, best = TrainBooks.Length - 1;
+                if (lit == best)
+                {
+                    Warn(replies, "已是最好的操典");
+                    return false;
+                }
+                int to = request.Type == 1 ? lit + 1 : best;
+                if (!Pay(account, replies, TrainBookGold * (to - lit), 0))
+                {
+                    return false;
+                }
+                TrainBooksAt(at, to);
+                return true;
+            case 3:
+                GeneralResponse general = FindGeneral(account, at.General_id);
+                if (general == null || general.General_id != request.General_id)
+                {
+                    Warn(replies, "该训练位没有武将在训练");
+                    return false;
+                }
+                general.Exp += TrainBook(at).Number * (TrainSeconds - at.Cd_time) / TrainSeconds;
+                if (general.Exp >= general.UpgradeNeedExp)
+                {
+                    general.Exp -= general.UpgradeNeedExp;
+                    general.Level++;
+                }
+                at.General_id = 0;
+                at.Cd_time = 0;
+                Add(replies, Protocol.ResType_General, general);
+                return true;
+            case 5:
+                if (at.Lvl == 0 || at.Lvl >= TrainMaxLvl)
+                {
+                    Warn(replies, at.Lvl == 0 ? "该训练位尚未开启" : "训练位已达最高等级");
+                    return false;
+                }
+                if (!Pay(account, replies, 0, TrainUpgradeMoney * at.Lvl))
+                {
+                    return false;
+                }
+                at.Lvl++;
+                TrainBooksAt(at, TrainBook(at).Site);
+                return true;
+            case 8:
+                if (at.Lvl != 0 || account.TrainSites.Find(t => t.Lvl == 0) != at)
+                {
+                    Warn(replies, at.Lvl != 0 ? "该训练位已开启" : "请先开启前一个训练位");
+                    return false;
+                }
+                if (!Pay(account, replies, TrainOpenGold * (at.Site - OpenTrainSites + 1), 0))
+                {
+                    return false;
+                }
+                at.Lvl = 1;
+                return true;
+        }
+        return false;
     }
 
     /// <summary>The price of a retrain: exploit (wash type 0) or gold (1).</summary>
@@ -851,6 +947,13 @@ public partial class GameServer
         public List<ArmyAdviserResponse> Advisers;
     }
 
+    /// <summary>The advisers' skills: name and what it does.</summary>
+    private static readonly string[][] AdviserSkills =
+    {
+        new[] { "鼓舞", "全军武将攻击+5%" }, new[] { "坚守", "全军武将防御+5%" }, new[] { "奇袭", "首回合必定先手" },
+        new[] { "火计", "火攻伤害+10%" }, new[] { "妙算", "谋略伤害+10%" }, new[] { "疾行", "行军速度+10%" },
+    };
+
     private static ArmyAdviserResponse Adviser(int id, string name, int state, long price)
     {
         ArmyAdviserResponse a = new ArmyAdviserResponse();
@@ -861,6 +964,16 @@ public partial class GameServer
         a.State = state;
         a.Description = name + "愿为主公效力";
         a.SkillList = new List<ArmyAdviserSkillResponse>();
+        // two skills of the table an adviser, by his id
+        for (int i = 0; i < 2; i++)
+        {
+            string[] row = AdviserSkills[(id - 1 + i) % AdviserSkills.Length];
+            ArmyAdviserSkillResponse skill = new ArmyAdviserSkillResponse();
+            skill.Icon = (id - 1 + i) % AdviserSkills.Length + 1;
+            skill.Name = row[0];
+            skill.Description = row[1];
+            a.SkillList.Add(skill);
+        }
         ArmyAdviserConditionResponse money = new ArmyAdviserConditionResponse();
         money.Name = "银币";
         money.Number = price;
@@ -878,10 +991,19 @@ public partial class GameServer
         return account.Advisers;
     }
 
-    /// <summary>ArmyAdviserRequest.Type: 0 the list, 1 an invitation for its silver, 2 to fight, 3 off.</summary>
+    /// <summary>ArmyAdviserRequest.Type: 0 the list (and the sign-in advisers), 1 an invitation for its silver,
+    /// 2 to fight, 3 off, 4 a sign-in adviser claimed (both lists).</summary>
     private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         Advisers(account);
+        if (request.Type == 0 || request.Type == 4)
+        {
+            if (request.Type == 4 && !ClaimSignInAdviser(request.Army_adviser_id, account, replies))
+            {
+                return;
+            }
+            SignInAdviserList(account, replies);
+        }
         ArmyAdviserResponse a = account.Advisers.Find(x => x.Id == request.Army_adviser_id);
         if (request.Type != 0 && a == null)
         {
@@ -929,28 +1051,46 @@ public partial class GameServer
     /// <summary>QianDaoArmyAdviserRequest.Type: 0 the sign-in advisers, 1 one claimed: he joins the advisers, invited.</summary>
     private void SignInAdviser(QianDaoArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
+        if (request.Type == 1 && !ClaimSignInAdviser(request.Army_adviser_id, account, replies))
+        {
+            return;
+        }
+        SignInAdviserList(account, replies);
+    }
+
+    /// <summary>The sign-in advisers (at most four, as the screens show them).</summary>
+    private static List<ArmyAdviserResponse> SignInAdvisers(Account account)
+    {
         if (account.SignInAdvisers == null)
         {
-            account.SignInAdvisers = new List<ArmyAdviserResponse> { Adviser(5, "郭嘉", 0, 0), Adviser(6, "荀彧", 0, 0), Adviser(7, "贾诩", 0, 0) };
+            account.SignInAdvisers = new List<ArmyAdviserResponse> { Adviser(5, "郭嘉", 0, 0), Adviser(6, "荀彧", 0, 0), Adviser(7, "贾诩", 0, 0), Adviser(8, "鲁肃", 0, 0) };
             for (int i = 0; i < account.SignInAdvisers.Count; i++)
             {
                 account.SignInAdvisers[i].QiaoDaoNum = 1 + 3 * i;
             }
         }
-        if (request.Type == 1)
-        {
-            ArmyAdviserResponse a = account.SignInAdvisers.Find(x => x.Id == request.Army_adviser_id);
-            if (a == null || a.State != 0 || account.SignedDays.Count < a.QiaoDaoNum)
-            {
-                Warn(replies, "签到次数不足");
-                return;
-            }
-            a.State = 1;
-            Advisers(account).Add(a);
-        }
+        return account.SignInAdvisers;
+    }
+
+    private static void SignInAdviserList(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
         QianDaoArmyAdviserListResponse list = new QianDaoArmyAdviserListResponse();
-        list.ArmyAdviserList = account.SignInAdvisers;
+        list.ArmyAdviserList = SignInAdvisers(account);
         Add(replies, Protocol.ResType_QianDaoArmyAdviserList, list);
+    }
+
+    /// <summary>A sign-in adviser whose sign-ins are enough joins the advisers, invited; else the warning, and false.</summary>
+    private static bool ClaimSignInAdviser(int adviserId, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        ArmyAdviserResponse a = SignInAdvisers(account).Find(x => x.Id == adviserId);
+        if (a == null || a.State != 0 || account.SignedDays.Count < a.QiaoDaoNum)
+        {
+            Warn(replies, "签到次数不足");
+            return false;
+        }
+        a.State = 1;
+        Advisers(account).Add(a);
+        return true;
     }
 
     private partial class Account
