@@ -112,6 +112,53 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/buttonSpeedUp");
 		Assert.Equal((gold - 5).ToString(), game.Text("TrainView(Clone)/labelGold"));
 		Assert.Null(Host.Find("TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/labelCd"));
+
+		// trained again, then taken out before his time: the site is free
+		game.Run("click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/OnActivate",
+			"click TrainSelectView(Clone)/generalListGroup/grid/GeneralListItem-a", "click TrainSelectView(Clone)/objXunLianButton/buttonTrain");
+		Assert.NotNull(Host.Find("TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/labelCd"));
+		game.Run("click TrainView(Clone)/trainPositions0/TrainItemView(Clone)/generalGroup/buttonStop");
+		Assert.Null(Host.Find("TrainView(Clone)/trainPositions0/TrainItemView(Clone)/cdGroup/labelCd"));
+		Assert.Null(Host.Find("TrainView(Clone)/trainPositions0/TrainItemView(Clone)/generalGroup"));
+		game.Run("click TrainView(Clone)/OnBack");
+	}
+
+	/// <summary>On the training grounds a better manual costs gold (the best one at once costs more), a locked site
+	/// opens for gold only after the one before it, and a site's next level costs silver.</summary>
+	[Fact]
+	public void TrainingManualsSitesAndLevelsAreBoughtAndALockedSiteOpensOnlyAfterTheOneBeforeIt()
+	{
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2");
+		const string site = "TrainView(Clone)/trainPositions";
+		const string select = "TrainSelectView(Clone)/";
+		int gold = int.Parse(game.Text("TrainView(Clone)/labelGold"));
+		game.Run("click " + site + "1/TrainItemView(Clone)/OnActivate");
+		Assert.Equal("5元宝", game.Text(select + "labelGold"));
+		game.Run("click " + select + "buttonAdvance");
+		Assert.Equal("[ffdb8b]当前练兵操典：[-]中级", game.Text(select + "labelName"));
+		Assert.Equal("[ffdb8b]收获经验：[-][ffb100]80", game.Text(select + "labelPrice"));
+		game.Run("click " + select + "btnOneKey");
+		Assert.Equal("[ffdb8b]当前练兵操典：[-]神级", game.Text(select + "labelName"));
+		Assert.Null(Host.Find(select + "btnOneKey"));
+		Assert.Equal((gold - 20).ToString(), game.Text("TrainView(Clone)/labelGold"));
+		game.Run("click " + select + "OnBack");
+
+		// the third site before the second: refused; the second opens for gold
+		game.Run("click " + site + "3/TrainItemView(Clone)/closeGroup/buttonOpen");
+		Assert.Equal("请先开启前一个训练位", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + site + "2/TrainItemView(Clone)/closeGroup/buttonOpen");
+		Assert.NotNull(Host.Find(site + "2/TrainItemView(Clone)/openGroup"));
+		Assert.Equal((gold - 40).ToString(), game.Text("TrainView(Clone)/labelGold"));
+
+		// a site's next level for silver
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click TrainView(Clone)/OnUpgrade");
+		Assert.Equal("[00ff00]1[-]级升[ff0000]2[-]级", game.Text(site + "1/TrainItemView(Clone)/upgradeGroup/labelUpgradeDesc"));
+		game.Run("click " + site + "1/TrainItemView(Clone)/upgradeGroup/buttonUpgrade");
+		Assert.Equal((money - 2000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Equal("10148", Host.Find(site + "1/TrainItemView(Clone)/spriteBuilding").GetComponent<UISprite>().spriteName);
+		Assert.Null(Host.Find(site + "1/TrainItemView(Clone)/upgradeGroup"));
 		game.Run("click TrainView(Clone)/OnBack");
 	}
 

@@ -354,7 +354,7 @@ public partial class GameServer
     /// player's train_book_gold); a locked site's price in gold (for each site past the free ones); a
     /// site's next level's price in silver (for each level it has), up to its highest level.</summary>
     private static readonly string[] TrainBooks = { "初级", "中级", "高级", "特级", "神级" };
-    private const int TrainBookGold = 5, TrainOpenGold = 50, TrainUpgradeMoney = 2000, TrainMaxLvl = 9;
+    private const int TrainBookGold = 5, TrainOpenGold = 20, TrainUpgradeMoney = 2000, TrainMaxLvl = 9;
 
     /// <summary>The site's manuals, the given one lit, their experience at the site's level.</summary>
     private static void TrainBooksAt(PlayerTrainResponse site, int lit)
