@@ -996,6 +996,7 @@ public partial class GameServer
     private void Adviser(ArmyAdviserRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         Advisers(account);
+        // the sign-in advisers first: the view reads whether all are claimed when the advisers' list comes
         if (request.Type == 0 || request.Type == 4)
         {
             if (request.Type == 4 && !ClaimSignInAdviser(request.Army_adviser_id, account, replies))
