@@ -278,9 +278,48 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal((money - 500).ToString(), game.Text(view + "labelMoney"));
 
 		// a merchant not met yet: the server's warning
-		game.Run("click " + view + "weipaiShangren4/OnPressWeiPai");
+		game.Run("click " + view + "weipaiShangren2/OnPressWeiPai");
 		Assert.Equal("这位商人不在", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheFourthMerchantIsSummonedAllMetSellAgainTheWhiteOnesAreSoldAndTheRestPickedUp()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3");
+		string view = "WeiPaiViewScript(Clone)/";
+		string row = view + "table/WeiPaiItemInfo_G_Script(Clone)";
+		// nothing in the list to pick up: the server's warning
+		game.Run("click " + view + "buttonOperation4");
+		Assert.Equal("没有可获取的伟牌", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// summoned for money: the fourth merchant comes, the second leaves
+		long money = long.Parse(game.Text(view + "labelMoney"));
+		game.Run("click " + view + "OnPressZhaoHuan");
+		Assert.Equal((money - 1000).ToString(), game.Text(view + "labelMoney"));
+		Assert.Equal(1f, Host.Find(view + "weipaiShangren3/scriptIcon").GetComponent<UISprite>().alpha);
+		Assert.Equal(0.2f, Host.Find(view + "weipaiShangren1/scriptIcon").GetComponent<UISprite>().alpha);
+
+		// the first and the fourth sell once more, each for its price
+		game.Run("click " + view + "buttonOperation2");
+		Assert.True(Host.RunUntil(() => game.Text(row + "#2/labelName") == "紫牌", 5f), GameFixture.Screen());
+		Assert.Equal("白牌", game.Text(row + "#1/labelName"));
+		Assert.Equal((money - 6000).ToString(), game.Text(view + "labelMoney"));
+
+		// the white one sold, the purple one picked up into the bag
+		game.Run("click " + view + "buttonOperation3");
+		Assert.Equal("获得金钱:500", game.Text(view + "tableTxt/MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("紫牌", game.Text(row + "/labelName"));
+		Assert.Equal((money - 5500).ToString(), game.Text(view + "labelMoney"));
+		game.Run("click " + view + "buttonOperation4");
+		Assert.True(Host.RunUntil(() => Host.Find(row) == null, 5f), GameFixture.Screen());
+		game.Run("click " + view + "buttonOperation1");
+		Assert.True(Host.RunUntil(() => System.Linq.Enumerable.Any(System.Linq.Enumerable.Range(0, 8), i =>
+			game.Text("WeiPaiPackageViewScript(Clone)/tranPackage/pack" + i + "/WeiPaiItemInfoScript(Clone)/labelName") == "紫牌"), 5f), GameFixture.Screen());
+
+		game.Run("click WeiPaiPackageViewScript(Clone)/OnBack", "click " + view + "OnBack");
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 

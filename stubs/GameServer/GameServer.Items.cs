@@ -496,6 +496,7 @@ public partial class GameServer
         Add(replies, Protocol.ResType_EquipmentWash, washed);
     }
 
+    private const int ORDNANCE_CELLS = 8;
     private static readonly string[] merchantNames = { "商人甲", "商人乙", "商人丙", "商人丁", "商人戊" };
     private static readonly string[] ordnanceNames = { "白牌", "绿牌", "蓝牌", "紫牌", "橙牌" };
 
@@ -511,12 +512,18 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
-    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved.</summary>
+    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved;
+    /// 3-5 and 9: the merchants' screen's operations (see MerchantsOperation).</summary>
     private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (request.Type == 2)
         {
             MoveOrdnance(request, account, replies);
+            return;
+        }
+        if (request.Type >= 3 && request.Type <= 5 || request.Type == 9)
+        {
+            MerchantsOperation(request, account, replies);
             return;
         }
         if (request.Type >= 11 && request.Type <= 13)
@@ -549,14 +556,27 @@ public partial class GameServer
             Warn(replies, "这位商人不在");
             return;
         }
+        OrdnanceBagResponse added = Buy(account, index, replies);
+        if (added != null)
+        {
+            Add(replies, Protocol.ResType_AddOrdnanceBag, added);
+        }
+    }
+
+    /// <summary>An ordnance bought from the merchant met at that index into the merchants' list, its
+    /// price paid (the next merchant is met then, the one bought from leaves unless it is the first):
+    /// the list's new row, with the merchants met now; null (and the warning) where the list is full
+    /// or the money short.</summary>
+    private OrdnanceBagResponse Buy(Account account, byte index, List<KeyValuePair<byte, TBase>> replies)
+    {
         if (account.Ordnance.FindAll(o => o.ContainerType == 1).Count >= 16)
         {
             Warn(replies, "空间已满");
-            return;
+            return null;
         }
         if (!Pay(account, replies, 0, Merchant(account, index).Money))
         {
-            return;
+            return null;
         }
         account.Merchants[index] = index == 0;
         if (index + 1 < merchantNames.Length)
@@ -581,7 +601,110 @@ public partial class GameServer
                 added.OrdnanceBusinessman[i] = true;
             }
         }
-        Add(replies, Protocol.ResType_AddOrdnanceBag, added);
+        return added;
+    }
+
+    private const int SUMMON_MONEY = 1000;
+    private const byte SUMMONED = 3;
+
+    /// <summary>The merchants' screen's operations. Type 3 (复制伟牌): each merchant met buys once
+    /// more, in order, while the list has room and the money lasts; 4 (变废为宝): the white ones of
+    /// the list sold; 5 (获取伟牌): the list picked up into the bag's free cells; 9 (召唤): for money,
+    /// the fourth merchant comes, the others but the first leave.</summary>
+    private void MerchantsOperation(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<OrdnanceBagResponse> list = account.Ordnance.FindAll(o => o.ContainerType == 1);
+        if (request.Type == 3)
+        {
+            PlayerYiJianOrdnanceBagResponse bought = new PlayerYiJianOrdnanceBagResponse();
+            bought.PlayerOrdnanceBag = new List<OrdnanceBagResponse>();
+            bool[] met = (bool[])account.Merchants.Clone();
+            for (byte i = 0; i < met.Length; i++)
+            {
+                OrdnanceBagResponse added = met[i] ? Buy(account, i, replies) : null;
+                if (met[i] && added == null)
+                {
+                    break;
+                }
+                if (added != null)
+                {
+                    bought.PlayerOrdnanceBag.Add(added);
+                }
+            }
+            if (bought.PlayerOrdnanceBag.Count > 0)
+            {
+                Add(replies, Protocol.ResType_PlayerOrdnanceBag1, bought);
+            }
+            return;
+        }
+        if (request.Type == 9)
+        {
+            if (!Pay(account, replies, 0, SUMMON_MONEY))
+            {
+                return;
+            }
+            for (byte i = 1; i < account.Merchants.Length; i++)
+            {
+                account.Merchants[i] = i == SUMMONED;
+            }
+            Add(replies, Protocol.ResType_OrdnanceBusinessman, Merchant(account, SUMMONED));
+            return;
+        }
+        List<OrdnanceBagResponse> taken = request.Type == 4 ? list.FindAll(o => o.OrdnanceDetail.Trait == 1) : list;
+        if (taken.Count == 0)
+        {
+            Warn(replies, request.Type == 4 ? "没有白色伟牌可以变卖" : "没有可获取的伟牌");
+            return;
+        }
+        ListDeletePlayerOrdnanceResponse deleted = new ListDeletePlayerOrdnanceResponse();
+        deleted.ContainerType = 1;
+        deleted.ListOrdnance = new List<DeletePlayerOrdnanceResponse>();
+        foreach (OrdnanceBagResponse ordnance in taken)
+        {
+            short cell = request.Type == 5 ? FreeOrdnanceCell(account) : (short)0;
+            if (cell < 0)
+            {
+                Warn(replies, "背包已满");
+                break;
+            }
+            DeletePlayerOrdnanceResponse one = new DeletePlayerOrdnanceResponse();
+            one.ContainerType = 1;
+            one.Index = ordnance.Index;
+            one.InstanceId = ordnance.InstanceId;
+            one.IsPickup = request.Type == 5;
+            deleted.ListOrdnance.Add(one);
+            if (request.Type == 4)
+            {
+                account.Ordnance.Remove(ordnance);
+                account.Player.Money += ordnance.OrdnanceDetail.Price;
+            }
+            else
+            {
+                ordnance.ContainerType = 0;
+                ordnance.Index = cell;
+            }
+        }
+        if (deleted.ListOrdnance.Count > 0)
+        {
+            Add(replies, Protocol.ResType_DelListPlayerOrdnance, deleted);
+        }
+        if (request.Type == 4)
+        {
+            Changed(replies, Property.money, account.Player.Money);
+        }
+    }
+
+    /// <summary>The first empty cell of the ordnance bag, -1 when it is full.</summary>
+    private static short FreeOrdnanceCell(Account account)
+    {
+        for (short cell = 0; cell < ORDNANCE_CELLS; cell++)
+        {
+            if (account.Ordnance.Find(o => o.ContainerType == 0 && o.Index == cell) == null)
+            {
+                return cell;
+            }
+        }
+        return -1;
     }
 
     /// <summary>An ordnance of a merchant's kind in that cell of that container (1 the merchants' list,
