@@ -284,6 +284,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 
+	/// <summary>Ordnance merchants' operations: 召唤, 复制伟牌, 变废为宝 and 获取伟牌, with nothing to pick up first.</summary>
 	[Fact]
 	public void TheFourthMerchantIsSummonedAllMetSellAgainTheWhiteOnesAreSoldAndTheRestPickedUp()
 	{
@@ -324,7 +325,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheOrdnanceGoesOnTheGeneralAndBackAbsorbsAnotherAndTheExclusiveOneNotOnAPlainCell()
+	public void TheOrdnanceGoesOnTheGeneralAndBackAbsorbsAnotherTheMergeTheRestAndTheExclusiveOneNotOnAPlainCell()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
 		string view = "WeiPaiPackageViewScript(Clone)/";
@@ -350,6 +351,14 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click DialogViewScript(Clone)/OnApply");
 		Assert.True(Host.RunUntil(() => Host.Find(view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone)") == null, 5f), GameFixture.Screen());
 		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
+
+		// merged after the client's question: the other white one absorbed, the exclusive one kept; then nothing left to absorb
+		game.Run("click " + view + "OnHeCheng", "click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => Host.Find(view + "tranPackage/pack3/WeiPaiItemInfoScript(Clone)") == null, 5f), GameFixture.Screen());
+		Assert.Equal("橙牌", game.Text(view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone)/labelName"));
+		game.Run("click " + view + "OnHeCheng", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("背包里没有可吞噬的卦象", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
 
 		game.Run("click " + view + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));

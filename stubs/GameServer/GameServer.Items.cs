@@ -94,11 +94,12 @@ public partial class GameServer
         if (account.Items == null)
         {
             account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(20002, 1, 1), NewItem(30001, 5, 2), NewItem(30002, 10, 3) };
-            // in the ordnance bag: a green one, one for the first general alone, a white one
+            // in the ordnance bag: a green one, one for the first general alone, two white ones
             account.Ordnance.Add(NewOrdnance(account, 1, 0, 0));
             account.Ordnance.Add(NewOrdnance(account, 4, 1, 0));
             account.Ordnance[1].OrdnanceDetail.Exclusive_general = new List<int> { account.Generals[0].General_id };
             account.Ordnance.Add(NewOrdnance(account, 0, 2, 0));
+            account.Ordnance.Add(NewOrdnance(account, 0, 3, 0));
         }
         switch (type)
         {
@@ -526,6 +527,11 @@ public partial class GameServer
             MerchantsOperation(request, account, replies);
             return;
         }
+        if (request.Type == 6)
+        {
+            Merge(account, replies);
+            return;
+        }
         if (request.Type >= 11 && request.Type <= 13)
         {
             Train(request, account, replies);
@@ -769,6 +775,39 @@ public partial class GameServer
         survivor.ContainerType = request.ContainerType;
         survivor.GeneralId = owner;
         survivor.Index = request.Index;
+        Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
+    }
+
+    /// <summary>Type 6 (合成): the plain ordnance of the bag absorbed by the one of the highest trait
+    /// (the first cell's on a tie), as a move onto it absorbs one.</summary>
+    private void Merge(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<OrdnanceBagResponse> plain = account.Ordnance.FindAll(o => o.ContainerType == 0 && o.OrdnanceDetail.Exclusive_general == null);
+        if (plain.Count < 2)
+        {
+            Warn(replies, "背包里没有可吞噬的卦象");
+            return;
+        }
+        plain.Sort((a, b) => a.OrdnanceDetail.Trait != b.OrdnanceDetail.Trait ? b.OrdnanceDetail.Trait - a.OrdnanceDetail.Trait : a.Index - b.Index);
+        OrdnanceBagResponse survivor = plain[0];
+        ListDeletePlayerOrdnanceResponse deleted = new ListDeletePlayerOrdnanceResponse();
+        deleted.ContainerType = 0;
+        deleted.ListOrdnance = new List<DeletePlayerOrdnanceResponse>();
+        foreach (OrdnanceBagResponse absorbed in plain.GetRange(1, plain.Count - 1))
+        {
+            account.Ordnance.Remove(absorbed);
+            survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
+            DeletePlayerOrdnanceResponse one = new DeletePlayerOrdnanceResponse();
+            one.ContainerType = 0;
+            one.Index = absorbed.Index;
+            one.InstanceId = absorbed.InstanceId;
+            deleted.ListOrdnance.Add(one);
+        }
+        for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
+        {
+            survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
+        }
+        Add(replies, Protocol.ResType_DelListPlayerOrdnance, deleted);
         Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
     }
 
