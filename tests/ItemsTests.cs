@@ -31,6 +31,20 @@ public class ItemsTests : IClassFixture<GameFixture>
 		return null;
 	}
 
+	/// <summary>How many ordnance of that name the open ordnance bag shows.</summary>
+	private int InOrdnanceBag(string name)
+	{
+		int count = 0;
+		for (int i = 0; i < 8; i++)
+		{
+			if (game.Text("WeiPaiPackageViewScript(Clone)/tranPackage/pack" + i + "/WeiPaiItemInfoScript(Clone)/labelName") == name)
+			{
+				count++;
+			}
+		}
+		return count;
+	}
+
 	/// <summary>Puts the item with that icon on the general where it is still in the open bag.</summary>
 	private void Wear(int icon)
 	{
@@ -317,8 +331,7 @@ public class ItemsTests : IClassFixture<GameFixture>
 		game.Run("click " + view + "buttonOperation4");
 		Assert.True(Host.RunUntil(() => Host.Find(row) == null, 5f), GameFixture.Screen());
 		game.Run("click " + view + "buttonOperation1");
-		Assert.True(Host.RunUntil(() => System.Linq.Enumerable.Any(System.Linq.Enumerable.Range(0, 8), i =>
-			game.Text("WeiPaiPackageViewScript(Clone)/tranPackage/pack" + i + "/WeiPaiItemInfoScript(Clone)/labelName") == "紫牌"), 5f), GameFixture.Screen());
+		Assert.True(Host.RunUntil(() => InOrdnanceBag("紫牌") > 0, 5f), GameFixture.Screen());
 
 		game.Run("click WeiPaiPackageViewScript(Clone)/OnBack", "click " + view + "OnBack");
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
@@ -362,6 +375,35 @@ public class ItemsTests : IClassFixture<GameFixture>
 
 		game.Run("click " + view + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	/// <summary>Ordnance exchange: its list, an exchange for fragments, too few fragments (the client's check), a level too low (the server's).</summary>
+	[Fact]
+	public void TheExchangeGivesOrdnanceForFragmentsAndRefusesWhenTheyAreShortOrTheLevelTooLow()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1", "click WeiPaiPackageViewScript(Clone)/OnDuiHua");
+		string view = "WeiPaiViewScript1(Clone)/";
+		string row = view + "grid/WeiPaiDuiHuanScript(Clone)#";
+		Assert.Equal("蓝牌", game.Text(row + "1/labelName"));
+		Assert.Equal("攻击+30,需要1级,30卦象残卷", game.Text(row + "1/labelInfo"));
+		long fragments = long.Parse(game.Text(view + "labelOrdnanceFragments"));
+		int blue = InOrdnanceBag("蓝牌");
+
+		// exchanged after the client's question: the fragments paid, the ordnance in the bag
+		game.Run("click " + row + "1/OnDuiHuan", "click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => InOrdnanceBag("蓝牌") == blue + 1, 5f), GameFixture.Screen());
+		Assert.Equal((fragments - 30).ToString(), game.Text(view + "labelOrdnanceFragments"));
+
+		// more fragments than are left: the client's check
+		game.Run("click " + row + "2/OnDuiHuan");
+		Assert.Equal("卦象残卷不足，无法兑换！！", game.Text("MoveUpAlphaTip(Clone)/label"));
+		// a level too low: the server's warning
+		game.Run("click " + row + "3/OnDuiHuan", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("需要10级才能兑换", game.Dialog());
+
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack", "click WeiPaiPackageViewScript(Clone)/OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("WeiPaiViewScript1(Clone)"));
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 

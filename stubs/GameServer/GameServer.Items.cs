@@ -100,6 +100,8 @@ public partial class GameServer
             account.Ordnance[1].OrdnanceDetail.Exclusive_general = new List<int> { account.Generals[0].General_id };
             account.Ordnance.Add(NewOrdnance(account, 0, 2, 0));
             account.Ordnance.Add(NewOrdnance(account, 0, 3, 0));
+            account.Player.PlayerAttribute.OrdnanceFragments = 50;
+            Changed(replies, Property.ordnance_fragments, 50);
         }
         switch (type)
         {
@@ -532,6 +534,11 @@ public partial class GameServer
             Merge(account, replies);
             return;
         }
+        if (request.Type == 7 || request.Type == 8)
+        {
+            Exchange(request, account, replies);
+            return;
+        }
         if (request.Type >= 11 && request.Type <= 13)
         {
             Train(request, account, replies);
@@ -809,6 +816,70 @@ public partial class GameServer
         }
         Add(replies, Protocol.ResType_DelListPlayerOrdnance, deleted);
         Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
+    }
+
+    /// <summary>The exchange's rows: the ordnance's kind (its index in ordnanceNames), paid in
+    /// fragments (0) or money (1), how many, from which player level.</summary>
+    private static readonly int[][] exchanges = {
+        new int[] { 2, 0, 30, 1 },
+        new int[] { 3, 0, 100, 1 },
+        new int[] { 4, 1, 3000, 10 },
+    };
+
+    /// <summary>Type 7: the exchange's list; 8: the ordnance of that OrdnanceId exchanged into the
+    /// bag's first free cell, for its fragments or money, from its player level.</summary>
+    private void Exchange(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PlayerAttributeResponse attribute = account.Player.PlayerAttribute;
+        if (request.Type == 7)
+        {
+            ListExchangeOrdnanceResponse list = new ListExchangeOrdnanceResponse();
+            list.ListOrdnance = new List<ExchangeOrdnanceResponse>();
+            foreach (int[] row in exchanges)
+            {
+                ExchangeOrdnanceResponse one = new ExchangeOrdnanceResponse();
+                one.OrdnanceId = 71001 + row[0];
+                one.Name = ordnanceNames[row[0]];
+                one.Trait = (byte)(row[0] + 1);
+                one.Description = "攻击+" + 10 * (row[0] + 1);
+                one.Exchange_type = row[1];
+                one.Exchange_num = row[2];
+                one.Exchange_lvl = row[3];
+                list.ListOrdnance.Add(one);
+            }
+            Add(replies, Protocol.ResType_ExchangeOrdnanceList, list);
+            Changed(replies, Property.ordnance_fragments, attribute.OrdnanceFragments);
+            return;
+        }
+        int[] wanted = System.Array.Find(exchanges, r => 71001 + r[0] == request.OrdnanceId);
+        short cell = FreeOrdnanceCell(account);
+        if (wanted == null)
+        {
+            Warn(replies, "伟牌不存在");
+        }
+        else if (account.Player.PlayerLevel < wanted[3])
+        {
+            Warn(replies, "需要" + wanted[3] + "级才能兑换");
+        }
+        else if (cell < 0)
+        {
+            Warn(replies, "背包已满");
+        }
+        else if (wanted[1] == 0 && attribute.OrdnanceFragments < wanted[2])
+        {
+            Warn(replies, "卦象残卷不足");
+        }
+        else if (wanted[1] == 0 || Pay(account, replies, 0, wanted[2]))
+        {
+            if (wanted[1] == 0)
+            {
+                attribute.OrdnanceFragments -= (short)wanted[2];
+                Changed(replies, Property.ordnance_fragments, attribute.OrdnanceFragments);
+            }
+            OrdnanceBagResponse ordnance = NewOrdnance(account, wanted[0], cell, 0);
+            account.Ordnance.Add(ordnance);
+            Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
+        }
     }
 
     private static void OrdnanceDeleted(List<KeyValuePair<byte, TBase>> replies, OrdnanceBagResponse ordnance)
