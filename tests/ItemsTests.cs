@@ -407,6 +407,34 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 
+	/// <summary>A general's exclusive ordnance (the exclusive cell's 专属): shown, then got for money; a general that has one already is refused.</summary>
+	[Fact]
+	public void TheExclusiveCellShowsTheGeneralsOwnOrdnanceWhichComesForMoneyOnceAGeneral()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
+		string bag = "WeiPaiPackageViewScript(Clone)/";
+		string view = "ExclusiveOrdnanceViewScript(Clone)/";
+		// the first general's: it has it already, the server's warning
+		game.Run("click " + bag + "tranBody/body8/OnZhuanShu");
+		Assert.Equal("橙牌", game.Text(view + "labelTitle"));
+		game.Run("click " + view + "buttonActivity");
+		Assert.Equal("该武将已有专属卦象", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
+
+		// the second general's: into the bag for its money
+		game.Run("click " + bag + "ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-a#1");
+		Assert.Equal("关羽", game.Text(bag + "labelName"));
+		int orange = InOrdnanceBag("橙牌");
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + bag + "tranBody/body8/OnZhuanShu", "click " + view + "buttonActivity");
+		Assert.True(Host.RunUntil(() => InOrdnanceBag("橙牌") == orange + 1, 5f), GameFixture.Screen());
+		Assert.Equal((money - 1000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		game.Run("click " + view + "OnBack", "click " + bag + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ExclusiveOrdnanceViewScript(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
 	[Fact]
 	public void TheExclusiveOrdnanceTrainsForGoldDoublesOnceAndLevelsUpWhenCollected()
 	{

@@ -539,6 +539,11 @@ public partial class GameServer
             Exchange(request, account, replies);
             return;
         }
+        if (request.Type == 14 || request.Type == 10)
+        {
+            Exclusive(request, account, replies);
+            return;
+        }
         if (request.Type >= 11 && request.Type <= 13)
         {
             Train(request, account, replies);
@@ -877,6 +882,45 @@ public partial class GameServer
                 Changed(replies, Property.ordnance_fragments, attribute.OrdnanceFragments);
             }
             OrdnanceBagResponse ordnance = NewOrdnance(account, wanted[0], cell, 0);
+            account.Ordnance.Add(ordnance);
+            Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
+        }
+    }
+
+    private const int EXCLUSIVE_MONEY = 1000;
+
+    /// <summary>A general's exclusive ordnance. Type 14: the one it would have (the exclusive
+    /// screen's view of it); 10: it goes into the bag's first free cell for money, where the general
+    /// has none yet.</summary>
+    private void Exclusive(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Generals.Find(g => g.General_id == request.GeneralId) == null)
+        {
+            Warn(replies, "武将不存在");
+            return;
+        }
+        if (request.Type == 14)
+        {
+            ExclusiveOrdnanceTrainResponse view = new ExclusiveOrdnanceTrainResponse();
+            view.Type = 14;
+            view.OrdnanceDetail = NewOrdnance(account, 4, 0, 0).OrdnanceDetail;
+            view.OrdnanceDetail.Exclusive_general = new List<int> { request.GeneralId };
+            Add(replies, Protocol.ResType_ExclusiveOrdnanceTrainResponse, view);
+            return;
+        }
+        short cell = FreeOrdnanceCell(account);
+        if (account.Ordnance.Exists(o => o.OrdnanceDetail.Exclusive_general != null && o.OrdnanceDetail.Exclusive_general.Contains(request.GeneralId)))
+        {
+            Warn(replies, "该武将已有专属卦象");
+        }
+        else if (cell < 0)
+        {
+            Warn(replies, "背包已满");
+        }
+        else if (Pay(account, replies, 0, EXCLUSIVE_MONEY))
+        {
+            OrdnanceBagResponse ordnance = NewOrdnance(account, 4, cell, 0);
+            ordnance.OrdnanceDetail.Exclusive_general = new List<int> { request.GeneralId };
             account.Ordnance.Add(ordnance);
             Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
         }
