@@ -516,7 +516,8 @@ public partial class GameServer
 
     /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
     /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved;
-    /// 3-5 and 9: the merchants' screen's operations (see MerchantsOperation).</summary>
+    /// 3-5 and 9: the merchants' screen's operations (see MerchantsOperation); 6: Merge; 7 and 8:
+    /// Exchange; 10-14: the exclusive ordnance (Exclusive, Train).</summary>
     private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (request.Type == 2)
