@@ -31,6 +31,20 @@ public class ItemsTests : IClassFixture<GameFixture>
 		return null;
 	}
 
+	/// <summary>How many ordnance of that name the open ordnance bag shows.</summary>
+	private int InOrdnanceBag(string name)
+	{
+		int count = 0;
+		for (int i = 0; i < 8; i++)
+		{
+			if (game.Text("WeiPaiPackageViewScript(Clone)/tranPackage/pack" + i + "/WeiPaiItemInfoScript(Clone)/labelName") == name)
+			{
+				count++;
+			}
+		}
+		return count;
+	}
+
 	/// <summary>Puts the item with that icon on the general where it is still in the open bag.</summary>
 	private void Wear(int icon)
 	{
@@ -317,14 +331,53 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal((money - 500).ToString(), game.Text(view + "labelMoney"));
 
 		// a merchant not met yet: the server's warning
-		game.Run("click " + view + "weipaiShangren4/OnPressWeiPai");
+		game.Run("click " + view + "weipaiShangren2/OnPressWeiPai");
 		Assert.Equal("这位商人不在", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 
+	/// <summary>Ordnance merchants' operations: 召唤, 复制伟牌, 变废为宝 and 获取伟牌, with nothing to pick up first.</summary>
 	[Fact]
-	public void TheOrdnanceGoesOnTheGeneralAndBackAbsorbsAnotherAndTheExclusiveOneNotOnAPlainCell()
+	public void TheFourthMerchantIsSummonedAllMetSellAgainTheWhiteOnesAreSoldAndTheRestPickedUp()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3");
+		string view = "WeiPaiViewScript(Clone)/";
+		string row = view + "table/WeiPaiItemInfo_G_Script(Clone)";
+		// nothing in the list to pick up: the server's warning
+		game.Run("click " + view + "buttonOperation4");
+		Assert.Equal("没有可获取的伟牌", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
+		// summoned for money: the fourth merchant comes, the second leaves
+		long money = long.Parse(game.Text(view + "labelMoney"));
+		game.Run("click " + view + "OnPressZhaoHuan");
+		Assert.Equal((money - 1000).ToString(), game.Text(view + "labelMoney"));
+		Assert.Equal(1f, Host.Find(view + "weipaiShangren3/scriptIcon").GetComponent<UISprite>().alpha);
+		Assert.Equal(0.2f, Host.Find(view + "weipaiShangren1/scriptIcon").GetComponent<UISprite>().alpha);
+
+		// the first and the fourth sell once more, each for its price
+		game.Run("click " + view + "buttonOperation2");
+		Assert.True(Host.RunUntil(() => game.Text(row + "#2/labelName") == "紫牌", 5f), GameFixture.Screen());
+		Assert.Equal("白牌", game.Text(row + "#1/labelName"));
+		Assert.Equal((money - 6000).ToString(), game.Text(view + "labelMoney"));
+
+		// the white one sold, the purple one picked up into the bag
+		game.Run("click " + view + "buttonOperation3");
+		Assert.Equal("获得金钱:500", game.Text(view + "tableTxt/MoveUpAlphaTip(Clone)/label"));
+		Assert.Equal("紫牌", game.Text(row + "/labelName"));
+		Assert.Equal((money - 5500).ToString(), game.Text(view + "labelMoney"));
+		game.Run("click " + view + "buttonOperation4");
+		Assert.True(Host.RunUntil(() => Host.Find(row) == null, 5f), GameFixture.Screen());
+		game.Run("click " + view + "buttonOperation1");
+		Assert.True(Host.RunUntil(() => InOrdnanceBag("紫牌") > 0, 5f), GameFixture.Screen());
+
+		game.Run("click WeiPaiPackageViewScript(Clone)/OnBack", "click " + view + "OnBack");
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	[Fact]
+	public void TheOrdnanceGoesOnTheGeneralAndBackAbsorbsAnotherTheMergeTheRestAndTheExclusiveOneNotOnAPlainCell()
 	{
 		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
 		string view = "WeiPaiPackageViewScript(Clone)/";
@@ -351,8 +404,73 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => Host.Find(view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone)") == null, 5f), GameFixture.Screen());
 		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
 
+		// merged after the client's question: the other white one absorbed, the exclusive one kept; then nothing left to absorb
+		game.Run("click " + view + "OnHeCheng", "click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => Host.Find(view + "tranPackage/pack3/WeiPaiItemInfoScript(Clone)") == null, 5f), GameFixture.Screen());
+		Assert.Equal("橙牌", game.Text(view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone)/labelName"));
+		game.Run("click " + view + "OnHeCheng", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("背包里没有可吞噬的卦象", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+
 		game.Run("click " + view + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("WeiPaiPackageViewScript(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	/// <summary>Ordnance exchange: its list, an exchange for fragments, too few fragments (the client's check), a level too low (the server's).</summary>
+	[Fact]
+	public void TheExchangeGivesOrdnanceForFragmentsAndRefusesWhenTheyAreShortOrTheLevelTooLow()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1", "click WeiPaiPackageViewScript(Clone)/OnDuiHua");
+		string view = "WeiPaiViewScript1(Clone)/";
+		string row = view + "grid/WeiPaiDuiHuanScript(Clone)#";
+		Assert.Equal("蓝牌", game.Text(row + "1/labelName"));
+		Assert.Equal("攻击+30,需要1级,30卦象残卷", game.Text(row + "1/labelInfo"));
+		long fragments = long.Parse(game.Text(view + "labelOrdnanceFragments"));
+		int blue = InOrdnanceBag("蓝牌");
+
+		// exchanged after the client's question: the fragments paid, the ordnance in the bag
+		game.Run("click " + row + "1/OnDuiHuan", "click DialogViewScript(Clone)/OnApply");
+		Assert.True(Host.RunUntil(() => InOrdnanceBag("蓝牌") == blue + 1, 5f), GameFixture.Screen());
+		Assert.Equal((fragments - 30).ToString(), game.Text(view + "labelOrdnanceFragments"));
+
+		// more fragments than are left: the client's check
+		game.Run("click " + row + "2/OnDuiHuan");
+		Assert.Equal("卦象残卷不足，无法兑换！！", game.Text("MoveUpAlphaTip(Clone)/label"));
+		// a level too low: the server's warning
+		game.Run("click " + row + "3/OnDuiHuan", "click DialogViewScript(Clone)/OnApply");
+		Assert.Equal("需要10级才能兑换", game.Dialog());
+
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack", "click WeiPaiPackageViewScript(Clone)/OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("WeiPaiViewScript1(Clone)"));
+		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
+	}
+
+	/// <summary>A general's exclusive ordnance (the exclusive cell's 专属): shown, then got for money; a general that has one already is refused.</summary>
+	[Fact]
+	public void TheExclusiveCellShowsTheGeneralsOwnOrdnanceWhichComesForMoneyOnceAGeneral()
+	{
+		game.Run("click MainUI(Clone)/bottomButtons3", "click WeiPaiViewScript(Clone)/buttonOperation1");
+		string bag = "WeiPaiPackageViewScript(Clone)/";
+		string view = "ExclusiveOrdnanceViewScript(Clone)/";
+		// the first general's: it has it already, the server's warning
+		game.Run("click " + bag + "tranBody/body8/OnZhuanShu");
+		Assert.Equal("橙牌", game.Text(view + "labelTitle"));
+		game.Run("click " + view + "buttonActivity");
+		Assert.Equal("该武将已有专属卦象", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + view + "OnBack");
+
+		// the second general's: into the bag for its money
+		game.Run("click " + bag + "ComponentParents1/GeneralsListScript(Clone)/grid/GeneralListItem-a#1");
+		Assert.Equal("关羽", game.Text(bag + "labelName"));
+		int orange = InOrdnanceBag("橙牌");
+		long money = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + bag + "tranBody/body8/OnZhuanShu", "click " + view + "buttonActivity");
+		Assert.True(Host.RunUntil(() => InOrdnanceBag("橙牌") == orange + 1, 5f), GameFixture.Screen());
+		Assert.Equal((money - 1000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+
+		game.Run("click " + view + "OnBack", "click " + bag + "OnBack", "click WeiPaiViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ExclusiveOrdnanceViewScript(Clone)"));
 		Assert.Null(Host.Find("WeiPaiViewScript(Clone)"));
 	}
 

@@ -96,11 +96,14 @@ public partial class GameServer
         if (account.Items == null)
         {
             account.Items = new List<BagResponse> { NewItem(20001, 1, 0), NewItem(20002, 1, 1), NewItem(30001, 5, 2), NewItem(30002, 10, 3) };
-            // in the ordnance bag: a green one, one for the first general alone, a white one
+            // in the ordnance bag: a green one, one for the first general alone, two white ones
             account.Ordnance.Add(NewOrdnance(account, 1, 0, 0));
             account.Ordnance.Add(NewOrdnance(account, 4, 1, 0));
             account.Ordnance[1].OrdnanceDetail.Exclusive_general = new List<int> { account.Generals[0].General_id };
             account.Ordnance.Add(NewOrdnance(account, 0, 2, 0));
+            account.Ordnance.Add(NewOrdnance(account, 0, 3, 0));
+            account.Player.PlayerAttribute.OrdnanceFragments = 50;
+            Changed(replies, Property.ordnance_fragments, 50);
         }
         switch (type)
         {
@@ -561,6 +564,7 @@ public partial class GameServer
         Add(replies, Protocol.ResType_EquipmentWash, washed);
     }
 
+    private const int ORDNANCE_CELLS = 8;
     private static readonly string[] merchantNames = { "商人甲", "商人乙", "商人丙", "商人丁", "商人戊" };
     private static readonly string[] ordnanceNames = { "白牌", "绿牌", "蓝牌", "紫牌", "橙牌" };
 
@@ -576,12 +580,34 @@ public partial class GameServer
     }
 
     /// <summary>Type 0: an ordnance bought from a merchant met (the next one is met then, the one
-    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved.</summary>
+    /// bought from leaves unless it is the first); type 1: an ordnance of the bag sold; type 2: moved;
+    /// 3-5 and 9: the merchants' screen's operations (see MerchantsOperation); 6: Merge; 7 and 8:
+    /// Exchange; 10-14: the exclusive ordnance (Exclusive, Train).</summary>
     private void Ordnance(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (request.Type == 2)
         {
             MoveOrdnance(request, account, replies);
+            return;
+        }
+        if (request.Type >= 3 && request.Type <= 5 || request.Type == 9)
+        {
+            MerchantsOperation(request, account, replies);
+            return;
+        }
+        if (request.Type == 6)
+        {
+            Merge(account, replies);
+            return;
+        }
+        if (request.Type == 7 || request.Type == 8)
+        {
+            Exchange(request, account, replies);
+            return;
+        }
+        if (request.Type == 14 || request.Type == 10)
+        {
+            Exclusive(request, account, replies);
             return;
         }
         if (request.Type >= 11 && request.Type <= 13)
@@ -614,14 +640,27 @@ public partial class GameServer
             Warn(replies, "这位商人不在");
             return;
         }
+        OrdnanceBagResponse added = Buy(account, index, replies);
+        if (added != null)
+        {
+            Add(replies, Protocol.ResType_AddOrdnanceBag, added);
+        }
+    }
+
+    /// <summary>An ordnance bought from the merchant met at that index into the merchants' list, its
+    /// price paid (the next merchant is met then, the one bought from leaves unless it is the first):
+    /// the list's new row, with the merchants met now; null (and the warning) where the list is full
+    /// or the money short.</summary>
+    private OrdnanceBagResponse Buy(Account account, byte index, List<KeyValuePair<byte, TBase>> replies)
+    {
         if (account.Ordnance.FindAll(o => o.ContainerType == 1).Count >= 16)
         {
             Warn(replies, "空间已满");
-            return;
+            return null;
         }
         if (!Pay(account, replies, 0, Merchant(account, index).Money))
         {
-            return;
+            return null;
         }
         account.Merchants[index] = index == 0;
         if (index + 1 < merchantNames.Length)
@@ -646,7 +685,110 @@ public partial class GameServer
                 added.OrdnanceBusinessman[i] = true;
             }
         }
-        Add(replies, Protocol.ResType_AddOrdnanceBag, added);
+        return added;
+    }
+
+    private const int SUMMON_MONEY = 1000;
+    private const byte SUMMONED = 3;
+
+    /// <summary>The merchants' screen's operations. Type 3 (复制伟牌): each merchant met buys once
+    /// more, in order, while the list has room and the money lasts; 4 (变废为宝): the white ones of
+    /// the list sold; 5 (获取伟牌): the list picked up into the bag's free cells; 9 (召唤): for money,
+    /// the fourth merchant comes, the others but the first leave.</summary>
+    private void MerchantsOperation(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<OrdnanceBagResponse> list = account.Ordnance.FindAll(o => o.ContainerType == 1);
+        if (request.Type == 3)
+        {
+            PlayerYiJianOrdnanceBagResponse bought = new PlayerYiJianOrdnanceBagResponse();
+            bought.PlayerOrdnanceBag = new List<OrdnanceBagResponse>();
+            bool[] met = (bool[])account.Merchants.Clone();
+            for (byte i = 0; i < met.Length; i++)
+            {
+                OrdnanceBagResponse added = met[i] ? Buy(account, i, replies) : null;
+                if (met[i] && added == null)
+                {
+                    break;
+                }
+                if (added != null)
+                {
+                    bought.PlayerOrdnanceBag.Add(added);
+                }
+            }
+            if (bought.PlayerOrdnanceBag.Count > 0)
+            {
+                Add(replies, Protocol.ResType_PlayerOrdnanceBag1, bought);
+            }
+            return;
+        }
+        if (request.Type == 9)
+        {
+            if (!Pay(account, replies, 0, SUMMON_MONEY))
+            {
+                return;
+            }
+            for (byte i = 1; i < account.Merchants.Length; i++)
+            {
+                account.Merchants[i] = i == SUMMONED;
+            }
+            Add(replies, Protocol.ResType_OrdnanceBusinessman, Merchant(account, SUMMONED));
+            return;
+        }
+        List<OrdnanceBagResponse> taken = request.Type == 4 ? list.FindAll(o => o.OrdnanceDetail.Trait == 1) : list;
+        if (taken.Count == 0)
+        {
+            Warn(replies, request.Type == 4 ? "没有白色伟牌可以变卖" : "没有可获取的伟牌");
+            return;
+        }
+        ListDeletePlayerOrdnanceResponse deleted = new ListDeletePlayerOrdnanceResponse();
+        deleted.ContainerType = 1;
+        deleted.ListOrdnance = new List<DeletePlayerOrdnanceResponse>();
+        foreach (OrdnanceBagResponse ordnance in taken)
+        {
+            short cell = request.Type == 5 ? FreeOrdnanceCell(account) : (short)0;
+            if (cell < 0)
+            {
+                Warn(replies, "背包已满");
+                break;
+            }
+            DeletePlayerOrdnanceResponse one = new DeletePlayerOrdnanceResponse();
+            one.ContainerType = 1;
+            one.Index = ordnance.Index;
+            one.InstanceId = ordnance.InstanceId;
+            one.IsPickup = request.Type == 5;
+            deleted.ListOrdnance.Add(one);
+            if (request.Type == 4)
+            {
+                account.Ordnance.Remove(ordnance);
+                account.Player.Money += ordnance.OrdnanceDetail.Price;
+            }
+            else
+            {
+                ordnance.ContainerType = 0;
+                ordnance.Index = cell;
+            }
+        }
+        if (deleted.ListOrdnance.Count > 0)
+        {
+            Add(replies, Protocol.ResType_DelListPlayerOrdnance, deleted);
+        }
+        if (request.Type == 4)
+        {
+            Changed(replies, Property.money, account.Player.Money);
+        }
+    }
+
+    /// <summary>The first empty cell of the ordnance bag, -1 when it is full.</summary>
+    private static short FreeOrdnanceCell(Account account)
+    {
+        for (short cell = 0; cell < ORDNANCE_CELLS; cell++)
+        {
+            if (account.Ordnance.Find(o => o.ContainerType == 0 && o.Index == cell) == null)
+            {
+                return cell;
+            }
+        }
+        return -1;
     }
 
     /// <summary>An ordnance of a merchant's kind in that cell of that container (1 the merchants' list,
@@ -712,6 +854,142 @@ public partial class GameServer
         survivor.GeneralId = owner;
         survivor.Index = request.Index;
         Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
+    }
+
+    /// <summary>Type 6 (合成): the plain ordnance of the bag absorbed by the one of the highest trait
+    /// (the first cell's on a tie), as a move onto it absorbs one.</summary>
+    private void Merge(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        List<OrdnanceBagResponse> plain = account.Ordnance.FindAll(o => o.ContainerType == 0 && o.OrdnanceDetail.Exclusive_general == null);
+        if (plain.Count < 2)
+        {
+            Warn(replies, "背包里没有可吞噬的卦象");
+            return;
+        }
+        plain.Sort((a, b) => a.OrdnanceDetail.Trait != b.OrdnanceDetail.Trait ? b.OrdnanceDetail.Trait - a.OrdnanceDetail.Trait : a.Index - b.Index);
+        OrdnanceBagResponse survivor = plain[0];
+        ListDeletePlayerOrdnanceResponse deleted = new ListDeletePlayerOrdnanceResponse();
+        deleted.ContainerType = 0;
+        deleted.ListOrdnance = new List<DeletePlayerOrdnanceResponse>();
+        foreach (OrdnanceBagResponse absorbed in plain.GetRange(1, plain.Count - 1))
+        {
+            account.Ordnance.Remove(absorbed);
+            survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
+            DeletePlayerOrdnanceResponse one = new DeletePlayerOrdnanceResponse();
+            one.ContainerType = 0;
+            one.Index = absorbed.Index;
+            one.InstanceId = absorbed.InstanceId;
+            deleted.ListOrdnance.Add(one);
+        }
+        for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
+        {
+            survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
+        }
+        Add(replies, Protocol.ResType_DelListPlayerOrdnance, deleted);
+        Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
+    }
+
+    /// <summary>The exchange's rows: the ordnance's kind (its index in ordnanceNames), paid in
+    /// fragments (0) or money (1), how many, from which player level.</summary>
+    private static readonly int[][] exchanges = {
+        new int[] { 2, 0, 30, 1 },
+        new int[] { 3, 0, 100, 1 },
+        new int[] { 4, 1, 3000, 10 },
+    };
+
+    /// <summary>Type 7: the exchange's list; 8: the ordnance of that OrdnanceId exchanged into the
+    /// bag's first free cell, for its fragments or money, from its player level.</summary>
+    private void Exchange(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        PlayerAttributeResponse attribute = account.Player.PlayerAttribute;
+        if (request.Type == 7)
+        {
+            ListExchangeOrdnanceResponse list = new ListExchangeOrdnanceResponse();
+            list.ListOrdnance = new List<ExchangeOrdnanceResponse>();
+            foreach (int[] row in exchanges)
+            {
+                ExchangeOrdnanceResponse one = new ExchangeOrdnanceResponse();
+                one.OrdnanceId = 71001 + row[0];
+                one.Name = ordnanceNames[row[0]];
+                one.Trait = (byte)(row[0] + 1);
+                one.Description = "攻击+" + 10 * (row[0] + 1);
+                one.Exchange_type = row[1];
+                one.Exchange_num = row[2];
+                one.Exchange_lvl = row[3];
+                list.ListOrdnance.Add(one);
+            }
+            Add(replies, Protocol.ResType_ExchangeOrdnanceList, list);
+            Changed(replies, Property.ordnance_fragments, attribute.OrdnanceFragments);
+            return;
+        }
+        int[] wanted = System.Array.Find(exchanges, r => 71001 + r[0] == request.OrdnanceId);
+        short cell = FreeOrdnanceCell(account);
+        if (wanted == null)
+        {
+            Warn(replies, "伟牌不存在");
+        }
+        else if (account.Player.PlayerLevel < wanted[3])
+        {
+            Warn(replies, "需要" + wanted[3] + "级才能兑换");
+        }
+        else if (cell < 0)
+        {
+            Warn(replies, "背包已满");
+        }
+        else if (wanted[1] == 0 && attribute.OrdnanceFragments < wanted[2])
+        {
+            Warn(replies, "卦象残卷不足");
+        }
+        else if (wanted[1] == 0 || Pay(account, replies, 0, wanted[2]))
+        {
+            if (wanted[1] == 0)
+            {
+                attribute.OrdnanceFragments -= (short)wanted[2];
+                Changed(replies, Property.ordnance_fragments, attribute.OrdnanceFragments);
+            }
+            OrdnanceBagResponse ordnance = NewOrdnance(account, wanted[0], cell, 0);
+            account.Ordnance.Add(ordnance);
+            Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
+        }
+    }
+
+    private const int EXCLUSIVE_MONEY = 1000;
+
+    /// <summary>A general's exclusive ordnance. Type 14: the one it would have (the exclusive
+    /// screen's view of it); 10: it goes into the bag's first free cell for money, where the general
+    /// has none yet.</summary>
+    private void Exclusive(PlayerOrdnanceRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        if (account.Generals.Find(g => g.General_id == request.GeneralId) == null)
+        {
+            Warn(replies, "武将不存在");
+            return;
+        }
+        if (request.Type == 14)
+        {
+            ExclusiveOrdnanceTrainResponse view = new ExclusiveOrdnanceTrainResponse();
+            view.Type = 14;
+            view.OrdnanceDetail = NewOrdnance(account, 4, 0, 0).OrdnanceDetail;
+            view.OrdnanceDetail.Exclusive_general = new List<int> { request.GeneralId };
+            Add(replies, Protocol.ResType_ExclusiveOrdnanceTrainResponse, view);
+            return;
+        }
+        short cell = FreeOrdnanceCell(account);
+        if (account.Ordnance.Exists(o => o.OrdnanceDetail.Exclusive_general != null && o.OrdnanceDetail.Exclusive_general.Contains(request.GeneralId)))
+        {
+            Warn(replies, "该武将已有专属卦象");
+        }
+        else if (cell < 0)
+        {
+            Warn(replies, "背包已满");
+        }
+        else if (Pay(account, replies, 0, EXCLUSIVE_MONEY))
+        {
+            OrdnanceBagResponse ordnance = NewOrdnance(account, 4, cell, 0);
+            ordnance.OrdnanceDetail.Exclusive_general = new List<int> { request.GeneralId };
+            account.Ordnance.Add(ordnance);
+            Add(replies, Protocol.ResType_AddOrdnanceBag, ordnance);
+        }
     }
 
     private static void OrdnanceDeleted(List<KeyValuePair<byte, TBase>> replies, OrdnanceBagResponse ordnance)
