@@ -75,6 +75,23 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.DoesNotContain("DialySceneView(Clone)", GameFixture.Screen());
 	}
 
+	/// <summary>Job 88: pressing an activeness box shows what it holds; its 60 points are more than a day's sign-in gives.</summary>
+	[Fact]
+	public void AnActivenessBoxShowsItsAwardsButOpensOnlyWithItsPoints()
+	{
+		Open(80001);
+		game.Run("click ActiveteListViewScript(Clone)/grid/ActiveteInfoScript(Clone)/OnSend",
+			"click DialySceneView(Clone)/transBox1/OnActivateAward");
+		Assert.Equal("元宝+10", game.Text("DialySceneView(Clone)/DialyBoxDetailView(Clone)/labelDetail"));
+		game.Run("click DialyBoxDetailView(Clone)/OnBack");
+		Assert.DoesNotContain("DialyBoxDetailView(Clone)", GameFixture.Screen());
+
+		// before the sign-in no box opens, after it the first is taken and the second wants 60
+		game.Run("click DialySceneView(Clone)/OnLingJiang");
+		Assert.Equal("活跃度不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnClose", "click DialySceneView(Clone)/OnBack");
+	}
+
 	// Jobs 88 and 90: the day's activeness comes from signing in, so one test takes both, before and after.
 	[Fact]
 	public void SigningInCountsOpensBoxesAndDoesTheQuestButTwiceADayIsRefused()

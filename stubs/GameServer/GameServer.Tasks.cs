@@ -370,7 +370,7 @@ public partial class GameServer
     private static ActiveAwardResponse ActiveBox(int id, int points, string resource, int num)
     {
         ResourceResponse award = new ResourceResponse();
-        award.Type = 1;
+        award.Type = (byte)(resource == "元宝" ? 2 : 1);
         award.Resource = resource;
         award.Num = num;
         ActiveAwardResponse box = new ActiveAwardResponse();
