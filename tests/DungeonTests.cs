@@ -220,7 +220,7 @@ public class DungeonTests : IClassFixture<GameFixture>
 [Collection("SocketClient")]
 public class ConquestDungeonTests : IClassFixture<GameFixture>
 {
-	private const string Campaign = "DungeonMapViewScript(Clone)/";
+	internal const string Campaign = "DungeonMapViewScript(Clone)/";
 	private readonly GameFixture game;
 
 	public ConquestDungeonTests(GameFixture game)
@@ -235,11 +235,11 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 
 	/// <summary>Takes the point of the campaign map: its generals' items in turn, each as many times as it
 	/// holds generals (a fight skipped to its result, the dice, or rock-paper-scissors and the fight a loss leads to).</summary>
-	private void TakePoint(string point, params int[] items)
+	internal static void TakePoint(GameFixture game, string point, params int[] items)
 	{
 		point = Campaign + "pointList/grid/PointItemScript(Clone)" + point;
 		game.Run("click " + point + "/OnFight");
-		WaitFor(Campaign + "fGenerals/GItems" + items[0] + "/LabelDungeonState");
+		Assert.True(Host.RunUntil(() => Host.Find(Campaign + "fGenerals/GItems" + items[0] + "/LabelDungeonState") != null, 10f), GameFixture.Screen());
 		foreach (int item in items)
 		{
 			// an item whose progress bar has just moved takes no click for three seconds: the player clicks again
@@ -262,7 +262,7 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 			if (Host.Find("FightQueueScript(Clone)") != null)
 			{
 				game.Run("click FightQueueScript(Clone)/OnResult");
-				WaitFor("FightResultItem(Clone)/fightVictory/labelItem0");
+				Assert.True(Host.RunUntil(() => Host.Find("FightResultItem(Clone)/fightVictory/labelItem0") != null, 10f), GameFixture.Screen());
 				game.Run("click FightResultOperationScript(Clone)/OnBack");
 			}
 			Assert.True(Host.RunUntil(() => Host.Find("FightEventViewScript(Clone)") == null && Host.Find("FightEventMoraViewScript(Clone)") == null, 10f), GameFixture.Screen());
@@ -276,15 +276,15 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 		// the first region's three points: the player moves on to the second region
 		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
 		WaitFor(Campaign + "pointList/grid/PointItemScript(Clone)#3/labelPointName");
-		TakePoint("#1", 0, 1, 2, 2);
-		TakePoint("#2", 0, 1, 2);
-		TakePoint("#3", 0, 1, 2);
+		TakePoint(game, "#1", 0, 1, 2, 2);
+		TakePoint(game, "#2", 0, 1, 2);
+		TakePoint(game, "#3", 0, 1, 2);
 
 		// the second region, through its stronghold's preview, open to the player now; its point taken, he moves on again
 		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/conquerMaps1", "click NewConquerMapViewScript(Clone)/buttonEvent");
 		WaitFor(Campaign + "pointList/grid/PointItemScript(Clone)/labelPointName");
 		Assert.Equal("汜水", game.Text(Campaign + "pointList/grid/PointItemScript(Clone)/labelPointName"));
-		TakePoint("", 0, 1, 2);
+		TakePoint(game, "", 0, 1, 2);
 		int tokens = int.Parse(game.Text(Campaign + "labelJunLing").Split('/')[0]);
 
 		// the conquest map opened again: the second region is the player's, its day's yield first, then its goods (request 50)
@@ -342,6 +342,49 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => game.Text(Campaign + "pointList/grid/PointItemScript(Clone)/labelPointInfo") == "已攻克", 10f), GameFixture.Screen());
 		Assert.Null(Host.Find(View + "labelToken"));
 		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack");
+		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
+	}
+}
+
+// Job 44's chest takes all of the first region's points: a game of its own (the campaign test above
+// finds the region's points untaken, the goods' test takes them without the chest).
+[Collection("SocketClient")]
+public class CampaignChestTests : IClassFixture<GameFixture>
+{
+	private const string Campaign = ConquestDungeonTests.Campaign;
+	private readonly GameFixture game;
+
+	public CampaignChestTests(GameFixture game)
+	{
+		this.game = game;
+	}
+
+	/// <summary>Job 44: the map's chest shows its awards while its points are not all taken (no request);
+	/// once they are, it opens (request 32 type 7) for its money and gold, and the map goes back to the conquest map.</summary>
+	[Fact]
+	public void TheMapsChestShowsItsAwardsUntilItsPointsAreTakenThenOpensForThem()
+	{
+		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
+		Assert.True(Host.RunUntil(() => Host.Find(Campaign + "pointList/objRewardBox") != null, 10f), GameFixture.Screen());
+		string money = game.Text("MainUI(Clone)/labelMoney");
+		game.Run("click " + Campaign + "pointList/OnReward");
+		Assert.Equal("铜钱+1000", game.Text(Campaign + "pointList/pointReward/grid/DungeonReward(Clone)#1/labelText"));
+		Assert.Equal("元宝+20", game.Text(Campaign + "pointList/pointReward/grid/DungeonReward(Clone)#2/labelText"));
+		Assert.Equal(money, game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Campaign + "pointList/OnReward");
+		Assert.Null(Host.Find(Campaign + "pointList/pointReward"));
+
+		ConquestDungeonTests.TakePoint(game, "#1", 0, 1, 2, 2);
+		ConquestDungeonTests.TakePoint(game, "#2", 0, 1, 2);
+		ConquestDungeonTests.TakePoint(game, "#3", 0, 1, 2);
+		long gold = long.Parse(game.Text("MainUI(Clone)/labelGold"));
+		long before = long.Parse(game.Text("MainUI(Clone)/labelMoney"));
+		game.Run("click " + Campaign + "pointList/OnReward");
+		Assert.Equal("铜钱+1000", game.Text("ProvinceBoxViewScript(Clone)/grid/DungeonRewardItem(Clone)#1/labelText"));
+		Assert.Equal((before + 1000).ToString(), game.Text("MainUI(Clone)/labelMoney"));
+		Assert.Equal((gold + 20).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		Assert.True(Host.RunUntil(() => Host.Find("DungeonMapViewScript(Clone)") == null, 5f), GameFixture.Screen());
+		game.Run("click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("ConquerMapViewScript(Clone)"));
 	}
 }

@@ -418,11 +418,16 @@ public partial class GameServer
     // (DungeonMapID = region * 100 + n) are taken in order, each by beating its generals in
     // order; a fight costs a token and gives money. Taking a point of the player's region moves the
     // conquest map on (map_persent); the last one moves the player to the next region (map_id).
+    // Each region's map ends in its chest (DungeonType 3, DungeonMapID = region * 100), opened once
+    // (type 7) when all its points are taken.
 
     private partial class Account
     {
         /// <summary>The campaign's generals beaten (their ids).</summary>
         public HashSet<int> CampaignBeaten = new HashSet<int>();
+
+        /// <summary>The regions whose chest is opened.</summary>
+        public HashSet<int> CampaignChests = new HashSet<int>();
     }
 
     private const int CampaignRegion = 1;
@@ -438,6 +443,9 @@ public partial class GameServer
 
     /// <summary>The generals' events, as json pointEvent's pointType has them (0 a fight).</summary>
     private static readonly int[][] campaignEvents = { new[] { 0, 1, 0, 0 }, new[] { 2, 0, 0 }, new[] { 0, 0, 0 }, new[] { 0, 0, 0 } };
+
+    /// <summary>Each region's chest: its money and gold.</summary>
+    private static readonly int[][] campaignChests = { new[] { 1000, 20 }, new[] { 1500, 30 } };
 
     private void AnswerCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
@@ -465,23 +473,25 @@ public partial class GameServer
                         map.DungeonModelResponseList.Add(CampaignPoint(account, i));
                     }
                 }
-                if (region != CampaignRegion)
+                if (region == CampaignRegion)
                 {
-                    Add(replies, Protocol.ResType_DungeonModelList, map);
-                    break;
+                    // beside the points, the team battle (job 48), a type-1 dungeon open to all; marked taken,
+                    // so that the map does not pick it as the point to fight on entering
+                    DungeonModelResponse team = new DungeonModelResponse();
+                    team.DungeonId = CampaignRegion;
+                    team.DungeonMapID = CampaignRegion * 100 + map.DungeonModelResponseList.Count + 1;
+                    team.DungeonMapName = "黄巾余党";
+                    team.DungeonType = 1;
+                    team.ImageID = map.DungeonModelResponseList.Count + 1;
+                    team.IsCanFight = true;
+                    team.IsCapture = true;
+                    team.StateDesc = "可挑战";
+                    map.DungeonModelResponseList.Add(team);
                 }
-                // beside the points, the team battle (job 48), a type-1 dungeon open to all; marked taken,
-                // so that the map does not pick it as the point to fight on entering
-                DungeonModelResponse team = new DungeonModelResponse();
-                team.DungeonId = CampaignRegion;
-                team.DungeonMapID = CampaignRegion * 100 + map.DungeonModelResponseList.Count + 1;
-                team.DungeonMapName = "黄巾余党";
-                team.DungeonType = 1;
-                team.ImageID = map.DungeonModelResponseList.Count + 1;
-                team.IsCanFight = true;
-                team.IsCapture = true;
-                team.StateDesc = "可挑战";
-                map.DungeonModelResponseList.Add(team);
+                if (!account.CampaignChests.Contains(region))
+                {
+                    map.DungeonModelResponseList.Add(CampaignChest(account, region));
+                }
                 Add(replies, Protocol.ResType_DungeonModelList, map);
                 break;
             case 1:
@@ -533,6 +543,10 @@ public partial class GameServer
                     {
                         Add(replies, Protocol.ResType_DungeonModel, CampaignPoint(account, point + 1));
                     }
+                    else if (!account.CampaignChests.Contains(campaignMapIds[point] / 100))
+                    {
+                        Add(replies, Protocol.ResType_DungeonModel, CampaignChest(account, campaignMapIds[point] / 100));
+                    }
                     Conquer(account, replies, campaignMapIds[point] / 100);
                 }
                 break;
@@ -562,6 +576,36 @@ public partial class GameServer
                 hints.UiHintList = new List<UIHintResponse> { hint };
                 Add(replies, Protocol.ResType_UIHintList, hints);
                 Add(replies, Protocol.ResType_DungeonGeneralList, CampaignGenerals(account, point));
+                break;
+            case 7:
+                // 7: the region's chest, once: its money and gold; the map shows them (the hint of
+                // Award_id, the chest's) and goes back to the conquest map
+                int chestRegion = request.DungeonMapID / 100;
+                if (request.DungeonMapID % 100 != 0 || chestRegion < 1 || chestRegion > campaignChests.Length
+                    || account.CampaignChests.Contains(chestRegion))
+                {
+                    Warn(replies, "没有可开启的宝箱");
+                    return;
+                }
+                DungeonModelResponse chest = CampaignChest(account, chestRegion);
+                if (!chest.IsCanReceiveAward)
+                {
+                    Warn(replies, "攻克全部据点后才能开启宝箱");
+                    return;
+                }
+                account.CampaignChests.Add(chestRegion);
+                account.Player.Money += campaignChests[chestRegion - 1][0];
+                account.Player.Gold += campaignChests[chestRegion - 1][1];
+                Changed(replies, Property.money, account.Player.Money);
+                Changed(replies, Property.gold, account.Player.Gold);
+                chest.IsCanReceiveAward = false;
+                chest.StateDesc = "已开启";
+                Add(replies, Protocol.ResType_DungeonModel, chest);
+                UIHintListResponse opened = new UIHintListResponse();
+                opened.UiID = 60220;
+                opened.Award_id = chest.DungeonMapID;
+                opened.UiHintList = new List<UIHintResponse>();
+                Add(replies, Protocol.ResType_UIHintList, opened);
                 break;
         }
     }
@@ -638,6 +682,36 @@ public partial class GameServer
         m.IsCanFight = point == 0 || account.CampaignBeaten.Contains(Last(point - 1).General_id);
         m.IsCapture = account.CampaignBeaten.Contains(Last(point).General_id);
         m.StateDesc = m.IsCapture ? "已攻克" : m.IsCanFight ? "可挑战" : "攻克" + campaignPoints[Math.Max(0, point - 1)] + "后开启";
+        return m;
+    }
+
+    /// <summary>The region's chest as the map shows it: its money and gold, to open once all the
+    /// region's points are taken.</summary>
+    private static DungeonModelResponse CampaignChest(Account account, int region)
+    {
+        DungeonModelResponse m = new DungeonModelResponse();
+        m.DungeonId = region;
+        m.DungeonMapID = region * 100;
+        m.DungeonMapName = "宝箱";
+        m.DungeonType = 3;
+        m.IsCanReceiveAward = true;
+        for (int i = 0; i < campaignMapIds.Length; i++)
+        {
+            if (campaignMapIds[i] / 100 == region && !account.CampaignBeaten.Contains(Last(i).General_id))
+            {
+                m.IsCanReceiveAward = false;
+            }
+        }
+        m.StateDesc = m.IsCanReceiveAward ? "可开启" : "攻克全部据点后开启";
+        m.Resource = new ResourceListResponse();
+        m.Resource.ListResponse = new List<ResourceResponse>();
+        for (int i = 0; i < 2; i++)
+        {
+            ResourceResponse award = new ResourceResponse();
+            award.Type = (byte)(i + 1);
+            award.Num = campaignChests[region - 1][i];
+            m.Resource.ListResponse.Add(award);
+        }
         return m;
     }
 
