@@ -16,9 +16,12 @@ public partial class GameServer
     private static readonly string[] HeldBanners = { "董" };
     private static readonly string[] CountyLords = { "曹操", "刘表", "袁绍", "孙权" };
 
-    // The plunder banners, one level each: name, flag, the plunder score that raises it to the next.
-    private static readonly string[] BannerNames = { "黄龙旗", "青龙旗" };
-    private static readonly int[] BannerScores = { 100, 300 };
+    // The plunder banners, one level each: name, flag, the plunder score that raises it to the next
+    // (its price), the physical attack it gives; a won plunder brings ScorePerLevel a target's level.
+    private static readonly string[] BannerNames = { "黄龙旗", "青龙旗", "白虎旗" };
+    private static readonly int[] BannerScores = { 100, 300, 600 };
+    private static readonly int[] BannerAttack = { 10, 30, 60 };
+    private const int ScorePerLevel = 10;
 
     // The players to plunder: id, name, level, fighting capacity; each holds regions 3 to 5 of his
     // map, the first yielding money, the second held by another player's banner, the third food.
@@ -46,9 +49,10 @@ public partial class GameServer
         public System.DateTime RaidReady;
         /// <summary>The regions collected today.</summary>
         public HashSet<int> Collected = new HashSet<int>();
-        /// <summary>The plunder banner's level (a place in BannerNames), its slogan, the plunders' log
-        /// and the money they brought.</summary>
+        /// <summary>The plunder banner's level (a place in BannerNames), the plunder score, its slogan,
+        /// the plunders' log and the money they brought.</summary>
         public int Banner;
+        public int PlunderScore;
         public string Slogan = "";
         public List<string> PlunderLog = new List<string>();
         public int PlunderMoney;
@@ -62,6 +66,11 @@ public partial class GameServer
         AnswerExpedition(type, request, account, replies);
         switch (type)
         {
+            case 6:
+                // the plunder score among the player's numbers of entering (the banner's upgrade reads it)
+                account.Player.AttributeList.RemoveAll(a => a.Attribute_id == (byte)Property.plunder_score);
+                account.Player.AttributeList.Add(Attribute(Property.plunder_score, account.PlunderScore));
+                break;
             case 65:
                 Collect((WorldCollectRequest)request, account, replies);
                 break;
@@ -152,7 +161,8 @@ public partial class GameServer
 
     /// <summary>Plunder type 0: the player's banner, gains, log and slogan; 1: a new slogan; 2: the
     /// player to plunder after the one given (the first after none); 11: a fight for one of his
-    /// regions; 4 and 5: the won region held (5 for gold, more souls).</summary>
+    /// regions; 4 and 5: the won region held (5 for gold, more souls); 9: the banner upgraded for
+    /// its plunder score.</summary>
     private void Plunder(NewPlunderRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         switch (request.Type)
@@ -172,6 +182,22 @@ public partial class GameServer
             case 5:
                 Garrison(request, account, replies);
                 return;
+            case 9:
+                if (account.Banner + 1 >= BannerNames.Length)
+                {
+                    Warn(replies, "您的战旗已达最大等级");
+                    return;
+                }
+                if (account.PlunderScore < BannerScores[account.Banner])
+                {
+                    Warn(replies, "掠夺积分不足");
+                    return;
+                }
+                account.PlunderScore -= BannerScores[account.Banner];
+                account.Banner++;
+                Changed(replies, Property.plunder_score, account.PlunderScore);
+                PlayerBanner(account, replies);
+                break;
             default:
                 return;
         }
@@ -195,6 +221,7 @@ public partial class GameServer
         banner.Banner_icon = level + 1;
         banner.Upgrade_score = BannerScores[level];
         banner.AttributeMap = new Dictionary<byte, int>();
+        banner.AttributeMap[6] = BannerAttack[level];
         return banner;
     }
 
@@ -217,6 +244,9 @@ public partial class GameServer
         List<GeneralResponse> enemies = new List<GeneralResponse>();
         enemies.Add(Enemy(3001 + target, TargetNames[target], 4, (short)TargetLevels[target], TargetFighting[target], TargetFighting[target] / 8, TargetFighting[target] / 20));
         PlayerFightResponse fight = Fight(account, TargetNames[target], enemies);
+        // both sides' banners: the player's (as the entrance shows it) and the target's (as his map shows it)
+        fight.Attacker_banner = new List<int> { account.Banner + 1, 0 };
+        fight.Target_banner = new List<int> { target + 1, 0 };
         if (fight.IsSucc)
         {
             fight.Money = region.Money;
@@ -227,6 +257,8 @@ public partial class GameServer
             Changed(replies, Property.money, account.Player.Money);
             Changed(replies, Property.food, account.Player.PlayerResources.Food);
             account.PlunderLog.Add("你掠夺了" + TargetNames[target] + "的" + Param.countyIntroduceName[request.MapId - 1]);
+            account.PlunderScore += ScorePerLevel * TargetLevels[target];
+            Changed(replies, Property.plunder_score, account.PlunderScore);
             fight.PlunderGarrison = new PlunderGarrisonResponse();
             fight.PlunderGarrison.MapId = request.MapId;
             fight.PlunderGarrison.User_id = request.User_id;
@@ -266,6 +298,12 @@ public partial class GameServer
         account.Occupied[target] = request.MapId;
         account.Souls += (request.Type == 5 ? 2 : 1) * TargetLevels[target];
         Changed(replies, Property.general_soul, account.Souls);
+        PlayerBanner(account, replies);
+    }
+
+    /// <summary>The player's banner (its icon and flag) as his held regions show it.</summary>
+    private static void PlayerBanner(Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
         Changed(replies, Property.banner_icon, account.Banner + 1);
         UpdatePlayerAttributeResponse banner = new UpdatePlayerAttributeResponse();
         banner.Attribute_id = (byte)Property.banner_name;
