@@ -58,12 +58,14 @@ public class WorldTests : IClassFixture<GameFixture>
 	{
 		const string Entrance = "PlunderEntranceViewer(Clone)";
 		OpenPlunder();
-		Assert.Equal("黄龙旗", game.Text(Entrance + "/banner/labelBannerName"));
-		Assert.Equal("0 / 100", game.Text(Entrance + "/banner/labelBannerIntegration"));
+		// the first banner, or the second once upgraded (by the order of the tests)
+		string banner = game.Text(Entrance + "/banner/labelBannerName");
+		Assert.Contains(banner, new[] { "黄龙旗", "青龙旗" });
+		Assert.EndsWith(banner == "黄龙旗" ? " / 100" : " / 300", game.Text(Entrance + "/banner/labelBannerIntegration"));
 		// the banner's details: this one and the next
 		game.Run("click " + Entrance + "/banner/buttonBanner");
-		Assert.Equal("黄龙旗", game.Text("PlunderBannerVierew(Clone)/labelBannerName"));
-		Assert.Equal("青龙旗", game.Text("PlunderBannerVierew(Clone)/labelBannerNameNext"));
+		Assert.Equal(banner, game.Text("PlunderBannerVierew(Clone)/labelBannerName"));
+		Assert.Equal(banner == "黄龙旗" ? "青龙旗" : "白虎旗", game.Text("PlunderBannerVierew(Clone)/labelBannerNameNext"));
 		game.Run("click PlunderBannerVierew(Clone)/OnBack");
 		Assert.Null(Host.Find("PlunderBannerVierew(Clone)"));
 		game.Run("input " + Entrance + " 勇往直前", "click " + Entrance + "/OnBack");
@@ -115,10 +117,59 @@ public class WorldTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find(View + "mapGroups0/mapItems4/flag/spriteCollectionFlag"));
 		WaitPlunder(View);
 		game.Run("click " + View + "OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
-		// the entrance tells of it
+		// the entrance tells of it (last, after the other tests' plunders)
 		OpenPlunder();
-		Assert.Equal("你掠夺了张飞的青州", game.Text("PlunderEntranceViewer(Clone)/plunderInfo/labelPlunderDetail"));
+		Assert.EndsWith("你掠夺了张飞的青州", game.Text("PlunderEntranceViewer(Clone)/plunderInfo/labelPlunderDetail"));
 		game.Run("click PlunderEntranceViewer(Clone)/OnBack");
+	}
+
+	/// <summary>The plunder banner's upgrade (request 87 type 9) for the score won in plunders; too little of it, no upgrade.</summary>
+	[Fact]
+	public void APlundersScoreUpgradesTheBannerAndTooLittleOffersNoUpgrade()
+	{
+		const string Banner = "PlunderEntranceViewer(Clone)/banner/";
+		// a won plunder brings its score (10 a level of the player plundered), shown on the entrance opened again
+		OpenPlunder();
+		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration");
+		WinRegion("PlunderMapView(Clone)/mapGroups0/mapItems2", "铜钱");
+		game.Run("click FightResultOperationScript(Clone)/OnBack");
+		WaitPlunder("PlunderMapView(Clone)/");
+		game.Run("click PlunderMapView(Clone)/OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		OpenPlunder();
+		Assert.Equal("黄龙旗", game.Text(Banner + "labelBannerName"));
+		int score = int.Parse(game.Text(Banner + "labelBannerIntegration").Replace(" / 100", ""));
+		Assert.True(score >= 120, score.ToString());
+		// the upgrade takes its price; the new banner's attack shows as a tip
+		game.Run("click " + Banner + "buttonUpgrade");
+		Assert.True(Host.RunUntil(() => game.Text(Banner + "labelBannerName") == "青龙旗", 10f), GameFixture.Screen());
+		Assert.Equal((score - 100) + " / 300", game.Text(Banner + "labelBannerIntegration"));
+		Assert.True(Host.RunUntil(() => game.Text("PlunderEntranceViewer(Clone)/MoveUpAlphaTip(Clone)/label") == "物攻+20", 10f), GameFixture.Screen());
+		// too little score for the next banner: the client offers no upgrade
+		Assert.Null(Host.Find(Banner + "buttonUpgrade"));
+		game.Run("click PlunderEntranceViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("PlunderEntranceViewer(Clone)"));
+	}
+
+	/// <summary>A plunder's fight carries both sides' banners, shown beside their names.</summary>
+	[Fact]
+	public void APlundersFightShowsBothSidesBanners()
+	{
+		const string Fight = "FightQueueScript(Clone)/bannerInfo/";
+		OpenPlunder();
+		string banner = Host.Find("PlunderEntranceViewer(Clone)/banner/spriteBannerName").GetComponent<UISprite>().spriteName;
+		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration", "click PlunderMapView(Clone)/mapGroups0/mapItems2");
+		Assert.True(Host.RunUntil(() => game.Text("FightQueueScript(Clone)/targetLabel") == "张飞", 10f), GameFixture.Screen());
+		// the player's banner as the entrance shows it, beside his name's first letter; the enemy's
+		Assert.Equal(game.Text("FightQueueScript(Clone)/attLable").Substring(0, 1), game.Text(Fight + "labelBannerPlayer"));
+		Assert.Equal(banner, Host.Find(Fight + "spritePlayer0").GetComponent<UISprite>().spriteName);
+		Assert.Equal("张", game.Text(Fight + "labelBannerEnemy"));
+		Assert.Equal("1", Host.Find(Fight + "spriteEnemy0").GetComponent<UISprite>().spriteName);
+		game.Run("click FightQueueScript(Clone)/OnResult");
+		Assert.True(Host.RunUntil(() => Host.Find("FightResultItem(Clone)/buttonBack") != null, 10f), GameFixture.Screen());
+		game.Run("click FightResultItem(Clone)/buttonBack", "click FightResultOperationScript(Clone)/OnBack");
+		WaitPlunder("PlunderMapView(Clone)/");
+		game.Run("click PlunderMapView(Clone)/OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		Assert.Null(Host.Find("PlunderMapView(Clone)"));
 	}
 
 	/// <summary>A fight for the region, won, its result, then the choice to hold it.</summary>

@@ -68,6 +68,10 @@ public partial class GameServer
         {
             case 6:
                 // the plunder score among the player's numbers of entering (the banner's upgrade reads it)
+                if (account.Player.AttributeList == null)
+                {
+                    account.Player.AttributeList = new List<UpdatePlayerAttributeResponse>();
+                }
                 account.Player.AttributeList.RemoveAll(a => a.Attribute_id == (byte)Property.plunder_score);
                 account.Player.AttributeList.Add(Attribute(Property.plunder_score, account.PlunderScore));
                 break;
