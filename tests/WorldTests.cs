@@ -254,17 +254,27 @@ public class VeteranWorldTests : IClassFixture<VeteranFixture>
 		Assert.Null(Host.Find("WorldMapViewer(Clone)"));
 	}
 
+	/// <summary>The boss's hit points left, as the expedition's menu tells them (剩余兵力).</summary>
+	private int BossLeft()
+	{
+		return int.Parse(System.Text.RegularExpressions.Regex.Match(game.Text(Menu + "labels1"), "剩余兵力(\\d+)/").Groups[1].Value);
+	}
+
 	[Fact]
-	public void TheWorldBossTakesTheTeamsHarmAndItsResultRanksIt()
+	public void TheWorldBossTakesTheTeamsHarmOnceAndItsResultRanksIt()
 	{
 		const string Boss = "BossFightViewScript(Clone)/";
 		OpenExpedition();
 		string count = game.Text(Menu + "labels5");
+		int left = BossLeft();
 		game.Run("click " + Menu + "parentSelectAll", "click " + Menu + "OnStartFight");
 		Assert.True(Host.RunUntil(() => game.Text(Boss + "bossViewInfo/labelName") == "张角", 10f), GameFixture.Screen());
 		// the team's first attack: the player's soldiers go in, the boss's hit points go down
-		Assert.True(Host.RunUntil(() => !game.Text(Boss + "bossViewInfo/labelHP").StartsWith("30000/"), 10f), GameFixture.Screen());
+		Assert.True(Host.RunUntil(() => !game.Text(Boss + "bossViewInfo/labelHP").StartsWith(left + "/"), 10f), GameFixture.Screen());
 		Assert.Contains("/labelSignals \"老将\"", GameFixture.Screen());
+		// the blows played, the bar has taken the attack off once (each blow in thirds, rounded down)
+		Assert.True(Host.RunUntil(() => !GameFixture.Screen().Contains("/labelSignals"), 15f), GameFixture.Screen());
+		int bar = int.Parse(game.Text(Boss + "bossViewInfo/labelHP").Split('/')[0]);
 		Assert.Equal("200元宝", game.Text(Boss + "bossWorldInfo/labelConsume"));
 		// the revival cleared at once wants more gold than the player has: the stand-in's warning
 		game.Run("click " + Boss + "bossWorldInfo/OnFight");
@@ -282,7 +292,8 @@ public class VeteranWorldTests : IClassFixture<VeteranFixture>
 		Assert.True(Host.RunUntil(() => Host.Find("BossFightViewScript(Clone)") == null, 10f), GameFixture.Screen());
 		game.Run("click WorldMapViewer(Clone)/conquerMaps0");
 		Assert.NotEqual(count, game.Text(Menu + "labels5"));
-		Assert.DoesNotContain("剩余兵力30000/", game.Text(Menu + "labels1"));
+		Assert.True(BossLeft() < left);
+		Assert.InRange(bar, BossLeft(), BossLeft() + 6);
 		game.Run("click " + Menu + "OnBack", "click WorldMapViewer(Clone)/OnBack", "click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("WorldMapViewer(Clone)"));
 	}

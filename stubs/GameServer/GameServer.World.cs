@@ -673,7 +673,10 @@ public partial class GameServer
             return;
         }
         account.ReliveEnd = System.DateTime.Now.AddSeconds(ReliveTime);
-        Add(replies, Protocol.ResType_Expedition, ExpeditionState(account));
+        // the client takes each blow off its bar itself: the boss's hit points are left unset here
+        ExpeditionResponse state = ExpeditionState(account);
+        state.__isset.hp = false;
+        Add(replies, Protocol.ResType_Expedition, state);
     }
 
     /// <summary>Type 4: the revival cleared, for jade (or, without enough, gold).</summary>
