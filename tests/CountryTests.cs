@@ -110,10 +110,15 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Equal((int.Parse(contribution) + 10).ToString(), game.Text("CountryAffairsViewer(Clone)/playerResourse/labelPlayerResourse/target"));
 		game.Run("click CountryDonationViewer(Clone)/OnBack");
 
-		// all the gold, 100, then 10 more than the player has left
-		game.Run("click CountryAffairsViewer(Clone)/countryButtons1", "click CountryDonationViewer(Clone)/buttonDonation3");
-		Assert.Equal("捐献成功，贡献+1000", game.Dialog());
-		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryDonationViewer(Clone)/buttonDonation1");
+		// gold: 10 where the player has them (the war's inspire may have spent them), then 100, more than it has left
+		game.Run("click CountryAffairsViewer(Clone)/countryButtons1");
+		if (int.Parse(game.Text("MainUI(Clone)/labelGold")) >= 10)
+		{
+			game.Run("click CountryDonationViewer(Clone)/buttonDonation1");
+			Assert.Equal("捐献成功，贡献+100", game.Dialog());
+			game.Run("click MessageViewScript(Clone)/OnBack");
+		}
+		game.Run("click CountryDonationViewer(Clone)/buttonDonation3");
 		Assert.Equal("元宝不足", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack", "click CountryDonationViewer(Clone)/OnBack", "click CountryAffairsViewer(Clone)/OnBack");
 		Assert.Null(Host.Find("CountryAffairsViewer(Clone)"));
@@ -334,14 +339,25 @@ public class CountryTests : IClassFixture<GameFixture>
 		CloseCountry();
 	}
 
+	/// <summary>The times the defenders' best beat the player, as the war's score shows them (0: none yet).</summary>
+	private int DefendersBest()
+	{
+		game.Run("click " + Map + "/FightMain/OnPlayerDetailInfo");
+		string best = game.Text("CountryPartScore(Clone)/labelDefences2");
+		game.Run("click CountryPartScore(Clone)/OnBack");
+		return string.IsNullOrEmpty(best) ? 0 : int.Parse(System.Text.RegularExpressions.Regex.Match(best, "^蜀军校尉（(\\d+)连杀）$").Groups[1].Value);
+	}
+
 	[Fact]
-	public void TheBattleInAStrongholdPlaysItsDuelsTillItsKeeperFellsThePlayer()
+	public void TheBattleInAStrongholdPlaysItsDuelsTillItsKeeperFellsThePlayerAndTheScoreCountsHim()
 	{
 		const string War = "CountryFightWarViewer(Clone)";
 		OpenWarMap();
 		// the enemy's garrison holds stronghold 2: the player walks on to 3, and back into the battle
 		WalkTo(3);
 		WalkTo(2);
+		// the defenders' best in the score: none before the first fight
+		int beaten = DefendersBest();
 		// the stronghold it stands in burns: a press on it joins the battle, the two lines face each other
 		game.Run("click " + Map + "/transStronghold/point02");
 		string name = game.Text("MainUI(Clone)/labelPlayerName");
@@ -376,6 +392,8 @@ public class CountryTests : IClassFixture<GameFixture>
 		game.Run("click " + Map + "/FightMain/functionButtons2");
 		Assert.Equal("该据点没有战斗", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack");
+		// the score counts the keeper's win among the defenders' best
+		Assert.Equal(beaten + 1, DefendersBest());
 		CloseCountry();
 	}
 
@@ -428,10 +446,11 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find(Census));
 		Assert.Equal(game.Text("MainUI(Clone)/labelPlayerName"), game.Text(Reward + "/rankPlayers0/labelName"));
 		Assert.Equal("1", game.Text(Reward + "/rankPlayers0/labelRank"));
+		// the defender's: the garrison, the keeper first once he has beaten the player (in the battle's test)
 		game.Run("click " + Reward + "/spriteBanner1");
-		Assert.Equal("蜀军校尉", game.Text(Reward + "/rankPlayers0/labelName"));
-		Assert.Equal("1", game.Text(Reward + "/rankPlayers0/labelKill"));
-		Assert.Equal("蜀军斥候", game.Text(Reward + "/rankPlayers1/labelName"));
+		bool fought = game.Text(Reward + "/rankPlayers0/labelKill") != "0";
+		Assert.Equal(fought ? "蜀军校尉" : "蜀军斥候", game.Text(Reward + "/rankPlayers0/labelName"));
+		Assert.Equal(fought ? "蜀军斥候" : "蜀军校尉", game.Text(Reward + "/rankPlayers1/labelName"));
 		// (its back button leaves the war map too, for the world map: the tests leave both open, as the
 		// war map left by its back button does not come back alive on the next entry)
 		CloseCountry();
@@ -455,6 +474,29 @@ public class CountryTests : IClassFixture<GameFixture>
 		Assert.Equal("技能所需士气值不够!", game.Text("MoveUpAlphaTip(Clone)/label"));
 		game.Run("click " + Skills + "/OnBack");
 		Assert.Null(Host.Find(Skills));
+		CloseCountry();
+	}
+
+	/// <summary>The war map's inspire (request 96 type 2): its bonus shown, its price taken, refused once the gold is short.</summary>
+	[Fact]
+	public void TheWarsInspireAddsToTheAttackForGoldTillTheGoldIsShort()
+	{
+		const string Inspire = Map + "/FightMain/LabelInspire";
+		OpenWarMap();
+		int gold = int.Parse(game.Text("MainUI(Clone)/labelGold"));
+		int bonus = int.Parse(System.Text.RegularExpressions.Regex.Match(game.Text(Inspire), "^鼓舞：攻击\\+(\\d+)%$").Groups[1].Value);
+		// each inspire takes 50 gold and adds 10% to the attack, while the gold lasts
+		for (; gold >= 50; gold -= 50, bonus += 10)
+		{
+			game.Run("click " + Map + "/FightMain/functionButtons0");
+			Assert.Equal("鼓舞：攻击+" + (bonus + 10) + "%", game.Text(Inspire));
+			Assert.Equal((gold - 50).ToString(), game.Text("MainUI(Clone)/labelGold"));
+		}
+		// then it is refused, and the bonus stays
+		game.Run("click " + Map + "/FightMain/functionButtons0");
+		Assert.Equal("元宝不足", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack");
+		Assert.Equal("鼓舞：攻击+" + bonus + "%", game.Text(Inspire));
 		CloseCountry();
 	}
 }

@@ -77,6 +77,9 @@ public partial class GameServer
         Enemy(3102, "蜀军校尉", 4, 30, 20000, 900, 300),
     };
 
+    /// <summary>The war's inspire (request 96 type 2): its price in gold, and the attack each adds (%).</summary>
+    private const int WarInspireGold = 50, WarInspireStep = 10;
+
     private List<Country> countries;
 
     private partial class Account
@@ -95,8 +98,12 @@ public partial class GameServer
         /// <summary>The garrison it beat in this war, and who beat it last (null: alive).</summary>
         public int WarKills;
         public GeneralResponse WarKiller;
+        /// <summary>How often each of the garrison (by id) beat it.</summary>
+        public Dictionary<int, int> WarBeaten = new Dictionary<int, int>();
         /// <summary>The hit points the defender's city lost to the player.</summary>
         public int WarCityHurt;
+        /// <summary>The attack its inspires in this war add (%).</summary>
+        public int WarInspire;
     }
 
     private void AnswerCountry(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
@@ -606,7 +613,7 @@ public partial class GameServer
     }
 
     /// <summary>Request 96 by its ReqType: 0 entering the war (a battle on now, a country at war): the map;
-    /// 1 a move along a road to the next stronghold; 9 leaving the map.</summary>
+    /// 1 a move along a road to the next stronghold; 2 an inspire, for gold (the player's bonus); 9 leaving the map.</summary>
     private void War(ClanFightRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (request.ReqType == 0)
@@ -657,6 +664,13 @@ public partial class GameServer
                 WarEnd(account, replies);
             }
             return;
+        }
+        if (request.ReqType == 2 && Pay(account, replies, WarInspireGold, 0))
+        {
+            account.WarInspire += WarInspireStep;
+            ClanFightPlayerSelfResponse inspired = new ClanFightPlayerSelfResponse();
+            inspired.Player_inspire = "鼓舞：攻击+" + account.WarInspire + "%";
+            Add(replies, Protocol.Res_ClanFightPlayerSelfResponse, inspired);
         }
         if (request.ReqType == 6)
         {
@@ -779,6 +793,7 @@ public partial class GameServer
             if (!won)
             {
                 account.WarKiller = g;
+                account.WarBeaten[g.General_id] = WarBeatenBy(account, g) + 1;
                 break;
             }
         }
@@ -856,8 +871,16 @@ public partial class GameServer
         return map;
     }
 
+    /// <summary>How often the garrison's member beat the player.</summary>
+    private static int WarBeatenBy(Account account, GeneralResponse g)
+    {
+        int times;
+        return account.WarBeaten.TryGetValue(g.General_id, out times) ? times : 0;
+    }
+
     /// <summary>The war's score (ClanFightResponse.Type 9): ten a minute for each stronghold a side holds
-    /// (its camp not counted), five contribution for each of the garrison the player beat.</summary>
+    /// (its camp not counted), five contribution for each of the garrison the player beat; the defenders'
+    /// best the one of the garrison that beat the player most often (none before a fight).</summary>
     private static ClanFightResponse WarScore(Account account)
     {
         int attack = 0;
@@ -868,8 +891,19 @@ public partial class GameServer
         ClanfightPartScoreResponse score = new ClanfightPartScoreResponse();
         score.AttackMaxKillNumName = account.Player.UserName;
         score.AttackMaxKillNum = account.WarKills;
-        score.DefendMaxKillNumName = WarGarrison[WarGarrison.Length - 1].Name;
-        score.DefendMaxKillNum = 1;
+        GeneralResponse best = null;
+        foreach (GeneralResponse g in WarGarrison)
+        {
+            if (WarBeatenBy(account, g) > 0 && (best == null || WarBeatenBy(account, g) > WarBeatenBy(account, best)))
+            {
+                best = g;
+            }
+        }
+        if (best != null)
+        {
+            score.DefendMaxKillNumName = best.Name;
+            score.DefendMaxKillNum = WarBeatenBy(account, best);
+        }
         score.AttackScore = attack * 10;
         score.DefendScore = (WarPoints - 2 - attack) * 10;
         score.AttackContribute = score.Contribute = account.WarKills * 5;
@@ -924,7 +958,7 @@ public partial class GameServer
         self.Hp = account.WarHp;
         self.ReviveCountdown = reviveTime;
         self.Clan_ranking_id = 1;
-        self.Player_inspire = "鼓舞：攻击+0%";
+        self.Player_inspire = "鼓舞：攻击+" + account.WarInspire + "%";
         self.Dead_inspire = "死亡鼓舞：0";
         return self;
     }
@@ -950,6 +984,7 @@ public partial class GameServer
         Add(replies, Protocol.ResType_ClanfightResponse2, end);
         account.WarPoint = 0;
         account.WarCityHurt = 0;
+        account.WarInspire = 0;
     }
 
     private static ResourceResponse WarAward(byte type, string name, int num)
@@ -962,7 +997,7 @@ public partial class GameServer
     }
 
     /// <summary>Request 6, the war's ranking of a country (ClanFightResponse.Type 2): the player in its own,
-    /// the garrison in the defender's (its last the one that beat the player, as the score has it), by contribution.</summary>
+    /// the garrison in the defender's (their kills the times each beat the player, as the score has it), by contribution.</summary>
     private void WarRanking(byte clan, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         ClanFightRankingListResponse list = new ClanFightRankingListResponse();
@@ -976,7 +1011,7 @@ public partial class GameServer
         {
             foreach (GeneralResponse g in WarGarrison)
             {
-                list.PlayerList.Add(WarRanked(g.General_id, g.Name, g.Icon, g == WarGarrison[WarGarrison.Length - 1] ? 1 : 0));
+                list.PlayerList.Add(WarRanked(g.General_id, g.Name, g.Icon, WarBeatenBy(account, g)));
             }
         }
         list.PlayerList.Sort((a, b) => b.Contribute.CompareTo(a.Contribute));
