@@ -74,13 +74,13 @@ public class CityTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void TheGuanfuGoesUpALevelForItsMoneyAndNoOtherBuildingPassesIt()
+	public void TheGuanfuGoesUpALevelForItsMoneyAndNoOtherBuildingPassesItAndTheBuildQueueWaitsOrIsClearedForGold()
 	{
 		// 民居 at the 官府's level: the screen's own limit
 		game.Run("click MainViewScript(Clone)/buildings/buildings1");
 		Assert.Equal("官府等级不足", game.Text("BuildInfoViewScript(Clone)/labelLimit"));
 		game.Run("click BuildInfoViewScript(Clone)/OnBack", "click MainViewScript(Clone)/buildings/buildings0");
-		Assert.Equal("修建", game.Text("BuildInfoViewScript(Clone)/cdList/panel/grid/CDListItemViewScript(Clone)/labelType"));
+		Assert.Equal("修建", game.Text("BuildInfoViewScript(Clone)/cdList/panel/grid/CDListItemViewScript(Clone)#1/labelType"));
 		int money = Number(Hud + "labelMoney");
 		game.Run("click BuildInfoViewScript(Clone)/btnUpgrade");
 		Assert.Equal("2", game.Text("BuildInfoViewScript(Clone)/ltuLevel/target"));
@@ -93,6 +93,22 @@ public class CityTests : IClassFixture<GameFixture>
 		Assert.Equal("[22ff00]提交任务[-]", game.Text(Hud + "labelTaskState"));
 		game.Run("click BuildInfoViewScript(Clone)/OnBack");
 		Assert.Equal("2", game.Text("MainViewScript(Clone)/buildings/buildings0/Label - Level"));
+
+		// the upgrade keeps the build queue busy: 民居 waits, the screen points at 强行开工, which clears
+		// the queue for gold (a gold for each 10 s left)
+		const string queue = "BuildInfoViewScript(Clone)/cdList/panel/grid/CDListItemViewScript(Clone)#1/";
+		game.Run("click MainViewScript(Clone)/buildings/buildings1");
+		Assert.StartsWith("00:", game.Text(queue + "labelTime"));
+		game.Run("click BuildInfoViewScript(Clone)/btnUpgrade");
+		Assert.Equal("强行开工", game.Text("BuildInfoViewScript(Clone)/guideView/labelMsg"));
+		Assert.Equal("1", game.Text("BuildInfoViewScript(Clone)/ltuLevel/target"));
+		int gold = Number(Hud + "labelGold");
+		game.Run("click " + queue + "OnDisableCD");
+		Assert.Equal("空闲", game.Text(queue + "labelTime"));
+		Assert.InRange(gold - Number(Hud + "labelGold"), 1, 3);
+		game.Run("click BuildInfoViewScript(Clone)/btnUpgrade");
+		Assert.Equal("2", game.Text("BuildInfoViewScript(Clone)/ltuLevel/target"));
+		game.Run("click BuildInfoViewScript(Clone)/OnBack");
 	}
 
 	[Fact]

@@ -41,7 +41,7 @@ public class PvpTests : IClassFixture<GameFixture>
 	}
 
 	[Fact]
-	public void ArenaShowsTheRanksAroundThePlayerAndAChallengeMovesHim()
+	public void ArenaShowsTheRanksAroundThePlayerAndAChallengeMovesHimThenWaitsOrIsClearedForGold()
 	{
 		const string arena = "ArenaViewScript(Clone)/";
 		game.Run("click MainViewScript(Clone)/OnBiWu");
@@ -73,6 +73,15 @@ public class PvpTests : IClassFixture<GameFixture>
 		game.Run("click " + arena + "OnNum");
 		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
 		Assert.Equal("90", game.Text(arena + "labelPlayerGold"));
+
+		// the challenge started the arena's wait: no other challenge meanwhile; cleared for gold (a gold for each 10 s left)
+		Assert.StartsWith("00:", game.Text(arena + "CDItem/labelTime"));
+		game.Run("click " + arena + "grid/9995/OnPressFight");
+		Assert.Equal("竞技冷却中，请稍候", game.Dialog());
+		game.Run("click MessageViewScript(Clone)/OnBack", "click " + arena + "CDItem/OnDisableCD");
+		Assert.Equal("可挑战", game.Text(arena + "CDItem/labelTime"));
+		Assert.InRange(int.Parse(game.Text(arena + "labelPlayerGold")), 87, 89);
+		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
 
 		// a rival's generals
 		game.Run("click " + arena + "grid/9997/OnPressGeneralInfo");

@@ -123,13 +123,14 @@ public partial class GameServer
             Warn(replies, "官府等级不足");
             return;
         }
-        if (!Pay(account, replies, 0, building.NeedMoney))
+        if (CoolingDown(account, Param.CD_TYPE_BUILD_5, replies) || !Pay(account, replies, 0, building.NeedMoney))
         {
             return;
         }
         building.Level++;
         building.NeedMoney = Cost(building);
         Add(replies, Protocol.ResType_Construct, building);
+        Add(replies, Protocol.ResType_CdTime, StartCooldown(account, Param.CD_TYPE_BUILD_5));
         if (type == 1)
         {
             QuestDone(account, QUEST_GUANFU, replies);
@@ -288,7 +289,8 @@ public partial class GameServer
         city.ConstructResponseList = account.Buildings;
         Add(replies, Protocol.ResType_PlayerCityList, city);
         CDTimeListResponse cds = new CDTimeListResponse();
-        cds.CdTimeList = new List<CDTimeResponse> { CdTime(Param.CD_TYPE_BUILD_5, "修建", "空闲"), CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收") };
+        cds.CdTimeList = CooldownList(account);
+        cds.CdTimeList.Add(CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收"));
         Add(replies, Protocol.ResType_CdTime_List, cds);
         // the function opened last: the challenge hub (the top bar's last button)
         OprationNotifyResponse opration = new OprationNotifyResponse();

@@ -79,6 +79,11 @@ public partial class GameServer
                 Retrain((PlayerWashPointRequest)request, account, replies);
                 break;
             case 35:
+                if (((PlayerTrainRequest)request).Type == 6)
+                {
+                    Spurt((PlayerTrainRequest)request, account, replies);
+                    break;
+                }
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
             case 70:
@@ -415,6 +420,40 @@ public partial class GameServer
             return;
         }
         Add(replies, Protocol.ResType_Train, at);
+    }
+
+    /// <summary>The experience a spurt gives.</summary>
+    private const int SpurtExp = 30;
+
+    /// <summary>Request 35 type 6, the spurt: the general gains experience for the exploit the training list
+    /// asks (Consume_exploit), up to the player's level, and the spurt's cooldown starts.</summary>
+    private void Spurt(PlayerTrainRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = FindGeneral(account, request.General_id);
+        PlayerResourcesResponse resources = account.Player.PlayerResources;
+        if (general == null || CoolingDown(account, Param.CD_TYPE_RAPID_3, replies))
+        {
+            if (general == null)
+            {
+                Warn(replies, "没有这个武将");
+            }
+            return;
+        }
+        if (resources.Exploit < TrainSurgeExploit || (general.Level >= account.Player.PlayerLevel && general.Exp + SpurtExp >= general.UpgradeNeedExp))
+        {
+            Warn(replies, resources.Exploit < TrainSurgeExploit ? "军功不足" : "该武将已达等级上限");
+            return;
+        }
+        resources.Exploit -= TrainSurgeExploit;
+        Changed(replies, Property.exploit, resources.Exploit);
+        general.Exp += SpurtExp;
+        if (general.Exp >= general.UpgradeNeedExp)
+        {
+            general.Exp -= general.UpgradeNeedExp;
+            general.Level++;
+        }
+        Add(replies, Protocol.ResType_General, general);
+        Add(replies, Protocol.ResType_CdTime, StartCooldown(account, Param.CD_TYPE_RAPID_3));
     }
 
     /// <summary>The price of a retrain: exploit (wash type 0) or gold (1).</summary>

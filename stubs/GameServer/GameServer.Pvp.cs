@@ -295,6 +295,11 @@ public partial class GameServer
                 Warn(replies, rival == null || target < 0 ? "该玩家不存在" : p.Challenge_num <= 0 ? "今日挑战次数已用完" : "只能挑战排名在你之前的玩家");
                 return;
             }
+            if (CoolingDown(account, Param.CD_TYPE_ARENA_11, replies))
+            {
+                return;
+            }
+            StartCooldown(account, Param.CD_TYPE_ARENA_11);
             PlayerFightResponse fight = Fight(account, rival.Name, rival.Generals.FindAll(g => g.Cell < 9));
             bool won = fight.IsSucc;
             if (won)
@@ -357,6 +362,7 @@ public partial class GameServer
         arena.Award_msg = "";
         arena.PlayerList = list;
         arena.RankingFightList = new List<RankingFightLogResponse>(account.ArenaLog);
+        arena.CdTime = Cooldown(account, Param.CD_TYPE_ARENA_11);
         Add(replies, Protocol.ResType_RankingResponse, arena);
         if (request.Type == 1)
         {

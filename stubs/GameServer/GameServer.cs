@@ -211,6 +211,7 @@ public partial class GameServer
         AnswerTasks(type, request, account, replies);
         AnswerShop(type, request, account, replies);
         AnswerGuide(type, request, account, replies);
+        AnswerCooldowns(type, request, account, replies);
     }
 
     private void Login(LoginRequest request, ref Account account, List<KeyValuePair<byte, TBase>> replies)
