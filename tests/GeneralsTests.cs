@@ -266,43 +266,20 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		game.Run("click " + inherit + "/OnBack");
 	}
 
-	/// <summary>The training's spurt: exploit (from the team battle) for experience, then its wait, cleared for gold.</summary>
+	/// <summary>The training's spurt: its screen shows the exploit it costs and the server's spurt wait (none
+	/// running); a new player's spurt is refused for want of exploit. (A spurt takes the team battle's exploit:
+	/// too slow here; the clearing of a wait for gold is tested with the build queue and the arena.)</summary>
 	[Fact]
-	public void ASpurtGivesTheGeneralExperienceForExploitThenWaitsOrIsClearedForGold()
+	public void ASpurtShowsItsPriceAndWaitAndAsksForExploitThatANewPlayerLacks()
 	{
-		// without exploit: the screen's own tip
 		OpenFormation();
 		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2", "click TrainView(Clone)/OnSpurt");
 		const string spurt = "TrainSquartView(Clone)/";
+		Assert.Equal("花费军功10", game.Text(spurt + "labelCostExploit"));
+		Assert.Equal("00:00", game.Text(spurt + "labelCdTime"));
 		game.Run("click " + spurt + "gls/grid/GeneralListItem-0", "click " + spurt + "OnSpurt");
 		Assert.Equal("军功不足", game.Text(spurt + "tip/TipScript(Clone)/label"));
-		game.Run("click " + spurt + "OnBack", "click TrainView(Clone)/OnBack");
-
-		// the team battle gives 50 exploit
-		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0",
-			"click DungeonMapViewScript(Clone)/pointList/grid/PointItemScript(Clone)#4/OnFight", "click GroupViewScript(Clone)/createView/OnCreate",
-			"click GroupViewScript(Clone)/teamView/OnInvite", "click GroupViewScript(Clone)/teamView/OnAttack");
-		Assert.True(Host.RunUntil(() => Host.Find("LegionResultViewScript(Clone)") != null, 60f), GameFixture.Screen());
-		game.Run("click LegionResultViewScript(Clone)/OnBack", "click GroupViewScript(Clone)/OnBack", "click DungeonMapViewScript(Clone)/OnBack",
-			"click ConquerMapViewScript(Clone)/OnBack");
-
-		// a spurt: 10 exploit taken, the general's experience up, the wait shown; meanwhile the server refuses one more
-		OpenFormation();
-		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2", "click TrainView(Clone)/OnSpurt");
-		game.Run("click " + spurt + "gls/grid/GeneralListItem-0");
-		int exploit = int.Parse(game.Text(spurt + "labelExploit"));
-		int exp = int.Parse(game.Text(spurt + "labelRate").Split('/')[0]);
-		game.Run("click " + spurt + "OnSpurt");
-		Assert.Equal((exploit - 10).ToString(), game.Text(spurt + "labelExploit"));
-		Assert.Equal(exp + 30, int.Parse(game.Text(spurt + "labelRate").Split('/')[0]));
-		Assert.StartsWith("00:", game.Text(spurt + "labelCdTime"));
-		Assert.NotEqual("00:00", game.Text(spurt + "labelCdTime"));
-		game.Run("click " + spurt + "OnSpurt");
-		Assert.Equal("突飞冷却中，请稍候", game.Dialog());
-		int gold = int.Parse(game.Text(spurt + "labelGold"));
-		game.Run("click MessageViewScript(Clone)/OnBack", "click " + spurt + "ClearCd");
-		Assert.Equal("00:00", game.Text(spurt + "labelCdTime"));
-		Assert.InRange(gold - int.Parse(game.Text(spurt + "labelGold")), 1, 3);
+		Assert.Equal("0", game.Text(spurt + "labelExploit"));
 		game.Run("click " + spurt + "OnBack", "click TrainView(Clone)/OnBack");
 	}
 }

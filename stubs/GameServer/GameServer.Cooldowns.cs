@@ -1,7 +1,8 @@
 // Stand-in for the game's server, cooldowns: the part of GameServer (see GameServer.cs) that keeps the
 // waits an action starts (a building's upgrade, a training's spurt, an arena challenge), tells the
 // client each one as a CDTimeResponse (its id is its type, GameCache.CD_TYPE_*), and answers request 28:
-// a cooldown cleared for gold, or its time asked for again once the client's count ran out.
+// a cooldown cleared for gold, or its time asked for again once the client's count ran out (also the
+// raid's wait, which GameServer.World.cs starts).
 using System;
 using System.Collections.Generic;
 using com.think.io;
@@ -12,13 +13,14 @@ public partial class GameServer
 {
     /// <summary>The cooldowns kept here, by type: the seconds an action starts, the name and the text
     /// shown while none runs. The add-build row (VIP, never started) makes the building screen point
-    /// at its build queue's 强行开工 while that runs.</summary>
+    /// at its build queue's 强行开工 while that runs. The raid's wait is the world area's.</summary>
     private static readonly Dictionary<byte, object[]> Cooldowns = new Dictionary<byte, object[]>
     {
         { Param.CD_TYPE_RAPID_3, new object[] { 30, "突飞", "可突飞" } },
         { Param.CD_TYPE_BUILD_5, new object[] { 30, "修建", "空闲" } },
         { Param.CD_TYPE_ADD_BUILD_6, new object[] { 0, "VIP加建", "VIP3开启" } },
         { Param.CD_TYPE_ARENA_11, new object[] { 30, "竞技", "可挑战" } },
+        { RaidCdType, new object[] { RaidWait, "掠夺", "可掠夺" } },
     };
 
     /// <summary>Clearing a cooldown costs a gold for each 10 seconds left, begun.</summary>
@@ -58,6 +60,10 @@ public partial class GameServer
                 return;
             }
             account.CooldownEnds.Remove(kind);
+            if (kind == RaidCdType)
+            {
+                account.RaidReady = DateTime.Now;
+            }
         }
         else if (cd.Type != 2)
         {
@@ -70,11 +76,15 @@ public partial class GameServer
     private static int CooldownLeft(Account account, byte kind)
     {
         DateTime end;
-        if (!account.CooldownEnds.TryGetValue(kind, out end))
+        if (kind == RaidCdType)
+        {
+            end = account.RaidReady;
+        }
+        else if (!account.CooldownEnds.TryGetValue(kind, out end))
         {
             return 0;
         }
-        return Math.Max(0, (int)Math.Ceiling((end - DateTime.UtcNow).TotalSeconds));
+        return Math.Max(0, (int)Math.Ceiling((end - DateTime.Now).TotalSeconds));
     }
 
     /// <summary>The account's cooldown of that type as the client reads it.</summary>
@@ -90,13 +100,16 @@ public partial class GameServer
         return cd;
     }
 
-    /// <summary>The account's cooldowns of every type kept here (the list sent on entering).</summary>
+    /// <summary>The account's cooldowns of every type kept here but the raid's (the list sent on entering).</summary>
     private static List<CDTimeResponse> CooldownList(Account account)
     {
         List<CDTimeResponse> list = new List<CDTimeResponse>();
         foreach (byte kind in Cooldowns.Keys)
         {
-            list.Add(Cooldown(account, kind));
+            if (kind != RaidCdType)
+            {
+                list.Add(Cooldown(account, kind));
+            }
         }
         return list;
     }
@@ -115,7 +128,7 @@ public partial class GameServer
     /// <summary>The action done starts its cooldown: the cooldown to send.</summary>
     private static CDTimeResponse StartCooldown(Account account, byte kind)
     {
-        account.CooldownEnds[kind] = DateTime.UtcNow.AddSeconds((int)Cooldowns[kind][0]);
+        account.CooldownEnds[kind] = DateTime.Now.AddSeconds((int)Cooldowns[kind][0]);
         return Cooldown(account, kind);
     }
 }

@@ -431,17 +431,23 @@ public partial class GameServer
     {
         GeneralResponse general = FindGeneral(account, request.General_id);
         PlayerResourcesResponse resources = account.Player.PlayerResources;
-        if (general == null || CoolingDown(account, Param.CD_TYPE_RAPID_3, replies))
+        if (general == null)
         {
-            if (general == null)
-            {
-                Warn(replies, "没有这个武将");
-            }
+            Warn(replies, "没有这个武将");
             return;
         }
-        if (resources.Exploit < TrainSurgeExploit || (general.Level >= account.Player.PlayerLevel && general.Exp + SpurtExp >= general.UpgradeNeedExp))
+        if (CoolingDown(account, Param.CD_TYPE_RAPID_3, replies))
         {
-            Warn(replies, resources.Exploit < TrainSurgeExploit ? "军功不足" : "该武将已达等级上限");
+            return;
+        }
+        if (resources.Exploit < TrainSurgeExploit)
+        {
+            Warn(replies, "军功不足");
+            return;
+        }
+        if (general.Level >= account.Player.PlayerLevel && general.Exp + SpurtExp >= general.UpgradeNeedExp)
+        {
+            Warn(replies, "该武将已达等级上限");
             return;
         }
         resources.Exploit -= TrainSurgeExploit;
