@@ -312,4 +312,21 @@ public class GeneralsTests : IClassFixture<GameFixture>
 		Assert.Equal("" + after, game.Text(inherit + "/iGeneralB/labelGeneralAttributs_old1"));
 		game.Run("click " + inherit + "/OnBack");
 	}
+
+	/// <summary>The training's spurt: its screen shows the exploit it costs and the server's spurt wait (none
+	/// running); a new player's spurt is refused for want of exploit. (A spurt takes the team battle's exploit:
+	/// too slow here; the clearing of a wait for gold is tested with the build queue and the arena.)</summary>
+	[Fact]
+	public void ASpurtShowsItsPriceAndWaitAndAsksForExploitThatANewPlayerLacks()
+	{
+		OpenFormation();
+		game.Run("click " + Formation + "/ComponentParents1/FrameWorkViewScript(Clone)/navipanes2", "click TrainView(Clone)/OnSpurt");
+		const string spurt = "TrainSquartView(Clone)/";
+		Assert.Equal("花费军功10", game.Text(spurt + "labelCostExploit"));
+		Assert.Equal("00:00", game.Text(spurt + "labelCdTime"));
+		game.Run("click " + spurt + "gls/grid/GeneralListItem-0", "click " + spurt + "OnSpurt");
+		Assert.Equal("军功不足", game.Text(spurt + "tip/TipScript(Clone)/label"));
+		Assert.Equal("0", game.Text(spurt + "labelExploit"));
+		game.Run("click " + spurt + "OnBack", "click TrainView(Clone)/OnBack");
+	}
 }

@@ -81,6 +81,11 @@ public partial class GameServer
                 Retrain((PlayerWashPointRequest)request, account, replies);
                 break;
             case 35:
+                if (((PlayerTrainRequest)request).Type == 6)
+                {
+                    Spurt((PlayerTrainRequest)request, account, replies);
+                    break;
+                }
                 Train((PlayerTrainRequest)request, account, replies);
                 break;
             case 70:
@@ -427,12 +432,7 @@ public partial class GameServer
             {
                 return;
             }
-            general.Exp += TrainBook(at).Number;
-            if (general.Exp >= general.UpgradeNeedExp)
-            {
-                general.Exp -= general.UpgradeNeedExp;
-                general.Level++;
-            }
+            GeneralExp(general, TrainBook(at).Number);
             at.General_id = 0;
             at.Cd_time = 0;
             Add(replies, Protocol.ResType_General, general);
@@ -474,12 +474,7 @@ public partial class GameServer
                     Warn(replies, "该训练位没有武将在训练");
                     return false;
                 }
-                general.Exp += TrainBook(at).Number * (TrainSeconds - at.Cd_time) / TrainSeconds;
-                if (general.Exp >= general.UpgradeNeedExp)
-                {
-                    general.Exp -= general.UpgradeNeedExp;
-                    general.Level++;
-                }
+                GeneralExp(general, TrainBook(at).Number * (TrainSeconds - at.Cd_time) / TrainSeconds);
                 at.General_id = 0;
                 at.Cd_time = 0;
                 Add(replies, Protocol.ResType_General, general);
@@ -511,6 +506,52 @@ public partial class GameServer
                 return true;
         }
         return false;
+    }
+
+    /// <summary>The general's experience grows; reaching UpgradeNeedExp is a level up.</summary>
+    private static void GeneralExp(GeneralResponse general, int exp)
+    {
+        general.Exp += exp;
+        if (general.Exp >= general.UpgradeNeedExp)
+        {
+            general.Exp -= general.UpgradeNeedExp;
+            general.Level++;
+        }
+    }
+
+    /// <summary>The experience a spurt gives.</summary>
+    private const int SpurtExp = 30;
+
+    /// <summary>Request 35 type 6, the spurt: the general gains experience for the exploit the training list
+    /// asks (Consume_exploit), up to the player's level, and the spurt's cooldown starts.</summary>
+    private void Spurt(PlayerTrainRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
+    {
+        GeneralResponse general = FindGeneral(account, request.General_id);
+        PlayerResourcesResponse resources = account.Player.PlayerResources;
+        if (general == null)
+        {
+            Warn(replies, "没有这个武将");
+            return;
+        }
+        if (CoolingDown(account, Param.CD_TYPE_RAPID_3, replies))
+        {
+            return;
+        }
+        if (resources.Exploit < TrainSurgeExploit)
+        {
+            Warn(replies, "军功不足");
+            return;
+        }
+        if (general.Level >= account.Player.PlayerLevel && general.Exp + SpurtExp >= general.UpgradeNeedExp)
+        {
+            Warn(replies, "该武将已达等级上限");
+            return;
+        }
+        resources.Exploit -= TrainSurgeExploit;
+        Changed(replies, Property.exploit, resources.Exploit);
+        GeneralExp(general, SpurtExp);
+        Add(replies, Protocol.ResType_General, general);
+        Add(replies, Protocol.ResType_CdTime, StartCooldown(account, Param.CD_TYPE_RAPID_3));
     }
 
     /// <summary>The price of a retrain: exploit (wash type 0) or gold (1).</summary>
