@@ -164,19 +164,8 @@ public partial class GameServer
         collect.PopularSupport = p.PlayerResources.Loyalty;
         collect.NeedGold = CollectGold;
         collect.Desc = "每次征收" + CollectMoney + "铜钱";
-        collect.CdTimeResponse = CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收");
+        collect.CdTimeResponse = Cooldown(account, Param.CD_TYPE_COLLECTION_2);
         Add(replies, Protocol.ResType_Collect, collect);
-    }
-
-    private static CDTimeResponse CdTime(byte type, string name, string desc)
-    {
-        CDTimeResponse cd = new CDTimeResponse();
-        cd.Id = type;
-        cd.Type = type;
-        cd.Name = name;
-        cd.Desc = desc;
-        cd.IsCanUse = true;
-        return cd;
     }
 
     // 0 the market, 1 buy food, 2 sell food (both within the day's volume), 3 buy food at twice the price
@@ -290,7 +279,6 @@ public partial class GameServer
         Add(replies, Protocol.ResType_PlayerCityList, city);
         CDTimeListResponse cds = new CDTimeListResponse();
         cds.CdTimeList = CooldownList(account);
-        cds.CdTimeList.Add(CdTime(Param.CD_TYPE_COLLECTION_2, "征收", "可征收"));
         Add(replies, Protocol.ResType_CdTime_List, cds);
         // the function opened last: the challenge hub (the top bar's last button)
         OprationNotifyResponse opration = new OprationNotifyResponse();

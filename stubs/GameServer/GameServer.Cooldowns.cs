@@ -13,13 +13,15 @@ public partial class GameServer
 {
     /// <summary>The cooldowns kept here, by type: the seconds an action starts, the name and the text
     /// shown while none runs. The add-build row (VIP, never started) makes the building screen point
-    /// at its build queue's 强行开工 while that runs. The raid's wait is the world area's.</summary>
+    /// at its build queue's 强行开工 while that runs; the tax's (征收) is never started either. The
+    /// raid's wait is the world area's.</summary>
     private static readonly Dictionary<byte, object[]> Cooldowns = new Dictionary<byte, object[]>
     {
         { Param.CD_TYPE_RAPID_3, new object[] { 30, "突飞", "可突飞" } },
         { Param.CD_TYPE_BUILD_5, new object[] { 30, "修建", "空闲" } },
         { Param.CD_TYPE_ADD_BUILD_6, new object[] { 0, "VIP加建", "VIP3开启" } },
         { Param.CD_TYPE_ARENA_11, new object[] { 30, "竞技", "可挑战" } },
+        { Param.CD_TYPE_COLLECTION_2, new object[] { 0, "征收", "可征收" } },
         { RaidCdType, new object[] { RaidWait, "掠夺", "可掠夺" } },
     };
 

@@ -707,10 +707,7 @@ public partial class GameServer
         m.Resource.ListResponse = new List<ResourceResponse>();
         for (int i = 0; i < 2; i++)
         {
-            ResourceResponse award = new ResourceResponse();
-            award.Type = (byte)(i + 1);
-            award.Num = campaignChests[region - 1][i];
-            m.Resource.ListResponse.Add(award);
+            m.Resource.ListResponse.Add(Award((byte)(i + 1), campaignChests[region - 1][i]));
         }
         return m;
     }

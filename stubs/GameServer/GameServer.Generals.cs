@@ -383,8 +383,8 @@ public partial class GameServer
     }
 
     /// <summary>Request 35: type 0 the sites, 2 a general starts training in a site, 4 the site's
-    /// training ends at once for gold (the general gets its experience), 9 the speed-up screen's price;
-    /// 1, 3, 5, 7 and 8: see TrainSite.</summary>
+    /// training ends at once for gold (the general gets its experience), 3 the general leaves the site
+    /// with the experience of the time he trained, 9 the speed-up screen's price; 1, 5, 7 and 8: see TrainSite.</summary>
     private void Train(PlayerTrainRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         if (account.TrainSites == null)
@@ -420,19 +420,19 @@ public partial class GameServer
             at.General_id = general.General_id;
             at.Cd_time = TrainSeconds;
         }
-        else if (request.Type == 4)
+        else if (request.Type == 3 || request.Type == 4)
         {
             GeneralResponse general = at == null ? null : FindGeneral(account, at.General_id);
-            if (general == null)
+            if (general == null || request.Type == 3 && general.General_id != request.General_id)
             {
                 Warn(replies, "该训练位没有武将在训练");
                 return;
             }
-            if (!Pay(account, replies, TrainSpeedUpGold, 0))
+            if (request.Type == 4 && !Pay(account, replies, TrainSpeedUpGold, 0))
             {
                 return;
             }
-            GeneralExp(general, TrainBook(at).Number);
+            GeneralExp(general, TrainBook(at).Number * (request.Type == 4 ? TrainSeconds : TrainSeconds - at.Cd_time) / TrainSeconds);
             at.General_id = 0;
             at.Cd_time = 0;
             Add(replies, Protocol.ResType_General, general);
@@ -445,9 +445,8 @@ public partial class GameServer
     }
 
     /// <summary>Request 35 on a site: type 1 the next manual lit for train_book_gold, 7 the best one for that
-    /// price a manual skipped; 3 the general leaves the site with the experience of the time he trained;
-    /// 5 the site's next level for silver; 8 the first locked site opens for gold. False where the player
-    /// can't (the warning sent).</summary>
+    /// price a manual skipped; 5 the site's next level for silver; 8 the first locked site opens for gold.
+    /// False where the player can't (the warning sent).</summary>
     private bool TrainSite(PlayerTrainRequest request, PlayerTrainResponse at, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         switch (request.Type)
@@ -466,18 +465,6 @@ public partial class GameServer
                     return false;
                 }
                 TrainBooksAt(at, to);
-                return true;
-            case 3:
-                GeneralResponse general = FindGeneral(account, at.General_id);
-                if (general == null || general.General_id != request.General_id)
-                {
-                    Warn(replies, "该训练位没有武将在训练");
-                    return false;
-                }
-                GeneralExp(general, TrainBook(at).Number * (TrainSeconds - at.Cd_time) / TrainSeconds);
-                at.General_id = 0;
-                at.Cd_time = 0;
-                Add(replies, Protocol.ResType_General, general);
                 return true;
             case 5:
                 if (at.Lvl == 0 || at.Lvl >= TrainMaxLvl)

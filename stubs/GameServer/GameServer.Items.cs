@@ -751,10 +751,7 @@ public partial class GameServer
                 Warn(replies, "背包已满");
                 break;
             }
-            DeletePlayerOrdnanceResponse one = new DeletePlayerOrdnanceResponse();
-            one.ContainerType = 1;
-            one.Index = ordnance.Index;
-            one.InstanceId = ordnance.InstanceId;
+            DeletePlayerOrdnanceResponse one = Deletion(ordnance);
             one.IsPickup = request.Type == 5;
             deleted.ListOrdnance.Add(one);
             if (request.Type == 4)
@@ -839,12 +836,7 @@ public partial class GameServer
         OrdnanceDeleted(replies, moved);
         if (absorbed != null)
         {
-            account.Ordnance.Remove(absorbed);
-            survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
-            for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
-            {
-                survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
-            }
+            Absorb(account, survivor, absorbed);
         }
         if (survivor == moved && there != null)
         {
@@ -873,17 +865,8 @@ public partial class GameServer
         deleted.ListOrdnance = new List<DeletePlayerOrdnanceResponse>();
         foreach (OrdnanceBagResponse absorbed in plain.GetRange(1, plain.Count - 1))
         {
-            account.Ordnance.Remove(absorbed);
-            survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
-            DeletePlayerOrdnanceResponse one = new DeletePlayerOrdnanceResponse();
-            one.ContainerType = 0;
-            one.Index = absorbed.Index;
-            one.InstanceId = absorbed.InstanceId;
-            deleted.ListOrdnance.Add(one);
-        }
-        for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
-        {
-            survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
+            Absorb(account, survivor, absorbed);
+            deleted.ListOrdnance.Add(Deletion(absorbed));
         }
         Add(replies, Protocol.ResType_DelListPlayerOrdnance, deleted);
         Add(replies, Protocol.ResType_AddOrdnanceBag, survivor);
@@ -994,11 +977,29 @@ public partial class GameServer
 
     private static void OrdnanceDeleted(List<KeyValuePair<byte, TBase>> replies, OrdnanceBagResponse ordnance)
     {
+        Add(replies, Protocol.ResType_DelPlayerOrdnance, Deletion(ordnance));
+    }
+
+    /// <summary>The ordnance as the client takes it off its cell (its container, cell and instance).</summary>
+    private static DeletePlayerOrdnanceResponse Deletion(OrdnanceBagResponse ordnance)
+    {
         DeletePlayerOrdnanceResponse deleted = new DeletePlayerOrdnanceResponse();
         deleted.ContainerType = ordnance.ContainerType;
         deleted.Index = ordnance.Index;
         deleted.InstanceId = ordnance.InstanceId;
-        Add(replies, Protocol.ResType_DelPlayerOrdnance, deleted);
+        return deleted;
+    }
+
+    /// <summary>The absorbed ordnance leaves; the survivor takes its experience and its own of start,
+    /// a level up for each Upgrade_exp.</summary>
+    private static void Absorb(Account account, OrdnanceBagResponse survivor, OrdnanceBagResponse absorbed)
+    {
+        account.Ordnance.Remove(absorbed);
+        survivor.Exp += absorbed.Exp + absorbed.OrdnanceDetail.Initial_exp;
+        for (; survivor.Exp >= survivor.OrdnanceDetail.Upgrade_exp; survivor.OrdnanceDetail.Level++)
+        {
+            survivor.Exp -= survivor.OrdnanceDetail.Upgrade_exp;
+        }
     }
 
     private const int TRAIN_GOLD = 10, TRAIN_EXP = 50;
