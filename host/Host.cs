@@ -222,6 +222,10 @@ public static class Host
     {
         method = "OnClick";
         target = Find(path);
+        if (target != null && Off(target))
+        {
+            target = null;
+        }
         int cut = path.LastIndexOf('/');
         if (target == null && cut > 0)
         {
@@ -374,6 +378,10 @@ public static class Host
     private static List<string> Buttons(GameObject go, bool any)
     {
         List<string> names = new List<string>();
+        if (Off(go))
+        {
+            return names;
+        }
         foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
             if (!mb.enabled)
@@ -395,6 +403,13 @@ public static class Host
             }
         }
         return names;
+    }
+
+    /// <summary>Whether the object's collider is switched off: NGUI sends such an object no click.</summary>
+    private static bool Off(GameObject go)
+    {
+        Collider c = go.GetComponent<Collider>();
+        return c != null && !c.enabled;
     }
 
     #endregion

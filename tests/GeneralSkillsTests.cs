@@ -142,7 +142,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 	}
 
 	/// <summary>The advisers' sign-in panel slides open on its advisers; without sign-ins the first leads to the sign-in
-	/// screen, where one needing more sign-ins is refused; signed in, the first is invited from the panel.</summary>
+	/// screen, where one needing more sign-ins has no claim button; signed in, the first is invited from the panel.</summary>
 	[Fact]
 	public void TheSignInPanelLeadsToTheSignInScreenAndInvitesAnAdviserWhenTheSignInsAreEnough()
 	{
@@ -155,15 +155,14 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Equal("签到4次可邀请", game.Text(panel + "qianDaoItems1/labelQianDaoNumTip"));
 		Assert.Equal("前往签到", game.Text(panel + "qianDaoItems0/button/labelButtonName"));
 
-		// the sign-in screen: signed in today; the adviser sign-in screen refuses one needing four
+		// the sign-in screen: signed in today; the adviser sign-in screen offers the first alone, not one needing four
 		game.Run("click " + panel + "qianDaoItems0/button",
 			"click QianDaoViewScript(Clone)/datas" + (System.DateTime.Today.Day - 1) + "/OnPressData", "click QianDaoViewScript(Clone)/OnGetAdviser");
 		const string view = "AdviserQianDaoView(Clone)/";
 		Assert.Equal("当前签到1次", game.Text(view + "labelQianDaoCount"));
-		Assert.Equal("签到4次可领取", game.Text(view + "items1/desc/labelDesc"));
-		game.Run("click " + view + "items1/parentButton");
-		Assert.Equal("签到次数不足", game.Dialog());
-		CloseDialog();
+		Assert.Equal("签到1次可领取", game.Text(view + "items0/desc/labelDesc"));
+		Assert.NotNull(Host.Find(view + "items0/parentButton"));
+		Assert.Null(Host.Find(view + "items1/parentButton"));
 
 		// the panel again: the first is invited and joins the advisers
 		game.Run("click " + view + "OnBack", "click Adviser3View(Clone)/OnBack",
@@ -190,6 +189,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		Assert.Equal("鼓舞", game.Text(info + "skills0/labelName"));
 		Assert.Equal("全军武将防御+5%", game.Text(info + "skills1/labelDesc"));
 		Assert.Null(Host.Find(info + "skills2/labelName"));
+		Assert.DoesNotContain(info + "skills2 click", GameFixture.Screen());
 		game.Run("click " + info + "skills1/OnInfomation");
 		Assert.Equal("坚守", game.Text("AdviserSkillInfomationView(Clone)/labelName"));
 		game.Run("click AdviserSkillInfomationView(Clone)/OnBack", "click " + info + "OnBack", "click Adviser3View(Clone)/OnBack");
@@ -206,7 +206,7 @@ public class GeneralSkillsTests : IClassFixture<GameFixture>
 		game.Run("drag star999998 GeneralStarUpgradeViewer(Clone)/cellGeneral");
 		Assert.Equal("天机星", game.Text("GeneralStarUpgradeViewer(Clone)/labelName"));
 		Assert.Equal("Lv.1", game.Text("GeneralStarUpgradeViewer(Clone)/labelLv"));
-		Assert.Equal("物攻：20", game.Text("GeneralStarUpgradeViewer(Clone)/labelAttribute"));
+		Assert.Equal("术攻：20", game.Text("GeneralStarUpgradeViewer(Clone)/labelAttribute"));
 		Assert.Equal((nums - 1).ToString(), game.Text("gridStar/star999998/labelNum"));
 
 		game.Run("drag star999996 GeneralStarUpgradeViewer(Clone)/cellGeneral");

@@ -151,6 +151,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		// the star card's tab: her general's star (level 25 wears the third)
 		game.Run("click PlayerViewer(Clone)/tab2");
 		Assert.Equal("3", Host.Find("PlayerViewer(Clone)/GeneralJunPai(Clone)/transGeneralStar/GeneralStarItem(Clone)/spriteIcon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("+60", game.Text("PlayerViewer(Clone)/GeneralJunPai(Clone)/generalAttribute1"));
 
 		// the comparison's tab: the two players, then their generals side by side
 		const string compare = "PlayerViewer(Clone)/GeneralDuiBi(Clone)/";
@@ -162,6 +163,11 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("貂蝉", game.Text(compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/TargetName"));
 		Assert.Equal("25", game.Text(compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/TargetLV"));
 		Assert.False(string.IsNullOrEmpty(game.Text(compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/SourceName")));
+		// one pair in detail: both generals' stars
+		game.Run("click " + compare + "mViews1/mGeneralGrid/GeneralDuiBiItem(Clone)/mBtnDetails");
+		Assert.NotNull(Host.Find(compare + "mViews2"));
+		Assert.Equal("10210", Host.Find(compare + "playerTargetStar0").GetComponent<UISprite>().spriteName);
+		Assert.Equal("10209", Host.Find(compare + "playerSourceStar4").GetComponent<UISprite>().spriteName);
 
 		game.Run("click PlayerViewer(Clone)/OnBack", "click StandingViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("PlayerViewer(Clone)"));

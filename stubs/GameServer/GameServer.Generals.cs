@@ -866,8 +866,8 @@ public partial class GameServer
         d.Star_lvl = lvl;
         d.IconID = lvl;
         d.Probability = 100 / lvl;
-        // 6: physical attack, 20 a level
-        d.AttributeMap = new Dictionary<byte, int> { { 6, 20 * lvl } };
+        // 8: skill attack, 20 a level
+        d.AttributeMap = new Dictionary<byte, int> { { 8, 20 * lvl } };
         return d;
     }
 
