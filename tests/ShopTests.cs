@@ -184,16 +184,15 @@ public class ShopTests : IClassFixture<GameFixture>
 		Assert.Equal("[ffffff]VIP2[-]功能介绍", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelFunctionTitle"));
 		Assert.Equal("每日免战牌+2", game.Text("VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/labelVipFunctionDetail"));
 		Assert.Equal("+50000", game.Text("VipFunctionDetailInfoScript(Clone)/grid/VipItemScript(Clone)/labelItemNum"));
-		// its details unfold and fold back
-		game.Run("click VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/OnUnfold");
-		Assert.Equal("收起", game.Text("VipFunctionDetailInfoScript(Clone)/labelUnfoldName"));
-		game.Run("click VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/OnUnfold");
-		Assert.Equal("展开", game.Text("VipFunctionDetailInfoScript(Clone)/labelUnfoldName"));
-		Assert.Equal("0/10", game.Text("VipViewScript(Clone)/vipRecharge/labelVipNeedGold"));
-		Assert.Equal("再充值10元宝，您将成为[fff000]VIP1[-]", game.Text("VipViewScript(Clone)/vipRecharge/labelDesc"));
 		// a reward not reached: its button is off
 		game.Run("click VipFunctionDetailInfoScript(Clone)/OnAcceptReward");
 		Assert.Null(game.Dialog());
+		// its details unfold; unfolded, the page's collider is off: it takes no more clicks
+		game.Run("click VipViewScript(Clone)/grid/VipFunctionDetailInfoScript(Clone)/OnUnfold");
+		Assert.Equal("收起", game.Text("VipFunctionDetailInfoScript(Clone)/labelUnfoldName"));
+		Assert.DoesNotContain("VipFunctionDetailInfoScript(Clone) click:", GameFixture.Screen());
+		Assert.Equal("0/10", game.Text("VipViewScript(Clone)/vipRecharge/labelVipNeedGold"));
+		Assert.Equal("再充值10元宝，您将成为[fff000]VIP1[-]", game.Text("VipViewScript(Clone)/vipRecharge/labelDesc"));
 		game.Run("click VipViewScript(Clone)/vipRecharge/OnRecharge");
 		Assert.NotNull(Host.Find("PayViewer(Clone)"));
 		game.Run("click PayViewer(Clone)/OnBack", "click VipViewScript(Clone)/OnBack");
