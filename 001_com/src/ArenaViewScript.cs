@@ -214,7 +214,7 @@ public class ArenaViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater, ISe
 						if(i < playerList.Count){
 							playerList[i].Response = response.PlayerList[i];
 						}else{
-							AddPlayer(response.PlayerList[i]);
+							playerList.Add(AddPlayer(response.PlayerList[i]));
 						}
 					}
 					SetBackgroundColoyByOfficial(playerList);
