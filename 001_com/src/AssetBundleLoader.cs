@@ -43,7 +43,10 @@ public class AssetBundleLoader : MonoBehaviour
     {
         WWW www = new WWW("file:///" + Application.persistentDataPath + "/" + assetName + ".unity3d");
         yield return www;
-        GameObject o = Instantiate(www.assetBundle.mainAsset) as GameObject;
+        AssetBundle bundle = www.assetBundle;
+        GameObject o = Instantiate(bundle.mainAsset) as GameObject;
+        bundle.Unload(false);
+        www.Dispose();
         if (onLoaded != null)
         {
             onLoaded(o);
