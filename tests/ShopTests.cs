@@ -207,10 +207,8 @@ public class ShopTests : IClassFixture<GameFixture>
 		// the help screen from the main city's helper (HelpMMScript), with its text
 		game.Run("click MainViewScript(Clone)/helpMM/OnHelpMM");
 		Assert.StartsWith("点击主城中的建筑进入建筑界面", game.Text("HelpViewer(Clone)/labelHelp"));
-		// the box shows the sound on: a first click takes the tick off, the next one switches the sound
+		// the box shows the sound on: a click takes the tick off and switches the sound off, the next one on again
 		Assert.True(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
-		game.Run("click HelpViewer(Clone)/audio");
-		Assert.False(Host.Find("HelpViewer(Clone)/audio").GetComponent<UICheckbox>().isChecked);
 		game.Run("click HelpViewer(Clone)/audio");
 		Assert.False(GameCache.playAduio);
 		Assert.False(music.isPlaying);

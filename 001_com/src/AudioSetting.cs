@@ -11,12 +11,12 @@ public class AudioSetting : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each checked activation flips the stored audio flag, then re-syncs the checkbox without
+	/// Each activation that differs from the stored audio flag flips it, then re-syncs the checkbox without
 	/// firing events again.
 	/// </summary>
 	void OnActivate (bool isChecked)
 	{
-		if (isChecked) 
+		if (isChecked != GameCache.playAduio) 
 		{
 			GameCache.playAduio = !GameCache.playAduio;
 			ubc.Set(GameCache.playAduio,false);
