@@ -130,11 +130,15 @@ public class WorldTests : IClassFixture<GameFixture>
 		const string Banner = "PlunderEntranceViewer(Clone)/banner/";
 		// a won plunder brings its score (10 a level of the player plundered), shown on the entrance opened again
 		OpenPlunder();
+		string before = game.Text(Banner + "labelBannerIntegration");
 		game.Run("click PlunderEntranceViewer(Clone)/OnPlunderOneration");
 		WinRegion("PlunderMapView(Clone)/mapGroups0/mapItems2", "铜钱");
 		game.Run("click FightResultOperationScript(Clone)/OnBack");
 		WaitPlunder("PlunderMapView(Clone)/");
-		game.Run("click PlunderMapView(Clone)/OnBack", "click PlunderEntranceViewer(Clone)/OnBack");
+		// the slogan's answer draws the banner again on the entrance still open: the score won shows
+		game.Run("click PlunderMapView(Clone)/OnBack", "input PlunderEntranceViewer(Clone) 勇往直前");
+		Assert.NotEqual(before, game.Text(Banner + "labelBannerIntegration"));
+		game.Run("click PlunderEntranceViewer(Clone)/OnBack");
 		OpenPlunder();
 		Assert.Equal("黄龙旗", game.Text(Banner + "labelBannerName"));
 		int score = int.Parse(game.Text(Banner + "labelBannerIntegration").Replace(" / 100", ""));

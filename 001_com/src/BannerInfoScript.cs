@@ -36,8 +36,8 @@ public class BannerInfoScript : MonoBehaviour {
 	private bool lockBannerUpgrade = false;
 
 	public void SetBannerInfo(com.think.messages.BannerResponse currentBanner,com.think.messages.BannerResponse nextBanner){
-		// On the first call the data is drawn at once. Later calls only redraw at the end of the
-		// upgrade animation, in OnUpdateBanner.
+		// The data is drawn at once unless an upgrade sequence is running; then it is redrawn at
+		// the end of the upgrade animation, in OnUpdateBanner.
 		bool isFirstLaunched = (currentBannerResponse == null);
 		//发送战旗属性，判断属性变化在3D动画结束后发送
 		if (!isFirstLaunched) {
@@ -72,7 +72,7 @@ public class BannerInfoScript : MonoBehaviour {
 		currentBannerResponse = currentBanner;
 		nextBannerResponse = nextBanner;
 		
-		if (isFirstLaunched) {
+		if (isFirstLaunched || !lockBannerUpgrade) {
 			Init ();
 		}
 	}
