@@ -27,8 +27,11 @@ public class BattleCrossFightLogViewScript : SceneViewer
     void Init()
     {
         int number = 0;
-        // An empty list throws here, before the null check below.
+        // An empty or missing list has nothing to show.
+        if (trophyList == null || trophyList.Count == 0)
+            return;
         string title = trophyList[0].Activity_num;
+        int start = 0;
         // The group count is ceil(count / 3), up to 3; more than 9 entries gives 0 groups and
         // shows nothing.
         if (trophyList.Count <= 3)
@@ -47,22 +50,26 @@ public class BattleCrossFightLogViewScript : SceneViewer
         {
             if (trophyList != null)
             {
+                if (start >= trophyList.Count)
+                    break;
+                title = trophyList[start].Activity_num;
+                int slot = 0;
                 items[j].SetActive(true);
-                for (int i = 0; i < trophyList.Count; i++)
+                for (int i = start; i < trophyList.Count && slot < 3; i++)
                 {
-                    // Only entries whose activity matches the first entry are placed. title never
-                    // changes, so every group repeats the same activity.
+                    // Only entries whose activity matches this group's title are placed.
                     if (title != trophyList[i].Activity_num)
-                        continue;
+                        break;
                     title = trophyList[i].Activity_num;
                     items[j].transform.GetChild(0).GetComponent<UILabel>().text = trophyList[i].Activity_num;
 
-                    // The slot index j * 3 + i assumes i is below 3; a later index goes past that
-                    // group's slots.
-                    battleCrossFightLogList = Utils.getInst(tabelNode[j * 3 + i].gameObject,
+                    // The slot index j * 3 + slot stays within this group's three slots.
+                    battleCrossFightLogList = Utils.getInst(tabelNode[j * 3 + slot].gameObject,
                         PrefabComponentManager.instance.GetPrefabComponent(72053)).GetComponent<BattleCrossFightLogListScript>();
 
                     battleCrossFightLogList.Response = trophyList[i];
+                    slot++;
+                    start = i + 1;
                 }
                 lableNoCup[j].gameObject.SetActive(false);
             }
