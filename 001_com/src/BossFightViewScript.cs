@@ -443,9 +443,15 @@ public class BossFightViewScript : SceneViewer, PlayerPropertyUpdater
 
                 if (bossPlayer != null)
                 {
-                    fightLine[bossPlayer.LineIndex].Remove(bossPlayer);
+                    if (fightLine[bossPlayer.LineIndex].Remove(bossPlayer)) fightPlayerNum--;
                     Destroy(bossPlayer.gameObject);
                     bossPlayer = null;
+
+                    if (fightPlayerNum == 0 && isBossEnd)
+                    {
+                        if (!IsWorldBoss) EndBossGame(strEndGameTips);
+                        else endWorldBoss();
+                    }
                 }
             }
 
