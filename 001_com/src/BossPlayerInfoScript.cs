@@ -54,7 +54,7 @@ public class BossPlayerInfoScript : BossObjectUpdateScript
     }
     protected override void StartFight()
     {
-        if (fightData++ < MaxBeFightNum || Harm == -1)
+        if (fightData < MaxBeFightNum || Harm == -1)
         {
             BeFight();
         }
