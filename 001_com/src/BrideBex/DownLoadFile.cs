@@ -56,7 +56,19 @@ namespace BrideBex
 
 					req.AddRange((int)startPos); //设置Range值
 
-				Stream ns = req.GetResponse().GetResponseStream();
+				HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
+
+				if (startPos > 0 && resp.StatusCode != HttpStatusCode.PartialContent)
+
+				{
+
+					fs.SetLength(0);
+
+					fs.Seek(0, SeekOrigin.Begin);
+
+				}
+
+				Stream ns = resp.GetResponseStream();
 
 				byte[] nbytes = new byte[512];
 
