@@ -43,6 +43,7 @@ public class CountryDonationViewer : SceneViewer,PlayerPropertyUpdater{
 			int playerLevel = Convert.ToInt32(PlayerManager.instance.GetProperty(Property.playerLevel));
 			
 			int c = dimList.Count;
+			Dim = null;
 			for(int i = 0;i < c;i ++){
 				// Picks the first tier whose Money_Level exceeds the player's level, so the list
 				// must be sorted by ascending level; e.g. levels 10,20,30 and player 15 picks the
@@ -52,8 +53,7 @@ public class CountryDonationViewer : SceneViewer,PlayerPropertyUpdater{
 					break;
 				}
 			}
-			// Dim keeps a previously chosen tier if this setter runs twice, since it is never
-			// reset.
+			// Dim is reset before the search, so it is null here only when no tier matched.
 			if(Dim == null){
 				// A player at or above every tier's level gets the last tier; an empty list throws
 				// here.
