@@ -22,7 +22,7 @@ public class CountryElectionViewer : SceneViewer {
 				}else{
 					// Trims surplus cards from the end, then updates cards whose user is still
 					// listed, removing each match from the response list so only new candidates
-					// remain for creation.
+					// remain for creation. Cards whose user is no longer listed are destroyed.
 					int count = response.OfficerList.Count;
 					while(playerList.Count > count){
 						int index = playerList.Count - 1;
@@ -30,17 +30,26 @@ public class CountryElectionViewer : SceneViewer {
 						Destroy(playerList[index].gameObject);
 						playerList.RemoveAt(index);
 					}
-					for (int i = 0,j = playerList.Count; i < j; i ++) {
+					for (int i = 0; i < playerList.Count; i ++) {
+						bool matched = false;
 						for (int l = 0,k = response.OfficerList.Count; l < k; l ++) {
 							if(playerList[i].Response.User_id == response.OfficerList[l].User_id){
 								playerList[i].Response = response.OfficerList[l];
 								response.OfficerList.RemoveAt(l);
 								playerList[i].IsVote = response.IsVote;
-								// Matched cards keep their old position; v only advances per
-								// match, so layout assumes surviving cards are at the front.
+								// Matched cards are laid out in order at the front; v only
+								// advances per match.
+								playerList[i].transform.localPosition = v;
 								v.x += vX;
+								matched = true;
 								break;
 							}
+						}
+						if(!matched){
+							Utils.SetActive(playerList[i].gameObject,false);
+							Destroy(playerList[i].gameObject);
+							playerList.RemoveAt(i);
+							i --;
 						}
 					}
 				}
