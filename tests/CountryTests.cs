@@ -28,6 +28,7 @@ public class CountryTests : IClassFixture<GameFixture>
 		if (Host.Find("CountryEntranceView(Clone)") != null)
 		{
 			Assert.Equal("[3]", "[" + Host.Find("CountryEntranceView(Clone)/spriteBanners0").GetComponent<UISprite>().spriteName + "]");
+			Assert.True(Host.RunUntil(() => game.Text("CountryEntranceView(Clone)/labelCountryAward") == "加入吴国奖励：银币3000", 5f), GameFixture.Screen());
 			game.Run("click CountryEntranceView(Clone)/buttonCountry1", "click CountryEntranceView(Clone)/OnAccept");
 			Assert.True(Host.RunUntil(() => Host.Find(Info + "/labelCountryData") != null, 5f), GameFixture.Screen());
 			Host.Settle();

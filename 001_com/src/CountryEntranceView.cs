@@ -61,9 +61,8 @@ public class CountryEntranceView : MonoBehaviour {
 	private void AddCountryAward(){
 		countFont ++;
 		
-		// Reveals one character per tick; stopping when countFont reaches Length means the final
-		// character is never shown on its own.
-		if(countFont < response.ListClan[coutryIndex].Award.Length){
+		// Reveals one character per tick, up to and including the final character.
+		if(countFont <= response.ListClan[coutryIndex].Award.Length){
 			char charCache = response.ListClan[coutryIndex].Award[countFont - 1];
 			// A bracketed run is revealed whole; a '[' with no later ']' makes IndexOf return -1
 			// and countFont 0.
