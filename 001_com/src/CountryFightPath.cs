@@ -69,9 +69,9 @@ public class CountryFightPath : MonoBehaviour
                 }
             }
             // Runs after both the first assignment and every merge, so each update spawns the
-            // players left in the sets; the local player is the one whose Uid matches user_id.
+            // players left in the sets it carries; the local player is the one whose Uid matches user_id.
             int playerId = System.Convert.ToInt32( PlayerManager.instance.GetProperty(com.think.data.cache.player.Property.user_id));
-            if (waytResponse.__isset.fightPlayerOfASet)
+            if (value.__isset.fightPlayerOfASet)
             {
                 // A-side players walk from PointA toward PointB; the route is computed once and
                 // shared by every player of that side.
@@ -84,7 +84,7 @@ public class CountryFightPath : MonoBehaviour
                     AddPlayer(cfm);
                 }
             }
-            if (waytResponse.__isset.fightPlayerOfBSet)
+            if (value.__isset.fightPlayerOfBSet)
             {
                 // B-side players walk the reverse route, from PointB toward PointA.
                 byte[] cas = MParnt.FihtPath(waytResponse.PointB, waytResponse.PointA);
