@@ -88,6 +88,10 @@ public class CountryFightWarViewer : SceneViewer {
 			if(this.fDatas.Count == 0 && this.defencePlayers.Count == 0){
 				Utils.SetActive(BossLoad,true);
 			}
+			if(this.isInBossFight && this.waitFight){
+				this.waitFight = false;
+				this.InFight();
+			}
 		}}
 
 	protected override void _OnStart ()
@@ -184,7 +188,9 @@ public class CountryFightWarViewer : SceneViewer {
 				this.DefencePlayerList.Add(playerResponse);
 				this.AddDefencePlayer();
 			}
-			if(isAtt)
+			// The front pair (the boss in its fight) still dueling keeps its result; the slide after it retries.
+			CountryFightPointPlayer front = this.isInBossFight ? this.bossPlayer : (this.defencePlayers.Count > 0 ? this.defencePlayers[0] : null);
+			if(isAtt && !(this.attackPlayers.Count > 0 && front != null && this.attackPlayers[0].AttackState != 0 && front.AttackState != 0))
 				this.InFight();
 		}}
 
@@ -453,6 +459,8 @@ public class CountryFightWarViewer : SceneViewer {
 				this.bossPlayer.AttackState = 1;
 				waitFight = false;
 				this.fDatas2.RemoveAt(0);
+			}else{
+				this.waitFight = true;
 			}
 		}else{ 
 			if(this.fDatas.Count == 0){
