@@ -112,8 +112,8 @@ public class CountryStore : MonoBehaviour, PlayerPropertyUpdater {
                             item.Response = response.ListStore[i];
                         }
                     }
-                    // Surplus rows are destroyed but stay in itemList, so later counts and
-                    // PlayAnimation still see them; Unity's destroyed objects then compare equal
+                    // Surplus rows are destroyed and removed from itemList, so later counts and
+                    // PlayAnimation only see live rows; Unity's destroyed objects then compare equal
                     // to null.
                     for (int i = response.ListStore.Count, count = itemList.Count; i < count; i++) {
                         CountryStoreItem item = itemList[i];
@@ -124,6 +124,7 @@ public class CountryStore : MonoBehaviour, PlayerPropertyUpdater {
                             Destroy(item.gameObject);
                         }
                     }
+                    itemList.RemoveRange(response.ListStore.Count, itemList.Count - response.ListStore.Count);
                     Reposition();
                 }
             }
