@@ -119,9 +119,10 @@ public class CountryStoreItem : MonoBehaviour {
         cell.shopUseTpye = ShopUseTpye.Buy;
         cell.ShopName = response.ItemDetail.GoodsName;
         cell.ShopIcon = response.ItemDetail.IconID.ToString();
-        // Unlike Init, this indexes MTS without a range check, so Consume_type must be below 4
-        // here.
-        cell.MoneyIcon = MTS[response.Consume_type];
+        // As in Init, a Consume_type outside MTS leaves the money icon unset.
+        if (MTS.Length > response.Consume_type) {
+            cell.MoneyIcon = MTS[response.Consume_type];
+        }
         cell.Price = response.__isset.sale_consume ? response.Sale_consume : response.Consume;
         cell.Description = response.ItemDetail.Description;
         cell.ShopNumBuy = NewBuy;
