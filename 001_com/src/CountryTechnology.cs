@@ -169,8 +169,8 @@ public class CountryTechnology : MonoBehaviour, ISecondUpdate {
                             item.Panel_Country = this.gameObject;
                         }
                     }
-                    // Surplus rows stay in itemList after Destroy, so later counts and OnUpdate
-                    // still walk them.
+                    // Surplus rows are destroyed and dropped from itemList, so later counts and
+                    // OnUpdate skip them.
                     for (int i = response.ClanKnowledgeResponseList.Count, count = itemList.Count; i < count; i++) {
                         CountryTechnologyItem item = itemList[i];
                         if (item != null) {
@@ -178,6 +178,7 @@ public class CountryTechnology : MonoBehaviour, ISecondUpdate {
                             Destroy(item.gameObject);
                         }
                     }
+                    itemList.RemoveRange(response.ClanKnowledgeResponseList.Count, itemList.Count - response.ClanKnowledgeResponseList.Count);
                     Reposition();
                 }
             }
@@ -219,7 +220,7 @@ public class CountryTechnology : MonoBehaviour, ISecondUpdate {
     }
 
     /// <summary>
-    /// Calls UpdateTimer on every pooled row, including ones destroyed when the list shrank.
+    /// Calls UpdateTimer on every pooled row still in the list.
     /// </summary>
     public void OnUpdate() {
         if (itemList != null) {
