@@ -468,6 +468,18 @@ public class CountryTechnologyItem : MonoBehaviour {
                 // Reaching zero locally mirrors the updateTimer == 0 branch of SetInfo, except
                 // that the stars show the maximum level.
                 Init();
+                if (spriteTechnologyIcon != null)
+                {
+                    Utils.SetActive(spriteTechnologyIcon.gameObject, true);
+                }
+                if (labelTechnologyName != null)
+                {
+                    Utils.SetActive(labelTechnologyName.gameObject, true);
+                }
+                if (labelTechnologyDesc != null)
+                {
+                    Utils.SetActive(labelTechnologyDesc.gameObject, true);
+                }
                 if (spriteFinished != null)
                 {
                     Utils.SetActive(spriteFinished.gameObject, true);
