@@ -263,6 +263,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("CrossServerWar1ViewScript(Clone)"));
 		Assert.Equal("华雄", game.Text(war2 + "mPlayerItems0/mLblPlayerName"));
 		Assert.Equal("张飞", game.Text(war2 + "mPlayerItems2/mLblPlayerName"));
+		Assert.Equal("[" + game.Text("MainUI(Clone)/labelPlayerFightPower") + "]", "[" + game.Text(war2 + "mLblZhanli") + "]");
 		Assert.Equal("1", game.Text(war2 + "mLblSurplusNum"));
 
 		// a round in the places' order: 华雄 (first, 8) beaten, the stronger two not; taken, it counts

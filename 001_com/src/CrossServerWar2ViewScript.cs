@@ -198,7 +198,7 @@ public class CrossServerWar2ViewScript : SceneViewer,PlayerPropertyUpdater
     }
 
     /// <summary>
-    /// Registers for gold, diamond and userName, but _OnDisable unregisters userName, icon and
+    /// Registers for gold, diamond, userName, icon and fight_capacity, but _OnDisable unregisters userName, icon and
     /// fight_capacity. The two lists do not match, and UpdatePlayerProperty only handles userName,
     /// icon and fight_capacity.
     /// </summary>
@@ -209,6 +209,8 @@ public class CrossServerWar2ViewScript : SceneViewer,PlayerPropertyUpdater
         PlayerManager.instance.Regist(Property.gold, this, true);
         PlayerManager.instance.Regist(Property.diamond, this, true);
         PlayerManager.instance.Regist(Property.userName, this, true);
+        PlayerManager.instance.Regist(Property.icon, this, true);
+        PlayerManager.instance.Regist(Property.fight_capacity, this, true);
         
     }
 
