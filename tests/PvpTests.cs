@@ -279,6 +279,10 @@ public class PvpTests : IClassFixture<GameFixture>
 		// the score ranking: the player's score and the round's record
 		game.Run("click " + war2 + "mBtnScoreList");
 		Assert.Equal("8", game.Text("CrossServerWar4ViewScript(Clone)/mSelfInfo2"));
+		// asked again, the ranking keeps its seven rows
+		game.Run("click " + war2 + "mBtnScoreList");
+		Assert.NotNull(Host.Find("CrossServerWar4ViewScript(Clone)/mDragScoreList/mGriScoreList/CSkuaFuPlayerGradeItem(Clone)#7"));
+		Assert.Null(Host.Find("CrossServerWar4ViewScript(Clone)/mDragScoreList/mGriScoreList/CSkuaFuPlayerGradeItem(Clone)#8"));
 		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnRecordView");
 		Assert.StartsWith("第1轮，军需+8\n      偷袭守军  华雄  大营成功", game.Text("CrossServerWar4ViewScript(Clone)/mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)/mLbl"));
 		game.Run("click CrossServerWar4ViewScript(Clone)/mBtnBack");

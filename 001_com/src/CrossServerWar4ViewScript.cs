@@ -89,10 +89,14 @@ public class CrossServerWar4ViewScript : SceneViewer {
 	
 	
 	/// <summary>
-	/// Instantiates a fresh item per entry without clearing the grids, so a second assignment
-	/// appends rows rather than replacing them.
+	/// Clears both grids and instantiates a fresh item per entry, so a second assignment
+	/// replaces the rows rather than appending them.
 	/// </summary>
 	private void Init(){
+		
+		ClearGrid(mGriScoreList);
+		
+		ClearGrid(mGriResultList);
 		
 		System.Collections.Generic.List<NewCrossWeedOutScoreRankPlayerResponse> list=scoreResponse.PlayerRankList;
 		for(int i=0;i<list.Count;i++){
@@ -215,6 +219,18 @@ public class CrossServerWar4ViewScript : SceneViewer {
 		
 	}
 	
+	
+	/// <summary>
+	/// Detaches and destroys every item under the grid.
+	/// </summary>
+	private void ClearGrid(UIGrid grid){
+		System.Collections.Generic.List<Transform> children=new System.Collections.Generic.List<Transform>();
+		foreach(Transform child in grid.transform) children.Add(child);
+		foreach(Transform child in children){
+			child.parent=null;
+			Destroy(child.gameObject);
+		}
+	}
 	
 	/// <summary>
 	/// Applies one colour to every self-info label.
