@@ -85,7 +85,7 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 				SendAutoFihgt();
 			}else{
 				fightNum = token;
-				DialogManager.instance.OpenDialog("您的军令不足以扫荡全部精英副本，确认继续？",gameObject,"SendAutoFihgt","CancelAutoFihgt");
+				DialogManager.instance.OpenDialog("您的军令不足以扫荡全部精英副本，确认继续？",gameObject,"SendPartialAutoFihgt","CancelAutoFihgt");
 				HerolLevelView heroLevelView = SceneManager.Instance.getSceneViewer<HerolLevelView> (60022);
 				if(heroLevelView != null)
 				{
@@ -99,6 +99,15 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 
 	private void SendBuyToke(){
 		RequestFactory.SendBuyRequest((byte)EBuyType.TOKEN, 0);
+	}
+
+	private void SendPartialAutoFihgt(){
+		isStartFight = true;
+		UpdateFightTip();
+		foreach (UIButtonEventScript s in buttons){
+			s.setState(false);
+		}
+		SendAutoFihgt();
 	}
 
 	/// <summary>
