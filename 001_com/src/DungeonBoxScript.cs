@@ -123,6 +123,7 @@ public class DungeonBoxScript : SceneViewer
 				dabs.Response = boxList[0];
 				dabs.State = 1;
 				boxList.RemoveAt(0);
+				CancelInvoke ("AddBoxTips");
 			}else{
 				CancelInvoke ("AddBoxTips");
 				Invoke ("BackGame", 1.5f);
