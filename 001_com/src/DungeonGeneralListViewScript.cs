@@ -73,6 +73,16 @@ public class DungeonGeneralListViewScript : SceneViewer, PlayerPropertyUpdater
 		foreach ( DungeonNormalItemScript dgis in enemyList)
 		{
 			GameObject go = dgis.gameObject;
+			if (objEnemyTalk != null && objEnemyTalk.transform.parent == go.transform)
+			{
+				Utils.SetActive(objEnemyTalk, false);
+				objEnemyTalk.transform.parent = transform;
+			}
+			if (TargerDungeon != null && TargerDungeon.transform.parent == go.transform)
+			{
+				Utils.SetActive(TargerDungeon, false);
+				TargerDungeon.transform.parent = transform;
+			}
 			Utils.SetActive(go, false);
 			Destroy(go);
 		}
