@@ -189,6 +189,9 @@ public class DungeonHeroScript : SceneViewer
 					index++;
 			}
 			UICheckbox[] allCheckbox =  mParntGrid.GetComponentsInChildren<UICheckbox>();
+			// Entries destroyed above stay under the grid until the end of the frame, and the new
+			// entries come after them, so the new checkboxes are the last index ones.
+			int checkboxOffset = allCheckbox == null ? 0 : allCheckbox.Length - index;
 			
 			// Order of choice: the task target first, then the server's current general, then the
 			// first entry. The last fallback assumes the list is not empty.
@@ -200,14 +203,14 @@ public class DungeonHeroScript : SceneViewer
 				{
 					// The checkbox index matches the list index only if every prefab has exactly
 					// one UICheckbox under the grid.
-					allCheckbox[targerGeneralIndex].isChecked = true;
+					allCheckbox[checkboxOffset + targerGeneralIndex].isChecked = true;
 				}
 				this.dgs.Response = resp.BossDungeonGeneralResponseList[targerGeneralIndex].DungeonGeneralModelResponse;
 			}else if(!isHasCurrentGeneral)
 			{
 				if(allCheckbox != null)
 				{
-					allCheckbox[0].isChecked = true;
+					allCheckbox[checkboxOffset].isChecked = true;
 				}
 				this.dgs.Response = resp.BossDungeonGeneralResponseList[0].DungeonGeneralModelResponse;
 			}
