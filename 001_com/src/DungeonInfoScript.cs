@@ -154,8 +154,12 @@ public class DungeonInfoScript : MonoBehaviour
 	/// Type 3 markers can always be tapped, for their rewards. Others need IsCanFight, or a tip is
 	/// asked for instead.
 	/// </summary>
-	private void OnPress()
+	private void OnPress(bool isPressed)
 	{
+		if(!isPressed)
+		{
+			return;
+		}
 		if(dm.IsCanFight || dm.DungeonType == 3)
 		{
 			receiver.SendMessage("OnPressDungeon",dm,SendMessageOptions.DontRequireReceiver);
