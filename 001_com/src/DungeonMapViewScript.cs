@@ -237,6 +237,7 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 				}
 				fGenerals.TaskTargetId = taskTargetId;
 				fGenerals.GeneralListResponse = value;
+				gResponseList = value;
 				// The task target is applied once, then reset.
 				if(taskTargetId != -1){taskTargetId = -1;}
 			}
