@@ -38,8 +38,8 @@ public class DungeonPoints : MonoBehaviour{
     }
 
     public void stopAnimation(){
-        // Restores every dot's scale, but InvokeRepeating keeps running because it is never
-        // cancelled.
+        // Cancels the repeating invoke and restores every dot's scale.
+        CancelInvoke("processAnimation");
         foreach(UISprite s in points){            
             s.transform.localScale = staticScale;
         }
