@@ -1029,10 +1029,13 @@ public class FightQueueScript : SceneViewer
                 }
                 if (harmFss != null)
                 {
-                    // GetSolider can return null for an inactive target, which would throw here.
+                    // GetSolider can return null for an inactive target; such slots are skipped.
                     foreach (FightSoliderScript fss in harmFss)
                     {
-                        fss.beginTargetSkill(0.5f * speedRate);
+                        if (fss != null)
+                        {
+                            fss.beginTargetSkill(0.5f * speedRate);
+                        }
                     }
                 }
             }
