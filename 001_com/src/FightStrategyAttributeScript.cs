@@ -65,9 +65,8 @@ public class FightStrategyAttributeScript : MonoBehaviour
 				spriteStrategyIcon.spriteName = System.Convert.ToString ((int)icon);
 			}
 			
-			// Assumes value is at most the length of labelAttribute; a fifth attribute would index
-			// past a four-label array.
-			for(int i = 0 ; i < value ; i++){
+			// Only as many rows as there are labels are shown; extra attributes have no label.
+			for(int i = 0 ; i < value && i < labelAttribute.Length ; i++){
 				Utils.SetActive(labelAttribute[i].gameObject.transform.parent.gameObject, true);
 			}
 		}
@@ -77,7 +76,7 @@ public class FightStrategyAttributeScript : MonoBehaviour
 	{
 		labelValue++;
 		// The card closes only once every shown attribute label has finished its animation.
-		if (labelValue >= value) {
+		if (labelValue >= Mathf.Min(value, labelAttribute.Length)) {
 			mParntFight.CloseStrategyCar();
 		}
 	}
