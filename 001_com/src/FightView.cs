@@ -955,7 +955,9 @@ public class FightView : SceneViewer
 				}
 				if (harms != null) {
 					foreach (SoliderGroup sg in harms) {
-						sg.beginTargetSkill(0.5f* speedRate);
+						if (sg != null) {
+							sg.beginTargetSkill(0.5f* speedRate);
+						}
 					}
 				}
 			}
