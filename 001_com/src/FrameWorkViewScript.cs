@@ -277,10 +277,10 @@ public class FrameWorkViewScript : ComponentViewer, PlayerPropertyUpdater
                     labelFight_CapaCity.text = Convert.ToString(value);
                 } else if (fightCapaCity != tempValue)
                 {
-                    HasChangeFightCapaCityNum = tempValue - fightCapaCity;
+                    HasChangeFightCapaCityNum = tempValue;
                 }
 
-                fightCapaCity = tempValue;
+                fightCapaCity = Convert.ToInt32(value);
             }
 
         }
