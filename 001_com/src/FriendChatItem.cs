@@ -46,6 +46,10 @@ public class FriendChatItem : MonoBehaviour
         Utils.SetActive(objButtons, false);
         response.ChatType = 6;
         List<ChatResponse> list = ChatManager.instance.getItemByUserId(response.User_id);
+        if (list == null)
+        {
+            return;
+        }
         // Matches the cached message by its chat time so the type 6 mark stays after the list is
         // rebuilt.
         foreach (var res in list)
