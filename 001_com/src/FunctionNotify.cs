@@ -121,6 +121,7 @@ public class FunctionNotify : MonoBehaviour,iGuideNotify,com.think.manager.guide
 		}
 	}
 	void OnDestroy(){
+		CloseNotifyGameObject();
 		if(this.functionId != 0 ){
 			GuideManager.instance.unregist(this);
 			SceneManager.Instance.closeHightLight(this.functionId);
@@ -298,9 +299,9 @@ public class FunctionNotify : MonoBehaviour,iGuideNotify,com.think.manager.guide
 			if(notifyGameObject != null){
 				// For a Left arrow the prefab moves 200 back in z, then, when a BoxCollider
 				// exists, x is set to the collider's right edge. The second assignment keeps the z
-				// it already set. A collider that is not a BoxCollider makes box null and throws.
+				// it already set. A collider that is not a BoxCollider leaves x at 0.
 				notifyGameObject.transform.localPosition = new Vector3(0,0,notifyGameObject.transform.localPosition.z - 200);
-				if(collider != null){
+				if((collider as BoxCollider) != null){
 					BoxCollider box = collider as BoxCollider;
 					notifyGameObject.transform.localPosition = new Vector3(box.size.x/2,0,notifyGameObject.transform.localPosition.z);
 				}
@@ -319,7 +320,7 @@ public class FunctionNotify : MonoBehaviour,iGuideNotify,com.think.manager.guide
 			notifyGameObject = Utils.getInst(this.gameObject,Resources.Load("Prefabs/guide/Guide - Right"),Vector3.one,Vector3.zero,Quaternion.identity);
 			if(notifyGameObject != null){
 				notifyGameObject.transform.localPosition = new Vector3(0,0,notifyGameObject.transform.localPosition.z);
-				if(collider != null){
+				if((collider as BoxCollider) != null){
 					BoxCollider box = collider as BoxCollider;
 					notifyGameObject.transform.localPosition = new Vector3(- box.size.x/2 - 50,0,notifyGameObject.transform.localPosition.z - 200);
 				}
@@ -336,7 +337,7 @@ public class FunctionNotify : MonoBehaviour,iGuideNotify,com.think.manager.guide
 			notifyGameObject = Utils.getInst(this.gameObject,Resources.Load("Prefabs/guide/Guide - Up"),Vector3.one,Vector3.zero,Quaternion.identity);
 			if(notifyGameObject != null){
 				notifyGameObject.transform.localPosition = new Vector3(0,0,notifyGameObject.transform.localPosition.z);
-				if(collider != null){
+				if((collider as BoxCollider) != null){
 					BoxCollider box = collider as BoxCollider;
 					notifyGameObject.transform.localPosition = new Vector3(0,- box.size.y/2,notifyGameObject.transform.localPosition.z - 200);
 				}
@@ -353,7 +354,7 @@ public class FunctionNotify : MonoBehaviour,iGuideNotify,com.think.manager.guide
 			notifyGameObject = Utils.getInst(this.gameObject,Resources.Load("Prefabs/guide/Guide - Down"),Vector3.one,Vector3.zero,Quaternion.identity);
 			if(notifyGameObject != null){
 				notifyGameObject.transform.localPosition = new Vector3(0,0,notifyGameObject.transform.localPosition.z);
-				if(collider != null){
+				if((collider as BoxCollider) != null){
 					BoxCollider box = collider as BoxCollider;
 					notifyGameObject.transform.localPosition = new Vector3(0,box.size.y/2,notifyGameObject.transform.localPosition.z - 200);
 				}
