@@ -62,8 +62,7 @@ public class GeneralAttribute
     /// </summary>
     public BagResponse bagRes
     {
-        // Replaces the worn item whose Index matches; an item is only appended when the list is
-        // empty, so a new Index on a non-empty list is dropped.
+        // Replaces the worn item whose Index matches; an item with a new Index is appended.
         set
         {
             BagResponse bg = value;
@@ -77,12 +76,18 @@ public class GeneralAttribute
             }
             else
             {
+                bool found = false;
                 for (int i = 0; i < equipmentOnBody.Count; i++)
                 {
                     if (equipmentOnBody[i].Index == bg.Index)
                     {
                         equipmentOnBody[i] = bg;
+                        found = true;
                     }
+                }
+                if (!found)
+                {
+                    equipmentOnBody.Add(bg);
                 }
             }
         }
@@ -115,9 +120,8 @@ public class GeneralAttribute
         SetProperty(GeneralAttributeType.category, response.Category);
         SetProperty(GeneralAttributeType.exp, response.Exp);
         SetProperty(GeneralAttributeType.upgradeNeedExp, response.UpgradeNeedExp);
-        // The assignment writes 255 into the response itself before storing it, so the cell is
-        // always 255 here whatever the server sent.
-        SetProperty(GeneralAttributeType.cell, response.Cell = 255);
+        // The cell is stored as the server sent it.
+        SetProperty(GeneralAttributeType.cell, response.Cell);
         SetProperty(GeneralAttributeType.star_lvl, response.Star_lvl);
         SetProperty(GeneralAttributeType.attack_type, response.Attack_type);
         SetProperty(GeneralAttributeType.tacticsName, response.TacticsName);
