@@ -94,6 +94,7 @@ public class GeneralRecruitItemScript : MonoBehaviour {
             if (objGeneralTraid != null) {
                 Utils.SetActive(objGeneralTraid, true);
             }
+            tr.eventReceiver = null;
         } else {
             Utils.SetActive(spriteGeneralFightType.gameObject, false);
             Utils.SetActive(spriteGeneralIcon.gameObject, false);
