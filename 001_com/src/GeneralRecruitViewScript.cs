@@ -564,11 +564,11 @@ using UnityEngine;
 				}
 			}
 			keyCount -= 1;
-			// Walks the bands from high to low, testing level in (keys[i], keys[i+1]]; the first
+			// Walks the bands from high to low, testing level in [keys[i], keys[i+1]]; the first
 			// band that contains the level decides the result.
-			for(int i = keyCount - 1; i > 0; i--) {
+			for(int i = keyCount; i >= 0; i--) {
 				list = mStarInfos[keyLevels[i]];
-				if(level > keyLevels[i] && level <= keyLevels[i + 1]) {
+				if(level >= keyLevels[i] && level <= keyLevels[i + 1]) {
 					if(generalQuality >= list[0] && starLevel >= list[1]) {
 						return true;
 					}
