@@ -104,6 +104,7 @@ public class GeneralSoliderViewScript : MonoBehaviour {
 			// Any change stops the animation; the caller must set ActivateFrame again, and it only
 			// restarts on a false to true change.
 			CancelInvoke("UpdateFrame");
+			activateFrame = false;
 			if(soliders != null){
 				// The same id keeps existing soldiers.
 				if(category_id == value){return;}
@@ -114,6 +115,7 @@ public class GeneralSoliderViewScript : MonoBehaviour {
 				SoliderManager.instance.clearSoliderTexture();
 				soliders = null;
 			}
+			category_id = value;
 			SoliderItem an = SoliderManager.instance.getSoliderItem(value);
 			if(an != null){
 				// One soldier per texture slot, all from the same image.
