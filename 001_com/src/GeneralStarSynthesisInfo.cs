@@ -133,6 +133,7 @@ public class GeneralStarSynthesisInfo : MonoBehaviour
 			}
 			Utils.SetActive(this.spriteSpecialIcon.gameObject, false); 
 			Utils.SetActive(this.spriteSpecialIcon2.gameObject, false); 
+			synthesisItemNum = 0;
 			if (generalStar.Nums != 0)
 			{
 				// Fills at most half the icon array, since the second half is overlays. With 8
