@@ -40,7 +40,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     {
         // Entries are found on the grid rather than from listItems, so a bag entry added by AddBag
         // is removed too.
-        GeneralListItemViewScript[] givss = grid.GetComponentsInChildren<GeneralListItemViewScript>();
+        GeneralListItemViewScript[] givss = grid.GetComponentsInChildren<GeneralListItemViewScript>(true);
         if (givss != null)
         {
             foreach (GeneralListItemViewScript givs in givss)
@@ -78,7 +78,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public void Hide(int generalId)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_id == generalId)
+            if (givs.Response != null && givs.Response.General_id == generalId)
             {
                 Utils.SetActive(givs.gameObject, false);
                 grid.Reposition();
@@ -89,7 +89,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public void HideByInstanceId(int generalInstanceId)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_instance_id == generalInstanceId)
+            if (givs.Response != null && givs.Response.General_instance_id == generalInstanceId)
             {
                 Utils.SetActive(givs.gameObject, false);
                 grid.Reposition();
@@ -106,7 +106,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public void Wake(int generalId)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_id == generalId)
+            if (givs.Response != null && givs.Response.General_id == generalId)
             {
                 Utils.SetActive(givs.gameObject, true);
                 grid.Reposition();
@@ -117,7 +117,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public void WakeByInstanceId(int generalInstanceId)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_instance_id == generalInstanceId)
+            if (givs.Response != null && givs.Response.General_instance_id == generalInstanceId)
             {
                 Utils.SetActive(givs.gameObject, true);
                 grid.Reposition();
@@ -128,7 +128,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public GeneralResponse findGeneral(int generalId)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_id == generalId)
+            if (givs.Response != null && givs.Response.General_id == generalId)
             {
                 return givs.Response;
             }
@@ -138,7 +138,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public GeneralListItemViewScript findGeneralListItem(int generalId)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_id == generalId)
+            if (givs.Response != null && givs.Response.General_id == generalId)
             {
                 return givs;
             }
@@ -151,7 +151,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     {
         foreach (GeneralListItemViewScript givs in listItems)
         {
-            if (givs.Response.General_id == general.General_id)
+            if (givs.Response != null && givs.Response.General_id == general.General_id)
             {
                 givs.Response = general;
                 grid.Reposition();
@@ -163,7 +163,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
     public void Replace(GeneralResponse old, GeneralResponse replaced)
     {
         foreach (GeneralListItemViewScript givs in listItems)
-            if (givs.Response.General_id == old.General_id)
+            if (givs.Response != null && givs.Response.General_id == old.General_id)
             {
                 givs.Response = replaced;
                 grid.Reposition();
@@ -190,7 +190,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
                 GeneralItem general = item as GeneralItem;
                 foreach (GeneralListItemViewScript givs in listItems)
                 {
-                    if (givs.Response.General_id == general.Response.General_id)
+                    if (givs.Response != null && givs.Response.General_id == general.Response.General_id)
                     {
                         givs.Response = general.Response;
                         grid.Reposition();
@@ -207,7 +207,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
             GeneralItem general = item as GeneralItem;
             foreach (GeneralListItemViewScript givs in listItems)
             {
-                if (givs.Response.General_id == general.Response.General_id)
+                if (givs.Response != null && givs.Response.General_id == general.Response.General_id)
                 {
                     Utils.SetActive(givs.gameObject, false);
                     Destroy(givs.gameObject);
@@ -221,7 +221,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
                 }
             }
             //更新完卡片后，处理选中第一个
-            if (listItems.Count > 0)
+            if (listItems.Count > 0 && listItems[0].Response != null)
                 GameCache.upgradeGeneralId = listItems[0].Response.General_id;
         }
     }
@@ -328,7 +328,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
         //设置了指定生物,则找到所属的部落成员
         foreach (GeneralListItemViewScript givs in listItems)
         {
-            if (givs.Response.General_id == GameCache.upgradeGeneralId)
+            if (givs.Response != null && givs.Response.General_id == GameCache.upgradeGeneralId)
             {
                 // The requested id is consumed once found, so later rebuilds fall back to the
                 // first card.
@@ -348,7 +348,8 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
         System.Collections.Generic.List<Transform> list = new System.Collections.Generic.List<Transform>();
         for (int i = 0, imax = trans.GetChildCount(); i < imax; ++i)
         {
-            list.Add(trans.GetChild(i));
+            if (trans.GetChild(i).gameObject.activeSelf)
+                list.Add(trans.GetChild(i));
         }
 
         // Sorting by name matches the grid's layout order, so the first card shown is the one
@@ -369,7 +370,7 @@ public class GeneralsListScript : ComponentViewer, IDroppable, IUpdater
             givs.EventReceiver = ParentViewer.gameObject;
         givs.FunctionName = "OnActivatePackage";
         // The bag entry has no Response, so loops reading givs.Response.General_id over listItems
-        // throw once it has been added.
+        // skip entries whose Response is null.
         givs.Response = null;
         listItems.Add(givs);
         UICheckbox uc = ggi.GetComponentInChildren<UICheckbox>();
