@@ -219,7 +219,7 @@ public class GuideStoryView : GuideComponentView
 				{
 					sb.Append(chars[i]);
 				}
-				charIndex = num - 1;
+				charIndex = Math.Max(num - 1, charIndex);
 			}
 			else if (c == '\\' && chars.Length > charIndex + 1 && chars[charIndex + 1] == 'n')
 			{
