@@ -339,9 +339,13 @@ public class GvgSceneView : SceneViewer {
 		}
 		if(attackerScore != -1){
 			mFight.EnemyPoint = attackerScore;
+		}else{
+			mFight.__isset.enemyPoint = false;
 		}
 		if(defenderScore != -1){
 			mFight.OwnerPoint = defenderScore;
+		}else{
+			mFight.__isset.ownerPoint = false;
 		}
 		
 		// The player maps are swapped only when both are present, so a single map is never moved
