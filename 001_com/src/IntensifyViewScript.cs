@@ -254,9 +254,12 @@ public class IntensifyViewScript : SceneViewer, IPackageUpdater {
 			propertyView.Response = response.BagResponse;
 			currentEquip = response.BagResponse;
 		}
-		// currentEquip may be null here after switching to a general or the package, and
-		// checkIntensifyValid reads it without a check.
-		checkIntensifyValid (currentEquip);
+		// currentEquip may be null here after switching to a general or the package, so the
+		// buttons are only rechecked while an item is selected.
+		if(currentEquip != null)
+		{
+			checkIntensifyValid (currentEquip);
+		}
 		equipUpdate.RefreshSingle(response.BagResponse);
 	}
 
