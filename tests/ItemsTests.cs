@@ -69,6 +69,8 @@ public class ItemsTests : IClassFixture<GameFixture>
 			"click ItemDetailViewScript(Clone)/buttons0");
 		Assert.Equal("钱袋", game.Text("ShopNumBuyPanelScript(Clone)/mShopName"));
 		game.Run("click ShopNumBuyPanelScript(Clone)/mBuy1");
+		// the item's details stay open over the bag
+		Assert.Equal("钱袋", game.Text("ItemDetailViewScript(Clone)/labelName"));
 		Assert.Equal("4", game.Text(CellOf(30001) + "/PackageItemDataViewScript(Clone)/num"));
 		Assert.Equal((money + 100).ToString(), game.Text("MainUI(Clone)/labelMoney"));
 

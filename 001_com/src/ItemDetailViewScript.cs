@@ -274,13 +274,6 @@ public class ItemDetailViewScript : SceneViewer
 				OnBack();
 			}
 
-            // This runs after the branch above, so "use" on a stack also closes the popup, and
-            // "use" on a single item calls OnBack twice.
-            if (keyEvent == (int)EventKey.Package_Use_Item)
-            {
-                OnBack();
-            }
-            
 		}
 
 		// Each registered owner handles the action in turn; more than one set means the action is
