@@ -65,6 +65,16 @@ public class LabelTickUpdater : MonoBehaviour
 	{
 		set
 		{
+			if (target == null)
+			{
+				target = gameObject.GetComponent<UILabel>();
+			}
+
+			if (!target)
+			{
+				return;
+			}
+
 			if (isSkipOnce)
 			{
 				isSkipOnce = false;
