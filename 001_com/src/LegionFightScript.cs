@@ -593,8 +593,8 @@ public class LegionFightScript : SceneViewer
 			sb.Append("Front/");
 		}
 		int suffix = imageId;
-		// A key of exactly 10000 is not reduced and so yields Legion/Front/10000.
-		if (imageId > 10000)
+		// A key of exactly 10000 is reduced to 0 and so yields Legion/Front/00.
+		if (imageId >= 10000)
 		{
 			suffix -= 10000;
 		}
