@@ -25,6 +25,8 @@ public class LegionPoolScript : MonoBehaviour {
     private int harmIndex;
     // 是否设置完胜利动画
     private bool isSetWinAnimation;
+    // 当前动画尚未回调的次数
+    private int pendingCallbacks;
     // 移动的距离
     public float moveDistance;
 
@@ -176,6 +178,7 @@ public class LegionPoolScript : MonoBehaviour {
                     float rate = defender.Harm(harm);
                     doMoveOffset(true, rate);
                 }
+                pendingCallbacks = 2;
                 return true;
             }
             if (!isSetWinAnimation) {
@@ -193,6 +196,7 @@ public class LegionPoolScript : MonoBehaviour {
                     defender.Win();
                 }
                 isSetWinAnimation = true;
+                pendingCallbacks = 1;
                 return true;
             }
         }
@@ -312,8 +316,13 @@ public class LegionPoolScript : MonoBehaviour {
     public void Callback(LegionPlayerScript player)
     {
         // While hits remain, each animation end just plays the next hit.
-        if (action != null && action.Type == 2 && processAttackAction()) {
-            return;
+        if (action != null && action.Type == 2) {
+            if (pendingCallbacks > 0 && --pendingCallbacks > 0) {
+                return;
+            }
+            if (processAttackAction()) {
+                return;
+            }
         }
         legionFight.setPlayerState(player.Player.Role_instance_id, true);
         bool isFinish = true;
