@@ -20,7 +20,12 @@ public class LoadingViewScript : SceneViewer
 			if(style != byte.MaxValue)
 			{
 				if(style == newType)
+				{
+					// The same lock again keeps the running one; only a new scene or text is taken.
+					if(viewer.Item.SceneId != lsi.SceneId || viewer.Item.Text != lsi.Text)
+						viewer.Item = lsi;
 					return;
+				}
 			}
 			style = newType;
 			int style_id = PrefabComponentConst.PREFAB_LOCKSCENE_REFRESH_ID;
@@ -43,6 +48,8 @@ public class LoadingViewScript : SceneViewer
 				style_id = PrefabComponentConst.PREFAB_LOCKSCENE_CAMPWEEK_ID;
 				break;
 			}
+			if(viewer != null)
+				GameObject.Destroy(viewer.gameObject);
 			PrefabComponentManager.ComponentConfigItem cfg = PrefabComponentManager.instance.GetPrefabComponentConfig(style_id);
 			GameObject obj = Utils.getInst(gameObject,Resources.Load(cfg.Path));
 			viewer = obj.GetComponent<LoadingTypeViewer>();
