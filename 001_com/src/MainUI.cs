@@ -61,6 +61,7 @@ public class ActiviteItemScript : MonoBehaviour, ISecondUpdate
             }
             else
             {
+                SceneManager.Instance.SecondUpdater.Unregist(this);
                 SceneManager.Instance.closeHightLight(19850319);
             }
         }
@@ -716,7 +717,10 @@ public class CDListViewScript : MonoBehaviour, IUpdater
                     script.Response = response;
                     cdList.Add(script);
                 }
-                OnSetCdListBackreoundScale();
+                if (cdList != null)
+                {
+                    OnSetCdListBackreoundScale();
+                }
             }
             else if (type == UpdateType.Delete)
             {
@@ -734,7 +738,10 @@ public class CDListViewScript : MonoBehaviour, IUpdater
                         }
                     }
                 }
-                OnSetCdListBackreoundScale();
+                if (cdList != null)
+                {
+                    OnSetCdListBackreoundScale();
+                }
             }
         }
     }
