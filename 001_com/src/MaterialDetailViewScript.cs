@@ -257,7 +257,7 @@ public class MaterialDetailViewScript : SceneViewer, PlayerPropertyUpdater
         object obj = com.think.data.cache.player.PlayerManager.instance.GetProperty(com.think.data.cache.player.Property.token);
         int token = (obj == null) ? 0 : Convert.ToInt32(obj);
         // Key 2 asks for 10 collections but is lowered to the tokens held, so 4 tokens send 4
-        // requests. With 0 tokens the size is 0 and OnInit still runs.
+        // requests. With 0 tokens the size is 0 and nothing is sent.
         int size = 1;
         if (keyEvent == 2)
         {
@@ -268,7 +268,7 @@ public class MaterialDetailViewScript : SceneViewer, PlayerPropertyUpdater
             }
         }
 
-        if (token >= size && lockSend)
+        if (size > 0 && token >= size && lockSend)
         {
             lockSend = false;
             OnInit();
