@@ -170,11 +170,12 @@ public class MatrixItemViewScript : DroppableItem
         if (givs.Response.Cell >= 0 && givs.Response.Cell < 9)
             ParentViewer.SendMessage("InitMatrixCell", givs.Response.Cell, SendMessageOptions.DontRequireReceiver);
 
+        bool wasInMatrix = givs.Response.Cell >= 0 && givs.Response.Cell < 9;
         if (generalListItemViewer == null)
         {
             GeneralListItemViewer = givs;
 
-            if (givs.Response.Cell >= 0 && givs.Response.Cell < 9)
+            if (wasInMatrix)
                 Destroy(givs.gameObject);
             else
             {
