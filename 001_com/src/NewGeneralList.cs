@@ -89,7 +89,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
         // is shown and repositioned.
         foreach (NewGeneralListItem item in listItems)
         {
-            if (item.Response.General_id == generalId) { 
+            if (item.Response != null && item.Response.General_id == generalId) { 
                 Utils.SetActive(item.gameObject, true);
                 grid.Reposition();
                 break;
@@ -106,7 +106,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
     public NewGeneralListItem findGeneralListItem(int generalId) {
         foreach (NewGeneralListItem item in listItems)
         {
-            if (item.Response.General_id == generalId)
+            if (item.Response != null && item.Response.General_id == generalId)
             {
                 return item;
             }
@@ -121,7 +121,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
     public void UpdateGeneral(GeneralResponse general) {
         // A general not in the list is silently ignored; general must not be null.
         foreach (NewGeneralListItem item in listItems) {
-            if (item.Response.General_id == general.General_id) {
+            if (item.Response != null && item.Response.General_id == general.General_id) {
                 item.Response = general;
                 grid.Reposition();
                 break;
@@ -135,7 +135,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
     /// </summary>
     public void Replace(GeneralResponse old, GeneralResponse replaced) {
         foreach (NewGeneralListItem item in listItems) {
-            if (item.Response.General_id == old.General_id) {
+            if (item.Response != null && item.Response.General_id == old.General_id) {
                 item.Response = replaced;
                 grid.Reposition();
                 break;
@@ -159,7 +159,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
 			GeneralItem gi = item as GeneralItem;
             foreach (NewGeneralListItem ngl in listItems)
             {
-                if (ngl.Response.General_id == gi.Response.General_id)
+                if (ngl.Response != null && ngl.Response.General_id == gi.Response.General_id)
                 {
 					ngl.Response = gi.Response;
 					grid.Reposition();
@@ -175,7 +175,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
 			// The loop breaks right after Remove; continuing the foreach after changing the list
 			// would throw.
 			foreach(NewGeneralListItem ngl in listItems){	
-				if (ngl.Response.General_id == gi.Response.General_id){
+				if (ngl.Response != null && ngl.Response.General_id == gi.Response.General_id){
 					Utils.SetActive(ngl.gameObject , false);
 					UnityEngine.Object.Destroy(ngl.gameObject);
 
@@ -191,7 +191,7 @@ public class NewGeneralList : ComponentViewer , IDroppable , IUpdater{
 
             // After a delete the upgrade target falls back to the first remaining item; an empty
             // list keeps the old id.
-            if (listItems.Count > 0)
+            if (listItems.Count > 0 && listItems[0].Response != null)
             {
                 GameCache.upgradeGeneralId = listItems[0].Response.General_id;
             }                        
