@@ -120,7 +120,7 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                 {
                     BagResponse response = (item as GoodsItem).Response;
                     // On the full-bag tab the slot is emptied in place by Index; on filtered tabs
-                    // the widget is destroyed, so indexes stop matching list positions.
+                    // the matching slot is emptied and hidden.
                     if (packageType == 1)
                     {
                         items[response.Index].Response = null;
@@ -136,8 +136,7 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                                     if (items[i].Response.InstanceID == response.InstanceID)
                                     {
                                         Utils.SetActive(items[i].gameObject, false);
-                                        UnityEngine.Object.Destroy(items[i].gameObject);
-                                        items.RemoveAt(i);
+                                        items[i].Response = null;
                                         break;
                                     }
                                 }
@@ -162,10 +161,16 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                     {
                         if (IsPassItem(response))
                         {
-                            // On a filtered tab this can hit the wrong or a missing widget once
-                            // earlier removals have shrunk the list.
-                            items[response.Index].Response = response;
-                            Utils.SetActive(items[response.Index].gameObject, true);
+                            // On a filtered tab the item goes into the first empty slot.
+                            for (int i = 0, imax = items.Count; i < imax; i++)
+                            {
+                                if (items[i].Response == null)
+                                {
+                                    items[i].Response = response;
+                                    Utils.SetActive(items[i].gameObject, true);
+                                    break;
+                                }
+                            }
                             grid.Reposition();
                         }
                     }
@@ -293,14 +298,13 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                 break;
             case 4:
                 bool isExist = false;
-                // The request is sent and the widget is destroyed right away, without waiting for
+                // The request is sent and the slot is emptied right away, without waiting for
                 // the server reply.
                 for(int i=0;i<items.Count;i++){
                     if(items[i].Response != null && bagResponse.InstanceID == items[i].Response.InstanceID){
                         RequestFactory.GetPackageOperation(3, currentGeneral.General_id,items[i].Response.InstanceID,items[i].Response.Index,-1);
-                        Utils.SetActive(items[i].gameObject,false);
-                        UnityEngine.Object.Destroy(items[i].gameObject);
-                        items.RemoveAt(i);
+                        Utils.SetActive(items[i].gameObject, packageType == 1);
+                        items[i].Response = null;
                         isExist = true;
                         break;
                     }
