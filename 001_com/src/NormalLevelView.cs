@@ -67,7 +67,7 @@ public class NormalLevelView : SceneViewer, player.PlayerPropertyUpdater{
         base._OnStart ();
         isAtrategy = true;
 
-		player.PlayerManager.instance.Regist(player.Property.money,this, true);
+		player.PlayerManager.instance.Regist(player.Property.forces,this, true);
         player.PlayerManager.instance.Regist (player.Property.token, this, true);
         strategyList = gameObject.GetComponentInChildren<StrategyListScript>();
         if (strategyList) {
@@ -111,8 +111,9 @@ public class NormalLevelView : SceneViewer, player.PlayerPropertyUpdater{
     }
 
     protected  override void _OnDestroy () {
-		// Only money is unregistered among the two properties registered in _OnStart.
-		player.PlayerManager.instance.Unregist(player.Property.money,this);
+		// Both properties registered in _OnStart are unregistered.
+		player.PlayerManager.instance.Unregist(player.Property.forces,this);
+		player.PlayerManager.instance.Unregist(player.Property.token,this);
         player.PlayerManager.instance.Unregist (player.Property.gold, this);
         player.PlayerManager.instance.Unregist (player.Property.fight_capacity, this);
         if (this.tempEnemyList != null) {
@@ -189,6 +190,7 @@ public class NormalLevelView : SceneViewer, player.PlayerPropertyUpdater{
                 }
             }
 
+            this.enemyNum = this.enemyList.Count;
             this.LockEnemy = true;
            
             if (response.AwardBoxList == null || response.AwardBoxList.AwardBoxRensponseList.Count == 0) {
