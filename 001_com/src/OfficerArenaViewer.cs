@@ -38,6 +38,7 @@ public class OfficerArenaViewer : SceneViewer,PlayerPropertyUpdater {
 				spriteCountryBanner.spriteName = GameCache.bannerName[response.Clan_id - 1];
 				int newLevel = Convert.ToInt32(PlayerManager.instance.
 				                               GetProperty(Property.clan_ranking_id));
+				selfOfficerIndex = -1;
 				if(newLevel > 0){
 					UpdateSelfOcciferIndex(newLevel);
 				}
@@ -51,9 +52,10 @@ public class OfficerArenaViewer : SceneViewer,PlayerPropertyUpdater {
 	}
 
 	private void UpdateSelfOcciferIndex(int clan_ranking_id){
+		selfOfficerIndex = -1;
 		int playerCountryId = Convert.ToInt32(PlayerManager.instance.GetProperty(Property.clan));
 		if(playerCountryId == response.Clan_id){
-			// Index stays stale if the rank isn't found in this faction's list.
+			// Index stays -1 if the rank isn't found in this faction's list.
 			int playersCount = response.ListRanking.Count - 1;
 			for (int i = 0,l = response.ListRanking.Count; i < l; i ++) {
 				if (clan_ranking_id == response.ListRanking[i].Clan_ranking_id) {
@@ -72,6 +74,10 @@ public class OfficerArenaViewer : SceneViewer,PlayerPropertyUpdater {
 	}
 	
 	private void AddSelfTip(){
+		if(selfOfficerTip != null){
+			GameObject.Destroy(selfOfficerTip);
+			selfOfficerTip = null;
+		}
 		if(selfOfficerIndex >= 0){
 			UnityEngine.Object info = PrefabComponentManager.instance.GetPrefabComponent(Param.COUNTRY_OFFICER_TIP);
 			if(info != null){
@@ -132,7 +138,7 @@ public class OfficerArenaViewer : SceneViewer,PlayerPropertyUpdater {
 	public void UpdatePlayerProperty(Property p,object value){
 		if(p == Property.clan_ranking_id && response != null && response.ListRanking != null){
 			UpdateSelfOcciferIndex(Convert.ToInt32(value));
-			if(selfOfficerTip == null){
+			if(selfOfficerTip == null || selfOfficerIndex < 0){
 				AddSelfTip();
 			}else{
 				// Moves the existing tip rather than creating another; selfOfficerIndex -1 here
