@@ -155,8 +155,8 @@ public class PackageBag:MonoBehaviour
         }
     }
     /// <summary>
-    /// Clears every cell's item view before a full package refresh. This reads dataViewer on each
-    /// cell, so every cell must hold one here.
+    /// Clears every cell's item view before a full package refresh. Cells without an item view
+    /// are skipped.
     /// </summary>
     private void InitList(bool isActivate)
     {
@@ -165,7 +165,10 @@ public class PackageBag:MonoBehaviour
         {
             for (int i = 0; i < iLen; i++)
             {
-                Utils.SetActive(packageCells[i].dataViewer.gameObject, isActivate);
+                if (packageCells[i].dataViewer != null)
+                {
+                    Utils.SetActive(packageCells[i].dataViewer.gameObject, isActivate);
+                }
                 packageCells[i].dataViewer = null;
             }
         }
@@ -176,7 +179,7 @@ public class PackageBag:MonoBehaviour
         {
             PackageItem pi = item as PackageItem;
             // Old views are dropped first so slots missing from the new package end up empty.
-            InitList(true);
+            InitList(false);
             UpdatePackageBag(pi);
         }
         //更新物品
