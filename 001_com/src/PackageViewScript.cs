@@ -283,8 +283,8 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 
 	public void UpdateGeneralResponse (GeneralResponse general)
 	{
-		// Assumes a hero is selected; currentGeneral must not be null here.
-		if (general.General_id == currentGeneral.General_id) {
+		// Only the selected hero is refreshed; nothing happens when no hero is selected.
+		if (currentGeneral != null && general.General_id == currentGeneral.General_id) {
 			UpdateBodyPackage (general);
 			generalAttributes.Response = general;
 			currentGeneral = general;
