@@ -21,7 +21,7 @@ public class PeopleVierScript : SceneViewer
 
     public PersonsDungeonListResponse Response
     {
-        // Active mode adds rows for the listed rooms without clearing old ones. Inactive mode
+        // Active mode adds or updates rows for the listed rooms without clearing old ones. Inactive mode
         // destroys all rows and shows the tip.
         set
         {
@@ -37,9 +37,13 @@ public class PeopleVierScript : SceneViewer
                     }
                     foreach (PersonsDungeonResponse response in value.ListPersonsDungeon)
                     {
-                        PropleListItemScript pls = Utils.getInst(gridDungeonList.gameObject, mPrefabsItem).GetComponentInChildren<PropleListItemScript>();
+                        PropleListItemScript pls = list.Find(p => p.Response.Dungeon_instance_id == response.Dungeon_instance_id);
+                        if (pls == null)
+                        {
+                            pls = Utils.getInst(gridDungeonList.gameObject, mPrefabsItem).GetComponentInChildren<PropleListItemScript>();
+                            list.Add(pls);
+                        }
                         pls.Response = response;
-                        list.Add(pls);
                     }
                 }             
                 Utils.SetActive(labelViewTips.gameObject, false);
