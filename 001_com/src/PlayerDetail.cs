@@ -36,6 +36,8 @@ public class CountryFightDetailInfo : MonoBehaviour {
 
 			// A null list clears every row. A non-null list first drops surplus rows from the
 			// front, then reuses the remaining rows in order.
+			if(playerResponse == null && this.players == null)
+				return;
 			if(playerResponse == null && this.players != null){
 				for (int i = 0, iMax = players.Count; i < iMax; i++) {
 					Utils.SetActive(this.players[i].gameObject,false);
@@ -78,9 +80,9 @@ public class CountryFightDetailInfo : MonoBehaviour {
 	/// </summary>
 	public int UpdatePlyer(ClanFightPlayerResponse player,bool isAdd, bool isSelf)
 	{
+		if(this.players==null)
+			this.players=new List<CountryFightDetailInfoItem>();
 		if (isAdd) {
-			if(this.players==null)
-				this.players=new List<CountryFightDetailInfoItem>();
 			// rankId is Count+1, so the shown number is Count+2 and does not match the row's
 			// position; RemovePlayer renumbers the rows later.
 			CreatePlayer(player,this.players.Count+1,player.PlayerName,isSelf);
