@@ -117,12 +117,19 @@ public class PlunderEntranceViewer : SceneViewer,
 			resourseItems [so_far++].SetResourseInfo (response.Prestige, Param.SOURCE_ICON [3]);
 		}
 		
+		// Items past the filled ones keep nothing of an earlier response: no number, no icon.
+		for (int i = so_far; i < resourseItems.Count; i++) {
+			resourseItems [i].labelNum.text = string.Empty;
+			Utils.SetActive (resourseItems [i].spriteIcon.gameObject, false);
+		}
 		gridResourse.Reposition ();
 		if (so_far > 0) {
 			foreach(PlunderResourseItem item in resourseItems){
-				// Runs on every Init and on every item, including unfilled ones, so repeated
-				// responses add another drag component each time.
-				item.gameObject.AddComponent<UIDragPanelContents>();
+				// Runs on every Init and on every item, including unfilled ones; an item gets
+				// a drag component only once.
+				if (item.gameObject.GetComponent<UIDragPanelContents>() == null) {
+					item.gameObject.AddComponent<UIDragPanelContents>();
+				}
 			}
 		}
 		plunderInfo.PlunderInfo = response.Plunder_log;
