@@ -79,6 +79,11 @@ public class PlunderPlayerOccupiedViewer : SceneViewer, PlayerPropertyUpdater
 			if (fightSoliders == null) {
 				fightSoliders = new List<FightSoliderScript> ();
 			}
+			foreach (FightSoliderScript old in fightSoliders) {
+				if (old != null)
+					Destroy (old.gameObject);
+			}
+			fightSoliders.Clear ();
 			if (response.PlayerFightData.GeneralMap != null) {
 				// Keys 0 to 8 are formation slots, each given a soldier at its matching anchor;
 				// any other key instead shows the strategist object.
@@ -102,7 +107,13 @@ public class PlunderPlayerOccupiedViewer : SceneViewer, PlayerPropertyUpdater
 			}
 
             // The first resource reuses the template item and each further one clones it into the
-            // grid; the list grows every time this setter runs.
+            // grid; clones from an earlier response are removed first.
+            for (int i = items.Count - 1; i >= 1; i--)
+            {
+                if (items[i] != null)
+                    Destroy(items[i].gameObject);
+                items.RemoveAt(i);
+            }
             if (response.__isset.plunder_resource && response.Plunder_resource.Count > 0)
             {
                 SetPlunderItemInfo(response.Plunder_resource[0], items[0]);

@@ -43,6 +43,7 @@ public class PlunderPlayerViewer : SceneViewer, PlayerPropertyUpdater, ISecondUp
 	private int cdTime = -1;
 	
 	private PlayerNewPlunderMapResponse response;
+	private List<GameObject> defenders = new List<GameObject>();
 
 	public bool IsSelf { get; set;}
 	
@@ -251,7 +252,7 @@ public class PlunderPlayerViewer : SceneViewer, PlayerPropertyUpdater, ISecondUp
 	}
 	
 	/// <summary>
-	/// Must be set once only: defenders and resource items are added without clearing earlier ones.
+	/// Defenders and resource items from an earlier response are removed first.
 	/// </summary>
 	public PlayerNewPlunderMapResponse Response
 	{
@@ -279,6 +280,16 @@ public class PlunderPlayerViewer : SceneViewer, PlayerPropertyUpdater, ISecondUp
 				labelTitle.text = Param.countyIntroduceName[response.MapId - 1];
 			}
 			
+			foreach (GameObject old in defenders)
+			{
+				Destroy(old);
+			}
+			defenders.Clear();
+			for (int i = items.Count - 1; i >= 1; i--)
+			{
+				Destroy(items[i].gameObject);
+				items.RemoveAt(i);
+			}
 			foreach (byte k in response.PlayerFightData.GeneralMap.Keys) 
 			{	
 				// Keys 0 to 8 are grid slots for defenders; any other key is read as the adviser
@@ -286,6 +297,7 @@ public class PlunderPlayerViewer : SceneViewer, PlayerPropertyUpdater, ISecondUp
 				if(k>=0 && k<9)
 				{
 					GameObject soliders = Instantiate(prfabsSolider) as GameObject;
+					defenders.Add(soliders);
 					soliders.transform.parent = tempDefenderTrans[k];
 					soliders.transform.localScale = new Vector3(1,1,1);
 					soliders.transform.localPosition = Vector3.zero;
