@@ -174,6 +174,8 @@ public class PointListScript : MonoBehaviour
     private void OnListRemoveEnd(TweenPosition tw)
     {
         count = 0;
+        currentFightIndex = -1;
+        selectionCurrentDungeon = false;
         InvokeRepeating("AddPoint", 0.05f, 0.05f);
     }
 
