@@ -256,6 +256,8 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.NotNull(Host.Find("KaiGuangChengGongViewer(Clone)"));
 		Assert.Equal("物攻+2(20)", game.Text(info + "goXiLian/labelItems0"));
 		Assert.True(Host.RunUntil(() => Host.Find("KaiGuangChengGongViewer(Clone)") == null, 5f), GameFixture.Screen());
+		// each attribute's lock shows, the third too
+		Assert.NotNull(Host.Find(info + "checkBoxItems2"));
 		// a wash costs a stone: none yet, the server's warning
 		Assert.Equal("本次洗练花费1个洗练石", game.Text(info + "goXiLian/labelCostTip"));
 		game.Run("click " + info + "OnXiLian");

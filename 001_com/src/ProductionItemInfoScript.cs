@@ -375,7 +375,7 @@ public class ProductionItemInfoScript : MonoBehaviour, PlayerPropertyUpdater {
                 ((this.itemDetail != null && value == null) ||
                 (this.itemDetail != null && value != null && value.InstanceID != itemDetail.InstanceID)))
             {
-                if (value.EquipWashBase != null)
+                if (value != null && value.EquipWashBase != null)
                 {
                     List<EquipWashTroughResponse> troughs = value.EquipWashBase.EquipWashTroughResponseList;
                     if (troughs != null)
@@ -1058,10 +1058,10 @@ public class ProductionItemInfoScript : MonoBehaviour, PlayerPropertyUpdater {
     /// </summary>
     public void ShowLockAll(bool m_show, bool m_changeCheck = false)
     {
-        // Each i is passed straight to ShowLock, which takes a 1-based index.
+        // Each i is passed to ShowLock as i + 1, since it takes a 1-based index.
         for (int i = 0; i < checkBoxItems.Length; i++)
         {
-            ShowLock(i, m_show, m_changeCheck);
+            ShowLock(i + 1, m_show, m_changeCheck);
         }
     }
 
