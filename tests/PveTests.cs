@@ -215,6 +215,7 @@ public class PveTests : IClassFixture<GameFixture>
 		game.Run("click " + team + "1/objButton");
 		Assert.Equal("马岱", game.Text(team + "1/labelName"));
 		Assert.Equal("踢出", game.Text(team + "1/objButton/labelButton"));
+		Assert.NotNull(Host.Find("PeopleVierScript(Clone)/teamList/objFight"));
 		game.Run("click " + team + "2/objButton");
 		Assert.Equal("没有可招募的好友", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose");
@@ -223,6 +224,8 @@ public class PveTests : IClassFixture<GameFixture>
 		game.Run("click " + team + "1/objButton");
 		Assert.Equal("?等待加入", game.Text(team + "1/labelName"));
 		Assert.Equal("招募", game.Text(team + "1/objButton/labelButton"));
+		// alone again, the captain has no fight to start
+		Assert.Null(Host.Find("PeopleVierScript(Clone)/teamList/objFight"));
 		game.Run("click PeopleVierScript(Clone)/OnBack");
 	}
 

@@ -109,6 +109,7 @@ public class PropleTeamListScript : MonoBehaviour
                 if (uid == user_id)
                 {
                     Utils.SetActive(objButtonInvite, Is_Activity);
+                    Utils.SetActive(objFight, countNum > 1);
                     if (countNum > 1)
                     {
                         Utils.SetActive(objFight, true);
