@@ -141,6 +141,10 @@ public class Pve3FightGeneralItem : DraggableItem, IDroppable
 			RequestFactory.sendBloodyBattleRequest(9, this.response.InstanceId, (byte)255);
 			return;
 		}
+		if (this.IsDead) {
+			this.Back();
+			return;
+		}
 		Pve3FightGeneralCellItem cell = go.GetComponent<Pve3FightGeneralCellItem>();
 		if (cell != null) {
 			RequestFactory.sendBloodyBattleRequest(9, this.response.InstanceId,(byte)cell.index);
