@@ -711,7 +711,7 @@ public class Pve3FightView : SceneViewer, IUpdater, ICDUpdater, PlayerPropertyUp
 			{
 				int deleteCount = response.FightLogIdMap.Count - 2;
 				int index = 0;
-				foreach (int key in response.FightLogIdMap.Keys)
+				foreach (int key in new List<int>(response.FightLogIdMap.Keys))
 				{
 					response.FightLogIdMap.Remove(key);
 					index ++;
