@@ -31,8 +31,8 @@ public class RewardViewer : SceneViewer {
                 Vector3 v3 = grid.transform.localPosition;
                 v3.y -= 75;
                 // size is at least 1 inside this branch unless the list is empty; an empty list
-                // would divide by zero here.
-                if (size < 3) {
+                // gets no horizontal shift.
+                if (size > 0 && size < 3) {
                     v3.x += 150 / size;
                 }
                 grid.transform.localPosition = v3;
