@@ -78,6 +78,10 @@ public abstract class SceneViewer : MonoBehaviour
     /// </summary>
     private bool isCallOnBack = false;
     /// <summary>
+    /// Start 是否已执行
+    /// </summary>
+    private bool hasStarted = false;
+    /// <summary>
     /// tips 显示区域
     /// </summary>
     protected List<TipItemPosition> tipItemPositions;
@@ -170,6 +174,7 @@ public abstract class SceneViewer : MonoBehaviour
     private void Start ()
     {
         _OnStart ();
+        hasStarted = true;
     }
 
     private void OnDestroy ()
@@ -183,6 +188,9 @@ public abstract class SceneViewer : MonoBehaviour
 
     void OnEnable ()
     {
+        if (hasStarted) {
+            registUpdateListener ();
+        }
         _OnEable ();
     }
 
@@ -215,9 +223,8 @@ public abstract class SceneViewer : MonoBehaviour
     public virtual void OnRevert()
     {
         UITweener tween = this.gameObject.GetComponent<UITweener>();
-        // Unlike OnBack, this does not check eventReceiver, so OnScaleRevert relies on the tween
-        // calling back to this object.
-        if (tween != null)
+        // As in OnBack, the tween path is used only when the tween reports to this object.
+        if (tween != null && tween.eventReceiver == this.gameObject)
         {
             tween.callWhenFinished = "OnScaleRevert";
             tween.Play(false);
@@ -255,7 +262,7 @@ public abstract class SceneViewer : MonoBehaviour
     {
         Logger.Log ("SceneViewer::::OnStart::::::" + this.gameObject + Time.time);
         // Listeners are registered in Start but removed in OnDisable. A scene that is disabled and
-        // enabled again is not registered again by this base class.
+        // enabled again is registered again in OnEnable.
         registUpdateListener ();
     }
 
