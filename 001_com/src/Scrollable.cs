@@ -76,6 +76,7 @@ public class Scrollable : MonoBehaviour
         {
             wideget.transform.localPosition = cachedPosition;
             StopScroll();
+            CancelInvoke("StartScroll");
         }
     }
 
