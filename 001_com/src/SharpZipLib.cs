@@ -119,6 +119,7 @@ public class SharpZipLib
                 else if (theEntry.Name != String.Empty)
                 {                
                     //如果是文件   
+                    Directory.CreateDirectory(Path.GetDirectoryName(targetDir + theEntry.Name));
                     using (FileStream streamWriter = File.Create(targetDir + theEntry.Name))
                     {
                         while (true)
