@@ -464,7 +464,7 @@ public class FightSoliderScript : MonoBehaviour {
 			// soldiers shown gives (int)(6.8 - 4) = 2 soldiers revived.
 			int count = (int)(percent - havedGameObjects.Count);
 			if(count > 0) {
-				for(int i = 0; i < count; ++i) {
+				for(int i = 0; i < count && otherGameObjects.Count > 0; ++i) {
 					// Each revived soldier is removed from otherGameObjects, so the same sprite is
 					// never picked twice in one call.
 					int index = rand.Next() % otherGameObjects.Count;

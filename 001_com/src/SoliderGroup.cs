@@ -576,7 +576,7 @@ public class SoliderGroup : MonoBehaviour
 			}
 			int forCount = (int)(fn - soliderList.Count);
 			if(forCount > 0){
-			   for(int i = 0; i < forCount; ++i){
+			   for(int i = 0; i < forCount && soliderList2.Count > 0; ++i){
 					int index = rand.Next() % soliderList2.Count;
 					Utils.SetActive(soliderList2[index].gameObject, true);
 					soliderList2.RemoveAt(index);
