@@ -104,6 +104,8 @@ public class TRects : TItems {
 					isGoon = false;
 				}
 			}else{
+				isGoon = true;
+				value = 0;
 				if(eventReceiver == null)
 					eventReceiver = gameObject;
 				if(!string.IsNullOrEmpty(forwardFunctionName))
