@@ -49,6 +49,7 @@ public class TinOreMenuInfoScript : SceneViewer
         // Shown for any plot owned by someone else, and for the player's own plot unless its yield
         // is doubled.
         NGUITools.SetActive(qiangShou.gameObject, (!pr.IsDouble && pr.IsSelf)||!pr.IsSelf);
+        isAttack = !pr.IsSelf;
         if (Utils.IsActive(qiangShou,false))
         {
             UILabel  lb =  qiangShou.GetComponentInChildren<UILabel>();
