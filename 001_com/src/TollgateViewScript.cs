@@ -343,7 +343,7 @@ public class TollgateViewScript : SceneViewer
 			tollgateBackgrounds[0]=tollgateBackgrounds[1];
 			tollgateBackgrounds[1]=tollgateBackgrounds[2];
 			tollgateBackgrounds[2]=temp;
-			gollgateBackgroundMove =0;
+			gollgateBackgroundMove -=1176;
 		}
 	}
 	
