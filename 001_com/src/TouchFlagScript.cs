@@ -10,6 +10,7 @@ public class TouchFlagScript : MonoBehaviour {
    // one button or one screen only. No double or multi conditions
    private float MaxDelayBetweenTaps = 0.25f;
    private float lastDownTime;
+   private int lastBackFrame=-1;
    
 	void Start () {
 	}
@@ -21,7 +22,10 @@ public class TouchFlagScript : MonoBehaviour {
            // Event.current is only valid inside OnGUI, which is why this check lives here instead
            // of Update.
            Debug.Log("key :::" + Event.current.keyCode+" / "+Event.current.type);
-           SceneManager.Instance.ProcessBackKey();
+           if(lastBackFrame!=Time.frameCount){
+              lastBackFrame=Time.frameCount;
+              SceneManager.Instance.ProcessBackKey();
+           }
            return;
        }
        
