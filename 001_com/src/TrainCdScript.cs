@@ -36,10 +36,14 @@ public class TrainCdScript : MonoBehaviour {
 			if(Time.time > last + duration ){
 				last = Time.time;
 				
-				// The countdown writes into the response object itself, which can drop below 0
-				// because nothing here stops it.
+				// The countdown writes into the response object itself and returns to the
+				// start state once it reaches 0.
 				response.Cd_time -- ;
-				refreshCdTime();
+				if(response.Cd_time <= 0){
+					hideNotify();
+				}else{
+					refreshCdTime();
+				}
 			}
 		}
 	}
