@@ -82,6 +82,7 @@ public class TrainView : SceneViewer, PlayerPropertyUpdater
         bool[] poss = new bool[6];
         this.items = new TrainItemView[6];
         Consume_exploit = responses.Consume_exploit;
+        generalIds.Clear();
         if (responses.PlayerTrainList != null)
         {
             foreach (PlayerTrainResponse response in responses.PlayerTrainList)
