@@ -244,6 +244,10 @@ public class TurntableAwardScript : SceneViewer
     /// </summary>
     private void OnViewOpceration()
     {
+        if (response == null)
+        {
+            return;
+        }
         if (response.Times < response.MaxTimes)
         {
             if (response != null && response.Resualt != 0)
@@ -263,6 +267,10 @@ public class TurntableAwardScript : SceneViewer
     }
     private void SendRequest()
     {
+        if (IsStartLottery)
+        {
+            return;
+        }
         SendStartLottery();
         RequestFactory.SendTurntableRequest(1);
     }
