@@ -379,8 +379,8 @@ public class TurntableViewScript : SceneViewer, com.think.data.cache.player.Play
                     }
                     else
                     {
-                        rewardIcons[i].spriteName = listRewards[i].Icon.ToString();
-                        rewardNames[i].text = listRewards[i].Resource;
+                        rewardIcons[i].spriteName = string.Empty;
+                        rewardNames[i].text = string.Empty;
                     }
                 }
             }
