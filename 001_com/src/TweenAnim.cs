@@ -22,10 +22,10 @@ public class TweenAnim : MonoBehaviour {
         alpha.from=1;
         alpha.to=0;
         alpha.duration=duration;
-        // NGUI calls Deactivate by name through SendMessage on eventReceiver, so target must carry
-        // a TweenAnim for the hide to happen.
+        // NGUI calls Deactivate by name through SendMessage on eventReceiver, so the receiver is
+        // this object, which carries the TweenAnim that hides target.
         alpha.callWhenFinished="Deactivate";
-        alpha.eventReceiver=target;        
+        alpha.eventReceiver=this.gameObject;        
     }
 	
     /// <summary>动画效果-出现</summary>
