@@ -50,21 +50,21 @@ public class UICenter {
                 
                 // outx and outx2 are the scroll limits at half the size difference between content
                 // and clip; content 1000 wide in a 400 clip gives -300 and 300.
-                float outx= (sv.panel.clipRange.z - sv.bounds.size.x)/ 2;
-                float outx2=  (sv.bounds.size.x - sv.panel.clipRange.z)  /2;
+                float outx= Mathf.Min(sv.panel.clipRange.z - sv.bounds.size.x, sv.bounds.size.x - sv.panel.clipRange.z)/ 2;
+                float outx2=  Mathf.Max(sv.bounds.size.x - sv.panel.clipRange.z, sv.panel.clipRange.z - sv.bounds.size.x)  /2;
     
-                float outy=(sv.panel.clipRange.w-sv.bounds.size.y)/2;
-                float outy2=(sv.bounds.size.y - sv.panel.clipRange.w)/2;
+                float outy=Mathf.Min(sv.panel.clipRange.w-sv.bounds.size.y, sv.bounds.size.y - sv.panel.clipRange.w)/2;
+                float outy2=Mathf.Max(sv.bounds.size.y - sv.panel.clipRange.w, sv.panel.clipRange.w-sv.bounds.size.y)/2;
     
-                if ((t.localPosition.x + springBou.x) < outx) 
-                     springBou.x = outx -t.localPosition.x;
-                 else if ((t.localPosition.x + springBou.x) > outx2)
-                     springBou.x = outx2 - t.localPosition.x;
+                if (springBou.x < outx) 
+                     springBou.x = outx;
+                 else if (springBou.x > outx2)
+                     springBou.x = outx2;
                      
-                if((t.localPosition.y + springBou.y) < outy)
-                     springBou.y = outy - t.localPosition.y;
-                else if ((t.localPosition.y + springBou.y) > outy2) 
-                     springBou.y =outy2-t.localPosition.y;
+                if(springBou.y < outy)
+                     springBou.y = outy;
+                else if (springBou.y > outy2) 
+                     springBou.y =outy2;
 
                 // The spring target is clamped to those limits, so list ends never pull in past
                 // the clip edges.
