@@ -606,12 +606,12 @@ public class UpgradeXiLianAllViewer : SceneViewer ,PlayerPropertyUpdater {
 		if(p == Property.wash_stone_num){
 			washStoneNum = (int)value;
 			SetXiLianShi(washStoneNum);
-			return;
 		}
-		if(p == Property.wash_free_num){
-			// A change in free washes changes the cost split, so the tip is rebuilt the same way
-			// as the other handlers.
-			washFreeNum = (int)value;
+		if(p == Property.wash_free_num || p == Property.wash_stone_num){
+			// A change in free washes or stones changes the cost split, so the tip is rebuilt the
+			// same way as the other handlers.
+			if(p == Property.wash_free_num)
+				washFreeNum = (int)value;
 
 			int count = 0;
 			for(byte i = 0; i < checkBoxItems.Length; i++){
