@@ -545,11 +545,11 @@ public static class Utils
                     generalIcons[iconName] = tempGeneral;
                     tempGeneral.transform.parent = SceneManager.Instance.cachedComponentParent;
                 }
-                // The count rises only when the sprite had no atlas before, so re-skinning a
-                // sprite that already shows an icon does not count twice.
+                // The count rises only when the sprite does not already show this atlas, so
+                // re-skinning a sprite with the same icon does not count twice.
                 if (generalIconNums.TryGetValue(iconName, out num))
                 {
-                    if (spriteIcon.atlas == null)
+                    if (spriteIcon.atlas == null || spriteIcon.atlas.gameObject != tempGeneral)
                     {
                         num++;
                         generalIconNums[iconName] = num;
@@ -609,8 +609,11 @@ public static class Utils
         return false;
     }
 
+    private static HashSet<GameObject> generalIconCopies = new HashSet<GameObject>();
+
     /// <summary>
-    /// Always instantiates a new atlas and keeps no record of it in either cache.
+    /// Instantiates a new atlas unless the sprite already shows one made here, which is then
+    /// reused; neither cache keeps a record of it.
     /// </summary>
     public static bool ChangeGeneralSpriteIcon3(UISprite spriteIcon, string iconName)
     {
@@ -626,7 +629,16 @@ public static class Utils
                 UnityEngine.Object iconRoot = Resources.Load("Look/look2-atlas");
 
                 GameObject tempGeneral = null;
-                tempGeneral = UnityEngine.Object.Instantiate(iconRoot) as GameObject;
+                if (spriteIcon.atlas != null && generalIconCopies.Contains(spriteIcon.atlas.gameObject))
+                {
+                    tempGeneral = spriteIcon.atlas.gameObject;
+                    UnityEngine.Object.Destroy(spriteIcon.atlas.spriteMaterial);
+                }
+                else
+                {
+                    tempGeneral = UnityEngine.Object.Instantiate(iconRoot) as GameObject;
+                    generalIconCopies.Add(tempGeneral);
+                }
                 tempGeneral.name = "general" + iconName;
                 tempGeneral.transform.parent = SceneManager.Instance.cachedComponentParent;
 
