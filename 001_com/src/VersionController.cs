@@ -92,6 +92,7 @@ public class VersionController : MonoBehaviour, com.think.manager.IVersionContro
         {
             notifyMessage("版本更新错误:" + downloadConfigWWW.error, 0.25f);
             yield return new WaitForSeconds(waitTime);
+            this.InGame();
             yield break;
         }
         string configText = downloadConfigWWW.text;
@@ -396,6 +397,12 @@ public class VersionController : MonoBehaviour, com.think.manager.IVersionContro
                                 }
                                 yield return www;
 
+                                if (www.error != null)
+                                {
+                                    Logger.Error("download failed: " + item.name + " " + www.error);
+                                    continue;
+                                }
+
                                 if (item.type == TYPE_JSON || item.type == TYPE_TEXT)
                                 {
                                     string text = www.text;
@@ -426,42 +433,56 @@ public class VersionController : MonoBehaviour, com.think.manager.IVersionContro
                                     }
                                     else if (item.type == TYPE_TEXT)
                                     {
+                                        try
+                                        {
+                                            string path_sdcard = path_target;
+                                            if (File.Exists(path_sdcard))
+                                            {
+                                                File.Delete(path_sdcard);
+                                            }
+
+                                            StreamWriter writer = File.CreateText(path_sdcard);
+                                            writer.Write(text);
+                                            writer.Close();
+                                            writer = null;
+
+                                            item.version_current = item.version_last;
+                                            updateToPrefs();
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            Logger.Error(ex.Message);
+                                        }
+                                    }
+                                }
+                                else if (item.type == TYPE_THRIFT || item.type == TYPE_DATA || item.type == TYPE_GZIP)
+                                {
+                                    try
+                                    {
+                                        byte[] bytes = www.bytes;
                                         string path_sdcard = path_target;
                                         if (File.Exists(path_sdcard))
                                         {
                                             File.Delete(path_sdcard);
                                         }
 
-                                        StreamWriter writer = File.CreateText(path_sdcard);
-                                        writer.Write(text);
-                                        writer.Close();
-                                        writer = null;
+                                        FileStream stream = File.Create(path_sdcard);
+                                        stream.Write(bytes, 0, bytes.Length);
+                                        stream.Close();
+                                        stream = null;
 
+                                        if (item.type == TYPE_GZIP)
+                                        {
+                                            SharpZipLib.Decompress(path_sdcard, Application.persistentDataPath + "//assets//");
+                                        }
                                         item.version_current = item.version_last;
+
                                         updateToPrefs();
                                     }
-                                }
-                                else if (item.type == TYPE_THRIFT || item.type == TYPE_DATA || item.type == TYPE_GZIP)
-                                {
-                                    byte[] bytes = www.bytes;
-                                    string path_sdcard = path_target;
-                                    if (File.Exists(path_sdcard))
+                                    catch (Exception ex)
                                     {
-                                        File.Delete(path_sdcard);
+                                        Logger.Error(ex.Message);
                                     }
-
-                                    FileStream stream = File.Create(path_sdcard);
-                                    stream.Write(bytes, 0, bytes.Length);
-                                    stream.Close();
-                                    stream = null;
-
-                                    item.version_current = item.version_last;
-                                    if (item.type == TYPE_GZIP)
-                                    {
-                                        SharpZipLib.Decompress(path_sdcard, Application.persistentDataPath + "//assets//");
-                                    }
-
-                                    updateToPrefs();
                                 }
                                 www = null;
                             }
