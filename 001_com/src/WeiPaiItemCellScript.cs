@@ -74,6 +74,7 @@ public class WeiPaiItemCellScript : DroppableItem {
 				
 			}else if(w.Response.OrdnanceDetail.Trait == 7 && containerType == 2){
 				SceneManager.Instance.AddTips(w.Response.OrdnanceDetail.Name + "不能装备");
+				w.Back();
 				
 			}else{  //只能放部位对应卦象
 				
