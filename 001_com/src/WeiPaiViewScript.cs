@@ -260,7 +260,9 @@ public class WeiPaiViewScript : SceneViewer, PlayerPropertyUpdater
 		}
 		set{
 			// Locks the operation buttons until callAddOrandnce drains both queues.
-			setButtonState(true);
+			if(value!=null&&value.PlayerOrdnanceBag.Count>0){
+				setButtonState(true);
+			}
 			yiJianResponse=value;
 
 			if(value!=null){
@@ -319,11 +321,11 @@ public class WeiPaiViewScript : SceneViewer, PlayerPropertyUpdater
 	private void callTip(){
 		if(messages.Count>0){
 			for(int i=0,j=messages.Count;i<j;i++){
-				// Always reads messages[0] and never removes it, so the same first message is
-				// shown once per queued message.
-				string msg=messages[0];
+				// Shows each queued message once; the queue is emptied afterwards.
+				string msg=messages[i];
 				appendTip(msg,i);
 			}
+			messages.Clear();
 		}
 	}
 
