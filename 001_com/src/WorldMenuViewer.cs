@@ -34,6 +34,8 @@ public class WorldMenuViewer : SceneViewer, IFriendUpdater
 
     private List<FriendItem> selections;
 
+    private List<FriendItem> pushedFriends;
+
     protected override void _OnStart()
     {
         base._OnStart();
@@ -139,15 +141,34 @@ public class WorldMenuViewer : SceneViewer, IFriendUpdater
     }
 
     /// <summary>
-    /// Items are appended and never replaced. The parameter hides the friends field, so the count
+    /// The items the previous push built are removed (and unselected) before the incoming list is
+    /// added; the rows the response added (hired helpers) stay. The parameter hides the friends field, so the count
     /// check below uses the incoming list. The null check covers a list that arrives before
     /// Response is set.
     /// </summary>
     private void InitFriendList(List<FriendResponse> friends)
     {
+        if (pushedFriends != null)
+        {
+            foreach (FriendItem old in pushedFriends)
+            {
+                this.friends.Remove(old);
+                if (selections != null && selections.Remove(old))
+                {
+                    labels[2].text = selections.Count + "队";
+                }
+                if (old)
+                {
+                    old.transform.parent = null;
+                    UnityEngine.Object.Destroy(old.gameObject);
+                }
+            }
+        }
+        pushedFriends = new List<FriendItem>();
         foreach (FriendResponse friend in friends)
         {
             instFriendItem(friend);
+            pushedFriends.Add(this.friends[this.friends.Count - 1]);
         }
 
         grid.Reposition();
