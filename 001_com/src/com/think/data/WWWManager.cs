@@ -42,8 +42,11 @@ namespace com.think.data{
 			if(wwwCache.ContainsKey(bundleName)){
 				// Unload(false) frees the bundle while leaving assets already loaded from it
 				// alive.
-				if(wwwCache[bundleName]!=null && wwwCache[bundleName].assetBundle!=null && wwwCache[bundleName].assetBundle.mainAsset!=null){
+				if(wwwCache[bundleName]!=null && wwwCache[bundleName].assetBundle!=null){
 					wwwCache[bundleName].assetBundle.Unload(false);
+				}
+				if(wwwCache[bundleName]!=null){
+					wwwCache[bundleName].Dispose();
 				}
 				wwwCache.Remove(bundleName);	
 			}
