@@ -365,7 +365,7 @@ namespace com.think.data.cache.player
                     }
                     else
                     {
-                        ltuDate.Text = cacheDate;
+                        ltuDate.Text = cachePop;
                     }
                     lastUpdateDateTime = 0;
                     lastUpdateIndex = 1;
@@ -378,7 +378,7 @@ namespace com.think.data.cache.player
                     }
                     else
                     {
-                        ltuDate.Text = cacheDate;
+                        ltuDate.Text = cacheArea;
                     }
                     lastUpdateDateTime = 0;
                     lastUpdateIndex = 2;
