@@ -683,7 +683,7 @@ public class MainUI : ComponentViewer, IUpdater,IActiviteUpdater, IChatUpdater, 
 	public void UpdateLastFunction (FunctionItem item)
 	{
 		// Slot 4 of the top group is reserved for the most recently updated function.
-		SetButton (topButtons[4], item);
+		if (item != null) SetButton (topButtons[4], item);
 	}
 	#endregion
 	#region 功能按钮初始化

@@ -296,7 +296,7 @@ public class ActivityInfoScript : ComponentViewer, IUpdater, ITaskUpdater, ILast
 
     public void UpdateLastFunction(FunctionItem item)
     {
-        updateLastFunc(item);
+        if (item != null) updateLastFunc(item);
     }
 
 

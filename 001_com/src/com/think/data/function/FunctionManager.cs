@@ -114,11 +114,11 @@ namespace com.think.data.function{
         {
             List<FunctionItem> items = getFunctions(4);
 
-            // If getLastFunction returns null, the item.Event read below throws.
+            // If getLastFunction returns null, only the 0x15f91 entry can match below.
             FunctionItem item = getLastFunction();
             foreach (FunctionItem item2 in items)
             {
-                if (item2.Event == item.Event || item2.Event == 0x15f91)
+                if ((item != null && item2.Event == item.Event) || item2.Event == 0x15f91)
                 {
                     // Removing inside foreach is only valid because the loop breaks straight
                     // after.
