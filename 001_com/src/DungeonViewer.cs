@@ -214,6 +214,7 @@ public class DungeonViewer : SceneViewer {
 			}
 			cities = new List<DungeonCity> ();
 			UnityEngine.Object cityPrefab = Resources.Load ("pve/prefab/DungeonCity");
+			if (mapItem.cities != null)
 			foreach (MapItem.City city in mapItem.cities) {
 				GameObject go = Utils.getInst (parentCity, cityPrefab);
 				vector3 = go.transform.localPosition;
