@@ -50,7 +50,9 @@ namespace com.think.manager.activite_Server
                 if (v.Response.Time > 0)
                 {
 
-                    v.Response.Time -= (int)(Utils.getCurrentTime() - v.ActiviteTime);
+                    int elapsed = (int)(Time.realtimeSinceStartup - v.ActiviteTime);
+                    v.Response.Time -= elapsed;
+                    v.ActiviteTime += elapsed;
 
                     if (v.Response.Time > 0)
                     {
@@ -142,6 +144,7 @@ namespace com.think.manager.activite_Server
                         if (sr.Id == sLis[i].Response.Id)
                         {
                             sLis[i].Response = sr;
+                            sLis[i].ActiviteTime = Time.realtimeSinceStartup;
 
                             foreach (IActiviteUpdater updater in updaters)
                             {
@@ -155,6 +158,7 @@ namespace com.think.manager.activite_Server
                     int deleteLevel = -1;
                     SkipHintItem item = new SkipHintItem();
                     item.Response = sr;
+                    item.ActiviteTime = Time.realtimeSinceStartup;
 
                     for (int i = 0; i < sLis.Count; i++)
                     {
