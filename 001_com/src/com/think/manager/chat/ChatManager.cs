@@ -159,10 +159,16 @@ namespace com.think.manager.chat
 
         public void AllFriendChatLogSave()
         {
+            foreach (int key in oldFriendChats.Keys)
+            {
+                InputLi(key, oldFriendChats[key]);
+            }
+            oldFriendChats.Clear();
             foreach (int key in friendChats.Keys)
             {
                 InputLi(key, friendChats[key]);
             }
+            friendChats.Clear();
         }
 
         private void AddCaCheChat(ChatResponse response)
