@@ -143,9 +143,10 @@ namespace com.think.manager.dialog
 							GameObject receiver = GameObject.Find (actionSet [0]);
 							if (receiver != null && actionSet.Length > 2) {
 								// Type.GetType takes an assembly-qualified type name; an unknown
-								// name returns null. FindObjectOfType returns a component, so the
-								// cast to GameObject yields null and the call is skipped.
-								GameObject target = UnityEngine.Object.FindObjectOfType (Type.GetType (actionSet [2])) as GameObject;
+								// name returns null. FindObjectOfType returns a component, and the
+								// GameObject it is attached to is passed as the argument.
+								Component found = UnityEngine.Object.FindObjectOfType (Type.GetType (actionSet [2])) as Component;
+								GameObject target = found != null ? found.gameObject : null;
 								if (target != null) {
 									receiver.SendMessage (actionSet [1], target, SendMessageOptions.DontRequireReceiver);
 								}
