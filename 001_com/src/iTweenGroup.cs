@@ -249,6 +249,20 @@ public class iTweenGroup : MonoBehaviour
                     Destroy(tweener);
                 }
             }
+
+            if (itStyles != null)
+            {
+                foreach (TweenStyle ts in itStyles)
+                {
+                    if (ts.target != null)
+                    {
+                        foreach (UITweener tweener in ts.target.GetComponents<UITweener>())
+                        {
+                            DestroyImmediate(tweener);
+                        }
+                    }
+                }
+            }
         }
     }
     #endregion
