@@ -236,7 +236,7 @@ namespace robot
 			}
 
 			//判断算法
-			if (generalId != -1 && Time.time > lastTime + IntervalTime)
+			if (generalId != -1 && eventType != RobotOperationType.NULL && Time.time > lastTime + IntervalTime)
 			{
 				lastTime = Time.time;
 				AddEvent(eventType, generalId);
@@ -292,15 +292,7 @@ namespace robot
 		 */
 		public bool IsChanceByProbability(int probabilityData)
 		{
-			int i = 0;
-			for (int a = 0; a < 100; a++)
-			{
-				if (Utils.GetRand(0, 1000) < probabilityData * 10)
-				{
-					i++;
-				}
-			}
-			return i > probabilityData;
+			return Utils.GetRand(0, 99) < probabilityData;
 		}
 
 		private void LoadGeneralEvent()
