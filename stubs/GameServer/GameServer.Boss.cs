@@ -1,4 +1,4 @@
-// Stand-in for the game's server, the boss fight (job 54): the part of GameServer (see GameServer.cs)
+// Stand-in for the game's server, the boss fight: the part of GameServer (see GameServer.cs)
 // that answers request 46 (BossFightRequest) and the activity list's boss row (request 45 with the
 // boss's activity id), which opens the boss screen with the boss's menu. The boss's hit points are
 // kept per account; an attack takes the formation's attack (raised by the inspiration) off them and

@@ -1,5 +1,5 @@
 // Stand-in for the game's server, main city: the part of GameServer (see GameServer.cs) that answers
-// the requests of the main city, its buildings and economy (jobs 10-17).
+// the requests of the main city, its buildings and economy.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;

@@ -1,5 +1,5 @@
 // Stand-in for the game's server, country: the part of GameServer (see GameServer.cs) that answers
-// the requests of the country and clan (jobs 70-79). It keeps the three countries (their treasury,
+// the requests of the country and clan. It keeps the three countries (their treasury,
 // proclamation and officers, a few rows each) and the player's place in one.
 using System.Collections.Generic;
 using com.think.data.cache.player;

@@ -1,6 +1,6 @@
 // Stand-in for the game's server, dungeons: the part of GameServer (see GameServer.cs) that answers
-// the fight and the requests of the dungeons and other PvE (jobs 42-54).
-// Fight (job 52): every area's fight plays through Fight(account, name, enemies), which sets the
+// the fight and the requests of the dungeons and other PvE.
+// Fight: every area's fight plays through Fight(account, name, enemies), which sets the
 // player's formation against a few enemy generals (Enemy(...) makes one; their Cell is their place)
 // and computes the rounds and the winner from their numbers (hit points, attack, defence). The caller
 // reads IsSucc, fills in the rewards it gives (Money, Exp, ... shown on the result screen) and sends it
@@ -94,7 +94,7 @@ public partial class GameServer
         }
     }
 
-    // Job 52: the fight.
+    // The fight.
 
     /// <summary>The player's formation (account.Generals in cells 0-8) against the enemies (their Cell
     /// is their place): each round every living general, in cell order, hits the first living one of
@@ -254,7 +254,7 @@ public partial class GameServer
         return general;
     }
 
-    // Job 46: the hero dungeon, its bosses in a row and their drops (a win's money and experience);
+    // The hero dungeon, its bosses in a row and their drops (a win's money and experience);
     // each fight costs a token, a beaten boss stays down until the reset (gold).
 
     private const int HeroDungeonId = 10000;
@@ -363,7 +363,7 @@ public partial class GameServer
         return boss;
     }
 
-    // Job 52: the quiz after a win: the first hero's win carries the question until it is answered
+    // The quiz after a win: the first hero's win carries the question until it is answered
     // (request 71); each answer gives its money.
 
     private partial class Account
@@ -412,7 +412,7 @@ public partial class GameServer
         Warn(replies, (award == quizAwards[0] ? "回答正确，" : "回答错误，") + "获得铜钱" + award);
     }
 
-    // Jobs 42-44: the campaign dungeon. The client's GameCache.IsNewDungeon is a constant (true), so
+    // The campaign dungeon. The client's GameCache.IsNewDungeon is a constant (true), so
     // request 32's answers go to the new map (60220, DungeonMapViewScript, opened from the conquest
     // map's current region); the old map (50104) and stage (80037) get none. A region's points
     // (DungeonMapID = region * 100 + n) are taken in order, each by beating its generals in
@@ -475,7 +475,7 @@ public partial class GameServer
                 }
                 if (region == CampaignRegion)
                 {
-                    // beside the points, the team battle (job 48), a type-1 dungeon open to all; marked taken,
+                    // beside the points, the team battle, a type-1 dungeon open to all; marked taken,
                     // so that the map does not pick it as the point to fight on entering
                     DungeonModelResponse team = new DungeonModelResponse();
                     team.DungeonId = CampaignRegion;
@@ -610,7 +610,7 @@ public partial class GameServer
         }
     }
 
-    /// <summary>Job 45: the sweep of a taken point's last general (the client's sweep sends the fight
+    /// <summary>The sweep of a taken point's last general (the client's sweep sends the fight
     /// checked): a token for its money and experience, no fight shown.</summary>
     private void SweepCampaign(DungeonRequest request, Account account, List<KeyValuePair<byte, TBase>> replies, int point)
     {
@@ -746,7 +746,7 @@ public partial class GameServer
         return list;
     }
 
-    // Job 47: a region's goods (the conquest map's regions the player has taken, but the first):
+    // A region's goods (the conquest map's regions the player has taken, but the first):
     // each collection costs a token and brings the goods' money; the store of each goods grows.
 
     private partial class Account
@@ -845,7 +845,7 @@ public partial class GameServer
         Changed(replies, Property.token, p.Token);
     }
 
-    // Job 50: the tollgate, its generals fought one after the other; a passed one gives money.
+    // The tollgate, its generals fought one after the other; a passed one gives money.
 
     private const int TollgateDungeonId = 20000;
     private const int TollgateMapId = 1;
@@ -916,7 +916,7 @@ public partial class GameServer
         return stage;
     }
 
-    // Job 51: the bloody battle, stages of three squads fought in order; a stage opens when the one
+    // The bloody battle, stages of three squads fought in order; a stage opens when the one
     // before it is passed.
 
     private static readonly string[] bloodyStageNames = { "虎牢关", "长坂坡" };
@@ -1104,7 +1104,7 @@ public partial class GameServer
         return e;
     }
 
-    // Job 49: the multiplayer rooms: the player opens a room for a dungeon (a stand-in player joins
+    // The multiplayer rooms: the player opens a room for a dungeon (a stand-in player joins
     // it) or joins a stand-in's room; the captain recruits a friend into an empty place, kicks a
     // member out and starts the room's fight.
 
@@ -1322,9 +1322,9 @@ public partial class GameServer
         public Player_GVE_InfoResponse Team;
     }
 
-    // Job 48: the team battle (opened from a type-1 dungeon of the campaign map): the player opens a
+    // The team battle (opened from a type-1 dungeon of the campaign map): the player opens a
     // team or joins a stand-in's, invites a stand-in player; the captain starts the fight, which the
-    // client replays as a legion fight (job 53).
+    // client replays as a legion fight.
 
     private const int TeamMin = 2;
     private const int TeamMax = 3;

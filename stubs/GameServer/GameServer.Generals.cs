@@ -1,5 +1,5 @@
 // Stand-in for the game's server, generals: the part of GameServer (see GameServer.cs) that answers
-// the requests of the generals (jobs 18-26) and of their skills, stars and advisers (jobs 27-34).
+// the requests of the generals and of their skills, stars and advisers.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;
@@ -718,7 +718,7 @@ public partial class GameServer
         return general;
     }
 
-    // Jobs 27-34: secret skills, stars, unique skills, strategies, knowledge, advisers, harem.
+    // Secret skills, stars, unique skills, strategies, knowledge, advisers, harem.
 
     private void AnswerGeneralSkills(byte type, TBase request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
@@ -733,7 +733,7 @@ public partial class GameServer
         switch (type)
         {
             case 6:
-                // a new player's secret-book fragments (job 27) and his sign-ins (job 33), among the numbers
+                // a new player's secret-book fragments and his sign-ins, among the numbers
                 // the client keeps from entering
                 if (!account.Player.AttributeList.Exists(a => a.Attribute_id == (byte)Property.fragment))
                 {
@@ -778,7 +778,7 @@ public partial class GameServer
         }
     }
 
-    /// <summary>The star charms (job 28, json StarSynthesis's Charm): instance id, unit price in gold,
+    /// <summary>The star charms (json StarSynthesis's Charm): instance id, unit price in gold,
     /// discount percent of its bundle; a lucky charm is an item of single goods type 4.</summary>
     private static readonly int[][] Charms = { new[] { 611, 10, 100 }, new[] { 612, 10, 90 } };
 
@@ -802,7 +802,7 @@ public partial class GameServer
         SendBag(account, 0, replies);
     }
 
-    /// <summary>The secret books (job 27, Rule's miJi: item 301xx power, 302xx skill, 303xx magic; xx 1 to 3
+    /// <summary>The secret books (Rule's miJi: item 301xx power, 302xx skill, 303xx magic; xx 1 to 3
     /// the part) and the general's potential attribute each raises, by five a part, up to his cap.</summary>
     private static readonly com.think.data.cache.general.GeneralAttributeType[] BookPotentials =
     {
@@ -853,7 +853,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The star bag (jobs 28, 29): one row a kind of star (Star_id), Nums of them.</summary>
+        /// <summary>The star bag: one row a kind of star (Star_id), Nums of them.</summary>
         public List<StarBagResponse> Stars;
     }
 
@@ -971,7 +971,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The advisers (job 33); State 0 not invited, 1 invited, 2 the one who fights.</summary>
+        /// <summary>The advisers; State 0 not invited, 1 invited, 2 the one who fights.</summary>
         public List<ArmyAdviserResponse> Advisers;
     }
 
@@ -1072,7 +1072,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The advisers won by signing in (job 33), each after his QiaoDaoNum sign-ins (the tasks'
+        /// <summary>The advisers won by signing in, each after his QiaoDaoNum sign-ins (the tasks'
         /// SignedDays); State 0 not yet claimed.</summary>
         public List<ArmyAdviserResponse> SignInAdvisers;
     }
@@ -1124,7 +1124,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The unique skill groups (job 30): points lit one by one, each for its dragon souls (adam_war).</summary>
+        /// <summary>The unique skill groups: points lit one by one, each for its dragon souls (adam_war).</summary>
         public List<UniqueSkillGroupResponse> UniqueSkills;
     }
 
@@ -1199,7 +1199,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The strategies the player learned (job 31); a level up costs its Consume of knowledge (technique).</summary>
+        /// <summary>The strategies the player learned; a level up costs its Consume of knowledge (technique).</summary>
         public List<PlayerStrategyResponse> Strategies;
     }
 
@@ -1277,7 +1277,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The player's knowledge (job 32); an upgrade costs its Consume of knowledge value.</summary>
+        /// <summary>The player's knowledge; an upgrade costs its Consume of knowledge value.</summary>
         public List<ClanKnowledgeResponse> Knowledges;
     }
 
@@ -1333,7 +1333,7 @@ public partial class GameServer
 
     private partial class Account
     {
-        /// <summary>The consorts (job 34); each touch costs her gold and fills her progress.</summary>
+        /// <summary>The consorts; each touch costs her gold and fills her progress.</summary>
         public List<HaremResponse> Harem;
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the game's server, the guide: the part of GameServer (see GameServer.cs) that keeps
 // the player's last guide step (sent on entering the game) and saves each step the client reports
-// with request 48 (job 104), and gives the general of the first pick (request 70 type 8, job 9).
+// with request 48, and gives the general of the first pick (request 70 type 8).
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;

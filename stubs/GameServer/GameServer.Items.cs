@@ -1,5 +1,5 @@
 // Stand-in for the game's server, items: the part of GameServer (see GameServer.cs) that answers
-// the requests of the bag, equipment and ordnance (jobs 35-41). Each player keeps its items: those
+// the requests of the bag, equipment and ordnance. Each player keeps its items: those
 // of the bag (GeneralID 0, Index its cell) and those its generals wear (GeneralID the general's
 // General_id, Index the body part), its wash stones, and its ordnance and the ordnance merchants it has met. A new
 // player starts with a sword, an armour, money bags and stones.

@@ -1,5 +1,5 @@
 // Stand-in for the game's server, PvP: the part of GameServer (see GameServer.cs) that answers
-// the requests of the arena, leaderboards, viewing a player and tournaments (jobs 63-69). The other
+// the requests of the arena, leaderboards, viewing a player and tournaments. The other
 // players are the rows kept in GameServer.Social.cs (Others) and the players of the other accounts.
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +69,7 @@ public partial class GameServer
         /// others are signed up already, so the war starts with the round of 8); the bet made on it.</summary>
         public List<Rival> Kings;
         public BetMsgResponse KingsBet;
-        /// <summary>The player's fight of the round of 8 (job 52), fought on signing up; his salute to the champion.</summary>
+        /// <summary>The player's fight of the round of 8, fought on signing up; his salute to the champion.</summary>
         public PlayerFightResponse KingsFight;
         public bool KingsSaluted;
     }
@@ -317,8 +317,8 @@ public partial class GameServer
         return player;
     }
 
-    /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (a fight,
-    /// job 52: a winner takes the loser's rank), 2 one more challenge for gold, 4 the heroes' list.</summary>
+    /// <summary>Request 40: type 0 the arena around the player's rank, 1 a challenge of a better rank (a fight:
+    /// a winner takes the loser's rank), 2 one more challenge for gold, 4 the heroes' list.</summary>
     private void Arena(RankingRequest request, Account account, List<KeyValuePair<byte, TBase>> replies)
     {
         PlayerResponse p = account.Player;
@@ -612,7 +612,7 @@ public partial class GameServer
     /// <summary>Request 97, the cross-server tournament (NewCrossServerKingsFightRequest.Type; 0: its activity
     /// joined): 0 the tournament (state 1 sign-up until the player signs up, 2 the weed-out while he has fights,
     /// then 3 the bracket), 1 sign up, 4 cheer a player, 8 the weed-out's three foes, 9 fight them in the order
-    /// given (each a fight of job 52), 11 take the round's result, 12 fight the round again for gold, 10 the
+    /// given (each a fight), 11 take the round's result, 12 fight the round again for gold, 10 the
     /// score ranking, 7 (and 5, 6) a fight played again; once the weed-out is over, 2 the bracket (the player and
     /// the best of the others by score, 8 or as many as there are, 4, 2; the first against the last; the player's
     /// pairing fought, the others won by the stronger)

@@ -1,5 +1,5 @@
 // Stand-in for the game's server, shop: the part of GameServer (see GameServer.cs) that answers
-// the requests of the shops, recharge and VIP (jobs 96-103).
+// the requests of the shops, recharge and VIP.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;

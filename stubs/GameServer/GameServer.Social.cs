@@ -1,5 +1,5 @@
 // Stand-in for the game's server, social: the part of GameServer (see GameServer.cs) that answers
-// the requests of chat, friends, messages and announcements (jobs 80-84). The other players are the
+// the requests of chat, friends, messages and announcements. The other players are the
 // few rows kept here and the players of the other accounts.
 using System;
 using System.Collections.Generic;

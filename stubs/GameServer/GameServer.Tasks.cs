@@ -1,5 +1,5 @@
 // Stand-in for the game's server, tasks: the part of GameServer (see GameServer.cs) that answers
-// the requests of quests, activities and awards (jobs 85-95).
+// the requests of quests, activities and awards.
 using System.Collections.Generic;
 using System.Linq;
 using com.think.data.cache.player;

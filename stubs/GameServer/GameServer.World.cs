@@ -1,5 +1,5 @@
 // Stand-in for the game's server, world: the part of GameServer (see GameServer.cs) that answers
-// the requests of the conquest map, the world map, world boss and countries' introduction (jobs 55-62).
+// the requests of the conquest map, the world map, world boss and countries' introduction.
 using System.Collections.Generic;
 using com.think.data.cache.player;
 using com.think.io;
@@ -448,7 +448,7 @@ public partial class GameServer
         return target;
     }
 
-    // ---- The world map's expeditions (jobs 56 and 57): request 74 (ExpeditionRequest) ----
+    // ---- The world map's expeditions: request 74 (ExpeditionRequest) ----
     // The world map's regions are conquered one by one: the current one (world_map_id) has a boss that
     // an expedition of the player and his friends fights for a while; its hit points stay between
     // expeditions, and the region is conquered when they are gone. Per region: the boss's name, its
