@@ -8,7 +8,7 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// The caches of issue 10, fed as responseParser feeds them; the screens are their prefabs' templates,
+// The caches, fed as responseParser feeds them; the screens are their prefabs' templates,
 // registered as their Start registers them.
 public class CacheTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The main city's jobs (10-17) through the host as the user types them, against the server stand-in:
+// The main city's jobs through the host as the user types them, against the server stand-in:
 // the game started once for the class, in the main city with a new player.
 [Collection("SocketClient")]
 public class CityTests : IClassFixture<GameFixture>

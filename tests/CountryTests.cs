@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The country jobs (70-79) through the host as the user types them, from the main city of the
+// The country jobs through the host as the user types them, from the main city of the
 // class's game: the country screen, its affairs, technology, store, election, officer arena and war.
 [Collection("SocketClient")]
 public class CountryTests : IClassFixture<GameFixture>
@@ -259,8 +259,8 @@ public class CountryTests : IClassFixture<GameFixture>
 	private const string Map = "CountryFightMapViewer(Clone)";
 
 	/// <summary>Opens the war map from the country home through the war notice's entry; the player (of
-	/// 魏国, the attacker) enters in its camp, stronghold 1. The map's back button leads to the world map
-	/// (job 55), so the tests leave the map open under the country screen; entering again refreshes it.</summary>
+	/// 魏国, the attacker) enters in its camp, stronghold 1. The map's back button leads to the world
+	/// map, so the tests leave the map open under the country screen; entering again refreshes it.</summary>
 	private void OpenWarMap()
 	{
 		OpenCountry();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The fight and the dungeons (jobs 52, 42-47) through the host, as the user types them from the main city.
+// The fight and the dungeons through the host, as the user types them from the main city.
 [Collection("SocketClient")]
 public class DungeonTests : IClassFixture<GameFixture>
 {
@@ -184,7 +184,7 @@ public class DungeonTests : IClassFixture<GameFixture>
 		FightCampaignGeneral(2);
 		Assert.True(Host.RunUntil(() => game.Text(Campaign + "pointList/grid/PointItemScript(Clone)#2/labelPointInfo") == "可挑战", 5f), GameFixture.Screen());
 
-		// the taken point's last general is swept (job 45): a token for its money, no fight
+		// the taken point's last general is swept: a token for its money, no fight
 		WaitFor(Campaign + "fGenerals/GItems2/objSaoDang");
 		game.Run("click " + Campaign + "fGenerals/GItems2/objSaoDang");
 		tokens = int.Parse(game.Text(Campaign + "labelJunLing").Split('/')[0]);
@@ -217,8 +217,8 @@ public class DungeonTests : IClassFixture<GameFixture>
 	}
 }
 
-// Job 47 plays the campaign through two regions: a game of its own (its tokens, and the first region
-// left behind, would change what the campaign test above finds).
+// A taken region's goods: the test plays the campaign through two regions, in a game of its own (its
+// tokens, and the first region left behind, would change what the campaign test above finds).
 [Collection("SocketClient")]
 public class ConquestDungeonTests : IClassFixture<GameFixture>
 {
@@ -348,8 +348,8 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 	}
 }
 
-// Job 44's chest takes all of the first region's points: a game of its own (the campaign test above
-// finds the region's points untaken, the goods' test takes them without the chest).
+// The campaign map's chest takes all of the first region's points: a game of its own (the campaign
+// test above finds the region's points untaken, the goods' test takes them without the chest).
 [Collection("SocketClient")]
 public class CampaignChestTests : IClassFixture<GameFixture>
 {
@@ -361,7 +361,7 @@ public class CampaignChestTests : IClassFixture<GameFixture>
 		this.game = game;
 	}
 
-	/// <summary>Job 44: the map's chest shows its awards while its points are not all taken (no request);
+	/// <summary>The map's chest shows its awards while its points are not all taken (no request);
 	/// once they are, it opens (request 32 type 7) for its money and gold, and the map goes back to the conquest map.</summary>
 	[Fact]
 	public void TheMapsChestShowsItsAwardsUntilItsPointsAreTakenThenOpensForThem()

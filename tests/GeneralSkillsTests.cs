@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 27-34 (secret skills, stars, unique skills, strategies, knowledge, advisers, harem) through the
+// Secret skills, stars, unique skills, strategies, knowledge, advisers and the harem through the
 // host as the user types them, from the main city of a new player, against the server stand-in.
 [Collection("SocketClient")]
 public class GeneralSkillsTests : IClassFixture<GameFixture>

@@ -1,6 +1,6 @@
 using Xunit;
 
-// The generals' jobs (18-26) from the main city, typed as the README says, against the server stand-in.
+// The generals' jobs from the main city, typed as the README says, against the server stand-in.
 [Collection("SocketClient")]
 public class GeneralsTests : IClassFixture<GameFixture>
 {

@@ -4,7 +4,7 @@ using com.think.io;
 using UnityEngine;
 using Xunit;
 
-// The opening guide (job 104) and the first general pick (job 9): a new player meets them before the
+// The opening guide and the first general pick: a new player meets them before the
 // main city, so each test starts its own game (as LoginTests does) and types the README's lines.
 [Collection("SocketClient")]
 public class GuideTests : IDisposable

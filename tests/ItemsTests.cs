@@ -1,6 +1,6 @@
 using Xunit;
 
-// The jobs of the bag, equipment and ordnance (35-41), typed from the main city as the README says.
+// The jobs of the bag, equipment and ordnance, typed from the main city as the README says.
 [Collection("SocketClient")]
 public class ItemsTests : IClassFixture<GameFixture>
 {

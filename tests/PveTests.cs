@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Team battle, multiplayer rooms, tollgate, bloody battle, legion replay and boss fight (jobs 48-51,
-// 53, 54) through the host, as the user types them from the main city.
+// Team battle, multiplayer rooms, tollgate, bloody battle, legion replay and boss fight through the
+// host, as the user types them from the main city.
 [Collection("SocketClient")]
 public class PveTests : IClassFixture<GameFixture>
 {
@@ -240,7 +240,7 @@ public class PveTests : IClassFixture<GameFixture>
 		game.Run("click GroupViewScript(Clone)/listView/grid/GroupListItemViewScript(Clone)#2/OnJoin");
 		Assert.Equal("等级不足30级，无法加入", game.Dialog());
 
-		// a team of one may not fight; with the one invited, the legion fight's replay (job 53) plays to its result
+		// a team of one may not fight; with the one invited, the legion fight's replay plays to its result
 		game.Run("click MessageViewScript(Clone)/OnBack", "click GroupViewScript(Clone)/createView/OnCreate", "click GroupViewScript(Clone)/teamView/OnAttack");
 		Assert.Equal("队伍人数不足2人", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnBack", "click GroupViewScript(Clone)/teamView/OnInvite");
@@ -252,7 +252,7 @@ public class PveTests : IClassFixture<GameFixture>
 			"click ConquerMapViewScript(Clone)/OnBack");
 		Assert.Null(Host.Find("GroupViewScript(Clone)"));
 	}
-	// Job 54: the activity list's boss row opens the boss fight behind the lock screen; inspiring takes
+	// The activity list's boss row opens the boss fight behind the lock screen; inspiring takes
 	// gold until there is none, and an attack's harm walks the player's soldiers in, takes the boss's
 	// hit points down, pays jade and ranks the player's harm among the others'
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The PvP jobs (63-69) through the host as the user types them, from the main city of the class's
+// The PvP jobs through the host as the user types them, from the main city of the class's
 // game: the arena, leaderboards, viewing a player, the kings war, the cross-server tournament, the GVG battlefield.
 [Collection("SocketClient")]
 public class PvpTests : IClassFixture<GameFixture>
@@ -57,7 +57,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("不能挑战自己", game.Text("MoveUpAlphaTip(Clone)/label"));
 		Assert.Equal("5", game.Text(arena + "labelPlayerFightNum"));
 
-		// 华雄 (rank 6) is no stronger: a challenge used, the fight (job 52) won, and the heroes' list
+		// 华雄 (rank 6) is no stronger: a challenge used, the fight won, and the heroes' list
 		// has the player in his place
 		game.Run("click " + arena + "grid/9994/OnPressFight");
 		Assert.Equal("4", game.Text(arena + "labelPlayerFightNum"));
@@ -207,7 +207,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("今日已膜拜", game.Dialog());
 		game.Run("click MessageViewScript(Clone)/OnClose", "click KingChampionViewScript(Clone)/OnBack", "click KingWarInfoViewScript(Clone)/OnBack");
 
-		// the player's own fight (with 赵云, 8400 against his 280), played again (job 52)
+		// the player's own fight (with 赵云, 8400 against his 280), played again
 		game.Run("click KingWarRankViewScript(Clone)/buttonFightLog");
 		Assert.Equal("赵云 VS " + game.Text("MainUI(Clone)/labelPlayerName"), game.Text("KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/LabelDuiShou"));
 		game.Run("click KingWarFightLogViewScript(Clone)/grid/KingItemFightLogScript(Clone)/buttonCheckFight");
@@ -234,7 +234,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Null(Host.Find("KingSignUpViewScript(Clone)"));
 	}
 
-	// Jobs 67 and 68: the bracket (68) opens once the weed-out (67) is over, so one test takes both.
+	// The bracket opens once the weed-out is over, so one test takes the weed-out and the bracket.
 	[Fact]
 	public void CrossServerTournamentFromSignUpThroughTheWeedOutToTheBracket()
 	{
@@ -293,7 +293,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		game.Run("click MessageViewScript(Clone)/OnClose", "click " + war2 + "mBtnBack");
 		Assert.Null(Host.Find("CrossServerWar2ViewScript(Clone)"));
 
-		// the bracket (job 68): the player (8) against the best, 关羽; his own name opens no view of him
+		// the bracket: the player (8) against the best, 关羽; his own name opens no view of him
 		CrossWar();
 		game.Run("click " + war1 + "mBtnApply");
 		Assert.Equal("4强赛", game.Text(table + "labelBattleTitle"));
@@ -312,7 +312,7 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("负", game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelResult"));
 		game.Run("click BattleCrossRecordSelfScript(Clone)/btnBack");
 
-		// the pairing's fight played again (job 52), then back to the bracket
+		// the pairing's fight played again, then back to the bracket
 		game.Run("click " + pair + "buttonBet");
 		Assert.Equal("关羽", game.Text("FightQueueScript(Clone)/targetLabel"));
 		game.Run("click FightQueueScript(Clone)/OnResult", "click FightResultOperationScript(Clone)/OnBack", "click " + table + "buttonExit");

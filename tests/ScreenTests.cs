@@ -15,7 +15,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The screens of issue 11: each opens by its id, and the response ResponseParser hands it shows in
+/// The screens: each opens by its id, and the response ResponseParser hands it shows in
 /// its widgets.
 /// </summary>
 public class ScreenTests : IDisposable

@@ -2,7 +2,7 @@ using com.think.data.cache.package;
 using UnityEngine;
 using Xunit;
 
-// The shop, recharge, VIP, help and exit jobs (96-103) through the host, from the main city.
+// The shop, recharge, VIP, help and exit jobs through the host, from the main city.
 [Collection("SocketClient")]
 public class ShopTests : IClassFixture<GameFixture>
 {

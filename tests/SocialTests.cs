@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The social jobs (80-84) through the host as the user types them, from the main city of the
+// The social jobs through the host as the user types them, from the main city of the
 // class's game: chat, friends, messages, announcements, dialogs.
 [Collection("SocketClient")]
 public class SocialTests : IClassFixture<GameFixture>

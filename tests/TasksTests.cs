@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 85-95 (quests, activities, awards, sign-in and the small games) through the host, from the main city.
+// Quests, activities, awards, sign-in and the small games through the host, from the main city.
 [Collection("SocketClient")]
 public class TasksTests : IClassFixture<GameFixture>
 {
@@ -75,7 +75,7 @@ public class TasksTests : IClassFixture<GameFixture>
 		Assert.DoesNotContain("DialySceneView(Clone)", GameFixture.Screen());
 	}
 
-	/// <summary>Job 88: pressing an activeness box shows what it holds; its 60 points are more than a day's sign-in gives.</summary>
+	/// <summary>Pressing an activeness box shows what it holds; its 60 points are more than a day's sign-in gives.</summary>
 	[Fact]
 	public void AnActivenessBoxShowsItsAwardsButOpensOnlyWithItsPoints()
 	{
@@ -92,7 +92,7 @@ public class TasksTests : IClassFixture<GameFixture>
 		game.Run("click MessageViewScript(Clone)/OnClose", "click DialySceneView(Clone)/OnBack");
 	}
 
-	// Jobs 88 and 90: the day's activeness comes from signing in, so one test takes both, before and after.
+	// The day's activeness comes from signing in, so one test takes the sign-in and the activeness, before and after.
 	[Fact]
 	public void SigningInCountsOpensBoxesAndDoesTheQuestButTwiceADayIsRefused()
 	{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The world's jobs (55-62) through the host as the user types them, against the server stand-in:
+// The world's jobs through the host as the user types them, against the server stand-in:
 // the game started once for the class, in the main city with a new player.
 [Collection("SocketClient")]
 public class WorldTests : IClassFixture<GameFixture>
@@ -247,8 +247,8 @@ public class WorldTests : IClassFixture<GameFixture>
 	}
 }
 
-// The world's jobs that ask for a higher level than a new player's (the world map, 56 and 57, and a
-// locked region's introduction, 58), with the server stand-in's own level-30 role (veteran), logged in
+// The world's jobs that ask for a higher level than a new player's (the world map, its expedition and
+// world boss, and a locked region's introduction), with the server stand-in's own level-30 role (veteran), logged in
 // and picked from the role list.
 [Collection("SocketClient")]
 public class VeteranWorldTests : IClassFixture<VeteranFixture>
