@@ -4,8 +4,8 @@ using com.think.data.cache.player;
 using com.think.data.rule;
 using Xunit;
 
-// The tables of issue 10's own classes that the building, bag, recruit and secret-skill screens read.
-public class OwnTests
+// The building and rule tables that the building, bag, recruit and secret-skill screens read.
+public class TableTests
 {
 	[Fact]
 	public void TheBuildingTableGivesEachBuildingItsButtons()
