@@ -62,6 +62,6 @@ public class SixSecGeneralInfomation : SceneViewer {
         SceneManager.Instance.RemoveSceneId(50125);
         SceneManager.Instance.RemoveScene(50125);
         // As SixSecGeneralView does: past the first pick the default scene is the main city (50102), not the player creation.
-        SceneManager.Instance.defaultSceneId = 50102;
+        SceneManager.Instance.defaultSceneId = global::SceneId.MainViewer;
     }
 }
