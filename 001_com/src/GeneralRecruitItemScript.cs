@@ -130,7 +130,7 @@ public class GeneralRecruitItemScript : MonoBehaviour {
             // is destroyed when a hero without stars is assigned.
             if (response.Star_lvl > 0) {//灵魂武将做星星处理
                 if (generalStar == null) {//创建星星
-                    PrefabComponentManager.ComponentConfigItem generalStarPrefab = PrefabComponentManager.instance.GetPrefabComponentConfig(8106);
+                    PrefabComponentManager.ComponentConfigItem generalStarPrefab = PrefabComponentManager.instance.GetPrefabComponentConfig(PrefabComponentConst.PREFAB_GENERAL_STAR_ID);
                     GameObject goStar = Utils.getInst(generalStarOffset.gameObject, Resources.Load(generalStarPrefab.Path));
                     generalStar = goStar.GetComponent<GeneralStar>();
                 }

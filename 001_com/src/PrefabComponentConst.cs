@@ -1,6 +1,6 @@
 // The game's own prefab ids of the login panels, lock screens and a few scenes (missing from the
 // first commit). Scene ids are those of the same screens in SceneId; component ids (1001 on) are
-// numbers no script gives, except the general star 8106 that the recruit scripts load by number.
+// numbers no script gives, except the general star 8106 that the recruit scripts load.
 public static class PrefabComponentConst
 {
     // scenes

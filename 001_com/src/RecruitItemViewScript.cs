@@ -60,7 +60,7 @@ using UnityEngine;
 			if(response.Star_lvl > 0) {
 				// The star widget is only created when the general has stars; none is created for
 				// zero.
-				var go = Utils.getInst(transGeneralStar.gameObject, PrefabComponentManager.instance.GetPrefabComponent(8106));
+				var go = Utils.getInst(transGeneralStar.gameObject, PrefabComponentManager.instance.GetPrefabComponent(PrefabComponentConst.PREFAB_GENERAL_STAR_ID));
 				var gss = go.GetComponent<GeneralStar>();
 				if(gss != null)
 				{

@@ -243,7 +243,7 @@ public abstract class SceneViewer : MonoBehaviour
         if (scene != null) { 
             if(!string.IsNullOrEmpty(scene.Help))
             {
-                HelpViewer viewer = this.SceneManager.loadScene<HelpViewer>(60054);
+                HelpViewer viewer = this.SceneManager.loadScene<HelpViewer>(PrefabComponentConst.PREFAB_HELP_COMMON);
                 viewer.ParentView = this;
                 viewer.HelpText = scene.Help;
             }
