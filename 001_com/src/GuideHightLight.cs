@@ -10,41 +10,40 @@ public class GuideHightLight : AbstractHightLight
 	/// </summary>
 	public override void create(Transform t, byte type)
 	{
-		Vector3 vector = default(Vector3);
-		vector = ((type != 0) ? getBoundSize(t) : getColliderSize(t));
-		float num = vector.x / 2f;
-		float num2 = vector.y / 2f;
+		Vector3 size = ((type != 0) ? getBoundSize(t) : getColliderSize(t));
+		float halfWidth = size.x / 2f;
+		float halfHeight = size.y / 2f;
 		// A z of -1 keeps the markers in front of the target.
-		float num3 = -1f;
+		float markerZ = -1f;
 		// Each loop starts at a different corner and walks the corners in the same order, so the
 		// four stay a quarter lap apart. For a 200x100 target the corners are (±100, ±50).
 		Vector3[] positions = new Vector3[4]
 		{
-			new Vector3(num, num2, num3),
-			new Vector3(num, 0f - num2, num3),
-			new Vector3(0f - num, 0f - num2, num3),
-			new Vector3(0f - num, num2, num3)
+			new Vector3(halfWidth, halfHeight, markerZ),
+			new Vector3(halfWidth, 0f - halfHeight, markerZ),
+			new Vector3(0f - halfWidth, 0f - halfHeight, markerZ),
+			new Vector3(0f - halfWidth, halfHeight, markerZ)
 		};
 		Vector3[] positions2 = new Vector3[4]
 		{
-			new Vector3(num, 0f - num2, num3),
-			new Vector3(0f - num, 0f - num2, num3),
-			new Vector3(0f - num, num2, num3),
-			new Vector3(num, num2, num3)
+			new Vector3(halfWidth, 0f - halfHeight, markerZ),
+			new Vector3(0f - halfWidth, 0f - halfHeight, markerZ),
+			new Vector3(0f - halfWidth, halfHeight, markerZ),
+			new Vector3(halfWidth, halfHeight, markerZ)
 		};
 		Vector3[] positions3 = new Vector3[4]
 		{
-			new Vector3(0f - num, 0f - num2, num3),
-			new Vector3(0f - num, num2, num3),
-			new Vector3(num, num2, num3),
-			new Vector3(num, 0f - num2, num3)
+			new Vector3(0f - halfWidth, 0f - halfHeight, markerZ),
+			new Vector3(0f - halfWidth, halfHeight, markerZ),
+			new Vector3(halfWidth, halfHeight, markerZ),
+			new Vector3(halfWidth, 0f - halfHeight, markerZ)
 		};
 		Vector3[] positions4 = new Vector3[4]
 		{
-			new Vector3(0f - num, num2, num3),
-			new Vector3(num, num2, num3),
-			new Vector3(num, 0f - num2, num3),
-			new Vector3(0f - num, 0f - num2, num3)
+			new Vector3(0f - halfWidth, halfHeight, markerZ),
+			new Vector3(halfWidth, halfHeight, markerZ),
+			new Vector3(halfWidth, 0f - halfHeight, markerZ),
+			new Vector3(0f - halfWidth, 0f - halfHeight, markerZ)
 		};
 		loops[0].positions = positions;
 		loops[1].positions = positions2;

@@ -22,12 +22,11 @@ public class GuideHightLightCircle : AbstractHightLight
 
 	public override void create(Transform t, byte type)
 	{
-		Vector3 vector = default(Vector3);
-		vector = ((type != 0) ? getBoundSize(t) : getColliderSize(t));
-		float num = vector.x / 2f;
-		float num2 = -1f;
-		trans[0].localPosition = new Vector3(num, 0f, num2);
-		trans[1].localPosition = new Vector3(0f - num, 0f, num2);
+		Vector3 size = ((type != 0) ? getBoundSize(t) : getColliderSize(t));
+		float halfWidth = size.x / 2f;
+		float markerZ = -1f;
+		trans[0].localPosition = new Vector3(halfWidth, 0f, markerZ);
+		trans[1].localPosition = new Vector3(0f - halfWidth, 0f, markerZ);
 		index = 0;
 		OnNext();
 	}
