@@ -61,7 +61,7 @@ public class GuideDialogView : GuideComponentView
 	{
 		this.Message = response.Message;
 		this.IconId = response.Icon;
-		Utils.SetActive(((GuideSceneViewScript)(object)ParentViewer).btn.gameObject, false);
+		Utils.SetActive(((GuideSceneViewScript)ParentViewer).btn.gameObject, false);
 		BoxCollider componentInChildren = gameObject.GetComponentInChildren<BoxCollider>();
 		if (componentInChildren)
 		{

@@ -110,7 +110,7 @@ public class GuideSceneViewScript : SceneViewer
 				// Lets a dialog following another dialog skip its slide-in animation.
 				if (lastGuideType == 5 || lastGuideType == 6)
 				{
-					((GuideDialogView)(object)component).IsSameLast = true;
+					((GuideDialogView)component).IsSameLast = true;
 				}
 				component.ParentViewer = this;
 				component.Response = response;
@@ -128,7 +128,7 @@ public class GuideSceneViewScript : SceneViewer
 			{
 				if (lastGuideType == 5 || lastGuideType == 6)
 				{
-					((GuideDialogView)(object)component2).IsSameLast = true;
+					((GuideDialogView)component2).IsSameLast = true;
 				}
 				component2.ParentViewer = this;
 				component2.Response = response;
