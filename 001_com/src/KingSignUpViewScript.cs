@@ -25,14 +25,14 @@ public class KingSignUpViewScript : KingWarTop {
 	protected override void _OnStart()
 	{
 		base._OnStart();
-		RequestFactory.SendKingsFightRequest((byte)0,0,0,0,Kings_fight_type);
+		RequestFactory.SendKingsFightRequest(0,0,0,0,Kings_fight_type);
 	}
 
 	private void OnSignUp()
 	{
 		if(!signedUp)
 		{
-			RequestFactory.SendKingsFightRequest((byte)1,0,0,0,Kings_fight_type);
+			RequestFactory.SendKingsFightRequest(1,0,0,0,Kings_fight_type);
 		}
 	}
 }

@@ -17,7 +17,7 @@ public class KingWarBetViewScript : KingWarTop {
 		}
 		set {
 			base.Kings_fight_type = value;
-			RequestFactory.SendKingsFightRequest((byte)6,0,0,0,Kings_fight_type);
+			RequestFactory.SendKingsFightRequest(6,0,0,0,Kings_fight_type);
 		}
 	}
 
@@ -45,7 +45,7 @@ public class KingWarBetViewScript : KingWarTop {
 		if(response != null && response.Bet_user_id == 0 && int.TryParse(inputMoney.text, out money) && money > 0)
 		{
 			int userId = keyEvent == 1 ? response.User_id : response.Target_id;
-			RequestFactory.SendKingsFightRequest((byte)6,response.Fight_id,userId,money,Kings_fight_type);
+			RequestFactory.SendKingsFightRequest(6,response.Fight_id,userId,money,Kings_fight_type);
 		}
 	}
 }

@@ -18,7 +18,7 @@ public class KingWarFightLogViewScript : KingWarTop {
 		}
 		set {
 			base.Kings_fight_type = value;
-			RequestFactory.SendKingsFightRequest((byte)13,0,0,0,Kings_fight_type);
+			RequestFactory.SendKingsFightRequest(13,0,0,0,Kings_fight_type);
 		}
 	}
 
