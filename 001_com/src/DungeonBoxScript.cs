@@ -112,6 +112,7 @@ public class DungeonBoxScript : SceneViewer
 			}
 		}else if(listHit.Count == 0)
 		{
+			CancelInvoke ("AddBoxTips");
 			if(boxList != null && boxList.Count > 0)
 			{
 				if(dabs != null)
@@ -123,9 +124,7 @@ public class DungeonBoxScript : SceneViewer
 				dabs.Response = boxList[0];
 				dabs.State = 1;
 				boxList.RemoveAt(0);
-				CancelInvoke ("AddBoxTips");
 			}else{
-				CancelInvoke ("AddBoxTips");
 				Invoke ("BackGame", 1.5f);
 				BoxEnd = true;
 			}

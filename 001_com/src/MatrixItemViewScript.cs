@@ -167,10 +167,10 @@ public class MatrixItemViewScript : DroppableItem
     {
         IsLock = false;
 
-        if (givs.Response.Cell >= 0 && givs.Response.Cell < 9)
+        bool wasInMatrix = givs.Response.Cell >= 0 && givs.Response.Cell < 9;
+        if (wasInMatrix)
             ParentViewer.SendMessage("InitMatrixCell", givs.Response.Cell, SendMessageOptions.DontRequireReceiver);
 
-        bool wasInMatrix = givs.Response.Cell >= 0 && givs.Response.Cell < 9;
         if (generalListItemViewer == null)
         {
             GeneralListItemViewer = givs;

@@ -112,7 +112,6 @@ public class PropleTeamListScript : MonoBehaviour
                     Utils.SetActive(objFight, countNum > 1);
                     if (countNum > 1)
                     {
-                        Utils.SetActive(objFight, true);
                         if (isAutoFight && countNum == 3)
                         {
                             RequestFactory.SendPersonsDungeonRequest((int)PersonType.READY_FIGHT, response.Dungeon_instance_id, response.Dungeon_id);
