@@ -82,7 +82,7 @@ public class MapLoader
         mapItem.map_width = int.Parse(data[Tag.map_width].ToString());
         mapItem.map_height = int.Parse(data[Tag.map_height].ToString());
         int iCount = 0;
-        JsonData backgroundsNode = ((System.Collections.IDictionary)data).Contains(Tag.SPRITE_TITLE) ? data[Tag.SPRITE_TITLE] : null;
+        JsonData backgroundsNode = data.ContainsKey(Tag.SPRITE_TITLE) ? data[Tag.SPRITE_TITLE] : null;
         // When "backgrounds" exists, background_atlas_name is also required.
         if (backgroundsNode != null)
         {
@@ -120,7 +120,7 @@ public class MapLoader
             backgroundsNode = null;
         }
        
-        JsonData citiesNode = ((System.Collections.IDictionary)data).Contains(Tag.CITY_TITLE) ? data[Tag.CITY_TITLE] : null;
+        JsonData citiesNode = data.ContainsKey(Tag.CITY_TITLE) ? data[Tag.CITY_TITLE] : null;
         if (citiesNode != null)
         {
             iCount = citiesNode.Count;
@@ -146,7 +146,7 @@ public class MapLoader
             citiesNode = null;
         }
        
-        JsonData pointGroupsNode = ((System.Collections.IDictionary)data).Contains(Tag.POINTGROUP_TITLE) ? data[Tag.POINTGROUP_TITLE] : null;
+        JsonData pointGroupsNode = data.ContainsKey(Tag.POINTGROUP_TITLE) ? data[Tag.POINTGROUP_TITLE] : null;
         if (pointGroupsNode != null)
         {
             iCount = pointGroupsNode.Count;
