@@ -1,3 +1,4 @@
+using com.think.data.cache.player;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +24,10 @@ public class DungeonTests : IClassFixture<GameFixture>
 		game.Run("click MainViewScript(Clone)/OnHeroGeneral");
 		WaitFor("HerolLevelView(Clone)/mGrid/Dungeon0/labelDungeonName");
 		int tokens = int.Parse(game.Text("HerolLevelView(Clone)/labelToken").Split('/')[0]);
+		// the player's forces against their ceiling
+		PlayerManager players = PlayerManager.instance;
+		Assert.Equal(Utils.dataConversion(System.Convert.ToInt64(players.GetProperty(Property.forces))) + "/"
+			+ Utils.dataConversion(System.Convert.ToInt64(players.GetProperty(Property.maxForces))), game.Text("HerolLevelView(Clone)/labelExploit"));
 		game.Run("click HerolLevelView(Clone)/mGrid/Dungeon0/OnFight");
 
 		// the fight scene: both sides from the server, the first blow of the player's general

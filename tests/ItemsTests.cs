@@ -396,6 +396,15 @@ public class ItemsTests : IClassFixture<GameFixture>
 		Assert.Equal("绿牌", game.Text(view + "tranPackage/pack0/WeiPaiItemInfoScript(Clone)/labelName"));
 		Assert.Null(Host.Find(view + "tranBody/body2/WeiPaiItemInfoScript(Clone)"));
 
+		// a second white one beside the first: the client's check, then the first back into the bag
+		game.Run("drag " + view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body0");
+		Assert.Equal("白牌", game.Text(view + "tranBody/body0/WeiPaiItemInfoScript(Clone)/labelName"));
+		game.Run("drag " + view + "tranPackage/pack3/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body1");
+		Assert.Equal("已经装备同类型卦象", game.Text("MoveUpAlphaTip(Clone)/label"));
+		Assert.NotNull(Host.Find(view + "tranPackage/pack3/WeiPaiItemInfoScript(Clone)"));
+		game.Run("drag " + view + "tranBody/body0/WeiPaiItemInfoScript(Clone) " + view + "tranPackage/pack2");
+		Assert.Equal("白牌", game.Text(view + "tranPackage/pack2/WeiPaiItemInfoScript(Clone)/labelName"));
+
 		// the general's own ordnance on a plain cell: the client's check keeps it in the bag
 		game.Run("drag " + view + "tranPackage/pack1/WeiPaiItemInfoScript(Clone) " + view + "tranBody/body0");
 		Assert.Equal("此处不能放专属卦象", game.Text("MoveUpAlphaTip(Clone)/label"));

@@ -310,7 +310,10 @@ public class PvpTests : IClassFixture<GameFixture>
 		Assert.Equal("1", game.Text("BattleCrossRecordSelfScript(Clone)/winNum"));
 		Assert.Equal("关羽 VS  " + me, game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelUserName"));
 		Assert.Equal("负", game.Text("BattleCrossRecordSelfScript(Clone)/grid/BattleCrossRecordSelfItemTop(Clone)#4/labelResult"));
-		game.Run("click BattleCrossRecordSelfScript(Clone)/btnBack");
+		// its help, over the bracket
+		game.Run("click BattleCrossRecordSelfScript(Clone)/OnHelp");
+		Assert.Equal("列出王者之战中的每场对战与胜负。", game.Text("HelpViewer(Clone)/labelHelp"));
+		game.Run("click HelpViewer(Clone)/OnBack", "click BattleCrossRecordSelfScript(Clone)/btnBack");
 
 		// the pairing's fight played again, then back to the bracket
 		game.Run("click " + pair + "buttonBet");

@@ -75,6 +75,11 @@ public class SocialTests : IClassFixture<GameFixture>
 		Assert.Equal("明天见", game.Text(friends + "/currentSelectionFriend/chatGrid/chat999/labelChat"));
 		// and in the main city's chat ticker, after the lines before it
 		Assert.True(Host.RunUntil(() => game.Text("MainUI(Clone)/labelChat") == "明天见", 10f), GameFixture.Screen());
+		// the next line stands above it
+		game.Run("input " + friends + "/input 再见", "click " + friends + "/OnSubmit");
+		string chats = friends + "/currentSelectionFriend/chatGrid/";
+		Assert.Equal("再见", game.Text(chats + "chat998/labelChat"));
+		Assert.True(Host.Find(chats + "chat998").transform.localPosition.y > Host.Find(chats + "chat999").transform.localPosition.y);
 
 		// follow a player by name (he leaves the black list): a new row and the count
 		game.Run("click " + friends + "/AddFriendByName", "input FriendAddView(Clone)/input 张飞", "click FriendAddView(Clone)/OnSubmit");

@@ -4,7 +4,8 @@ using com.think.data.cache.player;
 using com.think.data.rule;
 using Xunit;
 
-// The building and rule tables that the building, bag, recruit and secret-skill screens read.
+// The building and rule tables that the building, bag, recruit and secret-skill screens read, and the
+// version controller's list of the tables it loads.
 public class TableTests
 {
 	[Fact]
@@ -31,5 +32,14 @@ public class TableTests
 		Assert.Equal((int)Specialty.ZHIMOU + 1, rules.GetMiJiList()[(int)Specialty.ZHIMOU].miji_type);
 		Assert.Contains("6", rules.getRecruitNextGeneralTip(6));
 		Assert.True(rules.minPlunderMapId > WorldManager.FIRST_START_MAP);
+	}
+
+	[Fact]
+	public void AListedTableIsLoadedAnewOnlyWhenItsLastVersionIsHigher()
+	{
+		// VersionController loads a table from its url when IsUpgrade: the numbers are compared, not the text
+		Assert.True(new VersionController.VersionItem { version_current = "9", version_last = "10" }.IsUpgrade());
+		Assert.False(new VersionController.VersionItem { version_current = "10", version_last = "9" }.IsUpgrade());
+		Assert.False(new VersionController.VersionItem { version_current = "1", version_last = "1" }.IsUpgrade());
 	}
 }

@@ -18,13 +18,13 @@ public class AwardsViewScript : SceneViewer, IUpdater, ICDUpdater
     protected override void _OnStart()
     {
         base._OnStart();
-        Init();
         // The CD listener is registered only when the cooldown label is present, and unregistered
-        // under the same condition in OnBack.
+        // under the same condition in OnBack (which Init calls when there are no awards).
         if (labelAwardCd != null)
         {
             CDTimeManager.instance.regist(this);
         }
+        Init();
     }
 
     public override void OnBack()

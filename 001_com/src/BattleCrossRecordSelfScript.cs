@@ -137,8 +137,8 @@ public class BattleCrossRecordSelfScript : SceneViewer {
 
 	//帮助
 	void OnHelp(){
-	// Help opens only when this instance-id check matches; otherwise the click does nothing.
-	if (global::SceneManager.Instance.GetInstanceID() != UISystem.BATTLECROSSFIGHTTABLE) return;
+	// Help opens only while the bracket table that this list came from is there.
+	if (global::SceneManager.Instance.getSceneViewer(UISystem.BATTLECROSSFIGHTTABLE) == null) return;
 	
 	SceneItem sceneInfo = SceneSwitchManager.instance.GetSceneItem(SceneId);
 	if (!string.IsNullOrEmpty(sceneInfo.Help))

@@ -85,6 +85,7 @@ public class CountryAffairsViewer : SceneViewer, com.think.data.cache.player.Pla
         }
         // Runs after response is set. Clan_id is 1-based when used to index bannerName.
         countryAnnouncement.Clan_notice = response.Notice;
+        countryAnnouncement.Clan_id = response.Clan_id;
         countryAnnouncement.IsBigBoss = IsBigBoss;
         spriteBanner.spriteName = GameCache.bannerName[response.Clan_id - 1];
         countryButtons[0].setState(IsBigBoss);

@@ -51,8 +51,8 @@ public class CountryViewer : SceneViewer
 						countryEntrance = Utils.getInst(transCountry.gameObject,prefab).GetComponent<CountryEntranceView>();
 					}
 				}
-				countryEntrance.Response = value;
 			}
+			countryEntrance.Response = value;
         }
     }
 

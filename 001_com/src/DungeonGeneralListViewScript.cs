@@ -57,7 +57,7 @@ public class DungeonGeneralListViewScript : SceneViewer, PlayerPropertyUpdater
 	protected override void _OnStart()
 	{
 		base._OnStart();
-		PlayerManager.instance.Regist(Property.exploits, this, true);
+		PlayerManager.instance.Regist(Property.forces, this, true);
 		PlayerManager.instance.Regist(Property.token, this, true);
 
 		strategyList = gameObject.GetComponentInChildren<StrategyListScript>();
@@ -90,7 +90,7 @@ public class DungeonGeneralListViewScript : SceneViewer, PlayerPropertyUpdater
 	}
 	protected override void _OnDestroy()
 	{
-		PlayerManager.instance.Unregist(Property.exploits, this);
+		PlayerManager.instance.Unregist(Property.forces, this);
 		PlayerManager.instance.Unregist(Property.token, this);
 		
 		base._OnDestroy();
@@ -169,8 +169,7 @@ public class DungeonGeneralListViewScript : SceneViewer, PlayerPropertyUpdater
 	/// </summary>
 	public void UpdatePlayerProperty(Property p, object value)
 	{
-		// Labels named exploit actually show forces against maxForces; the exploits registration
-		// never reaches a branch here.
+		// Labels named exploit show forces against maxForces.
 		if (p == Property.forces)
 		{
 			StringBuilder sb = new StringBuilder();

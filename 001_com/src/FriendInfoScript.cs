@@ -154,10 +154,10 @@ public class FriendInfoScript : MonoBehaviour
                 UnityEngine.Object.DestroyImmediate(friendChats[0].gameObject);
                 friendChats.RemoveAt(0);
             }
-            chatGrid.Reposition();
             // The suffix drops as the list grows until it reaches 20, so newer bubbles get lower
             // names; once the cap holds, every new bubble gets the same name.
             go.name = "chat" + (count - friendChats.Count);
+            chatGrid.Reposition();
         }
     }
 

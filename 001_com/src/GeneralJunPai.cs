@@ -24,8 +24,10 @@ public class GeneralJunPai : MonoBehaviour {
 		get { return response; }
 		set {
 			response = value;
-			// Init reads response without a null check, so a null value cannot be assigned here.
-			Init();		
+			// Assigning null (no general picked) keeps the previous display unchanged.
+			if (response != null) {
+				Init();
+			}
 		}
 	}
 	

@@ -45,9 +45,6 @@ public class GuideMoneyView : SceneViewer
     {
         Utils.SetActive(this.parentButton, false);
         Utils.SetActive(this.spriteShadow.gameObject, false);
-        // The coins are spawned before the target is recalculated below, so this pass still flies
-        // them to the previous value of "to".
-        this.StartGoldAnimation();
 
         ConquerMapViewScript conquer = SceneManager.Instance.getSceneViewer<ConquerMapViewScript>(50110);
         if (conquer != null)
@@ -66,6 +63,7 @@ public class GuideMoneyView : SceneViewer
                 this.to.z = -0.03f;
             }
         }
+        this.StartGoldAnimation();
     }
 
     void StartGoldAnimation()

@@ -82,8 +82,7 @@ public class LabelTickUpdater : MonoBehaviour
 			}
 			else
 			{
-				// This path drives a LabelStopwatch rather than a LabelTick.
-				LabelStopwatch tickText = target.GetComponent<LabelStopwatch>();
+				LabelTick tickText = target.GetComponent<LabelTick>();
 
 				try
 				{

@@ -69,6 +69,9 @@ public class LoadingSwitchView : LoadingTypeViewer
         {
             label.text = item.Text;
         }
+        currentValue = 0.1f;
+        slider.sliderValue = 0;
+        additionValue = waitAdditionValue;
         // No scene or no request means that part counts as done from the start.
         if (item.SceneId == 0)
         {
@@ -78,9 +81,6 @@ public class LoadingSwitchView : LoadingTypeViewer
         {
             UnLockNet();
         }
-        currentValue = 0.1f;
-        slider.sliderValue = 0;
-        additionValue = waitAdditionValue;
     }
 
     public override void UnLockNet()

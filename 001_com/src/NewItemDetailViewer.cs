@@ -84,12 +84,12 @@ public class NewItemDetailViewer : SceneViewer
             if (response.Type == 1)
 			{
 				buttons[1].labelButtonName.text = "装备";
-				buttons[1].keyEvent = 5;
+				buttons[1].keyEvent = 6;
 			}
 			else
 			{
 				buttons[1].labelButtonName.text = "使用";
-				buttons[1].keyEvent = 6;
+				buttons[1].keyEvent = 5;
 			}
 			buttons[2].labelButtonName.text = "卖出";
 			buttons[2].keyEvent = 7;

@@ -227,9 +227,7 @@ public class PlayerViewer : SceneViewer
 				
 				generalDetail.Response = (currentGeneral == null) ? null : currentGeneral.General;
 				
-				// Checks the item bag rather than equipment, and reads currentGeneral without a
-				// null check, so this tab needs a selected hero.
-				if (currentGeneral.PlayerOrdnanceBag == null) {
+				if (currentGeneral != null && currentGeneral.General.EquipmentOnBody == null) {
 					if (response.User_id != 0) {
 						RequestFactory.SendQueryPlayerDetailRequest(1, response.User_id, currentGeneral.General.General_id, -1L);
 					} else {
@@ -257,7 +255,7 @@ public class PlayerViewer : SceneViewer
 			
 			generalJunPai.Response = (currentGeneral == null) ? null : currentGeneral.General;
 			
-			if (generalJunPai.Response.GeneralStar == null) {
+			if (currentGeneral != null && currentGeneral.General.GeneralStar == null) {
 				if (response.User_id != 0) {
 					RequestFactory.SendQueryPlayerDetailRequest(3, response.User_id, currentGeneral.General.General_id, -1L);
 				} else {
@@ -292,7 +290,7 @@ public class PlayerViewer : SceneViewer
 				if (response.User_id != 0) {
 					RequestFactory.SendQueryPlayerDetailRequest(4, response.User_id, 0, -1L);
 				} else {
-					RequestFactory.SendQueryPlayerDetailRequest(4, 0, currentGeneral.General.General_id, response.User_id_long);										
+					RequestFactory.SendQueryPlayerDetailRequest(4, 0, (currentGeneral == null) ? 0 : currentGeneral.General.General_id, response.User_id_long);										
 				}
 			}
 		}

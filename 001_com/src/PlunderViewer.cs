@@ -79,6 +79,7 @@ public class PlunderViewer : SceneViewer,
 
 	protected override void _OnDestroy() {
 		CancelInvoke("requestUpdateCDTime");
+		com.think.data.cache.cd.CDTimeManager.instance.unregist(this);
 		PlayerManager.instance.Unregist(Property.fight_capacity, this);
 		PlayerManager.instance.Unregist(Property.plunder_num, this);
 		PlayerManager.instance.Unregist(Property.be_plunder_num, this);
@@ -93,7 +94,7 @@ public class PlunderViewer : SceneViewer,
 	public override void _OnReset() {
 		base._OnReset();
 		// CD registration happens on every reset and not in _OnStart, so the CD label follows
-		// again each time the screen comes back.
+		// again each time the screen comes back; _OnDestroy ends it.
 		com.think.data.cache.cd.CDTimeManager.instance.regist(this);
 		if (hadNewData) {
 			// Data that arrived while hidden or fighting is shown with a scroll. The rows are

@@ -671,9 +671,21 @@ public class VersionController : MonoBehaviour, com.think.manager.IVersionContro
         public string path_sdcard { get; set; }
         public string path_url { get; set; }
 
+        /// <summary>
+        /// Versions are compared part by part as numbers: "9" is older than "10", "1.9" than "1.10".
+        /// </summary>
         public bool IsUpgrade()
         {
-            return version_current.CompareTo(version_last) == -1;
+            string[] current = version_current.Split('.');
+            string[] last = version_last.Split('.');
+            for (int i = 0; i < current.Length && i < last.Length; i++)
+            {
+                if (long.Parse(current[i]) != long.Parse(last[i]))
+                {
+                    return long.Parse(current[i]) < long.Parse(last[i]);
+                }
+            }
+            return current.Length < last.Length;
         }
 
         public override string ToString()

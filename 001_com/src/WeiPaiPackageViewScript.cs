@@ -104,8 +104,9 @@ public class WeiPaiPackageViewScript : SceneViewer  , PlayerPropertyUpdater
                     WeiPaiItemCellScript cs = itemsInBody[i].GetComponent<WeiPaiItemCellScript>();
                     if (cs != null)
                     {
-                        // Slots at or past Size are locked, except the exclusive slot.
-                        cs.IsLock = i >= response.Size && !cs.IsExclusive;
+                        // Slots at or past Size are locked; the exclusive slot keeps the lock
+                        // that the general's type gave it.
+                        cs.IsLock = cs.IsExclusive ? cs.IsLock : i >= response.Size;
                     }
                 }
                 // The next-unlock hint is shown only when some slots are still locked, and it sits
@@ -238,8 +239,7 @@ public class WeiPaiPackageViewScript : SceneViewer  , PlayerPropertyUpdater
     /**清空背包*/
     private void ClearPackage()
     {
-        // Iterates the body cells, not the bag, so it behaves like ClearBody.
-        foreach (WeiPaiItemCellScript wpi in itemsInBody)
+        foreach (WeiPaiItemCellScript wpi in itemsInPackage)
         {
             DelWeiPaiByCell(wpi);
         }
@@ -381,8 +381,8 @@ public class WeiPaiPackageViewScript : SceneViewer  , PlayerPropertyUpdater
     {
         if (response != null && response2 != null)
         {
-            // The same OrdnanceId counts as no clash, so an item never conflicts with itself.
-            if(response.OrdnanceId == response2.OrdnanceId)
+            // The same instance counts as no clash, so an item never conflicts with itself.
+            if(response.InstanceId == response2.InstanceId)
             {
                 return false;
             }
