@@ -680,9 +680,10 @@ public class VersionController : MonoBehaviour, com.think.manager.IVersionContro
             string[] last = version_last.Split('.');
             for (int i = 0; i < current.Length && i < last.Length; i++)
             {
-                if (long.Parse(current[i]) != long.Parse(last[i]))
+                long currentPart = long.Parse(current[i]), lastPart = long.Parse(last[i]);
+                if (currentPart != lastPart)
                 {
-                    return long.Parse(current[i]) < long.Parse(last[i]);
+                    return currentPart < lastPart;
                 }
             }
             return current.Length < last.Length;

@@ -102,11 +102,11 @@ public class WeiPaiPackageViewScript : SceneViewer  , PlayerPropertyUpdater
                 for (int i = 0; i < itemsInBody.Count; i++)
                 {
                     WeiPaiItemCellScript cs = itemsInBody[i].GetComponent<WeiPaiItemCellScript>();
-                    if (cs != null)
+                    // Slots at or past Size are locked; the exclusive slot keeps the lock that the
+                    // general's type gave it.
+                    if (cs != null && !cs.IsExclusive)
                     {
-                        // Slots at or past Size are locked; the exclusive slot keeps the lock
-                        // that the general's type gave it.
-                        cs.IsLock = cs.IsExclusive ? cs.IsLock : i >= response.Size;
+                        cs.IsLock = i >= response.Size;
                     }
                 }
                 // The next-unlock hint is shown only when some slots are still locked, and it sits
