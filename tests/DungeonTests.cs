@@ -284,7 +284,19 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 		game.Run("click MainViewScript(Clone)/OnWord", "click ConquerMapViewScript(Clone)/conquerMaps0");
 		WaitFor(Campaign + "pointList/grid/PointItemScript(Clone)#3/labelPointName");
 		TakePoint(game, "#1", 0, 1, 2, 2);
+		// the map opened again: its light sweeps over the share taken and rests there; after the next point it sweeps on from there
+		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack", "click MainViewScript(Clone)/OnWord");
+		Assert.True(Host.RunUntil(() => Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().conquerMaps[0].SetLockState == LockState.Current, 10f), GameFixture.Screen());
+		Vector3 rest = Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().textureUnlock.transform.localPosition;
+		game.Run("click ConquerMapViewScript(Clone)/conquerMaps0");
+		// (its list is made anew, a row at a time)
+		Assert.True(Host.RunUntil(() => !Host.Find(Campaign + "pointList").GetComponent<PointListScript>().IsInvoking("AddPoint"), 10f), GameFixture.Screen());
 		TakePoint(game, "#2", 0, 1, 2);
+		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack", "click MainViewScript(Clone)/OnWord");
+		Assert.Equal(rest, Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().textureUnlock.GetComponent<TweenPosition>().from);
+		Assert.True(Host.RunUntil(() => Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().conquerMaps[0].SetLockState == LockState.Current, 10f), GameFixture.Screen());
+		game.Run("click ConquerMapViewScript(Clone)/conquerMaps0");
+		Assert.True(Host.RunUntil(() => !Host.Find(Campaign + "pointList").GetComponent<PointListScript>().IsInvoking("AddPoint"), 10f), GameFixture.Screen());
 		TakePoint(game, "#3", 0, 1, 2);
 
 		// the second region, through its stronghold's preview, open to the player now; its point taken, he moves on again

@@ -113,9 +113,8 @@ public class PlayerManager
     }
 
     /// <summary>
-    /// Once set, this stays fixed until something else resets it. It becomes -1 again only when
-    /// code outside this class clears it, because neither reset method here touches it. Until then
-    /// later progress updates keep the first starting point.
+    /// Once set, this stays fixed while the animation is pending, so later progress updates keep
+    /// its starting point. resetConquerAnimationState sets it back to -1.
     /// </summary>
     private int mConquerAnimPresentFrom = -1;
 
@@ -146,11 +145,12 @@ public class PlayerManager
     }
 
     /// <summary>
-    /// Clears only the map id. The from, to and direction values keep their old contents.
+    /// Clears the map id and the from value. The to and direction values keep their old contents.
     /// </summary>
     public void resetConquerAnimationState ()
     {
         mConquerAnimMapId = -1;
+        mConquerAnimPresentFrom = -1;
     }
 
     #endregion
