@@ -240,6 +240,17 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 		Assert.True(Host.RunUntil(() => Host.Find(path) != null, 10f), path + GameFixture.Screen());
 	}
 
+	private static ConquerMapViewScript Map()
+	{
+		return Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>();
+	}
+
+	/// <summary>Waits while the campaign's point list is made anew, a row at a time.</summary>
+	private static void ListMade()
+	{
+		Assert.True(Host.RunUntil(() => !Host.Find(Campaign + "pointList").GetComponent<PointListScript>().IsInvoking("AddPoint"), 10f), GameFixture.Screen());
+	}
+
 	/// <summary>Takes the point of the campaign map: its generals' items in turn, each as many times as it
 	/// holds generals (a fight skipped to its result, the dice, or rock-paper-scissors and the fight a loss leads to).</summary>
 	internal static void TakePoint(GameFixture game, string point, params int[] items)
@@ -286,17 +297,16 @@ public class ConquestDungeonTests : IClassFixture<GameFixture>
 		TakePoint(game, "#1", 0, 1, 2, 2);
 		// the map opened again: its light sweeps over the share taken and rests there; after the next point it sweeps on from there
 		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack", "click MainViewScript(Clone)/OnWord");
-		Assert.True(Host.RunUntil(() => Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().conquerMaps[0].SetLockState == LockState.Current, 10f), GameFixture.Screen());
-		Vector3 rest = Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().textureUnlock.transform.localPosition;
+		Assert.True(Host.RunUntil(() => Map().conquerMaps[0].SetLockState == LockState.Current, 10f), GameFixture.Screen());
+		Vector3 rest = Map().textureUnlock.transform.localPosition;
 		game.Run("click ConquerMapViewScript(Clone)/conquerMaps0");
-		// (its list is made anew, a row at a time)
-		Assert.True(Host.RunUntil(() => !Host.Find(Campaign + "pointList").GetComponent<PointListScript>().IsInvoking("AddPoint"), 10f), GameFixture.Screen());
+		ListMade();
 		TakePoint(game, "#2", 0, 1, 2);
 		game.Run("click " + Campaign + "OnBack", "click ConquerMapViewScript(Clone)/OnBack", "click MainViewScript(Clone)/OnWord");
-		Assert.Equal(rest, Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().textureUnlock.GetComponent<TweenPosition>().from);
-		Assert.True(Host.RunUntil(() => Host.Find("ConquerMapViewScript(Clone)").GetComponent<ConquerMapViewScript>().conquerMaps[0].SetLockState == LockState.Current, 10f), GameFixture.Screen());
+		Assert.Equal(rest, Map().textureUnlock.GetComponent<TweenPosition>().from);
+		Assert.True(Host.RunUntil(() => Map().conquerMaps[0].SetLockState == LockState.Current, 10f), GameFixture.Screen());
 		game.Run("click ConquerMapViewScript(Clone)/conquerMaps0");
-		Assert.True(Host.RunUntil(() => !Host.Find(Campaign + "pointList").GetComponent<PointListScript>().IsInvoking("AddPoint"), 10f), GameFixture.Screen());
+		ListMade();
 		TakePoint(game, "#3", 0, 1, 2);
 
 		// the second region, through its stronghold's preview, open to the player now; its point taken, he moves on again
